@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ActionButtonType : MonoBehaviour {
+
+    public NobDefine.CharInven_Type m_charInvenType;
+}

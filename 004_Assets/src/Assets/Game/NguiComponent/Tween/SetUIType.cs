@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class SetUIType : MonoBehaviour
+{
+	public NobDefine.UI_Type type;
+
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+using NobTableData;
+
+public class EventLobbyItem : MonoBehaviour
+{
+    public EventLobbyItem()
+    {
+        
+    }
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class GachaEffectPlaying : MonoBehaviour {
+
+	void Start ()
+	{
+	
+	}
+	
+	void Update ()
+	{
+	
+	}
+}

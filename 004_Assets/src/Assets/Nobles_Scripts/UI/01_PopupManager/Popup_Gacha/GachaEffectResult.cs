@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class GachaEffectResult : MonoBehaviour {
+
+	void Start ()
+	{
+	
+	}
+	
+	void Update ()
+	{
+	
+	}
+}

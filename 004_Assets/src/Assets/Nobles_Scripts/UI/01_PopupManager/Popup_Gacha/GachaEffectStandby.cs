@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class GachaEffectStandby : MonoBehaviour {
+
+	void Start ()
+	{
+	
+	}
+	
+	void Update ()
+	{
+	
+	}
+}

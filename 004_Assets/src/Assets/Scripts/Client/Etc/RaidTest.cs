@@ -1,0 +1,7 @@
+using UnityEngine;
+using NobDefine;
+
+public class RaidTest : MonoBehaviour {
+
+
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class DeckNumData : MonoBehaviour {
+	public NobDefine.DECK_NUM m_deckNum;
+}

@@ -1,0 +1,37 @@
+using UnityEngine;
+
+public class StateBossAppear : StateMachineBehaviour 
+{
+    CharacterBase m_charBase = null;
+
+    override public void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) 
+    {
+        m_charBase = animator.GetComponent<CharacterBase>();
+
+        if (null == m_charBase)
+        {
+            return;
+        }
+    }
+
+    override public void OnStateUpdate(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) 
+    {
+        if (null == m_charBase)
+        {
+            return;
+        }
+
+        if (!m_charBase.State.Equals(CHAR_STATE.BOSSAPPEAR))
+        {
+            return;
+        }
+
+        if (stateInfo.normalizedTime >= 0.99f)
+        {
+            DungeonManager.Instance.StartBossAppearUI();
+
+            m_charBase.SetState(CHAR_STATE.IDLE);
+            return;
+        }
+    }
+}

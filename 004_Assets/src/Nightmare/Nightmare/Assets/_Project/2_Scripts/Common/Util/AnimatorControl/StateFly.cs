@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class StateFly : StateMachineBehaviour 
+{
+    CharacterBase m_charBase = null;
+
+	override public void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) 
+    {
+        m_charBase = animator.GetComponent<CharacterBase>();
+    }
+
+	override public void OnStateUpdate(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) 
+    {
+        if (null == m_charBase)
+        {
+            return;
+        }
+
+        if (!m_charBase.State.Equals(CHAR_STATE.FLY))
+        {
+            return;
+        }
+
+        if (m_charBase.Movement.IsArrived())
+        {
+            m_charBase.TargetPos.Clear();
+            m_charBase.SetState(CHAR_STATE.IDLE);
+            return;
+        }
+    }
+}

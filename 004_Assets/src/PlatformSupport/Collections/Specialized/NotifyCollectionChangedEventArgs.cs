@@ -1,0 +1,11 @@
+using System;
+
+namespace PlatformSupport.Collections.Specialized
+{
+    public enum NotifyCollectionChangedAction
+    {
+        Add, Remove, Replace, Move, Reset
+    }
+
+    public delegate void NotifyCollectionChangedEventHandler(Object sender, NotifyCollectionChangedEventArgs e);
+}

@@ -1,0 +1,9 @@
+using NobHugeUI;
+using UnityEngine;
+
+[System.Serializable]
+public class NonAffectedJoints  
+{
+	public Transform	joint;
+    public float		effect;
+}
