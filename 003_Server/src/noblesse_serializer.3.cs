@@ -1,6 +1,6 @@
 using System;
 using noblesse;
-using noblesse.Common;
+using static noblesse.Common;
 
 #pragma warning disable CS1591, CS0612, CS3021
 public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeModel
@@ -153,31 +153,31 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         switch (value)
         {
-            case global::noblesse.Define.AccountType.LOCAL_TEST_ACCOUNT:
+            case global::noblesse.Define.AccountType.ACCOUNT_TYPE_FACE_BOOK:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)0, writer);
                 break;
-            case global::noblesse.Define.AccountType.GOOGLE_ACCOUNT:
+            case global::noblesse.Define.AccountType.ACCOUNT_TYPE_GOOGLE:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)1, writer);
                 break;
-            case global::noblesse.Define.AccountType.GOOGLE_PLAY_ACCOUNT:
+            case global::noblesse.Define.AccountType.ACCOUNT_TYPE_NAVER:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)2, writer);
                 break;
-            case global::noblesse.Define.AccountType.FACEBOOK_ACCOUNT:
+            case global::noblesse.Define.AccountType.ACCOUNT_TYPE_KAKAO:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)3, writer);
                 break;
-            case global::noblesse.Define.AccountType.QA_ONLY_ACCOUNT:
+            case global::noblesse.Define.AccountType.ACCOUNT_TYPE_NETEASE:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)8, writer);
                 break;
-            case global::noblesse.Define.AccountType.GOOGLE_INSTANT_ACCOUNT:
+            case global::noblesse.Define.AccountType.ACCOUNT_TYPE_GUEST:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)10, writer);
                 break;
-            case global::noblesse.Define.AccountType.LINE_ACCOUNT:
+            case global::noblesse.Define.AccountType.ACCOUNT_TYPE_APPLE:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)11, writer);
                 break;
-            case global::noblesse.Define.AccountType.TAPJOY_ACCOUNT:
+            case global::noblesse.Define.AccountType.ACCOUNT_TYPE_DEVELOP:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)12, writer);
                 break;
-            case global::noblesse.Define.AccountType.APPLE_ID_ACCOUNT:
+            case global::noblesse.Define.AccountType.ACCOUNT_TYPE_ONE_STORE:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)13, writer);
                 break;
             default:
@@ -190,15 +190,15 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
         int tmp = reader.ReadInt32();
         switch (tmp)
         {
-            case 0: return global::noblesse.Define.AccountType.LOCAL_TEST_ACCOUNT;
-            case 1: return global::noblesse.Define.AccountType.GOOGLE_ACCOUNT;
-            case 2: return global::noblesse.Define.AccountType.GOOGLE_PLAY_ACCOUNT;
-            case 3: return global::noblesse.Define.AccountType.FACEBOOK_ACCOUNT;
-            case 8: return global::noblesse.Define.AccountType.QA_ONLY_ACCOUNT;
-            case 10: return global::noblesse.Define.AccountType.GOOGLE_INSTANT_ACCOUNT;
-            case 11: return global::noblesse.Define.AccountType.LINE_ACCOUNT;
-            case 12: return global::noblesse.Define.AccountType.TAPJOY_ACCOUNT;
-            case 13: return global::noblesse.Define.AccountType.APPLE_ID_ACCOUNT;
+            case 0: return global::noblesse.Define.AccountType.ACCOUNT_TYPE_FACE_BOOK;
+            case 1: return global::noblesse.Define.AccountType.ACCOUNT_TYPE_GOOGLE;
+            case 2: return global::noblesse.Define.AccountType.ACCOUNT_TYPE_NAVER;
+            case 3: return global::noblesse.Define.AccountType.ACCOUNT_TYPE_KAKAO;
+            case 8: return global::noblesse.Define.AccountType.ACCOUNT_TYPE_NETEASE;
+            case 10: return global::noblesse.Define.AccountType.ACCOUNT_TYPE_GUEST;
+            case 11: return global::noblesse.Define.AccountType.ACCOUNT_TYPE_APPLE;
+            case 12: return global::noblesse.Define.AccountType.ACCOUNT_TYPE_DEVELOP;
+            case 13: return global::noblesse.Define.AccountType.ACCOUNT_TYPE_ONE_STORE;
             default: reader.ThrowEnumException(typeof(global::noblesse.Define.AccountType), tmp); return default(global::noblesse.Define.AccountType);
         }
     }
@@ -208,16 +208,16 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         switch (value)
         {
-            case global::noblesse.Define.AttendType.ONE_TIME:
+            case global::noblesse.Define.AttendType.ATTEND_TYPE_DEFAULT:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)0, writer);
                 break;
-            case global::noblesse.Define.AttendType.DAILY:
+            case global::noblesse.Define.AttendType.ATTEND_TYPE_EVENT_1:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)1, writer);
                 break;
-            case global::noblesse.Define.AttendType.WEEKLY:
+            case global::noblesse.Define.AttendType.ATTEND_TYPE_EVENT_2:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)2, writer);
                 break;
-            case global::noblesse.Define.AttendType.MONTHLY:
+            case global::noblesse.Define.AttendType.ATTEND_TYPE_RETURN:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)3, writer);
                 break;
             default:
@@ -230,10 +230,10 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
         int tmp = reader.ReadInt32();
         switch (tmp)
         {
-            case 0: return global::noblesse.Define.AttendType.ONE_TIME;
-            case 1: return global::noblesse.Define.AttendType.DAILY;
-            case 2: return global::noblesse.Define.AttendType.WEEKLY;
-            case 3: return global::noblesse.Define.AttendType.MONTHLY;
+            case 0: return global::noblesse.Define.AttendType.ATTEND_TYPE_DEFAULT;
+            case 1: return global::noblesse.Define.AttendType.ATTEND_TYPE_EVENT_1;
+            case 2: return global::noblesse.Define.AttendType.ATTEND_TYPE_EVENT_2;
+            case 3: return global::noblesse.Define.AttendType.ATTEND_TYPE_RETURN;
             default: reader.ThrowEnumException(typeof(global::noblesse.Define.AttendType), tmp); return default(global::noblesse.Define.AttendType);
         }
     }
@@ -243,10 +243,10 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         switch (value)
         {
-            case global::noblesse.Define.DeliveryMethod.ADD:
+            case global::noblesse.Define.DeliveryMethod.DELIVERY_PUSH:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)0, writer);
                 break;
-            case global::noblesse.Define.DeliveryMethod.POST:
+            case global::noblesse.Define.DeliveryMethod.DELIVERY_POST:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)1, writer);
                 break;
             default:
@@ -259,8 +259,8 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
         int tmp = reader.ReadInt32();
         switch (tmp)
         {
-            case 0: return global::noblesse.Define.DeliveryMethod.ADD;
-            case 1: return global::noblesse.Define.DeliveryMethod.POST;
+            case 0: return global::noblesse.Define.DeliveryMethod.DELIVERY_PUSH;
+            case 1: return global::noblesse.Define.DeliveryMethod.DELIVERY_POST;
             default: reader.ThrowEnumException(typeof(global::noblesse.Define.DeliveryMethod), tmp); return default(global::noblesse.Define.DeliveryMethod);
         }
     }
@@ -270,16 +270,16 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         switch (value)
         {
-            case global::noblesse.Define.DeniedTeamSettingType.NONE:
+            case global::noblesse.Define.DeniedTeamSettingType.DENIED_TEAM_SETTING_TYPE_NONE:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)0, writer);
                 break;
-            case global::noblesse.Define.DeniedTeamSettingType.VOICE:
+            case global::noblesse.Define.DeniedTeamSettingType.DENIED_TEAM_SETTING_TYPE_ADD:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)1, writer);
                 break;
-            case global::noblesse.Define.DeniedTeamSettingType.TOGETHER:
+            case global::noblesse.Define.DeniedTeamSettingType.DENIED_TEAM_SETTING_TYPE_DEL:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)2, writer);
                 break;
-            case global::noblesse.Define.DeniedTeamSettingType.ALL:
+            case global::noblesse.Define.DeniedTeamSettingType.DENIED_TEAM_SETTING_TYPE_CHANGE:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)3, writer);
                 break;
             default:
@@ -292,10 +292,10 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
         int tmp = reader.ReadInt32();
         switch (tmp)
         {
-            case 0: return global::noblesse.Define.DeniedTeamSettingType.NONE;
-            case 1: return global::noblesse.Define.DeniedTeamSettingType.VOICE;
-            case 2: return global::noblesse.Define.DeniedTeamSettingType.TOGETHER;
-            case 3: return global::noblesse.Define.DeniedTeamSettingType.ALL;
+            case 0: return global::noblesse.Define.DeniedTeamSettingType.DENIED_TEAM_SETTING_TYPE_NONE;
+            case 1: return global::noblesse.Define.DeniedTeamSettingType.DENIED_TEAM_SETTING_TYPE_ADD;
+            case 2: return global::noblesse.Define.DeniedTeamSettingType.DENIED_TEAM_SETTING_TYPE_DEL;
+            case 3: return global::noblesse.Define.DeniedTeamSettingType.DENIED_TEAM_SETTING_TYPE_CHANGE;
             default: reader.ThrowEnumException(typeof(global::noblesse.Define.DeniedTeamSettingType), tmp); return default(global::noblesse.Define.DeniedTeamSettingType);
         }
     }
@@ -305,49 +305,49 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         switch (value)
         {
-            case global::noblesse.Define.DungeonMode.NORMAL:
+            case global::noblesse.Define.DungeonMode.NONE_MODE:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)0, writer);
                 break;
-            case global::noblesse.Define.DungeonMode.NIGHTMARE:
+            case global::noblesse.Define.DungeonMode.STORY_MODE:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)1, writer);
                 break;
-            case global::noblesse.Define.DungeonMode.TOWER:
+            case global::noblesse.Define.DungeonMode.PVP_MODE:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)2, writer);
                 break;
-            case global::noblesse.Define.DungeonMode.EVENT:
+            case global::noblesse.Define.DungeonMode.DAILY_MODE:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)3, writer);
                 break;
-            case global::noblesse.Define.DungeonMode.ELEMENTAL:
+            case global::noblesse.Define.DungeonMode.TOWER_MODE:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)4, writer);
                 break;
-            case global::noblesse.Define.DungeonMode.TRAINING:
+            case global::noblesse.Define.DungeonMode.WAVE_MODE:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)5, writer);
                 break;
-            case global::noblesse.Define.DungeonMode.ASSIST:
+            case global::noblesse.Define.DungeonMode.SECRET_MODE:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)6, writer);
                 break;
-            case global::noblesse.Define.DungeonMode.FRIENDSHIP:
+            case global::noblesse.Define.DungeonMode.RAID_MODE:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)7, writer);
                 break;
-            case global::noblesse.Define.DungeonMode.QUEST:
+            case global::noblesse.Define.DungeonMode.CHAOS_MODE:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)8, writer);
                 break;
-            case global::noblesse.Define.DungeonMode.GRANDRAID:
+            case global::noblesse.Define.DungeonMode.GUILD_BATTLE_MODE:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)9, writer);
                 break;
-            case global::noblesse.Define.DungeonMode.WORLD:
+            case global::noblesse.Define.DungeonMode.POWER_WARFARE_MODE:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)10, writer);
                 break;
-            case global::noblesse.Define.DungeonMode.QUEST_365:
+            case global::noblesse.Define.DungeonMode.WORLD_BOSS_MODE:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)11, writer);
                 break;
-            case global::noblesse.Define.DungeonMode.NESTED:
+            case global::noblesse.Define.DungeonMode.EVENT_MODE:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)20, writer);
                 break;
-            case global::noblesse.Define.DungeonMode.COMMON_BATTLE:
+            case global::noblesse.Define.DungeonMode.REVENGE_MODE:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)100, writer);
                 break;
-            case global::noblesse.Define.DungeonMode.LOCAL_ONLY:
+            case global::noblesse.Define.DungeonMode.ADVENTURE_MODE:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)200, writer);
                 break;
             default:
@@ -360,21 +360,21 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
         int tmp = reader.ReadInt32();
         switch (tmp)
         {
-            case 0: return global::noblesse.Define.DungeonMode.NORMAL;
-            case 1: return global::noblesse.Define.DungeonMode.NIGHTMARE;
-            case 2: return global::noblesse.Define.DungeonMode.TOWER;
-            case 3: return global::noblesse.Define.DungeonMode.EVENT;
-            case 4: return global::noblesse.Define.DungeonMode.ELEMENTAL;
-            case 5: return global::noblesse.Define.DungeonMode.TRAINING;
-            case 6: return global::noblesse.Define.DungeonMode.ASSIST;
-            case 7: return global::noblesse.Define.DungeonMode.FRIENDSHIP;
-            case 8: return global::noblesse.Define.DungeonMode.QUEST;
-            case 9: return global::noblesse.Define.DungeonMode.GRANDRAID;
-            case 10: return global::noblesse.Define.DungeonMode.WORLD;
-            case 11: return global::noblesse.Define.DungeonMode.QUEST_365;
-            case 20: return global::noblesse.Define.DungeonMode.NESTED;
-            case 100: return global::noblesse.Define.DungeonMode.COMMON_BATTLE;
-            case 200: return global::noblesse.Define.DungeonMode.LOCAL_ONLY;
+            case 0: return global::noblesse.Define.DungeonMode.NONE_MODE;
+            case 1: return global::noblesse.Define.DungeonMode.STORY_MODE;
+            case 2: return global::noblesse.Define.DungeonMode.PVP_MODE;
+            case 3: return global::noblesse.Define.DungeonMode.DAILY_MODE;
+            case 4: return global::noblesse.Define.DungeonMode.TOWER_MODE;
+            case 5: return global::noblesse.Define.DungeonMode.WAVE_MODE;
+            case 6: return global::noblesse.Define.DungeonMode.SECRET_MODE;
+            case 7: return global::noblesse.Define.DungeonMode.RAID_MODE;
+            case 8: return global::noblesse.Define.DungeonMode.CHAOS_MODE;
+            case 9: return global::noblesse.Define.DungeonMode.GUILD_BATTLE_MODE;
+            case 10: return global::noblesse.Define.DungeonMode.POWER_WARFARE_MODE;
+            case 11: return global::noblesse.Define.DungeonMode.WORLD_BOSS_MODE;
+            case 20: return global::noblesse.Define.DungeonMode.EVENT_MODE;
+            case 100: return global::noblesse.Define.DungeonMode.REVENGE_MODE;
+            case 200: return global::noblesse.Define.DungeonMode.ADVENTURE_MODE;
             default: reader.ThrowEnumException(typeof(global::noblesse.Define.DungeonMode), tmp); return default(global::noblesse.Define.DungeonMode);
         }
     }
@@ -384,16 +384,16 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         switch (value)
         {
-            case global::noblesse.Define.EventQuestType.STORY:
+            case global::noblesse.Define.EventQuestType.EVENT_QUEST_GOAL:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)1, writer);
                 break;
-            case global::noblesse.Define.EventQuestType.CHARACTER:
+            case global::noblesse.Define.EventQuestType.EVENT_QUEST_GOAL_TIME:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)2, writer);
                 break;
-            case global::noblesse.Define.EventQuestType.CARD:
+            case global::noblesse.Define.EventQuestType.EVENT_QUEST_ACCESS:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)3, writer);
                 break;
-            case global::noblesse.Define.EventQuestType.REINFORCEMENT:
+            case global::noblesse.Define.EventQuestType.EVENT_QUEST_STEP:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)4, writer);
                 break;
             default:
@@ -406,10 +406,10 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
         int tmp = reader.ReadInt32();
         switch (tmp)
         {
-            case 1: return global::noblesse.Define.EventQuestType.STORY;
-            case 2: return global::noblesse.Define.EventQuestType.CHARACTER;
-            case 3: return global::noblesse.Define.EventQuestType.CARD;
-            case 4: return global::noblesse.Define.EventQuestType.REINFORCEMENT;
+            case 1: return global::noblesse.Define.EventQuestType.EVENT_QUEST_GOAL;
+            case 2: return global::noblesse.Define.EventQuestType.EVENT_QUEST_GOAL_TIME;
+            case 3: return global::noblesse.Define.EventQuestType.EVENT_QUEST_ACCESS;
+            case 4: return global::noblesse.Define.EventQuestType.EVENT_QUEST_STEP;
             default: reader.ThrowEnumException(typeof(global::noblesse.Define.EventQuestType), tmp); return default(global::noblesse.Define.EventQuestType);
         }
     }
@@ -419,19 +419,19 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         switch (value)
         {
-            case global::noblesse.Define.FriendCommand.ADD:
+            case global::noblesse.Define.FriendCommand.FRIEND_COMMAND_ADD:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)1, writer);
                 break;
-            case global::noblesse.Define.FriendCommand.DELETE:
+            case global::noblesse.Define.FriendCommand.FRIEND_COMMAND_DEL:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)2, writer);
                 break;
-            case global::noblesse.Define.FriendCommand.APPROVED:
+            case global::noblesse.Define.FriendCommand.FRIEND_COMMAND_REQUEST:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)3, writer);
                 break;
-            case global::noblesse.Define.FriendCommand.APPROVED_ALL:
+            case global::noblesse.Define.FriendCommand.FRIEND_COMMAND_WAIT_DEL:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)4, writer);
                 break;
-            case global::noblesse.Define.FriendCommand.DENIED_TEAM:
+            case global::noblesse.Define.FriendCommand.FRIEND_COMMAND_SEND_DEL:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)5, writer);
                 break;
             default:
@@ -444,11 +444,11 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
         int tmp = reader.ReadInt32();
         switch (tmp)
         {
-            case 1: return global::noblesse.Define.FriendCommand.ADD;
-            case 2: return global::noblesse.Define.FriendCommand.DELETE;
-            case 3: return global::noblesse.Define.FriendCommand.APPROVED;
-            case 4: return global::noblesse.Define.FriendCommand.APPROVED_ALL;
-            case 5: return global::noblesse.Define.FriendCommand.DENIED_TEAM;
+            case 1: return global::noblesse.Define.FriendCommand.FRIEND_COMMAND_ADD;
+            case 2: return global::noblesse.Define.FriendCommand.FRIEND_COMMAND_DEL;
+            case 3: return global::noblesse.Define.FriendCommand.FRIEND_COMMAND_REQUEST;
+            case 4: return global::noblesse.Define.FriendCommand.FRIEND_COMMAND_WAIT_DEL;
+            case 5: return global::noblesse.Define.FriendCommand.FRIEND_COMMAND_SEND_DEL;
             default: reader.ThrowEnumException(typeof(global::noblesse.Define.FriendCommand), tmp); return default(global::noblesse.Define.FriendCommand);
         }
     }
@@ -458,16 +458,16 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         switch (value)
         {
-            case global::noblesse.Define.GetFriendType.FRIEND_CODE:
+            case global::noblesse.Define.GetFriendType.GET_FRIEND_TYPE_NONE:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)0, writer);
                 break;
-            case global::noblesse.Define.GetFriendType.APPLY_FRIENDS:
+            case global::noblesse.Define.GetFriendType.GET_FRIEND_TYPE_OK_WAIT:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)1, writer);
                 break;
-            case global::noblesse.Define.GetFriendType.RECOMMEND_FRIENDS:
+            case global::noblesse.Define.GetFriendType.GET_FRIEND_TYPE_SEND:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)2, writer);
                 break;
-            case global::noblesse.Define.GetFriendType.WAIT_APPROVE_FRIENDS:
+            case global::noblesse.Define.GetFriendType.GET_FRIEND_TYPE_RECOMMAND:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)3, writer);
                 break;
             default:
@@ -480,10 +480,10 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
         int tmp = reader.ReadInt32();
         switch (tmp)
         {
-            case 0: return global::noblesse.Define.GetFriendType.FRIEND_CODE;
-            case 1: return global::noblesse.Define.GetFriendType.APPLY_FRIENDS;
-            case 2: return global::noblesse.Define.GetFriendType.RECOMMEND_FRIENDS;
-            case 3: return global::noblesse.Define.GetFriendType.WAIT_APPROVE_FRIENDS;
+            case 0: return global::noblesse.Define.GetFriendType.GET_FRIEND_TYPE_NONE;
+            case 1: return global::noblesse.Define.GetFriendType.GET_FRIEND_TYPE_OK_WAIT;
+            case 2: return global::noblesse.Define.GetFriendType.GET_FRIEND_TYPE_SEND;
+            case 3: return global::noblesse.Define.GetFriendType.GET_FRIEND_TYPE_RECOMMAND;
             default: reader.ThrowEnumException(typeof(global::noblesse.Define.GetFriendType), tmp); return default(global::noblesse.Define.GetFriendType);
         }
     }
@@ -493,16 +493,16 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         switch (value)
         {
-            case global::noblesse.Define.GetPostType.UNUSED:
+            case global::noblesse.Define.GetPostType.GET_POST_FRIEND:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)1, writer);
                 break;
-            case global::noblesse.Define.GetPostType.GETTED:
+            case global::noblesse.Define.GetPostType.GET_POST_GOODS:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)2, writer);
                 break;
-            case global::noblesse.Define.GetPostType.DELETED:
+            case global::noblesse.Define.GetPostType.GET_POST_TICKET:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)3, writer);
                 break;
-            case global::noblesse.Define.GetPostType.SEND:
+            case global::noblesse.Define.GetPostType.GET_POST_HERO_AND_ITEM:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)4, writer);
                 break;
             default:
@@ -515,10 +515,10 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
         int tmp = reader.ReadInt32();
         switch (tmp)
         {
-            case 1: return global::noblesse.Define.GetPostType.UNUSED;
-            case 2: return global::noblesse.Define.GetPostType.GETTED;
-            case 3: return global::noblesse.Define.GetPostType.DELETED;
-            case 4: return global::noblesse.Define.GetPostType.SEND;
+            case 1: return global::noblesse.Define.GetPostType.GET_POST_FRIEND;
+            case 2: return global::noblesse.Define.GetPostType.GET_POST_GOODS;
+            case 3: return global::noblesse.Define.GetPostType.GET_POST_TICKET;
+            case 4: return global::noblesse.Define.GetPostType.GET_POST_HERO_AND_ITEM;
             default: reader.ThrowEnumException(typeof(global::noblesse.Define.GetPostType), tmp); return default(global::noblesse.Define.GetPostType);
         }
     }
@@ -528,13 +528,13 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         switch (value)
         {
-            case global::noblesse.Define.GoodsOpenType.NONE:
+            case global::noblesse.Define.GoodsOpenType.GOODS_OPEN_DONE:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)0, writer);
                 break;
-            case global::noblesse.Define.GoodsOpenType.NORMAL:
+            case global::noblesse.Define.GoodsOpenType.GOODS_OPEN_PROVIDE:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)1, writer);
                 break;
-            case global::noblesse.Define.GoodsOpenType.ERASE:
+            case global::noblesse.Define.GoodsOpenType.GOODS_OPEN_FOREVER:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)2, writer);
                 break;
             default:
@@ -547,9 +547,9 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
         int tmp = reader.ReadInt32();
         switch (tmp)
         {
-            case 0: return global::noblesse.Define.GoodsOpenType.NONE;
-            case 1: return global::noblesse.Define.GoodsOpenType.NORMAL;
-            case 2: return global::noblesse.Define.GoodsOpenType.ERASE;
+            case 0: return global::noblesse.Define.GoodsOpenType.GOODS_OPEN_DONE;
+            case 1: return global::noblesse.Define.GoodsOpenType.GOODS_OPEN_PROVIDE;
+            case 2: return global::noblesse.Define.GoodsOpenType.GOODS_OPEN_FOREVER;
             default: reader.ThrowEnumException(typeof(global::noblesse.Define.GoodsOpenType), tmp); return default(global::noblesse.Define.GoodsOpenType);
         }
     }

@@ -2,7 +2,7 @@ using System;
 using ProtoBuf;
 using ProtoBuf.Meta;
 
-public sealed class noblesse_serializer:TypeModel
+public sealed partial class noblesse_serializer:TypeModel
 {
 	private static noblesse.Packet.FindFriendName Read(noblesse.Packet.FindFriendName instance, ProtoReader source)
 	{
@@ -27,7 +27,7 @@ public sealed class noblesse_serializer:TypeModel
 	}
 	private static void Write(noblesse.Packet.FindFriendName.Ack instance, ProtoWriter dest)
 	{
-		if((object)instance.GetType().TypeHandle.Value != (object)typeof(noblesse.Packet.FindFriendName.Ack).TypeHandle.Value)
+		if(instance.GetType().TypeHandle.Value != typeof(noblesse.Packet.FindFriendName.Ack).TypeHandle.Value)
 		{
 			ThrowUnexpectedSubtype(typeof(noblesse.Packet.FindFriendName.Ack), instance.GetType());
 		}
@@ -83,7 +83,7 @@ public sealed class noblesse_serializer:TypeModel
 	}
 	private static void Write(noblesse.Packet.FindFriendName.Req instance, ProtoWriter dest)
 	{
-		if((object)instance.GetType().TypeHandle.Value != (object)typeof(noblesse.Packet.FindFriendName.Req).TypeHandle.Value)
+		if(instance.GetType().TypeHandle.Value != typeof(noblesse.Packet.FindFriendName.Req).TypeHandle.Value)
 		{
 			ThrowUnexpectedSubtype(typeof(noblesse.Packet.FindFriendName.Req), instance.GetType());
 		}
@@ -133,7 +133,7 @@ public sealed class noblesse_serializer:TypeModel
 	}
 	private static void Write(noblesse.Packet.FindGuildInfo instance, ProtoWriter dest)
 	{
-		if((object)instance.GetType().TypeHandle.Value != (object)typeof(noblesse.Packet.FindGuildInfo).TypeHandle.Value)
+		if(instance.GetType().TypeHandle.Value != typeof(noblesse.Packet.FindGuildInfo).TypeHandle.Value)
 		{
 			ThrowUnexpectedSubtype(typeof(noblesse.Packet.FindGuildInfo), instance.GetType());
 		}
@@ -162,7 +162,7 @@ public sealed class noblesse_serializer:TypeModel
 	}
 	private static void Write(noblesse.Packet.FindGuildInfo.Ack instance, ProtoWriter dest)
 	{
-		if((object)instance.GetType().TypeHandle.Value != (object)typeof(noblesse.Packet.FindGuildInfo.Ack).TypeHandle.Value)
+		if(instance.GetType().TypeHandle.Value != typeof(noblesse.Packet.FindGuildInfo.Ack).TypeHandle.Value)
 		{
 			ThrowUnexpectedSubtype(typeof(noblesse.Packet.FindGuildInfo.Ack), instance.GetType());
 		}
@@ -218,7 +218,7 @@ public sealed class noblesse_serializer:TypeModel
 	}
 	private static void Write(noblesse.Packet.FindGuildInfo.Req instance, ProtoWriter dest)
 	{
-		if((object)instance.GetType().TypeHandle.Value != (object)typeof(noblesse.Packet.FindGuildInfo.Req).TypeHandle.Value)
+		if(instance.GetType().TypeHandle.Value != typeof(noblesse.Packet.FindGuildInfo.Req).TypeHandle.Value)
 		{
 			ThrowUnexpectedSubtype(typeof(noblesse.Packet.FindGuildInfo.Req), instance.GetType());
 		}
@@ -306,7 +306,7 @@ public sealed class noblesse_serializer:TypeModel
 	}
 	private static void Write(noblesse.Packet.FriendCommand instance, ProtoWriter dest)
 	{
-		if((object)instance.GetType().TypeHandle.Value != (object)typeof(noblesse.Packet.FriendCommand).TypeHandle.Value)
+		if(instance.GetType().TypeHandle.Value != typeof(noblesse.Packet.FriendCommand).TypeHandle.Value)
 		{
 			ThrowUnexpectedSubtype(typeof(noblesse.Packet.FriendCommand), instance.GetType());
 		}
@@ -335,7 +335,7 @@ public sealed class noblesse_serializer:TypeModel
 	}
 	private static void Write(noblesse.Packet.FriendCommand.Req instance, ProtoWriter dest)
 	{
-		if((object)instance.GetType().TypeHandle.Value != (object)typeof(noblesse.Packet.FriendCommand.Req).TypeHandle.Value)
+		if(instance.GetType().TypeHandle.Value != typeof(noblesse.Packet.FriendCommand.Req).TypeHandle.Value)
 		{
 			ThrowUnexpectedSubtype(typeof(noblesse.Packet.FriendCommand.Req), instance.GetType());
 		}
@@ -343,19 +343,19 @@ public sealed class noblesse_serializer:TypeModel
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (obj100)
 		{
-			case noblesse.Define.FriendCommand.FRIEND_REQUEST:
+			case noblesse.Define.FriendCommand.FRIEND_COMMAND_ADD:
 				ProtoWriter.WriteInt32((int)1, dest);
 				break;
-			case noblesse.Define.FriendCommand.FRIEND_ACCEPT:
+			case noblesse.Define.FriendCommand.FRIEND_COMMAND_DEL:
 				ProtoWriter.WriteInt32((int)2, dest);
 				break;
-			case noblesse.Define.FriendCommand.FRIEND_CANCEL:
+			case noblesse.Define.FriendCommand.FRIEND_COMMAND_REQUEST:
 				ProtoWriter.WriteInt32((int)3, dest);
 				break;
-			case noblesse.Define.FriendCommand.FRIEND_DELETE:
+			case noblesse.Define.FriendCommand.FRIEND_COMMAND_WAIT_DEL:
 				ProtoWriter.WriteInt32((int)4, dest);
 				break;
-			case noblesse.Define.FriendCommand.FRIEND_REJECT:
+			case noblesse.Define.FriendCommand.FRIEND_COMMAND_SEND_DEL:
 				ProtoWriter.WriteInt32((int)5, dest);
 				break;
 			default:
@@ -385,15 +385,15 @@ public sealed class noblesse_serializer:TypeModel
 				switch(rawValue)
 				{
 					case 1:
-						commandValue=noblesse.Define.FriendCommand.FRIEND_REQUEST;break;
+						commandValue=noblesse.Define.FriendCommand.FRIEND_COMMAND_ADD;break;
 					case 2:
-						commandValue=noblesse.Define.FriendCommand.FRIEND_ACCEPT;break;
+						commandValue=noblesse.Define.FriendCommand.FRIEND_COMMAND_DEL;break;
 					case 3:
-						commandValue=noblesse.Define.FriendCommand.FRIEND_CANCEL;break;
+						commandValue=noblesse.Define.FriendCommand.FRIEND_COMMAND_REQUEST;break;
 					case 4:
-						commandValue=noblesse.Define.FriendCommand.FRIEND_DELETE;break;
+						commandValue=noblesse.Define.FriendCommand.FRIEND_COMMAND_WAIT_DEL;break;
 					case 5:
-						commandValue=noblesse.Define.FriendCommand.FRIEND_REJECT;break;
+						commandValue=noblesse.Define.FriendCommand.FRIEND_COMMAND_SEND_DEL;break;
 					default:
 						source.ThrowEnumException(typeof(noblesse.Define.FriendCommand), rawValue);
 						break;
@@ -436,7 +436,7 @@ public sealed class noblesse_serializer:TypeModel
 	}
 	private static void Write(noblesse.Packet.FriendShipFight instance, ProtoWriter dest)
 	{
-		if((object)instance.GetType().TypeHandle.Value != (object)typeof(noblesse.Packet.FriendShipFight).TypeHandle.Value)
+		if(instance.GetType().TypeHandle.Value != typeof(noblesse.Packet.FriendShipFight).TypeHandle.Value)
 		{
 			ThrowUnexpectedSubtype(typeof(noblesse.Packet.FriendShipFight), instance.GetType());
 		}
@@ -465,7 +465,7 @@ public sealed class noblesse_serializer:TypeModel
 	}
 	private static void Write(noblesse.Packet.FriendShipFight.Ack instance, ProtoWriter dest)
 	{
-		if((object)instance.GetType().TypeHandle.Value != (object)typeof(noblesse.Packet.FriendShipFight.Ack).TypeHandle.Value)
+		if(instance.GetType().TypeHandle.Value != typeof(noblesse.Packet.FriendShipFight.Ack).TypeHandle.Value)
 		{
 			ThrowUnexpectedSubtype(typeof(noblesse.Packet.FriendShipFight.Ack), instance.GetType());
 		}
@@ -560,7 +560,7 @@ public sealed class noblesse_serializer:TypeModel
 	}
 	private static void Write(noblesse.Packet.FriendShipFight.Req instance, ProtoWriter dest)
 	{
-		if((object)instance.GetType().TypeHandle.Value != (object)typeof(noblesse.Packet.FriendShipFight.Req).TypeHandle.Value)
+		if(instance.GetType().TypeHandle.Value != typeof(noblesse.Packet.FriendShipFight.Req).TypeHandle.Value)
 		{
 			ThrowUnexpectedSubtype(typeof(noblesse.Packet.FriendShipFight.Req), instance.GetType());
 		}
@@ -606,7 +606,7 @@ public sealed class noblesse_serializer:TypeModel
 	}
 	private static void Write(noblesse.Packet.GetEventList instance, ProtoWriter dest)
 	{
-		if((object)instance.GetType().TypeHandle.Value != (object)typeof(noblesse.Packet.GetEventList).TypeHandle.Value)
+		if(instance.GetType().TypeHandle.Value != typeof(noblesse.Packet.GetEventList).TypeHandle.Value)
 		{
 			ThrowUnexpectedSubtype(typeof(noblesse.Packet.GetEventList), instance.GetType());
 		}
@@ -635,7 +635,7 @@ public sealed class noblesse_serializer:TypeModel
 	}
 	private static void Write(noblesse.Packet.GetEventList.Ack instance, ProtoWriter dest)
 	{
-		if((object)instance.GetType().TypeHandle.Value != (object)typeof(noblesse.Packet.GetEventList.Ack).TypeHandle.Value)
+		if(instance.GetType().TypeHandle.Value != typeof(noblesse.Packet.GetEventList.Ack).TypeHandle.Value)
 		{
 			ThrowUnexpectedSubtype(typeof(noblesse.Packet.GetEventList.Ack), instance.GetType());
 		}
@@ -702,7 +702,7 @@ public sealed class noblesse_serializer:TypeModel
 	}
 	private static void Write(noblesse.Packet.GetFriendList instance, ProtoWriter dest)
 	{
-		if((object)instance.GetType().TypeHandle.Value != (object)typeof(noblesse.Packet.GetFriendList).TypeHandle.Value)
+		if(instance.GetType().TypeHandle.Value != typeof(noblesse.Packet.GetFriendList).TypeHandle.Value)
 		{
 			ThrowUnexpectedSubtype(typeof(noblesse.Packet.GetFriendList), instance.GetType());
 		}
@@ -731,7 +731,7 @@ public sealed class noblesse_serializer:TypeModel
 	}
 	private static void Write(noblesse.Packet.GetFriendList.Ack instance, ProtoWriter dest)
 	{
-		if((object)instance.GetType().TypeHandle.Value != (object)typeof(noblesse.Packet.GetFriendList.Ack).TypeHandle.Value)
+		if(instance.GetType().TypeHandle.Value != typeof(noblesse.Packet.GetFriendList.Ack).TypeHandle.Value)
 		{
 			ThrowUnexpectedSubtype(typeof(noblesse.Packet.GetFriendList.Ack), instance.GetType());
 		}
@@ -739,16 +739,16 @@ public sealed class noblesse_serializer:TypeModel
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (obj100)
 		{
-			case noblesse.Define.GetFriendType.Both:
+			case noblesse.Define.GetFriendType.GET_FRIEND_TYPE_NONE:
 				ProtoWriter.WriteInt32((int)0, dest);
 				break;
-			case noblesse.Define.GetFriendType.FriendOnly:
+			case noblesse.Define.GetFriendType.GET_FRIEND_TYPE_OK_WAIT:
 				ProtoWriter.WriteInt32((int)1, dest);
 				break;
-			case noblesse.Define.GetFriendType.FriendRequest:
+			case noblesse.Define.GetFriendType.GET_FRIEND_TYPE_SEND:
 				ProtoWriter.WriteInt32((int)2, dest);
 				break;
-			case noblesse.Define.GetFriendType.FriendAccept:
+			case noblesse.Define.GetFriendType.GET_FRIEND_TYPE_RECOMMAND:
 				ProtoWriter.WriteInt32((int)3, dest);
 				break;
 			default:

@@ -8,17 +8,17 @@ public sealed partial class noblesse_serializer : TypeModel {
     if(instance.GetType() != typeof(noblesse.Packet.HeroEvolution.Ack)) TypeModel.ThrowUnexpectedSubtype(typeof(noblesse.Packet.HeroEvolution.Ack), instance.GetType());
     {
       int value = instance.new_hero_id;
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       ProtoWriter.WriteInt32(value, dest);
     }
     {
       ulong value = instance.use_money;
-      ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
       ProtoWriter.WriteUInt64(value, dest);
     }
     {
       int value = instance.use_stone;
-      ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
       ProtoWriter.WriteInt32(value, dest);
     }
     ProtoWriter.AppendExtensionData(instance, dest);
@@ -50,14 +50,14 @@ public sealed partial class noblesse_serializer : TypeModel {
     if(instance.GetType() != typeof(noblesse.Packet.HeroEvolution.Req)) TypeModel.ThrowUnexpectedSubtype(typeof(noblesse.Packet.HeroEvolution.Req), instance.GetType());
     {
       int value = instance.hero_uid;
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       ProtoWriter.WriteInt32(value, dest);
     }
     {
       List<int> values = instance.material_uids;
       if(values != null) for(int i = 0; i < values.Count; ++i) {
         int value = values[i];
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteInt32(value, dest);
       }
     }
@@ -88,7 +88,7 @@ public sealed partial class noblesse_serializer : TypeModel {
           do values.Add(dest.ReadInt32()); while(dest.TryReadFieldHeader(num));
         } else {
           SubItemToken token = ProtoReader.StartSubItem(dest);
-          while(ProtoReader.HasSubValue(WireType.Varint, dest)) values.Add(dest.ReadInt32());
+          while(ProtoReader.HasSubValue(WireType.Variant, dest)) values.Add(dest.ReadInt32());
           ProtoReader.EndSubItem(token, dest);
         }
       }
@@ -130,12 +130,12 @@ public sealed partial class noblesse_serializer : TypeModel {
     if(instance.GetType() != typeof(noblesse.Packet.HeroRemodeling.Ack)) TypeModel.ThrowUnexpectedSubtype(typeof(noblesse.Packet.HeroRemodeling.Ack), instance.GetType());
     {
       int value = instance.lab_index;
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       ProtoWriter.WriteInt32(value, dest);
     }
     {
       int value = instance.use_hero_uid;
-      ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
       ProtoWriter.WriteInt32(value, dest);
     }
     {
@@ -187,17 +187,17 @@ public sealed partial class noblesse_serializer : TypeModel {
     if(instance.GetType() != typeof(noblesse.Packet.HeroRemodeling.Req)) TypeModel.ThrowUnexpectedSubtype(typeof(noblesse.Packet.HeroRemodeling.Req), instance.GetType());
     {
       int value = instance.lab_index;
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       ProtoWriter.WriteInt32(value, dest);
     }
     {
       int value = instance.slot_uid_1;
-      ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
       ProtoWriter.WriteInt32(value, dest);
     }
     {
       int value = instance.slot_uid_2;
-      ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
       ProtoWriter.WriteInt32(value, dest);
     }
     {
@@ -263,12 +263,12 @@ public sealed partial class noblesse_serializer : TypeModel {
     if(instance.GetType() != typeof(noblesse.Packet.HeroSkillEnchant.Ack)) TypeModel.ThrowUnexpectedSubtype(typeof(noblesse.Packet.HeroSkillEnchant.Ack), instance.GetType());
     {
       int value = instance.use_skill_scroll;
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       ProtoWriter.WriteInt32(value, dest);
     }
     {
       int value = instance.use_gold;
-      ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
       ProtoWriter.WriteInt32(value, dest);
     }
     ProtoWriter.AppendExtensionData(instance, dest);
@@ -296,12 +296,12 @@ public sealed partial class noblesse_serializer : TypeModel {
     if(instance.GetType() != typeof(noblesse.Packet.HeroSkillEnchant.Req)) TypeModel.ThrowUnexpectedSubtype(typeof(noblesse.Packet.HeroSkillEnchant.Req), instance.GetType());
     {
       int value = instance.hero_uid;
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       ProtoWriter.WriteInt32(value, dest);
     }
     {
       int value = instance.skill_id;
-      ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
       ProtoWriter.WriteInt32(value, dest);
     }
     {
@@ -363,22 +363,22 @@ public sealed partial class noblesse_serializer : TypeModel {
     if(instance.GetType() != typeof(noblesse.Packet.HeroTranscend.Ack)) TypeModel.ThrowUnexpectedSubtype(typeof(noblesse.Packet.HeroTranscend.Ack), instance.GetType());
     {
       int value = instance.hero_uid;
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       ProtoWriter.WriteInt32(value, dest);
     }
     {
       int value = instance.material_uid;
-      ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
       ProtoWriter.WriteInt32(value, dest);
     }
     {
       int value = instance.transcend_lv;
-      ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
       ProtoWriter.WriteInt32(value, dest);
     }
     {
       ulong value = instance.use_money;
-      ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
       ProtoWriter.WriteUInt64(value, dest);
     }
     ProtoWriter.AppendExtensionData(instance, dest);
@@ -414,12 +414,12 @@ public sealed partial class noblesse_serializer : TypeModel {
     if(instance.GetType() != typeof(noblesse.Packet.HeroTranscend.Req)) TypeModel.ThrowUnexpectedSubtype(typeof(noblesse.Packet.HeroTranscend.Req), instance.GetType());
     {
       int value = instance.hero_uid;
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       ProtoWriter.WriteInt32(value, dest);
     }
     {
       int value = instance.material_uid;
-      ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
       ProtoWriter.WriteInt32(value, dest);
     }
     {

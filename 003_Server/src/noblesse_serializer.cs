@@ -15,8 +15,8 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
 		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, protoWriter);
 		switch (_protocol)
 		{
-			case noblesse.Protocol.name.START:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.START, protoWriter);
+			case noblesse.Protocol.name.NONE:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.NONE, protoWriter);
 				break;
 			case noblesse.Protocol.name.CHECK_VERSION:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.CHECK_VERSION, protoWriter);
@@ -30,14 +30,14 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
 			case noblesse.Protocol.name.REGISTER_USER:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.REGISTER_USER, protoWriter);
 				break;
-			case noblesse.Protocol.name.INFORMATION:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.INFORMATION, protoWriter);
+			case noblesse.Protocol.name.GET_USER_INFO:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GET_USER_INFO, protoWriter);
 				break;
-			case noblesse.Protocol.name.INVENTORY:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.INVENTORY, protoWriter);
+			case noblesse.Protocol.name.GET_INVENTORY:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GET_INVENTORY, protoWriter);
 				break;
-			case noblesse.Protocol.name.TEAM_LIST:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.TEAM_LIST, protoWriter);
+			case noblesse.Protocol.name.GET_TEAM_LIST:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GET_TEAM_LIST, protoWriter);
 				break;
 			case noblesse.Protocol.name.COSTUME_INFO:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.COSTUME_INFO, protoWriter);
@@ -45,8 +45,8 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
 			case noblesse.Protocol.name.DATA_HERO:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.DATA_HERO, protoWriter);
 				break;
-			case noblesse.Protocol.name.DATA_EQUIPMENT:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.DATA_EQUIPMENT, protoWriter);
+			case noblesse.Protocol.name.DATA_BLOODSTONE:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.DATA_BLOODSTONE, protoWriter);
 				break;
 			case noblesse.Protocol.name.DATA_SOULWEAPON:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.DATA_SOULWEAPON, protoWriter);
@@ -66,14 +66,14 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
 			case noblesse.Protocol.name.PURCHASE_TAKE:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.PURCHASE_TAKE, protoWriter);
 				break;
-			case noblesse.Protocol.name.PURCHASE_SHOP:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.PURCHASE_SHOP, protoWriter);
+			case noblesse.Protocol.name.BUY_SHOP:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.BUY_SHOP, protoWriter);
 				break;
-			case noblesse.Protocol.name.PACKAGE_INFO:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.PACKAGE_INFO, protoWriter);
+			case noblesse.Protocol.name.GET_PACKAGE_INFO:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GET_PACKAGE_INFO, protoWriter);
 				break;
-			case noblesse.Protocol.name.PACKAGE_TAKE:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.PACKAGE_TAKE, protoWriter);
+			case noblesse.Protocol.name.REWARD_PACKAGE_ITEM:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.REWARD_PACKAGE_ITEM, protoWriter);
 				break;
 			case noblesse.Protocol.name.PACKAGE_SHOP_LIST:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.PACKAGE_SHOP_LIST, protoWriter);
@@ -84,26 +84,26 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
 			case noblesse.Protocol.name.FIND_ACCOUNT_INFO:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.FIND_ACCOUNT_INFO, protoWriter);
 				break;
-			case noblesse.Protocol.name.PROFILE_VISIT:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.PROFILE_VISIT, protoWriter);
+			case noblesse.Protocol.name.VISIT_USER:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.VISIT_USER, protoWriter);
 				break;
-			case noblesse.Protocol.name.PROFILE_CHANGE:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.PROFILE_CHANGE, protoWriter);
+			case noblesse.Protocol.name.PROFILE_MEMO:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.PROFILE_MEMO, protoWriter);
 				break;
-			case noblesse.Protocol.name.PROFILE_INFO:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.PROFILE_INFO, protoWriter);
+			case noblesse.Protocol.name.GET_PROFILE_INFO:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GET_PROFILE_INFO, protoWriter);
 				break;
 			case noblesse.Protocol.name.HALL_OF_FAME:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.HALL_OF_FAME, protoWriter);
 				break;
-			case noblesse.Protocol.name.HALL_OF_FAME_REWARD:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.HALL_OF_FAME_REWARD, protoWriter);
+			case noblesse.Protocol.name.ACCOUNT_LINK:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.ACCOUNT_LINK, protoWriter);
 				break;
-			case noblesse.Protocol.name.RANKING_LIST:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.RANKING_LIST, protoWriter);
+			case noblesse.Protocol.name.WITH_DRAW_USER:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.WITH_DRAW_USER, protoWriter);
 				break;
-			case noblesse.Protocol.name.GOODS_INFO:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GOODS_INFO, protoWriter);
+			case noblesse.Protocol.name.CANCEL_WITH_DRAW_USER:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.CANCEL_WITH_DRAW_USER, protoWriter);
 				break;
 			case noblesse.Protocol.name.CHECK_GOODS_LIST:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.CHECK_GOODS_LIST, protoWriter);
@@ -114,8 +114,8 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
 			case noblesse.Protocol.name.ADD_PLAYER_SKILL:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.ADD_PLAYER_SKILL, protoWriter);
 				break;
-			case noblesse.Protocol.name.PLAYER_SKILL_SETTING:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.PLAYER_SKILL_SETTING, protoWriter);
+			case noblesse.Protocol.name.CHANGE_PLAYER_SKILL:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.CHANGE_PLAYER_SKILL, protoWriter);
 				break;
 			case noblesse.Protocol.name.INVEN_EXTEND:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.INVEN_EXTEND, protoWriter);
@@ -123,47 +123,47 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
 			case noblesse.Protocol.name.PLAYERSKILL_ENHANCE:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.PLAYERSKILL_ENHANCE, protoWriter);
 				break;
-			case noblesse.Protocol.name.POST_ITEM:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.POST_ITEM, protoWriter);
+			case noblesse.Protocol.name.GET_POST_ITEM:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GET_POST_ITEM, protoWriter);
 				break;
-			case noblesse.Protocol.name.POST_LIST:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.POST_LIST, protoWriter);
+			case noblesse.Protocol.name.GET_POST_LIST:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GET_POST_LIST, protoWriter);
 				break;
-			case noblesse.Protocol.name.POST_CHOICE_ITEM:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.POST_CHOICE_ITEM, protoWriter);
+			case noblesse.Protocol.name.GET_POST_CHOICE_ITEM:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GET_POST_CHOICE_ITEM, protoWriter);
 				break;
-			case noblesse.Protocol.name.POST_IMPROVE_ITEM:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.POST_IMPROVE_ITEM, protoWriter);
+			case noblesse.Protocol.name.GET_POST_IMPROVE_ITEM:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GET_POST_IMPROVE_ITEM, protoWriter);
 				break;
-			case noblesse.Protocol.name.EVENT:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.EVENT, protoWriter);
+			case noblesse.Protocol.name.GET_EVENT_LIST:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GET_EVENT_LIST, protoWriter);
 				break;
-			case noblesse.Protocol.name.EVENT_ATTENDANCE:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.EVENT_ATTENDANCE, protoWriter);
+			case noblesse.Protocol.name.EVENT_LOGIN_ATTEND:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.EVENT_LOGIN_ATTEND, protoWriter);
 				break;
-			case noblesse.Protocol.name.EVENT_QUEST:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.EVENT_QUEST, protoWriter);
+			case noblesse.Protocol.name.EVENT_QUEST_LIST:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.EVENT_QUEST_LIST, protoWriter);
 				break;
 			case noblesse.Protocol.name.EVENT_QUEST_REWARD:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.EVENT_QUEST_REWARD, protoWriter);
 				break;
-			case noblesse.Protocol.name.QUEST:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.QUEST, protoWriter);
+			case noblesse.Protocol.name.GET_QUEST_LIST:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GET_QUEST_LIST, protoWriter);
 				break;
 			case noblesse.Protocol.name.QUEST_REWARD:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.QUEST_REWARD, protoWriter);
 				break;
-			case noblesse.Protocol.name.CONDOTTIERE_ATTENDANCE:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.CONDOTTIERE_ATTENDANCE, protoWriter);
+			case noblesse.Protocol.name.ACCESS_REWARD:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.ACCESS_REWARD, protoWriter);
 				break;
 			case noblesse.Protocol.name.ATTEND_REWARD:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.ATTEND_REWARD, protoWriter);
 				break;
-			case noblesse.Protocol.name.MENU:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.MENU, protoWriter);
+			case noblesse.Protocol.name.PUSH_ITEM_REWARD:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.PUSH_ITEM_REWARD, protoWriter);
 				break;
-			case noblesse.Protocol.name.COLLECTION:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.COLLECTION, protoWriter);
+			case noblesse.Protocol.name.COLLECTION_LIST:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.COLLECTION_LIST, protoWriter);
 				break;
 			case noblesse.Protocol.name.COLLECTION_REWARD:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.COLLECTION_REWARD, protoWriter);
@@ -171,20 +171,20 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
 			case noblesse.Protocol.name.SET_COLLECTION:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.SET_COLLECTION, protoWriter);
 				break;
-			case noblesse.Protocol.name.FRIEND:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.FRIEND, protoWriter);
+			case noblesse.Protocol.name.GET_FRIEND_LIST:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GET_FRIEND_LIST, protoWriter);
 				break;
-			case noblesse.Protocol.name.FIND_FRIEND:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.FIND_FRIEND, protoWriter);
+			case noblesse.Protocol.name.FIND_FRIEND_NAME:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.FIND_FRIEND_NAME, protoWriter);
 				break;
-			case noblesse.Protocol.name.ADD_FRIEND:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.ADD_FRIEND, protoWriter);
+			case noblesse.Protocol.name.FRIEND_COMMAND:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.FRIEND_COMMAND, protoWriter);
 				break;
-			case noblesse.Protocol.name.FRIEND_POINT:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.FRIEND_POINT, protoWriter);
+			case noblesse.Protocol.name.SEND_FRIEND_POINT:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.SEND_FRIEND_POINT, protoWriter);
 				break;
-			case noblesse.Protocol.name.LAST_LOGIN_UPDATE:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.LAST_LOGIN_UPDATE, protoWriter);
+			case noblesse.Protocol.name.GET_LAST_LOGIN_UPDATE:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GET_LAST_LOGIN_UPDATE, protoWriter);
 				break;
 			case noblesse.Protocol.name.HERO_COMPOSE:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.HERO_COMPOSE, protoWriter);
@@ -276,11 +276,11 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
 			case noblesse.Protocol.name.EQUIP_ITEM_ALL_RELEASE:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.EQUIP_ITEM_ALL_RELEASE, protoWriter);
 				break;
-			case noblesse.Protocol.name.CHAT_SEND:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.CHAT_SEND, protoWriter);
+			case noblesse.Protocol.name.USE_COUPON:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.USE_COUPON, protoWriter);
 				break;
-			case noblesse.Protocol.name.CHAT_LIST:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.CHAT_LIST, protoWriter);
+			case noblesse.Protocol.name.USE_FRIEND_SUMMON:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.USE_FRIEND_SUMMON, protoWriter);
 				break;
 			case noblesse.Protocol.name.TUTORIAL_STAGE_START:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.TUTORIAL_STAGE_START, protoWriter);
@@ -291,38 +291,38 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
 			case noblesse.Protocol.name.SET_TUTORIAL_LV:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.SET_TUTORIAL_LV, protoWriter);
 				break;
-			case noblesse.Protocol.name.STORY_START:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.STORY_START, protoWriter);
+			case noblesse.Protocol.name.START_STORY_STAGE:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.START_STORY_STAGE, protoWriter);
 				break;
-			case noblesse.Protocol.name.STORY_END:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.STORY_END, protoWriter);
+			case noblesse.Protocol.name.END_STORY_STAGE:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.END_STORY_STAGE, protoWriter);
 				break;
-			case noblesse.Protocol.name.STORY_CLEAR_LIST:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.STORY_CLEAR_LIST, protoWriter);
+			case noblesse.Protocol.name.CLEAR_STAGE_LIST:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.CLEAR_STAGE_LIST, protoWriter);
 				break;
-			case noblesse.Protocol.name.STORY_START_REWARD:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.STORY_START_REWARD, protoWriter);
+			case noblesse.Protocol.name.STORY_STAR_REWARD:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.STORY_STAR_REWARD, protoWriter);
 				break;
-			case noblesse.Protocol.name.DAILY_START:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.DAILY_START, protoWriter);
+			case noblesse.Protocol.name.START_DAILY_DUNGEON:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.START_DAILY_DUNGEON, protoWriter);
 				break;
-			case noblesse.Protocol.name.DAILY_END:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.DAILY_END, protoWriter);
+			case noblesse.Protocol.name.END_DAILY_DUNGEON:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.END_DAILY_DUNGEON, protoWriter);
 				break;
-			case noblesse.Protocol.name.WAVE_START:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.WAVE_START, protoWriter);
+			case noblesse.Protocol.name.START_WAVE_DUNGEON:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.START_WAVE_DUNGEON, protoWriter);
 				break;
-			case noblesse.Protocol.name.WAVE_END:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.WAVE_END, protoWriter);
+			case noblesse.Protocol.name.END_WAVE_DUNGEON:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.END_WAVE_DUNGEON, protoWriter);
 				break;
 			case noblesse.Protocol.name.WAKE_CHANGE:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.WAKE_CHANGE, protoWriter);
 				break;
-			case noblesse.Protocol.name.WAVE_INFO:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.WAVE_INFO, protoWriter);
+			case noblesse.Protocol.name.WAVE_DUNGEON_INFO:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.WAVE_DUNGEON_INFO, protoWriter);
 				break;
-			case noblesse.Protocol.name.WAVE_RESET:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.WAVE_RESET, protoWriter);
+			case noblesse.Protocol.name.WAVE_DUNGEON_SAVE:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.WAVE_DUNGEON_SAVE, protoWriter);
 				break;
 			case noblesse.Protocol.name.WAVE_GUAGE_REWARD:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.WAVE_GUAGE_REWARD, protoWriter);
@@ -333,32 +333,32 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
 			case noblesse.Protocol.name.WAVE_RANKING_LIST:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.WAVE_RANKING_LIST, protoWriter);
 				break;
-			case noblesse.Protocol.name.TOWER_START:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.TOWER_START, protoWriter);
+			case noblesse.Protocol.name.START_TOWER_DUNGEON:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.START_TOWER_DUNGEON, protoWriter);
 				break;
-			case noblesse.Protocol.name.TOWER_END:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.TOWER_END, protoWriter);
+			case noblesse.Protocol.name.END_TOWER_DUNGEON:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.END_TOWER_DUNGEON, protoWriter);
 				break;
-			case noblesse.Protocol.name.SECRET_START:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.SECRET_START, protoWriter);
+			case noblesse.Protocol.name.START_SECRET_DUNGEON:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.START_SECRET_DUNGEON, protoWriter);
 				break;
-			case noblesse.Protocol.name.SECRET_END:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.SECRET_END, protoWriter);
+			case noblesse.Protocol.name.END_SECRET_DUNGEON:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.END_SECRET_DUNGEON, protoWriter);
 				break;
-			case noblesse.Protocol.name.SECRET_INFO:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.SECRET_INFO, protoWriter);
+			case noblesse.Protocol.name.SECRET_DUNGEON_LIST:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.SECRET_DUNGEON_LIST, protoWriter);
 				break;
-			case noblesse.Protocol.name.PVP_START:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.PVP_START, protoWriter);
+			case noblesse.Protocol.name.START_PVP:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.START_PVP, protoWriter);
 				break;
-			case noblesse.Protocol.name.PVP_END:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.PVP_END, protoWriter);
+			case noblesse.Protocol.name.END_PVP:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.END_PVP, protoWriter);
 				break;
-			case noblesse.Protocol.name.PVP_INFO:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.PVP_INFO, protoWriter);
+			case noblesse.Protocol.name.GET_PVP_INFO:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GET_PVP_INFO, protoWriter);
 				break;
-			case noblesse.Protocol.name.PVP_LIST:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.PVP_LIST, protoWriter);
+			case noblesse.Protocol.name.GET_PVP_LIST:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GET_PVP_LIST, protoWriter);
 				break;
 			case noblesse.Protocol.name.PVP_GUAGE_REWARD:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.PVP_GUAGE_REWARD, protoWriter);
@@ -369,23 +369,23 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
 			case noblesse.Protocol.name.PVP_RECORD:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.PVP_RECORD, protoWriter);
 				break;
-			case noblesse.Protocol.name.FRIENDSHIP:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.FRIENDSHIP, protoWriter);
+			case noblesse.Protocol.name.FRIEND_SHIP_FIGHT:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.FRIEND_SHIP_FIGHT, protoWriter);
 				break;
-			case noblesse.Protocol.name.GUILD_CREATE:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_CREATE, protoWriter);
+			case noblesse.Protocol.name.CREATE_GUILD:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.CREATE_GUILD, protoWriter);
 				break;
-			case noblesse.Protocol.name.GUILD_MY_INFO:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_MY_INFO, protoWriter);
+			case noblesse.Protocol.name.GET_GUILD_INFO:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GET_GUILD_INFO, protoWriter);
 				break;
-			case noblesse.Protocol.name.GUILD_MEMBER_INFO:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_MEMBER_INFO, protoWriter);
+			case noblesse.Protocol.name.GET_GUILD_MEMBER:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GET_GUILD_MEMBER, protoWriter);
 				break;
-			case noblesse.Protocol.name.GUILD_CHECK:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_CHECK, protoWriter);
+			case noblesse.Protocol.name.CHECK_JOIN_GUILD:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.CHECK_JOIN_GUILD, protoWriter);
 				break;
-			case noblesse.Protocol.name.GUILD_FIND:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_FIND, protoWriter);
+			case noblesse.Protocol.name.FIND_GUILD_INFO:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.FIND_GUILD_INFO, protoWriter);
 				break;
 			case noblesse.Protocol.name.GUILD_ACCEPT:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_ACCEPT, protoWriter);
@@ -393,17 +393,17 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
 			case noblesse.Protocol.name.GUILD_ATTEND:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_ATTEND, protoWriter);
 				break;
-			case noblesse.Protocol.name.GUILD_ATTEND_REWARD:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_ATTEND_REWARD, protoWriter);
+			case noblesse.Protocol.name.GUILD_CHANGE_GRADE:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_CHANGE_GRADE, protoWriter);
 				break;
 			case noblesse.Protocol.name.GUILD_DETAIL_INFO:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_DETAIL_INFO, protoWriter);
 				break;
-			case noblesse.Protocol.name.GUILD_DISBAND:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_DISBAND, protoWriter);
+			case noblesse.Protocol.name.GUILD_EDIT_JOIN_OPTION:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_EDIT_JOIN_OPTION, protoWriter);
 				break;
-			case noblesse.Protocol.name.GUILD_INTRO_CHANGE:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_INTRO_CHANGE, protoWriter);
+			case noblesse.Protocol.name.GUILD_EMBLEM_CHANGE:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_EMBLEM_CHANGE, protoWriter);
 				break;
 			case noblesse.Protocol.name.GUILD_JOIN:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_JOIN, protoWriter);
@@ -414,41 +414,41 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
 			case noblesse.Protocol.name.GUILD_MASTER_CHANGE:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_MASTER_CHANGE, protoWriter);
 				break;
-			case noblesse.Protocol.name.GUILD_POSITION_CHANGE:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_POSITION_CHANGE, protoWriter);
+			case noblesse.Protocol.name.GUILD_MSG_EDIT:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_MSG_EDIT, protoWriter);
 				break;
 			case noblesse.Protocol.name.GUILD_NAME_CHANGE:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_NAME_CHANGE, protoWriter);
 				break;
-			case noblesse.Protocol.name.GUILD_NOTICE_CHANGE:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_NOTICE_CHANGE, protoWriter);
+			case noblesse.Protocol.name.GUILD_NAME_CHECK:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_NAME_CHECK, protoWriter);
 				break;
-			case noblesse.Protocol.name.GUILD_HISTORY:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_HISTORY, protoWriter);
+			case noblesse.Protocol.name.GUILD_NEWS_LIST:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_NEWS_LIST, protoWriter);
 				break;
-			case noblesse.Protocol.name.GUILD_QUIT:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_QUIT, protoWriter);
+			case noblesse.Protocol.name.GUILD_NOTIFY_EDIT:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_NOTIFY_EDIT, protoWriter);
 				break;
-			case noblesse.Protocol.name.GUILD_JOIN_CANCEL:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_JOIN_CANCEL, protoWriter);
+			case noblesse.Protocol.name.GUILD_WAIT_CANCEL:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_WAIT_CANCEL, protoWriter);
 				break;
-			case noblesse.Protocol.name.GUILD_REJECT:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_REJECT, protoWriter);
+			case noblesse.Protocol.name.GUILD_WITH_DRAW:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_WITH_DRAW, protoWriter);
 				break;
-			case noblesse.Protocol.name.GUILD_KICK:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_KICK, protoWriter);
+			case noblesse.Protocol.name.GUILD_MEMBER_KICK:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_MEMBER_KICK, protoWriter);
 				break;
-			case noblesse.Protocol.name.GUILD_EMBLEM_CHANGE:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_EMBLEM_CHANGE, protoWriter);
+			case noblesse.Protocol.name.GUILD_MEMBER_MSG_EDIT:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_MEMBER_MSG_EDIT, protoWriter);
 				break;
-			case noblesse.Protocol.name.GUILD_RAID_MEMBER_INFO:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_RAID_MEMBER_INFO, protoWriter);
+			case noblesse.Protocol.name.GUILD_MEMBER_RAID_INFO:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_MEMBER_RAID_INFO, protoWriter);
 				break;
 			case noblesse.Protocol.name.GUILD_BATTLE_ENTER:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_BATTLE_ENTER, protoWriter);
 				break;
-			case noblesse.Protocol.name.GUILD_BATTLE_MATCHING:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_BATTLE_MATCHING, protoWriter);
+			case noblesse.Protocol.name.GUILD_BATTLE_END:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_BATTLE_END, protoWriter);
 				break;
 			case noblesse.Protocol.name.GUILD_BATTLE_INFO:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_BATTLE_INFO, protoWriter);
@@ -462,20 +462,20 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
 			case noblesse.Protocol.name.GUILD_BATTLE_DAILY_LOG:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_BATTLE_DAILY_LOG, protoWriter);
 				break;
-			case noblesse.Protocol.name.GUILD_BATTLE_POSITION:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_BATTLE_POSITION, protoWriter);
+			case noblesse.Protocol.name.GET_GUILD_BATTLE_POSITION:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GET_GUILD_BATTLE_POSITION, protoWriter);
 				break;
-			case noblesse.Protocol.name.GUILD_BATTLE_POSITION_SETTING:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_BATTLE_POSITION_SETTING, protoWriter);
+			case noblesse.Protocol.name.SAVE_GUILD_BATTLE_POSITION:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.SAVE_GUILD_BATTLE_POSITION, protoWriter);
 				break;
-			case noblesse.Protocol.name.GUILD_BATTLE_MEMBER_START:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_BATTLE_MEMBER_START, protoWriter);
+			case noblesse.Protocol.name.GUILD_BATTLE_MEMBER_COMBAT_START:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_BATTLE_MEMBER_COMBAT_START, protoWriter);
 				break;
-			case noblesse.Protocol.name.GUILD_BATTLE_MEMBER_END:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_BATTLE_MEMBER_END, protoWriter);
+			case noblesse.Protocol.name.GUILD_BATTLE_MEMBER_COMBAT_END:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_BATTLE_MEMBER_COMBAT_END, protoWriter);
 				break;
-			case noblesse.Protocol.name.GUILD_BATTLE_MEMBER_INFO:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_BATTLE_MEMBER_INFO, protoWriter);
+			case noblesse.Protocol.name.GUILD_BATTLE_MEMBER_COMBAT_INFO:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_BATTLE_MEMBER_COMBAT_INFO, protoWriter);
 				break;
 			case noblesse.Protocol.name.GUILD_RAID_START:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_RAID_START, protoWriter);
@@ -486,8 +486,8 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
 			case noblesse.Protocol.name.GUILD_RAID_DAMAGE_RANK:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_RAID_DAMAGE_RANK, protoWriter);
 				break;
-			case noblesse.Protocol.name.GUILD_RAID_REWARD:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_RAID_REWARD, protoWriter);
+			case noblesse.Protocol.name.GUILD_RAID_HERO_ADD:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_RAID_HERO_ADD, protoWriter);
 				break;
 			case noblesse.Protocol.name.GUILD_RAID_HERO_REWARD:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.GUILD_RAID_HERO_REWARD, protoWriter);
@@ -513,32 +513,32 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
 			case noblesse.Protocol.name.STAMINA_BATTLE_REMATCH:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.STAMINA_BATTLE_REMATCH, protoWriter);
 				break;
-			case noblesse.Protocol.name.FIERCE_START:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.FIERCE_START, protoWriter);
+			case noblesse.Protocol.name.FEROCIOUS_BATTLEFIELD_START:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.FEROCIOUS_BATTLEFIELD_START, protoWriter);
 				break;
-			case noblesse.Protocol.name.FIERCE_END:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.FIERCE_END, protoWriter);
+			case noblesse.Protocol.name.FEROCIOUS_BATTLEFIELD_END:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.FEROCIOUS_BATTLEFIELD_END, protoWriter);
 				break;
-			case noblesse.Protocol.name.FIERCE_INFO:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.FIERCE_INFO, protoWriter);
+			case noblesse.Protocol.name.FEROCIOUS_BATTLEFIELD_INFO:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.FEROCIOUS_BATTLEFIELD_INFO, protoWriter);
 				break;
-			case noblesse.Protocol.name.FIERCE_RANK:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.FIERCE_RANK, protoWriter);
+			case noblesse.Protocol.name.FEROCIOUS_BATTLEFIELD_RANK:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.FEROCIOUS_BATTLEFIELD_RANK, protoWriter);
 				break;
-			case noblesse.Protocol.name.FIERCE_TICKET:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.FIERCE_TICKET, protoWriter);
+			case noblesse.Protocol.name.FEROCIOUS_BATTLEFIELD_TICKET:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.FEROCIOUS_BATTLEFIELD_TICKET, protoWriter);
 				break;
-			case noblesse.Protocol.name.FIERCE_SEASON:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.FIERCE_SEASON, protoWriter);
+			case noblesse.Protocol.name.FEROCIOUS_BATTLEFIELD_SEASON_RANK:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.FEROCIOUS_BATTLEFIELD_SEASON_RANK, protoWriter);
 				break;
-			case noblesse.Protocol.name.POWER_WARFARE_START:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.POWER_WARFARE_START, protoWriter);
+			case noblesse.Protocol.name.POWER_WARFARE_COMBAT_START:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.POWER_WARFARE_COMBAT_START, protoWriter);
 				break;
-			case noblesse.Protocol.name.POWER_WARFARE_END:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.POWER_WARFARE_END, protoWriter);
+			case noblesse.Protocol.name.POWER_WARFARE_COMBAT_END:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.POWER_WARFARE_COMBAT_END, protoWriter);
 				break;
-			case noblesse.Protocol.name.POWER_WARFARE_CHOICE:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.POWER_WARFARE_CHOICE, protoWriter);
+			case noblesse.Protocol.name.CHOICE_OF_POWER_WARFARE:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.CHOICE_OF_POWER_WARFARE, protoWriter);
 				break;
 			case noblesse.Protocol.name.POWER_WARFARE_INFO:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.POWER_WARFARE_INFO, protoWriter);
@@ -546,8 +546,8 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
 			case noblesse.Protocol.name.POWER_WARFARE_RANK:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.POWER_WARFARE_RANK, protoWriter);
 				break;
-			case noblesse.Protocol.name.POWER_WARFARE_ZONE:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.POWER_WARFARE_ZONE, protoWriter);
+			case noblesse.Protocol.name.POWER_WARFARE_ZONE_INFO:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.POWER_WARFARE_ZONE_INFO, protoWriter);
 				break;
 			case noblesse.Protocol.name.ADVENTURE_START:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Protocol.name.ADVENTURE_START, protoWriter);
@@ -596,503 +596,503 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
 			case noblesse.Result.tag.SUCCESS:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.SUCCESS, protoWriter);
 				break;
-			case noblesse.Result.tag.DENY:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.DENY, protoWriter);
+			case noblesse.Result.tag.FAILURE:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.FAILURE, protoWriter);
 				break;
-			case noblesse.Result.tag.ALREADY_EXISTING_ACCOUNT:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.ALREADY_EXISTING_ACCOUNT, protoWriter);
+			case noblesse.Result.tag.DB_DATA_NOT_FOUND:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.DB_DATA_NOT_FOUND, protoWriter);
 				break;
-			case noblesse.Result.tag.NOT_FOUND_ACCOUNT:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_FOUND_ACCOUNT, protoWriter);
+			case noblesse.Result.tag.DB_EMPTY_USER:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.DB_EMPTY_USER, protoWriter);
 				break;
-			case noblesse.Result.tag.INVALID_PARAMETER:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_PARAMETER, protoWriter);
+			case noblesse.Result.tag.DB_EMPTY_SUB_MATERIAL:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.DB_EMPTY_SUB_MATERIAL, protoWriter);
 				break;
-			case noblesse.Result.tag.ALREADY_SEVER_CONNECT:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.ALREADY_SEVER_CONNECT, protoWriter);
+			case noblesse.Result.tag.DB_EMPTY_GUILD:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.DB_EMPTY_GUILD, protoWriter);
 				break;
-			case noblesse.Result.tag.INVALID_TOKEN:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_TOKEN, protoWriter);
+			case noblesse.Result.tag.DB_EMPTY_HERO:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.DB_EMPTY_HERO, protoWriter);
 				break;
-			case noblesse.Result.tag.MYSQL_ERROR:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.MYSQL_ERROR, protoWriter);
+			case noblesse.Result.tag.DATA_NOT_FOUND:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.DATA_NOT_FOUND, protoWriter);
 				break;
-			case noblesse.Result.tag.INVALID_SERIAL:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_SERIAL, protoWriter);
+			case noblesse.Result.tag.DATA_HERO_NOT_FOUND:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.DATA_HERO_NOT_FOUND, protoWriter);
 				break;
-			case noblesse.Result.tag.INVALID_SERIAL_TOKEN:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_SERIAL_TOKEN, protoWriter);
+			case noblesse.Result.tag.DATA_SPARE_NOT_FOUND:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.DATA_SPARE_NOT_FOUND, protoWriter);
 				break;
-			case noblesse.Result.tag.INVALID_SERVER:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_SERVER, protoWriter);
+			case noblesse.Result.tag.DATA_DENIED_NOT_FOUND:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.DATA_DENIED_NOT_FOUND, protoWriter);
 				break;
-			case noblesse.Result.tag.ALL_ATTEND:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.ALL_ATTEND, protoWriter);
+			case noblesse.Result.tag.DATA_INVALID_TYPE:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.DATA_INVALID_TYPE, protoWriter);
 				break;
-			case noblesse.Result.tag.NOT_ENOUGH_ATTEND_DAY:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_ENOUGH_ATTEND_DAY, protoWriter);
+			case noblesse.Result.tag.DATA_INVALID_IDX:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.DATA_INVALID_IDX, protoWriter);
 				break;
-			case noblesse.Result.tag.INVALID_CONDOTTIERE_ID:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_CONDOTTIERE_ID, protoWriter);
+			case noblesse.Result.tag.DATA_MATERIAL_INVALID_IDX:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.DATA_MATERIAL_INVALID_IDX, protoWriter);
 				break;
-			case noblesse.Result.tag.INVALID_QUEST_ID:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_QUEST_ID, protoWriter);
+			case noblesse.Result.tag.DATA_MATERIAL_COUNT_INVALID:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.DATA_MATERIAL_COUNT_INVALID, protoWriter);
 				break;
-			case noblesse.Result.tag.INVALID_EVENT_STAGE_ID:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_EVENT_STAGE_ID, protoWriter);
+			case noblesse.Result.tag.DATA_PROP_INVALID:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.DATA_PROP_INVALID, protoWriter);
 				break;
-			case noblesse.Result.tag.INVALID_FRIEND_NAME:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_FRIEND_NAME, protoWriter);
+			case noblesse.Result.tag.DATA_DUPLICATED_IDX:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.DATA_DUPLICATED_IDX, protoWriter);
 				break;
-			case noblesse.Result.tag.ALREADY_FRIEND_POINT:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.ALREADY_FRIEND_POINT, protoWriter);
+			case noblesse.Result.tag.DATA_RANGE_OUT:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.DATA_RANGE_OUT, protoWriter);
 				break;
-			case noblesse.Result.tag.NOT_FRIEND_POINT_TIME:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_FRIEND_POINT_TIME, protoWriter);
+			case noblesse.Result.tag.NOW_SEASON_NOT_FOUND:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOW_SEASON_NOT_FOUND, protoWriter);
 				break;
-			case noblesse.Result.tag.NOT_ENOUGH_HERO_COUNT_ERROR:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_ENOUGH_HERO_COUNT_ERROR, protoWriter);
+			case noblesse.Result.tag.SESSION_EXPIRED:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.SESSION_EXPIRED, protoWriter);
 				break;
-			case noblesse.Result.tag.ALREADY_UPDATE_COLLECTION:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.ALREADY_UPDATE_COLLECTION, protoWriter);
+			case noblesse.Result.tag.FIELD_MISSING:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.FIELD_MISSING, protoWriter);
 				break;
-			case noblesse.Result.tag.INVALID_COLLECTION_SERIAL:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_COLLECTION_SERIAL, protoWriter);
+			case noblesse.Result.tag.USER_NOT_FOUND:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.USER_NOT_FOUND, protoWriter);
 				break;
-			case noblesse.Result.tag.ALREADY_COLLECTION_REWARD:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.ALREADY_COLLECTION_REWARD, protoWriter);
+			case noblesse.Result.tag.USER_BLOCKED:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.USER_BLOCKED, protoWriter);
 				break;
-			case noblesse.Result.tag.INVALID_COLLECTION_ID:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_COLLECTION_ID, protoWriter);
+			case noblesse.Result.tag.USER_WITHDRAW:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.USER_WITHDRAW, protoWriter);
 				break;
-			case noblesse.Result.tag.LARGE_TRANSCEND_COST_GOODS:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.LARGE_TRANSCEND_COST_GOODS, protoWriter);
+			case noblesse.Result.tag.EXIST_NICKNAME_TOKEN:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.EXIST_NICKNAME_TOKEN, protoWriter);
 				break;
-			case noblesse.Result.tag.LOW_TRANSCEND_COST_GOODS:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.LOW_TRANSCEND_COST_GOODS, protoWriter);
+			case noblesse.Result.tag.USER_INVALID:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.USER_INVALID, protoWriter);
 				break;
-			case noblesse.Result.tag.EQUIP_LOCK:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.EQUIP_LOCK, protoWriter);
+			case noblesse.Result.tag.ITEM_INVALID:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.ITEM_INVALID, protoWriter);
 				break;
-			case noblesse.Result.tag.INVALID_EQUIP_ID:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_EQUIP_ID, protoWriter);
+			case noblesse.Result.tag.INVALID_RESOURCE:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_RESOURCE, protoWriter);
 				break;
-			case noblesse.Result.tag.LARGE_REMODELING_COST_GOODS:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.LARGE_REMODELING_COST_GOODS, protoWriter);
+			case noblesse.Result.tag.VERSION_CHECK_FAIL:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.VERSION_CHECK_FAIL, protoWriter);
 				break;
-			case noblesse.Result.tag.LOW_REMODELING_COST_GOODS:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.LOW_REMODELING_COST_GOODS, protoWriter);
+			case noblesse.Result.tag.SOUL_FRAGMENT_LACK:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.SOUL_FRAGMENT_LACK, protoWriter);
 				break;
-			case noblesse.Result.tag.INVALID_BLASON_ID:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_BLASON_ID, protoWriter);
+			case noblesse.Result.tag.POWER_WARFARE_BLASON_LACK:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.POWER_WARFARE_BLASON_LACK, protoWriter);
 				break;
-			case noblesse.Result.tag.SOULWEAPON_MAX_LEVEL:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.SOULWEAPON_MAX_LEVEL, protoWriter);
+			case noblesse.Result.tag.ITEM_HIGH_SOUL_FRAGMENT_LACK:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.ITEM_HIGH_SOUL_FRAGMENT_LACK, protoWriter);
 				break;
-			case noblesse.Result.tag.NOT_CHOICE_COMBINATION_TARGET:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_CHOICE_COMBINATION_TARGET, protoWriter);
+			case noblesse.Result.tag.ENERGY_LACK:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.ENERGY_LACK, protoWriter);
+				break;
+			case noblesse.Result.tag.MONEY_LACK:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.MONEY_LACK, protoWriter);
+				break;
+			case noblesse.Result.tag.ITEM_COUNT_LACK:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.ITEM_COUNT_LACK, protoWriter);
+				break;
+			case noblesse.Result.tag.TICKET_LACK:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.TICKET_LACK, protoWriter);
+				break;
+			case noblesse.Result.tag.CASH_LACK:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.CASH_LACK, protoWriter);
+				break;
+			case noblesse.Result.tag.LOW_LEVEL:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.LOW_LEVEL, protoWriter);
+				break;
+			case noblesse.Result.tag.FRIEND_POINT_LACK:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.FRIEND_POINT_LACK, protoWriter);
+				break;
+			case noblesse.Result.tag.MILEAGE_LACK:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.MILEAGE_LACK, protoWriter);
+				break;
+			case noblesse.Result.tag.SKILL_SCROLL_LACK:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.SKILL_SCROLL_LACK, protoWriter);
+				break;
+			case noblesse.Result.tag.HONOR_POINT_LACK:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.HONOR_POINT_LACK, protoWriter);
+				break;
+			case noblesse.Result.tag.GUILD_COIN_LACK:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.GUILD_COIN_LACK, protoWriter);
+				break;
+			case noblesse.Result.tag.EVENT_COIN_LACK:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.EVENT_COIN_LACK, protoWriter);
+				break;
+			case noblesse.Result.tag.WORLD_COIN_LACK:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.WORLD_COIN_LACK, protoWriter);
+				break;
+			case noblesse.Result.tag.PLAYERSKILL_LEVEL_MAX:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.PLAYERSKILL_LEVEL_MAX, protoWriter);
+				break;
+			case noblesse.Result.tag.MAX_ENCHANT:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.MAX_ENCHANT, protoWriter);
+				break;
+			case noblesse.Result.tag.MAX_TRANSCEND:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.MAX_TRANSCEND, protoWriter);
+				break;
+			case noblesse.Result.tag.MAX_TRANSCENDING_LIMITS:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.MAX_TRANSCENDING_LIMITS, protoWriter);
+				break;
+			case noblesse.Result.tag.HERO_GRADE_LACK:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.HERO_GRADE_LACK, protoWriter);
+				break;
+			case noblesse.Result.tag.MAX_BLASON_ENCHANT:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.MAX_BLASON_ENCHANT, protoWriter);
+				break;
+			case noblesse.Result.tag.POWER_WARFARE_MATCHING_TIME:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.POWER_WARFARE_MATCHING_TIME, protoWriter);
+				break;
+			case noblesse.Result.tag.GUILD_MATER_WITH_DRAW_FAUILED:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.GUILD_MATER_WITH_DRAW_FAUILED, protoWriter);
+				break;
+			case noblesse.Result.tag.EVENT_STAGE_ENTER_OVER:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.EVENT_STAGE_ENTER_OVER, protoWriter);
+				break;
+			case noblesse.Result.tag.DENIED_LIST_ERROR:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.DENIED_LIST_ERROR, protoWriter);
+				break;
+			case noblesse.Result.tag.INVALID_FEROCIOUS_BATTLE_TEAM:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_FEROCIOUS_BATTLE_TEAM, protoWriter);
+				break;
+			case noblesse.Result.tag.EXIST_TEAM_HERO:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.EXIST_TEAM_HERO, protoWriter);
+				break;
+			case noblesse.Result.tag.DELETE_LEADER_ERROR:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.DELETE_LEADER_ERROR, protoWriter);
+				break;
+			case noblesse.Result.tag.TEAM_SLOT_INVALID:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.TEAM_SLOT_INVALID, protoWriter);
+				break;
+			case noblesse.Result.tag.LAST_PLAY_MODE_NOT_MATCH:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.LAST_PLAY_MODE_NOT_MATCH, protoWriter);
+				break;
+			case noblesse.Result.tag.LAST_PLAY_ID_NOT_MATCH:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.LAST_PLAY_ID_NOT_MATCH, protoWriter);
+				break;
+			case noblesse.Result.tag.EXIST_TEAM_GROUP:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.EXIST_TEAM_GROUP, protoWriter);
+				break;
+			case noblesse.Result.tag.TEAM_INVALID:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.TEAM_INVALID, protoWriter);
+				break;
+			case noblesse.Result.tag.PREVIOUS_STAGE_ERROR:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.PREVIOUS_STAGE_ERROR, protoWriter);
+				break;
+			case noblesse.Result.tag.ATTACH_TEAM_HERO:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.ATTACH_TEAM_HERO, protoWriter);
+				break;
+			case noblesse.Result.tag.LOCK_ITEM:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.LOCK_ITEM, protoWriter);
+				break;
+			case noblesse.Result.tag.BIRTH_ERROR:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.BIRTH_ERROR, protoWriter);
+				break;
+			case noblesse.Result.tag.GRADE_ERROR:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.GRADE_ERROR, protoWriter);
+				break;
+			case noblesse.Result.tag.LEVEL_ERROR:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.LEVEL_ERROR, protoWriter);
+				break;
+			case noblesse.Result.tag.ENCHANT_ERROR:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.ENCHANT_ERROR, protoWriter);
+				break;
+			case noblesse.Result.tag.MATERIAL_ERROR:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.MATERIAL_ERROR, protoWriter);
+				break;
+			case noblesse.Result.tag.IMPROVE_GROUP_LEVEL_ERROR:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.IMPROVE_GROUP_LEVEL_ERROR, protoWriter);
+				break;
+			case noblesse.Result.tag.EQUIP_SLOT_TYPE_ERROR:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.EQUIP_SLOT_TYPE_ERROR, protoWriter);
+				break;
+			case noblesse.Result.tag.EMPTY_EQUIP_ITEM:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.EMPTY_EQUIP_ITEM, protoWriter);
 				break;
 			case noblesse.Result.tag.INVEN_MAX:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVEN_MAX, protoWriter);
 				break;
-			case noblesse.Result.tag.ALREADY_COMBAT_STAMINA_BATTLE:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.ALREADY_COMBAT_STAMINA_BATTLE, protoWriter);
+			case noblesse.Result.tag.GET_POAST_ITEM_ALL_ERROR:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.GET_POAST_ITEM_ALL_ERROR, protoWriter);
 				break;
-			case noblesse.Result.tag.INVALID_TUTORIAL_LEVEL:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_TUTORIAL_LEVEL, protoWriter);
+			case noblesse.Result.tag.POST_TYPE_ITEM_ERROR:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.POST_TYPE_ITEM_ERROR, protoWriter);
 				break;
-			case noblesse.Result.tag.NOT_COMEPLETE_TUTORIAL_1:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_COMEPLETE_TUTORIAL_1, protoWriter);
+			case noblesse.Result.tag.END_SECRET_DUNGEON:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.END_SECRET_DUNGEON, protoWriter);
 				break;
-			case noblesse.Result.tag.TUTORIAL_COMPLETE:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.TUTORIAL_COMPLETE, protoWriter);
+			case noblesse.Result.tag.SECRET_DUNGEON_ID_FAIL:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.SECRET_DUNGEON_ID_FAIL, protoWriter);
 				break;
-			case noblesse.Result.tag.NOT_ENOUGH_CHAPTER:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_ENOUGH_CHAPTER, protoWriter);
+			case noblesse.Result.tag.PVP_MATCH_NOT_USER:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.PVP_MATCH_NOT_USER, protoWriter);
 				break;
-			case noblesse.Result.tag.ALREADY_DUNGEON_CHALLENGE:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.ALREADY_DUNGEON_CHALLENGE, protoWriter);
+			case noblesse.Result.tag.FREE_TIME_ERROR:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.FREE_TIME_ERROR, protoWriter);
 				break;
-			case noblesse.Result.tag.INVALID_DUNGEON_ID:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_DUNGEON_ID, protoWriter);
+			case noblesse.Result.tag.DUPLICATION_REWARD:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.DUPLICATION_REWARD, protoWriter);
 				break;
-			case noblesse.Result.tag.NOT_ENOUGH_STAGE:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_ENOUGH_STAGE, protoWriter);
+			case noblesse.Result.tag.QUEST_ACTION_LACK:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.QUEST_ACTION_LACK, protoWriter);
 				break;
-			case noblesse.Result.tag.ALREADY_FIND_OPPONENT:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.ALREADY_FIND_OPPONENT, protoWriter);
+			case noblesse.Result.tag.INVALID_COUPON:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_COUPON, protoWriter);
 				break;
-			case noblesse.Result.tag.ALREADY_COMBAT_PVP:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.ALREADY_COMBAT_PVP, protoWriter);
+			case noblesse.Result.tag.SAME_COUOPN_GROUP:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.SAME_COUOPN_GROUP, protoWriter);
 				break;
-			case noblesse.Result.tag.NOT_EXIST_COMBAT_PVP:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_EXIST_COMBAT_PVP, protoWriter);
+			case noblesse.Result.tag.TUTORIAL_ERROR:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.TUTORIAL_ERROR, protoWriter);
 				break;
-			case noblesse.Result.tag.ALREADY_FIND_PVP_OPPONENT:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.ALREADY_FIND_PVP_OPPONENT, protoWriter);
+			case noblesse.Result.tag.EXTEND_INVEN_MAX:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.EXTEND_INVEN_MAX, protoWriter);
 				break;
-			case noblesse.Result.tag.INVALID_PVP_RECORD:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_PVP_RECORD, protoWriter);
+			case noblesse.Result.tag.STORY_STAR_LACK:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.STORY_STAR_LACK, protoWriter);
 				break;
-			case noblesse.Result.tag.NOT_ENOUGH_HERO_TIME:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_ENOUGH_HERO_TIME, protoWriter);
+			case noblesse.Result.tag.BUY_PACKAGE_ITEM_MAX:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.BUY_PACKAGE_ITEM_MAX, protoWriter);
 				break;
-			case noblesse.Result.tag.NOT_FOUND_EVENT_STAGE:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_FOUND_EVENT_STAGE, protoWriter);
+			case noblesse.Result.tag.EVENT_ATTEND_NOT_OPEN:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.EVENT_ATTEND_NOT_OPEN, protoWriter);
 				break;
-			case noblesse.Result.tag.NOT_FOUND_FRIEND_NAME:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_FOUND_FRIEND_NAME, protoWriter);
+			case noblesse.Result.tag.PREVIOUS_INDEX_ERROR:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.PREVIOUS_INDEX_ERROR, protoWriter);
 				break;
-			case noblesse.Result.tag.NOT_FOUND_HERO_COUNT:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_FOUND_HERO_COUNT, protoWriter);
+			case noblesse.Result.tag.ACCESS_TIME_ERROR:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.ACCESS_TIME_ERROR, protoWriter);
 				break;
-			case noblesse.Result.tag.LOW_HANDS_COST_GOODS:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.LOW_HANDS_COST_GOODS, protoWriter);
+			case noblesse.Result.tag.RANK_CALC_TIME:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.RANK_CALC_TIME, protoWriter);
 				break;
-			case noblesse.Result.tag.LOW_GOODS_COST_GOODS:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.LOW_GOODS_COST_GOODS, protoWriter);
+			case noblesse.Result.tag.RAID_TEAM_ADD_ERROR:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.RAID_TEAM_ADD_ERROR, protoWriter);
 				break;
-			case noblesse.Result.tag.LOW_STAR_COST_GOODS:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.LOW_STAR_COST_GOODS, protoWriter);
+			case noblesse.Result.tag.RAID_REWARD_ERROR:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.RAID_REWARD_ERROR, protoWriter);
 				break;
-			case noblesse.Result.tag.LOW_EVENT_COST_GOODS:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.LOW_EVENT_COST_GOODS, protoWriter);
+			case noblesse.Result.tag.RAID_TIME_OVER:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.RAID_TIME_OVER, protoWriter);
 				break;
-			case noblesse.Result.tag.LOW_FRIEND_COST_GOODS:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.LOW_FRIEND_COST_GOODS, protoWriter);
+			case noblesse.Result.tag.COMBINATION_COOL_TIME:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.COMBINATION_COOL_TIME, protoWriter);
 				break;
-			case noblesse.Result.tag.INCORRECT_TOKEN:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INCORRECT_TOKEN, protoWriter);
+			case noblesse.Result.tag.REMODELING_INVALID:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.REMODELING_INVALID, protoWriter);
 				break;
-			case noblesse.Result.tag.NOT_FOUND_FRIEND_SERIAL:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_FOUND_FRIEND_SERIAL, protoWriter);
+			case noblesse.Result.tag.HALL_OF_FAME_INVALID:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.HALL_OF_FAME_INVALID, protoWriter);
 				break;
-			case noblesse.Result.tag.NOT_EXIST_SOULWEAPON:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_EXIST_SOULWEAPON, protoWriter);
+			case noblesse.Result.tag.INVALID_ADVENTURE:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_ADVENTURE, protoWriter);
 				break;
-			case noblesse.Result.tag.USED_SOULWEAPON:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.USED_SOULWEAPON, protoWriter);
+			case noblesse.Result.tag.SAME_CHARACTER_GROUP:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.SAME_CHARACTER_GROUP, protoWriter);
 				break;
-			case noblesse.Result.tag.LOW_BODY_LEVEL:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.LOW_BODY_LEVEL, protoWriter);
+			case noblesse.Result.tag.INVALID_ADVENTURE_CHARACTER_MIN:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_ADVENTURE_CHARACTER_MIN, protoWriter);
 				break;
-			case noblesse.Result.tag.INVALID_ATTEND_DAY:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_ATTEND_DAY, protoWriter);
+			case noblesse.Result.tag.INVALID_ADVENTURE_CHARACTER_MAX:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_ADVENTURE_CHARACTER_MAX, protoWriter);
 				break;
-			case noblesse.Result.tag.INVALID_POST_SERIAL:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_POST_SERIAL, protoWriter);
+			case noblesse.Result.tag.CHARACTER_ALREADY_ADVENTURE:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.CHARACTER_ALREADY_ADVENTURE, protoWriter);
 				break;
-			case noblesse.Result.tag.NOT_FOUND_POST_CHOICE_ITEM:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_FOUND_POST_CHOICE_ITEM, protoWriter);
+			case noblesse.Result.tag.INVALID_ADVENTURE_CHARACTER:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_ADVENTURE_CHARACTER, protoWriter);
 				break;
-			case noblesse.Result.tag.NOT_FOUND_POST_IMPROVE_ITEM:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_FOUND_POST_IMPROVE_ITEM, protoWriter);
+			case noblesse.Result.tag.SOUL_WEAPON_ITEM_INVALID:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.SOUL_WEAPON_ITEM_INVALID, protoWriter);
 				break;
-			case noblesse.Result.tag.LOW_SOULWEAPON_ERROR:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.LOW_SOULWEAPON_ERROR, protoWriter);
+			case noblesse.Result.tag.SOUL_WEAPON_SLOT_TYPE_ERROR:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.SOUL_WEAPON_SLOT_TYPE_ERROR, protoWriter);
 				break;
-			case noblesse.Result.tag.SOULWEAPON_MAX_STAR:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.SOULWEAPON_MAX_STAR, protoWriter);
+			case noblesse.Result.tag.INVALID_POWER_WARFARE_UID:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_POWER_WARFARE_UID, protoWriter);
 				break;
-			case noblesse.Result.tag.NOT_FOUND_OPPONET:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_FOUND_OPPONET, protoWriter);
+			case noblesse.Result.tag.INVALID_CHANGE_POWER_WARFARE_UID:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_CHANGE_POWER_WARFARE_UID, protoWriter);
 				break;
-			case noblesse.Result.tag.ALREADY_UNLOCK_SKILL:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.ALREADY_UNLOCK_SKILL, protoWriter);
+			case noblesse.Result.tag.INVALID_POWER_WARFARE_DATA:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_POWER_WARFARE_DATA, protoWriter);
 				break;
-			case noblesse.Result.tag.ALREADY_NICKNAME_CHANGE:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.ALREADY_NICKNAME_CHANGE, protoWriter);
+			case noblesse.Result.tag.INVALID_POWER_WARFARE_TIME:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_POWER_WARFARE_TIME, protoWriter);
 				break;
-			case noblesse.Result.tag.INVALID_ITEM_COUNT:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_ITEM_COUNT, protoWriter);
+			case noblesse.Result.tag.INVALID_POWER_WARFARE_ZONE_NUMBER:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_POWER_WARFARE_ZONE_NUMBER, protoWriter);
 				break;
-			case noblesse.Result.tag.INVALID_WORLD_BOSS:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_WORLD_BOSS, protoWriter);
+			case noblesse.Result.tag.INVALID_POWER_WARFARE_USER_ZONE_DATA:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_POWER_WARFARE_USER_ZONE_DATA, protoWriter);
 				break;
-			case noblesse.Result.tag.INVALID_WORLD_BOSS_LAYER:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_WORLD_BOSS_LAYER, protoWriter);
+			case noblesse.Result.tag.INVALID_POWER_WARFARE_ZONE_DATA:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_POWER_WARFARE_ZONE_DATA, protoWriter);
 				break;
-			case noblesse.Result.tag.CLOSED_WORLDBOSS_ERROR:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.CLOSED_WORLDBOSS_ERROR, protoWriter);
+			case noblesse.Result.tag.INVALID_USER_POWER_WARFARE_DATA:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_USER_POWER_WARFARE_DATA, protoWriter);
 				break;
-			case noblesse.Result.tag.INVALID_ADVENTURE_EVENT:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_ADVENTURE_EVENT, protoWriter);
+			case noblesse.Result.tag.POWER_WARFARE_SEASON_NOT_FOUND:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.POWER_WARFARE_SEASON_NOT_FOUND, protoWriter);
 				break;
-			case noblesse.Result.tag.NOT_COMBAT_START:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_COMBAT_START, protoWriter);
+			case noblesse.Result.tag.EMPTY_SOUL_WEAPON_ITEM:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.EMPTY_SOUL_WEAPON_ITEM, protoWriter);
 				break;
-			case noblesse.Result.tag.LARGE_BLASON_COST_GOODS:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.LARGE_BLASON_COST_GOODS, protoWriter);
+			case noblesse.Result.tag.CHARACTER_INVALID:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.CHARACTER_INVALID, protoWriter);
 				break;
-			case noblesse.Result.tag.NOT_ENOUGH_BLASON_COST_GOODS:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_ENOUGH_BLASON_COST_GOODS, protoWriter);
+			case noblesse.Result.tag.MAX_ENCHANT_NOT:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.MAX_ENCHANT_NOT, protoWriter);
 				break;
-			case noblesse.Result.tag.SHOP_LIMIT_COUNT_ERROR:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.SHOP_LIMIT_COUNT_ERROR, protoWriter);
+			case noblesse.Result.tag.INVEN_MAX_HERO:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVEN_MAX_HERO, protoWriter);
 				break;
-			case noblesse.Result.tag.INVALID_STORY_DUNGEON_ID:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_STORY_DUNGEON_ID, protoWriter);
+			case noblesse.Result.tag.INVEN_MAX_BLOODSTONE:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVEN_MAX_BLOODSTONE, protoWriter);
 				break;
-			case noblesse.Result.tag.NOT_ENOUGH_CLEAR_COUNT:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_ENOUGH_CLEAR_COUNT, protoWriter);
+			case noblesse.Result.tag.INVEN_MAX_SOULWEAPON:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVEN_MAX_SOULWEAPON, protoWriter);
 				break;
-			case noblesse.Result.tag.INVALID_CLEAR_COUNT:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_CLEAR_COUNT, protoWriter);
+			case noblesse.Result.tag.WORLDBOSS_ALREADY_CLEARED:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.WORLDBOSS_ALREADY_CLEARED, protoWriter);
 				break;
-			case noblesse.Result.tag.NOT_ENOUGH_HARD_CLEAR_COUNT:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_ENOUGH_HARD_CLEAR_COUNT, protoWriter);
+			case noblesse.Result.tag.WORLDBOSS_RECORD_ITEM_INVALID:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.WORLDBOSS_RECORD_ITEM_INVALID, protoWriter);
 				break;
-			case noblesse.Result.tag.INVALID_HARD_CLEAR_COUNT:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_HARD_CLEAR_COUNT, protoWriter);
+			case noblesse.Result.tag.WORLDBOSS_INFO_ITEM_INVALID:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.WORLDBOSS_INFO_ITEM_INVALID, protoWriter);
 				break;
-			case noblesse.Result.tag.SET_STORY_STAR_REWARD_ERROR:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.SET_STORY_STAR_REWARD_ERROR, protoWriter);
+			case noblesse.Result.tag.WORLDBOSS_NOT_ALREADY_DUNGEON_CLEARED:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.WORLDBOSS_NOT_ALREADY_DUNGEON_CLEARED, protoWriter);
 				break;
-			case noblesse.Result.tag.SET_SKILL_CONSTELLATION:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.SET_SKILL_CONSTELLATION, protoWriter);
+			case noblesse.Result.tag.WORLDBOSS_REWARD_TIME:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.WORLDBOSS_REWARD_TIME, protoWriter);
 				break;
-			case noblesse.Result.tag.NOT_TEAM_SERIAL_ERROR:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_TEAM_SERIAL_ERROR, protoWriter);
+			case noblesse.Result.tag.WORLDBOSS_CLEAR:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.WORLDBOSS_CLEAR, protoWriter);
 				break;
-			case noblesse.Result.tag.NOT_FOUND_WAVE_REWARD_COUNT_ERROR:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_FOUND_WAVE_REWARD_COUNT_ERROR, protoWriter);
+			case noblesse.Result.tag.PURCHASE_FAILURE:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.PURCHASE_FAILURE, protoWriter);
 				break;
-			case noblesse.Result.tag.NOT_FOUND_TRANSCEND_GUAGE_REWARD:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_FOUND_TRANSCEND_GUAGE_REWARD, protoWriter);
+			case noblesse.Result.tag.PURCHASE_INVALID_TCD:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.PURCHASE_INVALID_TCD, protoWriter);
 				break;
-			case noblesse.Result.tag.NOT_FOUND_ITEM:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_FOUND_ITEM, protoWriter);
+			case noblesse.Result.tag.PURCHASE_ERROR_ORDER:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.PURCHASE_ERROR_ORDER, protoWriter);
 				break;
-			case noblesse.Result.tag.INVALID_ITEM_ID:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_ITEM_ID, protoWriter);
+			case noblesse.Result.tag.PURCHASE_WRONG_SIGN:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.PURCHASE_WRONG_SIGN, protoWriter);
 				break;
-			case noblesse.Result.tag.NOT_ENOUGH_ITEM:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_ENOUGH_ITEM, protoWriter);
+			case noblesse.Result.tag.PURCHASE_NOT_FOUND:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.PURCHASE_NOT_FOUND, protoWriter);
 				break;
-			case noblesse.Result.tag.INVALID_HERO_ID:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_HERO_ID, protoWriter);
+			case noblesse.Result.tag.PURCHASE_ERR_COMPLETE:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.PURCHASE_ERR_COMPLETE, protoWriter);
 				break;
-			case noblesse.Result.tag.NOT_FOUND_HERO:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_FOUND_HERO, protoWriter);
+			case noblesse.Result.tag.PURCHASE_ERR_CONFLICT:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.PURCHASE_ERR_CONFLICT, protoWriter);
 				break;
-			case noblesse.Result.tag.HERO_MAX_LEVEL:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.HERO_MAX_LEVEL, protoWriter);
+			case noblesse.Result.tag.PURCHASE_LIMIT:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.PURCHASE_LIMIT, protoWriter);
 				break;
-			case noblesse.Result.tag.HERO_MAX_GRADE:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.HERO_MAX_GRADE, protoWriter);
+			case noblesse.Result.tag.DUPLICATED_PAY_ID:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.DUPLICATED_PAY_ID, protoWriter);
 				break;
-			case noblesse.Result.tag.HERO_LOCK:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.HERO_LOCK, protoWriter);
+			case noblesse.Result.tag.PMANG_API_ERROR:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.PMANG_API_ERROR, protoWriter);
 				break;
-			case noblesse.Result.tag.USED_HERO_IN_TEAM:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.USED_HERO_IN_TEAM, protoWriter);
+			case noblesse.Result.tag.SHOP_HOT_DEAL_DAY_ERROR:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.SHOP_HOT_DEAL_DAY_ERROR, protoWriter);
 				break;
-			case noblesse.Result.tag.INVALID_COSTUME_ID:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_COSTUME_ID, protoWriter);
+			case noblesse.Result.tag.FRIEND_MAX_COUNT:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.FRIEND_MAX_COUNT, protoWriter);
 				break;
-			case noblesse.Result.tag.ALREADY_WEAR_COSTUME:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.ALREADY_WEAR_COSTUME, protoWriter);
+			case noblesse.Result.tag.FRIEND_DELETE_MAX:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.FRIEND_DELETE_MAX, protoWriter);
 				break;
-			case noblesse.Result.tag.NOT_FOUND_COSTUME:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_FOUND_COSTUME, protoWriter);
+			case noblesse.Result.tag.FIND_FRIEND_FAIL:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.FIND_FRIEND_FAIL, protoWriter);
 				break;
-			case noblesse.Result.tag.INVALID_SKILL_ID:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_SKILL_ID, protoWriter);
+			case noblesse.Result.tag.FRIEND_SUMMON_TIME_ERROR:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.FRIEND_SUMMON_TIME_ERROR, protoWriter);
 				break;
-			case noblesse.Result.tag.SKILL_MAX_LEVEL:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.SKILL_MAX_LEVEL, protoWriter);
+			case noblesse.Result.tag.EXIST_GUILD_NAME:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.EXIST_GUILD_NAME, protoWriter);
 				break;
-			case noblesse.Result.tag.INVALID_PLAYER_SKILL_ID:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_PLAYER_SKILL_ID, protoWriter);
+			case noblesse.Result.tag.JOIN_GUILD_INVALID:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.JOIN_GUILD_INVALID, protoWriter);
 				break;
-			case noblesse.Result.tag.PLAYER_SKILL_MAX_LEVEL:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.PLAYER_SKILL_MAX_LEVEL, protoWriter);
+			case noblesse.Result.tag.INVALID_GUILD_INFO:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_GUILD_INFO, protoWriter);
 				break;
-			case noblesse.Result.tag.INVALID_SHOP_ID:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_SHOP_ID, protoWriter);
+			case noblesse.Result.tag.GUILD_MEMBER_MAX:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.GUILD_MEMBER_MAX, protoWriter);
 				break;
-			case noblesse.Result.tag.NOT_FOUND_PACKAGE:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_FOUND_PACKAGE, protoWriter);
+			case noblesse.Result.tag.GUILD_JOIN_MEMBER:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.GUILD_JOIN_MEMBER, protoWriter);
 				break;
-			case noblesse.Result.tag.ALREADY_TAKE_PACKAGE:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.ALREADY_TAKE_PACKAGE, protoWriter);
+			case noblesse.Result.tag.GUILD_CONTENTS_TIME_ERROR:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.GUILD_CONTENTS_TIME_ERROR, protoWriter);
 				break;
-			case noblesse.Result.tag.EXPIRE_PACKAGE:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.EXPIRE_PACKAGE, protoWriter);
+			case noblesse.Result.tag.GUILD_ATTEND_TIME_ERROR:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.GUILD_ATTEND_TIME_ERROR, protoWriter);
 				break;
-			case noblesse.Result.tag.INVALID_PURCHASE:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_PURCHASE, protoWriter);
+			case noblesse.Result.tag.GUILD_GRADE_ERROR:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.GUILD_GRADE_ERROR, protoWriter);
 				break;
-			case noblesse.Result.tag.ALREADY_PURCHASE_TAKE:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.ALREADY_PURCHASE_TAKE, protoWriter);
+			case noblesse.Result.tag.GUILD_DROP_ERROR_CNT:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.GUILD_DROP_ERROR_CNT, protoWriter);
 				break;
-			case noblesse.Result.tag.INVALID_RECEIPT:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_RECEIPT, protoWriter);
+			case noblesse.Result.tag.DIFFERENT_GUILD:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.DIFFERENT_GUILD, protoWriter);
 				break;
-			case noblesse.Result.tag.NOT_FOUND_QUEST_REWARD:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_FOUND_QUEST_REWARD, protoWriter);
+			case noblesse.Result.tag.RAID_GUILD_MEMBER:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.RAID_GUILD_MEMBER, protoWriter);
 				break;
-			case noblesse.Result.tag.ALREADY_QUEST_REWARD:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.ALREADY_QUEST_REWARD, protoWriter);
+			case noblesse.Result.tag.RAID_GUILD_HELPER_ERROR:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.RAID_GUILD_HELPER_ERROR, protoWriter);
 				break;
-			case noblesse.Result.tag.NOT_COMPLETE_QUEST:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_COMPLETE_QUEST, protoWriter);
+			case noblesse.Result.tag.INVALID_GUILD_BATTLE_POSITION:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_GUILD_BATTLE_POSITION, protoWriter);
 				break;
-			case noblesse.Result.tag.INVALID_TEAM_ID:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_TEAM_ID, protoWriter);
+			case noblesse.Result.tag.GUILD_BATTLE_TARGET_COMBAT:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.GUILD_BATTLE_TARGET_COMBAT, protoWriter);
 				break;
-			case noblesse.Result.tag.EMPTY_TEAM:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.EMPTY_TEAM, protoWriter);
+			case noblesse.Result.tag.INVALID_GUILD_BATTLE_RANK:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_GUILD_BATTLE_RANK, protoWriter);
 				break;
-			case noblesse.Result.tag.INVALID_WAKE_ID:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_WAKE_ID, protoWriter);
+			case noblesse.Result.tag.INVALID_GUILD_BATTLE_TARGET_UID:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_GUILD_BATTLE_TARGET_UID, protoWriter);
 				break;
-			case noblesse.Result.tag.HERO_MAX_WAKE:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.HERO_MAX_WAKE, protoWriter);
+			case noblesse.Result.tag.INVALID_GUILD_BATTLE_TEAM:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_GUILD_BATTLE_TEAM, protoWriter);
 				break;
-			case noblesse.Result.tag.INVALID_EVOLUTION:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_EVOLUTION, protoWriter);
+			case noblesse.Result.tag.GUILD_BATTLE_TARGET_HP_ZERO:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.GUILD_BATTLE_TARGET_HP_ZERO, protoWriter);
 				break;
-			case noblesse.Result.tag.HERO_MAX_TRANSCEND:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.HERO_MAX_TRANSCEND, protoWriter);
+			case noblesse.Result.tag.WORLDBOSS_TIME_OVER:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.WORLDBOSS_TIME_OVER, protoWriter);
 				break;
-			case noblesse.Result.tag.INVALID_COMBINATION_ID:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_COMBINATION_ID, protoWriter);
+			case noblesse.Result.tag.POWER_WARFARE_TRUCE_TIME:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.POWER_WARFARE_TRUCE_TIME, protoWriter);
 				break;
-			case noblesse.Result.tag.INVALID_NICKNAME:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_NICKNAME, protoWriter);
+			case noblesse.Result.tag.FRIEND_FULL:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.FRIEND_FULL, protoWriter);
 				break;
-			case noblesse.Result.tag.USED_NICKNAME:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.USED_NICKNAME, protoWriter);
+			case noblesse.Result.tag.FRIEND_FULL_TARGET:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.FRIEND_FULL_TARGET, protoWriter);
 				break;
-			case noblesse.Result.tag.CONTAIN_INVALID_WORD_NICKNAME:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.CONTAIN_INVALID_WORD_NICKNAME, protoWriter);
+			case noblesse.Result.tag.FRIEND_FULL_TARGET_WAIT:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.FRIEND_FULL_TARGET_WAIT, protoWriter);
 				break;
-			case noblesse.Result.tag.INVEN_EXTEND_MAX:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVEN_EXTEND_MAX, protoWriter);
-				break;
-			case noblesse.Result.tag.NOT_FOUND_RANK_REWARD:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_FOUND_RANK_REWARD, protoWriter);
-				break;
-			case noblesse.Result.tag.ALREADY_RANK_REWARD:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.ALREADY_RANK_REWARD, protoWriter);
-				break;
-			case noblesse.Result.tag.CLOSED_PVP_SEASON:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.CLOSED_PVP_SEASON, protoWriter);
-				break;
-			case noblesse.Result.tag.NOT_ENOUGH_PVP_TICKET:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_ENOUGH_PVP_TICKET, protoWriter);
-				break;
-			case noblesse.Result.tag.ALREADY_PVP_REWARD:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.ALREADY_PVP_REWARD, protoWriter);
-				break;
-			case noblesse.Result.tag.CLOSED_FIERCE_SEASON:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.CLOSED_FIERCE_SEASON, protoWriter);
-				break;
-			case noblesse.Result.tag.NOT_ENOUGH_FIERCE_TICKET:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_ENOUGH_FIERCE_TICKET, protoWriter);
-				break;
-			case noblesse.Result.tag.ALREADY_FIERCE_REWARD:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.ALREADY_FIERCE_REWARD, protoWriter);
-				break;
-			case noblesse.Result.tag.CLOSED_POWER_WARFARE:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.CLOSED_POWER_WARFARE, protoWriter);
-				break;
-			case noblesse.Result.tag.INVALID_POWER_WARFARE_ZONE:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_POWER_WARFARE_ZONE, protoWriter);
-				break;
-			case noblesse.Result.tag.ALREADY_POWER_WARFARE_CHOICE:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.ALREADY_POWER_WARFARE_CHOICE, protoWriter);
-				break;
-			case noblesse.Result.tag.NOT_FOUND_POWER_WARFARE_CHOICE:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_FOUND_POWER_WARFARE_CHOICE, protoWriter);
-				break;
-			case noblesse.Result.tag.ALREADY_COMBAT_POWER_WARFARE:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.ALREADY_COMBAT_POWER_WARFARE, protoWriter);
-				break;
-			case noblesse.Result.tag.NOT_EXIST_RAID_STAGE:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_EXIST_RAID_STAGE, protoWriter);
-				break;
-			case noblesse.Result.tag.ALREADY_EXIST_RAID_STAGE:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.ALREADY_EXIST_RAID_STAGE, protoWriter);
-				break;
-			case noblesse.Result.tag.NOT_FOUND_RAID_DAMAGE_REWARD_ERROR:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_FOUND_RAID_DAMAGE_REWARD_ERROR, protoWriter);
-				break;
-			case noblesse.Result.tag.EXPIRE_RAID_WEEK:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.EXPIRE_RAID_WEEK, protoWriter);
-				break;
-			case noblesse.Result.tag.INVALID_GUILD_SEARCH_TYPE_ERROR:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_GUILD_SEARCH_TYPE_ERROR, protoWriter);
-				break;
-			case noblesse.Result.tag.USED_GUILD_NAME_ERROR:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.USED_GUILD_NAME_ERROR, protoWriter);
-				break;
-			case noblesse.Result.tag.INVALID_GUILD_ID_ERROR:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_GUILD_ID_ERROR, protoWriter);
-				break;
-			case noblesse.Result.tag.ALREADY_GUILD_MEMBER:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.ALREADY_GUILD_MEMBER, protoWriter);
-				break;
-			case noblesse.Result.tag.INVALID_GUILD_POSITION_ERROR:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_GUILD_POSITION_ERROR, protoWriter);
-				break;
-			case noblesse.Result.tag.INVALID_GUILD_ACCEPT_TYPE_ERROR:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_GUILD_ACCEPT_TYPE_ERROR, protoWriter);
-				break;
-			case noblesse.Result.tag.ALREADY_GUILD_ATTENDANCE:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.ALREADY_GUILD_ATTENDANCE, protoWriter);
-				break;
-			case noblesse.Result.tag.NOT_FOUND_GUILD_ERROR:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_FOUND_GUILD_ERROR, protoWriter);
-				break;
-			case noblesse.Result.tag.NOT_EXIST_TIMETABLE:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_EXIST_TIMETABLE, protoWriter);
-				break;
-			case noblesse.Result.tag.NOT_USED_GUILD_NAME_ERROR:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_USED_GUILD_NAME_ERROR, protoWriter);
-				break;
-			case noblesse.Result.tag.CONTAIN_INVALID_WORD_GUILD_NAME:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.CONTAIN_INVALID_WORD_GUILD_NAME, protoWriter);
-				break;
-			case noblesse.Result.tag.NOT_GUILD_MEMBER:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_GUILD_MEMBER, protoWriter);
-				break;
-			case noblesse.Result.tag.INVALID_GUILD_MEMBER_RANK_ERROR:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_GUILD_MEMBER_RANK_ERROR, protoWriter);
-				break;
-			case noblesse.Result.tag.NOT_MASTER_GUILD:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_MASTER_GUILD, protoWriter);
-				break;
-			case noblesse.Result.tag.NOT_FOUND_GUILD_HISTORY:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_FOUND_GUILD_HISTORY, protoWriter);
-				break;
-			case noblesse.Result.tag.INVALID_SORT_ORDER:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.INVALID_SORT_ORDER, protoWriter);
-				break;
-			case noblesse.Result.tag.GUILD_MEMBER_FULL:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.GUILD_MEMBER_FULL, protoWriter);
-				break;
-			case noblesse.Result.tag.ALREADY_GUILD_JOIN_REQUEST:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.ALREADY_GUILD_JOIN_REQUEST, protoWriter);
-				break;
-			case noblesse.Result.tag.NOT_FOUND_GUILD_JOIN_REQUEST:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_FOUND_GUILD_JOIN_REQUEST, protoWriter);
-				break;
-			case noblesse.Result.tag.GUILD_REJOIN_WAIT_TIME:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.GUILD_REJOIN_WAIT_TIME, protoWriter);
-				break;
-			case noblesse.Result.tag.ALREADY_COMBAT_GUILD_BATTLE:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.ALREADY_COMBAT_GUILD_BATTLE, protoWriter);
-				break;
-			case noblesse.Result.tag.FAIL_OPPONENT_GUILD:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.FAIL_OPPONENT_GUILD, protoWriter);
-				break;
-			case noblesse.Result.tag.EXPIRE_MATCHING_TIME:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.EXPIRE_MATCHING_TIME, protoWriter);
-				break;
-			case noblesse.Result.tag.NOT_EXIST_COMBAT_GUILD_BATTLE:
-				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_EXIST_COMBAT_GUILD_BATTLE, protoWriter);
+			case noblesse.Result.tag.FRIEND_ALREADY:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.FRIEND_ALREADY, protoWriter);
 				break;
 			default:
 				global::ProtoBuf.ProtoWriter.ThrowEnumException(protoWriter, _result);

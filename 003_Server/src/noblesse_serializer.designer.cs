@@ -42,7 +42,7 @@ public sealed partial class noblesse_serializer : ProtoBuf.Meta.TypeModel
                     else
                     {
                         SubItemToken token = ProtoReader.StartSubItem(source);
-                        while (ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, source)) {
+                        while (ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, source)) {
                             items.Add(source.ReadInt32());
                         }
                         ProtoReader.EndSubItem(token, source);
@@ -72,7 +72,7 @@ public sealed partial class noblesse_serializer : ProtoBuf.Meta.TypeModel
             
             foreach (int item in items)
             {
-                ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(item, dest);
             }
         }
@@ -109,7 +109,7 @@ public sealed partial class noblesse_serializer : ProtoBuf.Meta.TypeModel
                     else
                     {
                         SubItemToken token = ProtoReader.StartSubItem(source);
-                        while (ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, source)) {
+                        while (ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, source)) {
                             items.Add(source.ReadInt32());
                         }
                         ProtoReader.EndSubItem(token, source);
@@ -172,9 +172,9 @@ public sealed partial class noblesse_serializer : ProtoBuf.Meta.TypeModel
         {
             ThrowUnexpectedSubtype(typeof(Packet.CheckGoodsList.Ack), type);
         }
-        ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         ProtoWriter.WriteInt32(instance.cash, dest);
-        ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
         ProtoWriter.WriteUInt64(instance.money, dest);
         ProtoWriter.AppendExtensionData(instance, dest);
     }
@@ -236,9 +236,9 @@ public sealed partial class noblesse_serializer : ProtoBuf.Meta.TypeModel
         {
             ThrowUnexpectedSubtype(typeof(Packet.CheckJoinGuild.Ack), type);
         }
-        ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         ProtoWriter.WriteInt32(instance.guild_uid, dest);
-        ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
         ProtoWriter.WriteInt32(instance.guild_grade, dest);
         ProtoWriter.AppendExtensionData(instance, dest);
     }
@@ -300,17 +300,17 @@ public sealed partial class noblesse_serializer : ProtoBuf.Meta.TypeModel
         {
             ThrowUnexpectedSubtype(typeof(Packet.CheckUpdate.Ack), type);
         }
-        ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         ProtoWriter.WriteBoolean(instance.post_update, dest);
-        ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
         ProtoWriter.WriteBoolean(instance.friend_update, dest);
-        ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
         ProtoWriter.WriteBoolean(instance.sercret_update, dest);
-        ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
         ProtoWriter.WriteBoolean(instance.attend_reward, dest);
-        ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
         ProtoWriter.WriteInt32(instance.plus_second, dest);
-        ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, dest);
         ProtoWriter.WriteBoolean(instance.webview_flag, dest);
         ProtoWriter.AppendExtensionData(instance, dest);
     }
@@ -427,9 +427,9 @@ public sealed partial class noblesse_serializer : ProtoBuf.Meta.TypeModel
         {
             ThrowUnexpectedSubtype(typeof(Packet.CheckVersion.Req), type);
         }
-        ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         ProtoWriter.WriteInt32(instance.current_version, dest);
-        ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
         ProtoWriter.WriteBoolean(instance.require_seed, dest);
         ProtoWriter.AppendExtensionData(instance, dest);
     }
@@ -491,7 +491,7 @@ public sealed partial class noblesse_serializer : ProtoBuf.Meta.TypeModel
         {
             ThrowUnexpectedSubtype(typeof(Packet.ChoiceOfPowerWarfare.Ack), type);
         }
-        ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         ProtoWriter.WriteInt32(instance.used_ruby_count, dest);
         ProtoWriter.AppendExtensionData(instance, dest);
     }
@@ -523,9 +523,9 @@ public sealed partial class noblesse_serializer : ProtoBuf.Meta.TypeModel
         {
             ThrowUnexpectedSubtype(typeof(Packet.ChoiceOfPowerWarfare.Req), type);
         }
-        ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         ProtoWriter.WriteInt32(instance.power_warfare_uid, dest);
-        ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
         ProtoWriter.WriteBoolean(instance.cash_mode, dest);
         ProtoWriter.AppendExtensionData(instance, dest);
     }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using noblesse;
-using noblesse.Define;
+using static noblesse.Define;
 using CodeStage.AntiCheat.ObscuredTypes;
 
 public class DungeonManager_WorldBoss : DungeonManager
@@ -157,7 +157,7 @@ public class DungeonManager_WorldBoss : DungeonManager
     {
         Singleton<WorldData>.Instance.m_playerData.SetDeckNum(NobDefine.DECK_NUM.DECK_WORLDBOSS);
         DeckInfo deck = Singleton<WorldData>.Instance.m_playerData.GetCurDeck();
-        for (int i = (int)NobDefine.DECK_POS.LEFT_FIRST; i <= NobDefine.Constant.MAX_DECK_COUNT; i++)
+        for (int i = (int)NobDefine.DECK_POS.FRONT; i <= NobDefine.Constant.MAX_DECK_COUNT; i++)
         {
             int charDataIdx = deck.CharacterList[(NobDefine.DECK_POS)i];
             if (charDataIdx <= 0)

@@ -53,7 +53,7 @@ public class GarmunRecvHandle : Singleton<GarmunRecvHandle>
                 recv.m_body.ReadUTF8(out msg, 256);
 
                 ItemData itemData = null;
-                if((NobDefine.ITEM_CATEGORY)itemCategory == NobDefine.ITEM_CATEGORY.EQUIP_ITEM)
+                if((NobDefine.ITEM_CATEGORY)itemCategory == NobDefine.ITEM_CATEGORY.Equip)
                 {
 					itemData = new ItemData(itemID);
                     for(int i = 0; i < 4; ++i)

@@ -354,7 +354,7 @@ public class WindowCollection : WindowBase
     void SendCollectionReward()
     {
         noblesse.Req req = new noblesse.Req();
-        req.protocol = Protocol.name.COLLECTION_REWARD_REQ;
+        req.protocol = Protocol.name.COLLECTION_REWARD;
         req.collection_reward = new noblesse.Packet.CollectionReward.Req();
         req.collection_reward.collect_type = curCollectRewardType;
         req.collection_reward.collect_group = curCollectData.CollectionIndex;
@@ -397,11 +397,11 @@ public class WindowCollection : WindowBase
 
             LobbyUIManager.Instance.underMenu.SetNewIconActive(LobbyNewIconType.Lobby_Collection, Singleton<WorldData>.Instance.m_playerData.m_collectionData.isCollectionRewardAble());
         }
-        else if (res.result == Result.tag.COLLECTION_REWARD_NOT_ENOUGH_LEVEL)
+        else if (res.result == Result.tag.LOW_LEVEL)
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_909"));
         }
-        else if (res.result == Result.tag.DATA_NOT_FOUNDED)
+        else if (res.result == Result.tag.DATA_NOT_FOUND)
         {
             Debuger.LogError("reward data not found");
 

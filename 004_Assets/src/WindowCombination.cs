@@ -267,7 +267,7 @@ public class WindowCombination : WindowBase
         m_lastSendPacketTime = Time.realtimeSinceStartup;
 
         noblesse.Req req = new noblesse.Req();
-        req.protocol = Protocol.name.COMBINATION_LIST_REQ;
+        req.protocol = Protocol.name.COMBINATION_LIST;
 
         Singleton<NetWork.NetworkManager>.Instance.Send(req, OnReceiveCombinationCoolTimeList, null, false);
     }

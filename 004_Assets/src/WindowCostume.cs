@@ -221,7 +221,7 @@ public class WindowCostume : WindowBase
     void SetCharacterInfoRank(CharData charData)
     {
         // 일반등급 캐릭
-        if (charData.tableData.wakenType == NobDefine.AWAKE_TYPE.NONE)
+        if (charData.tableData.wakenType == NobDefine.AWAKE_TYPE.None)
         {
             m_spCharRank.spriteName = "Rank0" + charData.tableData.value;
         }
@@ -405,7 +405,7 @@ public class WindowCostume : WindowBase
     {
         CommonMsgBox.close();
         noblesse.Req req = new noblesse.Req();
-        req.protocol = noblesse.Protocol.name.COSTUMEWEAR_REQ;
+        req.protocol = noblesse.Protocol.name.COSTUME_WEAR;
         req.costume_wear = new noblesse.Packet.CostumeWear.Req();
         req.costume_wear.hero_uid = m_selectCharData.dbIndex;
         if (m_costumeShopData == null)
@@ -427,7 +427,7 @@ public class WindowCostume : WindowBase
 
     private void OnReceiveCostume(noblesse.Ack res)
     {
-        if (res.result == noblesse.Result.tag.OK)
+        if (res.result == noblesse.Result.tag.SUCCESS)
         {
             if (Singleton<WorldData>.Instance.m_playerData.GetWearCostumeCharacter(m_selectCostumeIndex) != null)
             {

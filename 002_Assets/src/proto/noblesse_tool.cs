@@ -675,7 +675,14 @@ namespace noblesse
 			get { return _del_uids; }
 		}
         private readonly List<Common.ItemInfo> _reward_list = new List<Common.ItemInfo>();
+		[ProtoMember(3, Name="reward_list", DataFormat = DataFormat.Default)]
+		public List<Common.ItemInfo> reward_list
+		{
+			get { return _reward_list; }
+		}
     private IExtension extensionObject;
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
 	}
 	}
     }

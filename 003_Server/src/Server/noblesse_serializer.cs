@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using ProtoBuf;
-using noblesse.Common;
-using noblesse.Packet;
+using static noblesse.Common;
+using static noblesse.Packet;
 using ProtoBuf.Meta;
 
 public sealed partial class noblesse_serializer : ProtoBuf.Meta.TypeModel

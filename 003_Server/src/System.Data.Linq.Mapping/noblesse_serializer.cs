@@ -3,12 +3,12 @@ using ProtoBuf.Meta;
 using ProtoBuf.Serializers;
 using System;
 
-public sealed class noblesse_serializer : TypeModel
+public sealed partial class noblesse_serializer : TypeModel
 {
     private static void Write(noblesse.Req obj, ProtoBuf.ProtoWriter dest)
     {
         if (obj.GetType() != typeof(noblesse.Req)) ThrowUnexpectedSubtype(typeof(noblesse.Req), obj.GetType());
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         switch ((int)obj.protocol)
         {
             case 100: ProtoBuf.ProtoWriter.WriteInt32(100, dest); break;
@@ -202,7 +202,7 @@ public sealed class noblesse_serializer : TypeModel
             case 423: ProtoBuf.ProtoWriter.WriteInt32(423, dest); break;
             default: ProtoBuf.ProtoWriter.ThrowEnumException(dest, obj.protocol); break;
         }
-        ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(obj.serial, dest);
         if (obj.session_id != null)
         {

@@ -19,571 +19,571 @@ public sealed partial class noblesse_serializer : ProtoBuf.Meta.TypeModel
                     switch (value)
                     {
                         case 100:
-                            tmp = noblesse.Protocol.name.tag_unknown;
+                            tmp = noblesse.Protocol.name.NONE;
                             break;
                         case 101:
-                            tmp = noblesse.Protocol.name.check_version;
+                            tmp = noblesse.Protocol.name.CHECK_VERSION;
                             break;
                         case 102:
-                            tmp = noblesse.Protocol.name.update_data;
+                            tmp = noblesse.Protocol.name.CHECK_UPDATE;
                             break;
                         case 103:
-                            tmp = noblesse.Protocol.name.login_user;
+                            tmp = noblesse.Protocol.name.LOGIN_USER;
                             break;
                         case 104:
-                            tmp = noblesse.Protocol.name.register_user;
+                            tmp = noblesse.Protocol.name.REGISTER_USER;
                             break;
                         case 211:
-                            tmp = noblesse.Protocol.name.get_user_info;
+                            tmp = noblesse.Protocol.name.GET_USER_INFO;
                             break;
                         case 212:
-                            tmp = noblesse.Protocol.name.get_inventory;
+                            tmp = noblesse.Protocol.name.GET_INVENTORY;
                             break;
                         case 213:
-                            tmp = noblesse.Protocol.name.get_character;
+                            tmp = noblesse.Protocol.name.GET_TEAM_LIST;
                             break;
                         case 214:
-                            tmp = noblesse.Protocol.name.change_tutorial_lv;
+                            tmp = noblesse.Protocol.name.COSTUME_INFO;
                             break;
                         case 215:
-                            tmp = noblesse.Protocol.name.change_challenge_mode;
+                            tmp = noblesse.Protocol.name.DATA_HERO;
                             break;
                         case 216:
-                            tmp = noblesse.Protocol.name.challenge_mode_end;
+                            tmp = noblesse.Protocol.name.DATA_BLOODSTONE;
                             break;
                         case 217:
-                            tmp = noblesse.Protocol.name.buy_layer;
+                            tmp = noblesse.Protocol.name.DATA_SOULWEAPON;
                             break;
                         case 218:
-                            tmp = noblesse.Protocol.name.get_event_list;
+                            tmp = noblesse.Protocol.name.DATA_PLAYERSKILL;
                             break;
                         case 911:
-                            tmp = noblesse.Protocol.name.purchase_list;
+                            tmp = noblesse.Protocol.name.PURCHASE_LIST;
                             break;
                         case 912:
-                            tmp = noblesse.Protocol.name.purchase_make;
+                            tmp = noblesse.Protocol.name.PURCHASE_MAKE;
                             break;
                         case 913:
-                            tmp = noblesse.Protocol.name.purchase_info;
+                            tmp = noblesse.Protocol.name.PURCHASE_INFO;
                             break;
                         case 914:
-                            tmp = noblesse.Protocol.name.purchase_take;
+                            tmp = noblesse.Protocol.name.PURCHASE_TAKE;
                             break;
                         case 901:
-                            tmp = noblesse.Protocol.name.buy_shop;
+                            tmp = noblesse.Protocol.name.BUY_SHOP;
                             break;
                         case 902:
-                            tmp = noblesse.Protocol.name.exchange_buy_shop;
+                            tmp = noblesse.Protocol.name.GET_PACKAGE_INFO;
                             break;
                         case 906:
-                            tmp = noblesse.Protocol.name.reward_package_item;
+                            tmp = noblesse.Protocol.name.REWARD_PACKAGE_ITEM;
                             break;
                         case 907:
-                            tmp = noblesse.Protocol.name.package_shop_list;
+                            tmp = noblesse.Protocol.name.PACKAGE_SHOP_LIST;
                             break;
                         case 908:
-                            tmp = noblesse.Protocol.name.package_take_list;
+                            tmp = noblesse.Protocol.name.PACKAGE_TAKE_LIST;
                             break;
                         case 401:
-                            tmp = noblesse.Protocol.name.find_account_info;
+                            tmp = noblesse.Protocol.name.FIND_ACCOUNT_INFO;
                             break;
                         case 402:
-                            tmp = noblesse.Protocol.name.visit_user;
+                            tmp = noblesse.Protocol.name.VISIT_USER;
                             break;
                         case 403:
-                            tmp = noblesse.Protocol.name.profile_memo;
+                            tmp = noblesse.Protocol.name.PROFILE_MEMO;
                             break;
                         case 404:
-                            tmp = noblesse.Protocol.name.get_profile_info;
+                            tmp = noblesse.Protocol.name.GET_PROFILE_INFO;
                             break;
                         case 405:
-                            tmp = noblesse.Protocol.name.hall_of_fame;
+                            tmp = noblesse.Protocol.name.HALL_OF_FAME;
                             break;
                         case 406:
-                            tmp = noblesse.Protocol.name.account_link;
+                            tmp = noblesse.Protocol.name.ACCOUNT_LINK;
                             break;
                         case 407:
-                            tmp = noblesse.Protocol.name.with_draw_user;
+                            tmp = noblesse.Protocol.name.WITH_DRAW_USER;
                             break;
                         case 408:
-                            tmp = noblesse.Protocol.name.cancel_with_draw_user;
+                            tmp = noblesse.Protocol.name.CANCEL_WITH_DRAW_USER;
                             break;
                         case 409:
-                            tmp = noblesse.Protocol.name.check_nick_name;
+                            tmp = noblesse.Protocol.name.CHECK_GOODS_LIST;
                             break;
                         case 410:
-                            tmp = noblesse.Protocol.name.change_nick_name;
+                            tmp = noblesse.Protocol.name.CHANGE_NICK_NAME;
                             break;
                         case 411:
-                            tmp = noblesse.Protocol.name.add_player_skill;
+                            tmp = noblesse.Protocol.name.ADD_PLAYER_SKILL;
                             break;
                         case 412:
-                            tmp = noblesse.Protocol.name.change_player_skill;
+                            tmp = noblesse.Protocol.name.CHANGE_PLAYER_SKILL;
                             break;
                         case 413:
-                            tmp = noblesse.Protocol.name.inven_extend;
+                            tmp = noblesse.Protocol.name.INVEN_EXTEND;
                             break;
                         case 414:
-                            tmp = noblesse.Protocol.name.playerskill_enhance;
+                            tmp = noblesse.Protocol.name.PLAYERSKILL_ENHANCE;
                             break;
                         case 221:
-                            tmp = noblesse.Protocol.name.get_post_item;
+                            tmp = noblesse.Protocol.name.GET_POST_ITEM;
                             break;
                         case 222:
-                            tmp = noblesse.Protocol.name.take_post_item;
+                            tmp = noblesse.Protocol.name.GET_POST_LIST;
                             break;
                         case 223:
-                            tmp = noblesse.Protocol.name.get_post_choice_item;
+                            tmp = noblesse.Protocol.name.GET_POST_CHOICE_ITEM;
                             break;
                         case 224:
-                            tmp = noblesse.Protocol.name.get_post_improve_item;
+                            tmp = noblesse.Protocol.name.GET_POST_IMPROVE_ITEM;
                             break;
                         case 231:
-                            tmp = noblesse.Protocol.name.get_event_login_list;
+                            tmp = noblesse.Protocol.name.GET_EVENT_LIST;
                             break;
                         case 232:
-                            tmp = noblesse.Protocol.name.event_login_attend;
+                            tmp = noblesse.Protocol.name.EVENT_LOGIN_ATTEND;
                             break;
                         case 233:
-                            tmp = noblesse.Protocol.name.get_event_quest_list;
+                            tmp = noblesse.Protocol.name.EVENT_QUEST_LIST;
                             break;
                         case 234:
-                            tmp = noblesse.Protocol.name.event_quest_reward;
+                            tmp = noblesse.Protocol.name.EVENT_QUEST_REWARD;
                             break;
                         case 241:
-                            tmp = noblesse.Protocol.name.get_quest_list;
+                            tmp = noblesse.Protocol.name.GET_QUEST_LIST;
                             break;
                         case 242:
-                            tmp = noblesse.Protocol.name.quest_reward;
+                            tmp = noblesse.Protocol.name.QUEST_REWARD;
                             break;
                         case 243:
-                            tmp = noblesse.Protocol.name.access_reward;
+                            tmp = noblesse.Protocol.name.ACCESS_REWARD;
                             break;
                         case 244:
-                            tmp = noblesse.Protocol.name.get_achievement_list;
+                            tmp = noblesse.Protocol.name.ATTEND_REWARD;
                             break;
                         case 245:
-                            tmp = noblesse.Protocol.name.achievement_reward;
+                            tmp = noblesse.Protocol.name.PUSH_ITEM_REWARD;
                             break;
                         case 251:
-                            tmp = noblesse.Protocol.name.get_collection_list;
+                            tmp = noblesse.Protocol.name.COLLECTION_LIST;
                             break;
                         case 252:
-                            tmp = noblesse.Protocol.name.collection_reward;
+                            tmp = noblesse.Protocol.name.COLLECTION_REWARD;
                             break;
                         case 253:
-                            tmp = noblesse.Protocol.name.set_collection;
+                            tmp = noblesse.Protocol.name.SET_COLLECTION;
                             break;
                         case 271:
-                            tmp = noblesse.Protocol.name.get_friend_list;
+                            tmp = noblesse.Protocol.name.GET_FRIEND_LIST;
                             break;
                         case 272:
-                            tmp = noblesse.Protocol.name.find_friend_name;
+                            tmp = noblesse.Protocol.name.FIND_FRIEND_NAME;
                             break;
                         case 273:
-                            tmp = noblesse.Protocol.name.friend_command;
+                            tmp = noblesse.Protocol.name.FRIEND_COMMAND;
                             break;
                         case 274:
-                            tmp = noblesse.Protocol.name.send_friend_point;
+                            tmp = noblesse.Protocol.name.SEND_FRIEND_POINT;
                             break;
                         case 275:
-                            tmp = noblesse.Protocol.name.get_last_login_update;
+                            tmp = noblesse.Protocol.name.GET_LAST_LOGIN_UPDATE;
                             break;
                         case 301:
-                            tmp = noblesse.Protocol.name.hero_compose;
+                            tmp = noblesse.Protocol.name.HERO_COMPOSE;
                             break;
                         case 302:
-                            tmp = noblesse.Protocol.name.hero_enchant;
+                            tmp = noblesse.Protocol.name.HERO_ENCHANT;
                             break;
                         case 303:
-                            tmp = noblesse.Protocol.name.hero_evolution;
+                            tmp = noblesse.Protocol.name.HERO_EVOLUTION;
                             break;
                         case 304:
-                            tmp = noblesse.Protocol.name.hero_remodeling;
+                            tmp = noblesse.Protocol.name.HERO_REMODELING;
                             break;
                         case 305:
-                            tmp = noblesse.Protocol.name.hero_skill_enchant;
+                            tmp = noblesse.Protocol.name.HERO_SKILL_ENCHANT;
                             break;
                         case 306:
-                            tmp = noblesse.Protocol.name.hero_transcend;
+                            tmp = noblesse.Protocol.name.HERO_TRANSCEND;
                             break;
                         case 307:
-                            tmp = noblesse.Protocol.name.hero_wake;
+                            tmp = noblesse.Protocol.name.HERO_WAKE;
                             break;
                         case 308:
-                            tmp = noblesse.Protocol.name.team_setting;
+                            tmp = noblesse.Protocol.name.TEAM_SETTING;
                             break;
                         case 309:
-                            tmp = noblesse.Protocol.name.delete_team_all;
+                            tmp = noblesse.Protocol.name.DELETE_TEAM_ALL;
                             break;
                         case 310:
-                            tmp = noblesse.Protocol.name.remodeling_change;
+                            tmp = noblesse.Protocol.name.REMODELING_CHANGE;
                             break;
                         case 312:
-                            tmp = noblesse.Protocol.name.transcending_limits;
+                            tmp = noblesse.Protocol.name.TRANSCENDING_LIMITS;
                             break;
                         case 313:
-                            tmp = noblesse.Protocol.name.combination_hero;
+                            tmp = noblesse.Protocol.name.COMBINATION_HERO;
                             break;
                         case 314:
-                            tmp = noblesse.Protocol.name.get_costume_list;
+                            tmp = noblesse.Protocol.name.COMBINATION_LIST;
                             break;
                         case 315:
-                            tmp = noblesse.Protocol.name.costume_wear;
+                            tmp = noblesse.Protocol.name.COSTUME_WEAR;
                             break;
                         case 316:
-                            tmp = noblesse.Protocol.name.set_hero_costume;
+                            tmp = noblesse.Protocol.name.SET_HERO_COSTUME;
                             break;
                         case 317:
-                            tmp = noblesse.Protocol.name.hero_blason_enchant;
+                            tmp = noblesse.Protocol.name.HERO_BLASON_ENCHANT;
                             break;
                         case 318:
-                            tmp = noblesse.Protocol.name.spare_char_setting;
+                            tmp = noblesse.Protocol.name.SPARE_CHAR_SETTING;
                             break;
                         case 319:
-                            tmp = noblesse.Protocol.name.denied_char_setting;
+                            tmp = noblesse.Protocol.name.DENIED_CHAR_SETTING;
                             break;
                         case 321:
-                            tmp = noblesse.Protocol.name.item_lock;
+                            tmp = noblesse.Protocol.name.ITEM_LOCK;
                             break;
                         case 322:
-                            tmp = noblesse.Protocol.name.sell_item;
+                            tmp = noblesse.Protocol.name.SELL_ITEM;
                             break;
                         case 323:
-                            tmp = noblesse.Protocol.name.character_decomposition;
+                            tmp = noblesse.Protocol.name.CHARACTER_DECOMPOSITION;
                             break;
                         case 331:
-                            tmp = noblesse.Protocol.name.equip_item;
+                            tmp = noblesse.Protocol.name.EQUIP_ITEM;
                             break;
                         case 332:
-                            tmp = noblesse.Protocol.name.enchant_equip_item;
+                            tmp = noblesse.Protocol.name.ENCHANT_EQUIP_ITEM;
                             break;
                         case 333:
-                            tmp = noblesse.Protocol.name.equip_enchant_main;
+                            tmp = noblesse.Protocol.name.EQUIP_ENCHANT_MAIN;
                             break;
                         case 334:
-                            tmp = noblesse.Protocol.name.equip_option_change;
+                            tmp = noblesse.Protocol.name.EQUIP_OPTION_CHANGE;
                             break;
                         case 335:
-                            tmp = noblesse.Protocol.name.evolution_equip_item;
+                            tmp = noblesse.Protocol.name.EVOLUTION_EQUIP_ITEM;
                             break;
                         case 336:
-                            tmp = noblesse.Protocol.name.upgrade_soul_weapon;
+                            tmp = noblesse.Protocol.name.UPGRADE_SOUL_WEAPON;
                             break;
                         case 337:
-                            tmp = noblesse.Protocol.name.compose_soul_weapon;
+                            tmp = noblesse.Protocol.name.COMPOSE_SOUL_WEAPON;
                             break;
                         case 338:
-                            tmp = noblesse.Protocol.name.convert_hero_stone;
+                            tmp = noblesse.Protocol.name.CONVERT_HERO_STONE;
                             break;
                         case 339:
-                            tmp = noblesse.Protocol.name.equip_item_all_release;
+                            tmp = noblesse.Protocol.name.EQUIP_ITEM_ALL_RELEASE;
                             break;
                         case 551:
-                            tmp = noblesse.Protocol.name.use_coupon;
+                            tmp = noblesse.Protocol.name.USE_COUPON;
                             break;
                         case 552:
-                            tmp = noblesse.Protocol.name.use_friend_summon;
+                            tmp = noblesse.Protocol.name.USE_FRIEND_SUMMON;
                             break;
                         case 611:
-                            tmp = noblesse.Protocol.name.tutorial_stage_start;
+                            tmp = noblesse.Protocol.name.TUTORIAL_STAGE_START;
                             break;
                         case 612:
-                            tmp = noblesse.Protocol.name.tutorial_stage_end;
+                            tmp = noblesse.Protocol.name.TUTORIAL_STAGE_END;
                             break;
                         case 613:
-                            tmp = noblesse.Protocol.name.set_tutorial_lv;
+                            tmp = noblesse.Protocol.name.SET_TUTORIAL_LV;
                             break;
                         case 621:
-                            tmp = noblesse.Protocol.name.start_story_stage;
+                            tmp = noblesse.Protocol.name.START_STORY_STAGE;
                             break;
                         case 622:
-                            tmp = noblesse.Protocol.name.end_story_stage;
+                            tmp = noblesse.Protocol.name.END_STORY_STAGE;
                             break;
                         case 623:
-                            tmp = noblesse.Protocol.name.clear_stage_list;
+                            tmp = noblesse.Protocol.name.CLEAR_STAGE_LIST;
                             break;
                         case 624:
-                            tmp = noblesse.Protocol.name.story_star_reward;
+                            tmp = noblesse.Protocol.name.STORY_STAR_REWARD;
                             break;
                         case 631:
-                            tmp = noblesse.Protocol.name.start_daily_dungeon;
+                            tmp = noblesse.Protocol.name.START_DAILY_DUNGEON;
                             break;
                         case 632:
-                            tmp = noblesse.Protocol.name.end_daily_dungeon;
+                            tmp = noblesse.Protocol.name.END_DAILY_DUNGEON;
                             break;
                         case 641:
-                            tmp = noblesse.Protocol.name.start_wave_dungeon;
+                            tmp = noblesse.Protocol.name.START_WAVE_DUNGEON;
                             break;
                         case 642:
-                            tmp = noblesse.Protocol.name.end_wave_dungeon;
+                            tmp = noblesse.Protocol.name.END_WAVE_DUNGEON;
                             break;
                         case 643:
-                            tmp = noblesse.Protocol.name.wake_change;
+                            tmp = noblesse.Protocol.name.WAKE_CHANGE;
                             break;
                         case 644:
-                            tmp = noblesse.Protocol.name.wave_dungeon_info;
+                            tmp = noblesse.Protocol.name.WAVE_DUNGEON_INFO;
                             break;
                         case 645:
-                            tmp = noblesse.Protocol.name.wave_dungeon_save;
+                            tmp = noblesse.Protocol.name.WAVE_DUNGEON_SAVE;
                             break;
                         case 646:
-                            tmp = noblesse.Protocol.name.wave_dungeon_reset;
+                            tmp = noblesse.Protocol.name.WAVE_GUAGE_REWARD;
                             break;
                         case 647:
-                            tmp = noblesse.Protocol.name.wave_dungeon_reward;
+                            tmp = noblesse.Protocol.name.WAVE_RANK_REWARD;
                             break;
                         case 648:
-                            tmp = noblesse.Protocol.name.wave_ranking_list;
+                            tmp = noblesse.Protocol.name.WAVE_RANKING_LIST;
                             break;
                         case 651:
-                            tmp = noblesse.Protocol.name.start_tower_dungeon;
+                            tmp = noblesse.Protocol.name.START_TOWER_DUNGEON;
                             break;
                         case 652:
-                            tmp = noblesse.Protocol.name.end_tower_dungeon;
+                            tmp = noblesse.Protocol.name.END_TOWER_DUNGEON;
                             break;
                         case 661:
-                            tmp = noblesse.Protocol.name.start_secret_dungeon;
+                            tmp = noblesse.Protocol.name.START_SECRET_DUNGEON;
                             break;
                         case 662:
-                            tmp = noblesse.Protocol.name.end_secret_dungeon;
+                            tmp = noblesse.Protocol.name.END_SECRET_DUNGEON;
                             break;
                         case 663:
-                            tmp = noblesse.Protocol.name.secret_dungeon_info;
+                            tmp = noblesse.Protocol.name.SECRET_DUNGEON_LIST;
                             break;
                         case 671:
-                            tmp = noblesse.Protocol.name.start_pvp;
+                            tmp = noblesse.Protocol.name.START_PVP;
                             break;
                         case 672:
-                            tmp = noblesse.Protocol.name.end_pvp;
+                            tmp = noblesse.Protocol.name.END_PVP;
                             break;
                         case 673:
-                            tmp = noblesse.Protocol.name.pvp_info;
+                            tmp = noblesse.Protocol.name.GET_PVP_INFO;
                             break;
                         case 674:
-                            tmp = noblesse.Protocol.name.get_pvp_list;
+                            tmp = noblesse.Protocol.name.GET_PVP_LIST;
                             break;
                         case 675:
-                            tmp = noblesse.Protocol.name.pvp_ranking;
+                            tmp = noblesse.Protocol.name.PVP_GUAGE_REWARD;
                             break;
                         case 676:
-                            tmp = noblesse.Protocol.name.pvp_reward;
+                            tmp = noblesse.Protocol.name.PVP_RANK_REWARD;
                             break;
                         case 677:
-                            tmp = noblesse.Protocol.name.pvp_refresh_list;
+                            tmp = noblesse.Protocol.name.PVP_RECORD;
                             break;
                         case 678:
-                            tmp = noblesse.Protocol.name.friend_ship_fight;
+                            tmp = noblesse.Protocol.name.FRIEND_SHIP_FIGHT;
                             break;
                         case 811:
-                            tmp = noblesse.Protocol.name.create_guild;
+                            tmp = noblesse.Protocol.name.CREATE_GUILD;
                             break;
                         case 812:
-                            tmp = noblesse.Protocol.name.guild_cancel;
+                            tmp = noblesse.Protocol.name.GET_GUILD_INFO;
                             break;
                         case 813:
-                            tmp = noblesse.Protocol.name.guild_kick;
+                            tmp = noblesse.Protocol.name.GET_GUILD_MEMBER;
                             break;
                         case 814:
-                            tmp = noblesse.Protocol.name.guild_invite;
+                            tmp = noblesse.Protocol.name.CHECK_JOIN_GUILD;
                             break;
                         case 815:
-                            tmp = noblesse.Protocol.name.find_guild_info;
+                            tmp = noblesse.Protocol.name.FIND_GUILD_INFO;
                             break;
                         case 821:
-                            tmp = noblesse.Protocol.name.guild_accept;
+                            tmp = noblesse.Protocol.name.GUILD_ACCEPT;
                             break;
                         case 822:
-                            tmp = noblesse.Protocol.name.guild_attend;
+                            tmp = noblesse.Protocol.name.GUILD_ATTEND;
                             break;
                         case 823:
-                            tmp = noblesse.Protocol.name.guild_change_grade;
+                            tmp = noblesse.Protocol.name.GUILD_CHANGE_GRADE;
                             break;
                         case 824:
-                            tmp = noblesse.Protocol.name.guild_detail_info;
+                            tmp = noblesse.Protocol.name.GUILD_DETAIL_INFO;
                             break;
                         case 825:
-                            tmp = noblesse.Protocol.name.guild_edit_join_option;
+                            tmp = noblesse.Protocol.name.GUILD_EDIT_JOIN_OPTION;
                             break;
                         case 826:
-                            tmp = noblesse.Protocol.name.guild_emblem_change;
+                            tmp = noblesse.Protocol.name.GUILD_EMBLEM_CHANGE;
                             break;
                         case 827:
-                            tmp = noblesse.Protocol.name.guild_join;
+                            tmp = noblesse.Protocol.name.GUILD_JOIN;
                             break;
                         case 828:
-                            tmp = noblesse.Protocol.name.guild_list;
+                            tmp = noblesse.Protocol.name.GUILD_LIST;
                             break;
                         case 829:
-                            tmp = noblesse.Protocol.name.guild_master_change;
+                            tmp = noblesse.Protocol.name.GUILD_MASTER_CHANGE;
                             break;
                         case 830:
-                            tmp = noblesse.Protocol.name.guild_msg_edit;
+                            tmp = noblesse.Protocol.name.GUILD_MSG_EDIT;
                             break;
                         case 831:
-                            tmp = noblesse.Protocol.name.guild_name_change;
+                            tmp = noblesse.Protocol.name.GUILD_NAME_CHANGE;
                             break;
                         case 832:
-                            tmp = noblesse.Protocol.name.guild_name_check;
+                            tmp = noblesse.Protocol.name.GUILD_NAME_CHECK;
                             break;
                         case 833:
-                            tmp = noblesse.Protocol.name.guild_info_keep;
+                            tmp = noblesse.Protocol.name.GUILD_NEWS_LIST;
                             break;
                         case 834:
-                            tmp = noblesse.Protocol.name.guild_notify_edit;
+                            tmp = noblesse.Protocol.name.GUILD_NOTIFY_EDIT;
                             break;
                         case 835:
-                            tmp = noblesse.Protocol.name.guild_leave;
+                            tmp = noblesse.Protocol.name.GUILD_WAIT_CANCEL;
                             break;
                         case 836:
-                            tmp = noblesse.Protocol.name.guild_country_edit;
+                            tmp = noblesse.Protocol.name.GUILD_WITH_DRAW;
                             break;
                         case 837:
-                            tmp = noblesse.Protocol.name.guild_member_kick;
+                            tmp = noblesse.Protocol.name.GUILD_MEMBER_KICK;
                             break;
                         case 838:
-                            tmp = noblesse.Protocol.name.guild_member_msg_edit;
+                            tmp = noblesse.Protocol.name.GUILD_MEMBER_MSG_EDIT;
                             break;
                         case 839:
-                            tmp = noblesse.Protocol.name.guild_member_list;
+                            tmp = noblesse.Protocol.name.GUILD_MEMBER_RAID_INFO;
                             break;
                         case 851:
-                            tmp = noblesse.Protocol.name.guild_battle_shield;
+                            tmp = noblesse.Protocol.name.GUILD_BATTLE_ENTER;
                             break;
                         case 852:
-                            tmp = noblesse.Protocol.name.guild_battle_win_count;
+                            tmp = noblesse.Protocol.name.GUILD_BATTLE_END;
                             break;
                         case 853:
-                            tmp = noblesse.Protocol.name.guild_battle_enemy_list;
+                            tmp = noblesse.Protocol.name.GUILD_BATTLE_INFO;
                             break;
                         case 854:
-                            tmp = noblesse.Protocol.name.get_deck_pvp;
+                            tmp = noblesse.Protocol.name.GUILD_BATTLE_RANK;
                             break;
                         case 855:
-                            tmp = noblesse.Protocol.name.buy_post_guild_battle_item;
+                            tmp = noblesse.Protocol.name.GUILD_BATTLE_LOG;
                             break;
                         case 856:
-                            tmp = noblesse.Protocol.name.guild_battle_daily_log;
+                            tmp = noblesse.Protocol.name.GUILD_BATTLE_DAILY_LOG;
                             break;
                         case 857:
-                            tmp = noblesse.Protocol.name.get_guild_battle_position;
+                            tmp = noblesse.Protocol.name.GET_GUILD_BATTLE_POSITION;
                             break;
                         case 858:
-                            tmp = noblesse.Protocol.name.save_guild_battle_position;
+                            tmp = noblesse.Protocol.name.SAVE_GUILD_BATTLE_POSITION;
                             break;
                         case 861:
-                            tmp = noblesse.Protocol.name.guild_battle_member_combat_start;
+                            tmp = noblesse.Protocol.name.GUILD_BATTLE_MEMBER_COMBAT_START;
                             break;
                         case 862:
-                            tmp = noblesse.Protocol.name.guild_battle_member_combat_end;
+                            tmp = noblesse.Protocol.name.GUILD_BATTLE_MEMBER_COMBAT_END;
                             break;
                         case 863:
-                            tmp = noblesse.Protocol.name.guild_battle_member_combat_info;
+                            tmp = noblesse.Protocol.name.GUILD_BATTLE_MEMBER_COMBAT_INFO;
                             break;
                         case 841:
-                            tmp = noblesse.Protocol.name.guild_raid_start;
+                            tmp = noblesse.Protocol.name.GUILD_RAID_START;
                             break;
                         case 842:
-                            tmp = noblesse.Protocol.name.guild_raid_end;
+                            tmp = noblesse.Protocol.name.GUILD_RAID_END;
                             break;
                         case 843:
-                            tmp = noblesse.Protocol.name.guild_raid_enemy_list;
+                            tmp = noblesse.Protocol.name.GUILD_RAID_DAMAGE_RANK;
                             break;
                         case 844:
-                            tmp = noblesse.Protocol.name.guild_raid_hero_add;
+                            tmp = noblesse.Protocol.name.GUILD_RAID_HERO_ADD;
                             break;
                         case 845:
-                            tmp = noblesse.Protocol.name.guild_raid_reward_start;
+                            tmp = noblesse.Protocol.name.GUILD_RAID_HERO_REWARD;
                             break;
                         case 846:
-                            tmp = noblesse.Protocol.name.guild_raid_reward_add;
+                            tmp = noblesse.Protocol.name.GUILD_RAID_INFO;
                             break;
                         case 847:
-                            tmp = noblesse.Protocol.name.guild_raid_reward_end;
+                            tmp = noblesse.Protocol.name.GUILD_RAID_RANK;
                             break;
                         case 601:
-                            tmp = noblesse.Protocol.name.stamina_battle_start;
+                            tmp = noblesse.Protocol.name.STAMINA_BATTLE_START;
                             break;
                         case 602:
-                            tmp = noblesse.Protocol.name.stamina_battle_end;
+                            tmp = noblesse.Protocol.name.STAMINA_BATTLE_END;
                             break;
                         case 603:
-                            tmp = noblesse.Protocol.name.battle_key;
+                            tmp = noblesse.Protocol.name.STAMINA_BATTLE_INFO;
                             break;
                         case 604:
-                            tmp = noblesse.Protocol.name.battle_ok;
+                            tmp = noblesse.Protocol.name.STAMINA_BATTLE_RANK;
                             break;
                         case 605:
-                            tmp = noblesse.Protocol.name.battle_abort;
+                            tmp = noblesse.Protocol.name.STAMINA_BATTLE_REMATCH;
                             break;
                         case 681:
-                            tmp = noblesse.Protocol.name.ferocious_battlefield_start;
+                            tmp = noblesse.Protocol.name.FEROCIOUS_BATTLEFIELD_START;
                             break;
                         case 682:
-                            tmp = noblesse.Protocol.name.ferocious_battlefield_end;
+                            tmp = noblesse.Protocol.name.FEROCIOUS_BATTLEFIELD_END;
                             break;
                         case 683:
-                            tmp = noblesse.Protocol.name.ferocious_battlefield_dice;
+                            tmp = noblesse.Protocol.name.FEROCIOUS_BATTLEFIELD_INFO;
                             break;
                         case 684:
-                            tmp = noblesse.Protocol.name.ferocious_battlefield_shop_buy;
+                            tmp = noblesse.Protocol.name.FEROCIOUS_BATTLEFIELD_RANK;
                             break;
                         case 685:
-                            tmp = noblesse.Protocol.name.ferocious_battlefield_ticket;
+                            tmp = noblesse.Protocol.name.FEROCIOUS_BATTLEFIELD_TICKET;
                             break;
                         case 686:
-                            tmp = noblesse.Protocol.name.ferocious_battlefield_reward;
+                            tmp = noblesse.Protocol.name.FEROCIOUS_BATTLEFIELD_SEASON_RANK;
                             break;
                         case 691:
-                            tmp = noblesse.Protocol.name.power_warfare_combat_start;
+                            tmp = noblesse.Protocol.name.POWER_WARFARE_COMBAT_START;
                             break;
                         case 692:
-                            tmp = noblesse.Protocol.name.power_warfare_combat_end;
+                            tmp = noblesse.Protocol.name.POWER_WARFARE_COMBAT_END;
                             break;
                         case 693:
-                            tmp = noblesse.Protocol.name.choice_of_power_warfare;
+                            tmp = noblesse.Protocol.name.CHOICE_OF_POWER_WARFARE;
                             break;
                         case 694:
-                            tmp = noblesse.Protocol.name.power_warfare_status;
+                            tmp = noblesse.Protocol.name.POWER_WARFARE_INFO;
                             break;
                         case 695:
-                            tmp = noblesse.Protocol.name.power_warfare_rank;
+                            tmp = noblesse.Protocol.name.POWER_WARFARE_RANK;
                             break;
                         case 696:
-                            tmp = noblesse.Protocol.name.power_warfare_zone_info;
+                            tmp = noblesse.Protocol.name.POWER_WARFARE_ZONE_INFO;
                             break;
                         case 471:
-                            tmp = noblesse.Protocol.name.adventure_start;
+                            tmp = noblesse.Protocol.name.ADVENTURE_START;
                             break;
                         case 472:
-                            tmp = noblesse.Protocol.name.adventure_end;
+                            tmp = noblesse.Protocol.name.ADVENTURE_END;
                             break;
                         case 473:
-                            tmp = noblesse.Protocol.name.adventure_list;
+                            tmp = noblesse.Protocol.name.ADVENTURE_INFO;
                             break;
                         case 431:
-                            tmp = noblesse.Protocol.name.event_dungeon_info;
+                            tmp = noblesse.Protocol.name.WORLDBOSS_INFO;
                             break;
                         case 432:
-                            tmp = noblesse.Protocol.name.worldboss_combat_start;
+                            tmp = noblesse.Protocol.name.WORLDBOSS_COMBAT_START;
                             break;
                         case 433:
-                            tmp = noblesse.Protocol.name.worldboss_combat_end;
+                            tmp = noblesse.Protocol.name.WORLDBOSS_COMBAT_END;
                             break;
                         case 434:
-                            tmp = noblesse.Protocol.name.worldboss_ranking;
+                            tmp = noblesse.Protocol.name.WORLDBOSS_RANK;
                             break;
                         case 435:
-                            tmp = noblesse.Protocol.name.worldboss_info;
+                            tmp = noblesse.Protocol.name.WORLDBOSS_HERO_USED_TIME;
                             break;
                         case 421:
-                            tmp = noblesse.Protocol.name.event_list;
+                            tmp = noblesse.Protocol.name.EVENT_STAGE_INFO;
                             break;
                         case 422:
-                            tmp = noblesse.Protocol.name.event_stage_start;
+                            tmp = noblesse.Protocol.name.EVENT_STAGE_START;
                             break;
                         case 423:
-                            tmp = noblesse.Protocol.name.event_stage_end;
+                            tmp = noblesse.Protocol.name.EVENT_STAGE_END;
                             break;
                         default:
                             source.ThrowEnumException(typeof(noblesse.Protocol.name), value);

@@ -187,13 +187,13 @@ public sealed partial class noblesse_serializer : ProtoBuf.Meta.TypeModel
     ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
     switch (type)
     {
-      case noblesse.Define.PvpListType.Top:
+      case noblesse.Define.PvpListType.PVP_LIST_TYPE_TOTAL_RANK:
         ProtoWriter.WriteInt32(1, writer);
         break;
-      case noblesse.Define.PvpListType.Rank:
+      case noblesse.Define.PvpListType.PVP_LIST_TYPE_FRIEND_RANK:
         ProtoWriter.WriteInt32(2, writer);
         break;
-      case noblesse.Define.PvpListType.Friend:
+      case noblesse.Define.PvpListType.PVP_LIST_TYPE_DEFENSE_LIST:
         ProtoWriter.WriteInt32(3, writer);
         break;
       default:
@@ -234,13 +234,13 @@ public sealed partial class noblesse_serializer : ProtoBuf.Meta.TypeModel
           switch (value)
           {
             case 1:
-              pvpListType = noblesse.Define.PvpListType.Top;
+              pvpListType = noblesse.Define.PvpListType.PVP_LIST_TYPE_TOTAL_RANK;
               break;
             case 2:
-              pvpListType = noblesse.Define.PvpListType.Rank;
+              pvpListType = noblesse.Define.PvpListType.PVP_LIST_TYPE_FRIEND_RANK;
               break;
             case 3:
-              pvpListType = noblesse.Define.PvpListType.Friend;
+              pvpListType = noblesse.Define.PvpListType.PVP_LIST_TYPE_DEFENSE_LIST;
               break;
             default:
               reader.ThrowEnumException(typeof (noblesse.Define.PvpListType), value);
@@ -297,13 +297,13 @@ public sealed partial class noblesse_serializer : ProtoBuf.Meta.TypeModel
     ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
     switch (type)
     {
-      case noblesse.Define.PvpListType.Top:
+      case noblesse.Define.PvpListType.PVP_LIST_TYPE_TOTAL_RANK:
         ProtoWriter.WriteInt32(1, writer);
         break;
-      case noblesse.Define.PvpListType.Rank:
+      case noblesse.Define.PvpListType.PVP_LIST_TYPE_FRIEND_RANK:
         ProtoWriter.WriteInt32(2, writer);
         break;
-      case noblesse.Define.PvpListType.Friend:
+      case noblesse.Define.PvpListType.PVP_LIST_TYPE_DEFENSE_LIST:
         ProtoWriter.WriteInt32(3, writer);
         break;
       default:
@@ -333,13 +333,13 @@ public sealed partial class noblesse_serializer : ProtoBuf.Meta.TypeModel
         switch (value)
         {
           case 1:
-            pvpListType = noblesse.Define.PvpListType.Top;
+            pvpListType = noblesse.Define.PvpListType.PVP_LIST_TYPE_TOTAL_RANK;
             break;
           case 2:
-            pvpListType = noblesse.Define.PvpListType.Rank;
+            pvpListType = noblesse.Define.PvpListType.PVP_LIST_TYPE_FRIEND_RANK;
             break;
           case 3:
-            pvpListType = noblesse.Define.PvpListType.Friend;
+            pvpListType = noblesse.Define.PvpListType.PVP_LIST_TYPE_DEFENSE_LIST;
             break;
           default:
             reader.ThrowEnumException(typeof (noblesse.Define.PvpListType), value);

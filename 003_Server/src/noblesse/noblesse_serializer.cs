@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 #pragma warning disable CS1591
-namespace noblesse
-{
     public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeModel
     {
         private static noblesse.Packet.FerociousBattlefieldSeasonRank.Ack Read(noblesse.Packet.FerociousBattlefieldSeasonRank.Ack obj, global::ProtoBuf.ProtoReader reader)
@@ -436,5 +434,4 @@ namespace noblesse
             global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
     }
-}
 #pragma warning restore CS1591

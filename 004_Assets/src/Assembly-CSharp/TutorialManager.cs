@@ -4,16 +4,16 @@ using System.Collections.Generic;
 using UnityEngine;
 using NetWork;
 using noblesse;
-using noblesse.Define;
-using noblesse.Packet.GetStageInfo;
-using noblesse.Packet.TutorialStageStart;
-using noblesse.Packet.SetTutorialLv;
-using noblesse.Packet.GetQuestMissionList;
-using noblesse.Packet;
+using static noblesse.Define;
+using static noblesse.Packet.GetStageInfo;
+using static noblesse.Packet.TutorialStageStart;
+using static noblesse.Packet.SetTutorialLv;
+using static noblesse.Packet.GetQuestMissionList;
+using static noblesse.Packet;
 using NobDefine;
 using NobTableData;
-using noblesse.Packet.SetAppQuestData;
-using noblesse.Packet.Gacha;
+using static noblesse.Packet.SetAppQuestData;
+using static noblesse.Packet.Gacha;
 
 /// <summary>
 /// 튜토리얼 매니저

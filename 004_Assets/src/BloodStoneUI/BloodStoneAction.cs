@@ -280,7 +280,7 @@ public class BloodStoneAction : MonoBehaviour {
 	
 	void OnEquipItem( noblesse.Ack res )
 	{
-		if( !(res.result == noblesse.Result.tag.IS_SUCCESS) )
+		if( !(res.result == noblesse.Result.tag.SUCCESS) )
 		{
 			Singleton<NetWork.NetworkManager>.Instance.OnHandleNetworkError(res);	
 			return ;
@@ -321,7 +321,7 @@ public class BloodStoneAction : MonoBehaviour {
 	
 	void OnCleanItem( noblesse.Ack res )
 	{
-		if( !(res.result == noblesse.Result.tag.IS_SUCCESS) )
+		if( !(res.result == noblesse.Result.tag.SUCCESS) )
 		{
 			Singleton<NetWork.NetworkManager>.Instance.OnHandleNetworkError(res);	
 			return ;	
@@ -392,7 +392,7 @@ public class BloodStoneAction : MonoBehaviour {
 	
 	void OnBloodStoneLock( noblesse.Ack res )
 	{
-		if( res.result == noblesse.Result.tag.IS_SUCCESS )
+		if( res.result == noblesse.Result.tag.SUCCESS )
 		{
 			
 			string key = (res.item_lock.is_lock) ? "UiText_597" : "UiText_598";

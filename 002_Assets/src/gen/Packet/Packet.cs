@@ -5,33 +5,8 @@ using System.Collections.Generic;
 #pragma warning disable CS1591, CS0612, CS3021, IDE1006
 namespace noblesse
 {
-    [global::ProtoBuf.ProtoContract(Name=@"Packet")]
     public partial class Packet : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoContract(Name=@"TranscendingLimits")]
-        public partial class TranscendingLimits : global::ProtoBuf.IExtensible
-        {
-            [global::ProtoBuf.ProtoContract(Name=@"Ack")]
-            public partial class Ack : global::ProtoBuf.IExtensible
-            {
-                [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"used_money", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-                public ulong used_money
-                {
-                    get { return _used_money; }
-                    set { _used_money = value; }
-                }
-                [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"used_soul_fragment", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-                public int used_soul_fragment
-                {
-                    get { return _used_soul_fragment; }
-                    set { _used_soul_fragment = value; }
-                }
-                global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-                    => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
-            }
-
-        }
-
         [global::ProtoBuf.ProtoContract(Name=@"UpgradeSoulWeapon")]
         public partial class UpgradeSoulWeapon : global::ProtoBuf.IExtensible
         {

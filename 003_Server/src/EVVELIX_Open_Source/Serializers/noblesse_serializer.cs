@@ -1,15 +1,10 @@
 using System;
 using System.Collections.Generic;
 using ProtoBuf.Meta;
-using noblesse.Common;
-using noblesse.Packet;
+using static noblesse.Common;
+using static noblesse.Packet;
 using ProtoBuf;
 using ProtoBuf.Serializers;
-using noblesse.Packet.EnhanceWeapon;
-using noblesse.Model;
-using noblesse.Packet.UpgradeItem;
-using noblesse.Packet.SynthesizeWeapon;
-using noblesse.Packet.HelperAlter;
 
 public sealed partial class noblesse_serializer : TypeModel
 {

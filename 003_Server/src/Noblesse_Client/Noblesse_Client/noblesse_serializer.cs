@@ -96,13 +96,13 @@ public sealed partial class noblesse_serializer : ProtoBuf.Meta.TypeModel
     if(instance.GetType() != typeof(noblesse.Packet.PowerWarfareCombatEnd.Req))
       global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(noblesse.Packet.PowerWarfareCombatEnd.Req), instance.GetType());
       var __zone_index = instance.zone_index;
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(__zone_index, dest);
       var __zone_number = instance.zone_number;
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(__zone_number, dest);
       var __result_flag = instance.result_flag;
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteBoolean(__result_flag, dest);
     global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
   }
@@ -198,10 +198,10 @@ public sealed partial class noblesse_serializer : ProtoBuf.Meta.TypeModel
     if(instance.GetType() != typeof(noblesse.Packet.PowerWarfareCombatStart.Ack))
       global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(noblesse.Packet.PowerWarfareCombatStart.Ack), instance.GetType());
       var __total_ticket = instance.total_ticket;
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(__total_ticket, dest);
       var __ticket_time = instance.ticket_time;
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(__ticket_time, dest);
     global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
   }
@@ -257,13 +257,13 @@ public sealed partial class noblesse_serializer : ProtoBuf.Meta.TypeModel
     if(instance.GetType() != typeof(noblesse.Packet.PowerWarfareCombatStart.Req))
       global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(noblesse.Packet.PowerWarfareCombatStart.Req), instance.GetType());
       var __zone_index = instance.zone_index;
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(__zone_index, dest);
       var __zone_number = instance.zone_number;
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(__zone_number, dest);
       var __difficulty_selection = instance.difficulty_selection;
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(__difficulty_selection, dest);
 
       var __event_info = instance.event_info;
@@ -384,7 +384,7 @@ public sealed partial class noblesse_serializer : ProtoBuf.Meta.TypeModel
     if(instance.GetType() != typeof(noblesse.Packet.PowerWarfareInfo.Ack))
       global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(noblesse.Packet.PowerWarfareInfo.Ack), instance.GetType());
       var __user_season_score = instance.user_season_score;
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(__user_season_score, dest);
 
       if (instance.power_warfare_data != null)
@@ -411,7 +411,7 @@ public sealed partial class noblesse_serializer : ProtoBuf.Meta.TypeModel
         }
       }
       var __power_warfare_season = instance.power_warfare_season;
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(__power_warfare_season, dest);
     global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
   }
@@ -513,19 +513,19 @@ public sealed partial class noblesse_serializer : ProtoBuf.Meta.TypeModel
     if(instance.GetType() != typeof(noblesse.Packet.PowerWarfareInfo.Ack.PowerWarfareReport))
       global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(noblesse.Packet.PowerWarfareInfo.Ack.PowerWarfareReport), instance.GetType());
       var __power_warfare_uid = instance.power_warfare_uid;
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(__power_warfare_uid, dest);
       var __member_count_rate = instance.member_count_rate;
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(__member_count_rate, dest);
       var __power_warfare_score = instance.power_warfare_score;
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt64(__power_warfare_score, dest);
       var __power_warfare_occupy = instance.power_warfare_occupy;
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(__power_warfare_occupy, dest);
       var __power_warfare_buff_rate = instance.power_warfare_buff_rate;
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(__power_warfare_buff_rate, dest);
     global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
   }
@@ -614,19 +614,19 @@ public sealed partial class noblesse_serializer : ProtoBuf.Meta.TypeModel
     if(instance.GetType() != typeof(noblesse.Packet.PowerWarfareInfo.Ack.PowerWarfareZoneReport))
       global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(noblesse.Packet.PowerWarfareInfo.Ack.PowerWarfareZoneReport), instance.GetType());
       var __zone_number = instance.zone_number;
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(__zone_number, dest);
       var __noblesse_score = instance.noblesse_score;
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt64(__noblesse_score, dest);
       var __werewolf_score = instance.werewolf_score;
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt64(__werewolf_score, dest);
       var __union_score = instance.union_score;
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt64(__union_score, dest);
       var __first_attack_uid = instance.first_attack_uid;
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(__first_attack_uid, dest);
     global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
   }

@@ -246,13 +246,13 @@ public sealed partial class noblesse_serializer : TypeModel {
 		global::noblesse.Define.AttendType attendType = obj.attend_type;
 		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 		global::noblesse.Define.AttendType attendValue = (global::noblesse.Define.AttendType)(attendType);
-		if(attendValue == global::noblesse.Define.AttendType.ATTEND_COUNT) {
+		if(attendValue == global::noblesse.Define.AttendType.ATTEND_TYPE_DEFAULT) {
 			global::ProtoBuf.ProtoWriter.WriteInt32((int)0, writer);
-		} else if(attendValue == global::noblesse.Define.AttendType.ATTEND_REWARD) {
+		} else if(attendValue == global::noblesse.Define.AttendType.ATTEND_TYPE_EVENT_1) {
 			global::ProtoBuf.ProtoWriter.WriteInt32((int)1, writer);
-		} else if(attendValue == global::noblesse.Define.AttendType.ATTEND_ONE) {
+		} else if(attendValue == global::noblesse.Define.AttendType.ATTEND_TYPE_EVENT_2) {
 			global::ProtoBuf.ProtoWriter.WriteInt32((int)2, writer);
-		} else if(attendValue == global::noblesse.Define.AttendType.ATTEND_FIVE) {
+		} else if(attendValue == global::noblesse.Define.AttendType.ATTEND_TYPE_RETURN) {
 			global::ProtoBuf.ProtoWriter.WriteInt32((int)3, writer);
 		} else {
 			global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, (object)attendValue);
@@ -281,14 +281,14 @@ public sealed partial class noblesse_serializer : TypeModel {
 					obj = created;
 				}
 				number = reader.ReadInt32();
-				if(number == (int)global::noblesse.Define.AttendType.ATTEND_COUNT) {
-					attendType = global::noblesse.Define.AttendType.ATTEND_COUNT;
-				} else if(number == (int)global::noblesse.Define.AttendType.ATTEND_REWARD) {
-					attendType = global::noblesse.Define.AttendType.ATTEND_REWARD;
-				} else if(number == (int)global::noblesse.Define.AttendType.ATTEND_ONE) {
-					attendType = global::noblesse.Define.AttendType.ATTEND_ONE;
-				} else if(number == (int)global::noblesse.Define.AttendType.ATTEND_FIVE) {
-					attendType = global::noblesse.Define.AttendType.ATTEND_FIVE;
+				if(number == (int)global::noblesse.Define.AttendType.ATTEND_TYPE_DEFAULT) {
+					attendType = global::noblesse.Define.AttendType.ATTEND_TYPE_DEFAULT;
+				} else if(number == (int)global::noblesse.Define.AttendType.ATTEND_TYPE_EVENT_1) {
+					attendType = global::noblesse.Define.AttendType.ATTEND_TYPE_EVENT_1;
+				} else if(number == (int)global::noblesse.Define.AttendType.ATTEND_TYPE_EVENT_2) {
+					attendType = global::noblesse.Define.AttendType.ATTEND_TYPE_EVENT_2;
+				} else if(number == (int)global::noblesse.Define.AttendType.ATTEND_TYPE_RETURN) {
+					attendType = global::noblesse.Define.AttendType.ATTEND_TYPE_RETURN;
 				} else {
 					reader.ThrowEnumException(typeof(global::noblesse.Define.AttendType), (int)number);
 				}

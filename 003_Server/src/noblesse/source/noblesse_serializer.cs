@@ -14,52 +14,52 @@ public sealed partial class noblesse_serializer : TypeModel
             TypeModel.ThrowUnexpectedSubtype(typeof(Packet.GetUserInfo.Ack), ((object)value).GetType());
         }
         int level  = value.level;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(level, writer);
         int exp = value.exp;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(exp, writer);
         int cash = value.cash;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
         ProtoWriter.WriteInt32(cash, writer);
         ulong money = value.money;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
         ProtoWriter.WriteUInt64(money, writer);
         int tutorial_lv = value.tutorial_lv;
-        ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
         ProtoWriter.WriteInt32(tutorial_lv, writer);
         int equip_max = value.equip_max;
-        ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
         ProtoWriter.WriteInt32(equip_max, writer);
         int hero_max = value.hero_max;
-        ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
         ProtoWriter.WriteInt32(hero_max, writer);
         int energy_max = value.energy_max;
-        ProtoWriter.WriteFieldHeader(8, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
         ProtoWriter.WriteInt32(energy_max, writer);
         int energy_time = value.energy_time;
-        ProtoWriter.WriteFieldHeader(9, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
         ProtoWriter.WriteInt32(energy_time, writer);
         int energy = value.energy;
-        ProtoWriter.WriteFieldHeader(10, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(10, WireType.Variant, writer);
         ProtoWriter.WriteInt32(energy, writer);
         int skill_scroll = value.skill_scroll;
-        ProtoWriter.WriteFieldHeader(11, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(11, WireType.Variant, writer);
         ProtoWriter.WriteInt32(skill_scroll, writer);
         int wake_stone = value.wake_stone;
-        ProtoWriter.WriteFieldHeader(12, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(12, WireType.Variant, writer);
         ProtoWriter.WriteInt32(wake_stone, writer);
         int attack_stone = value.attack_stone;
-        ProtoWriter.WriteFieldHeader(13, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(13, WireType.Variant, writer);
         ProtoWriter.WriteInt32(attack_stone, writer);
         int defense_stone = value.defense_stone;
-        ProtoWriter.WriteFieldHeader(14, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(14, WireType.Variant, writer);
         ProtoWriter.WriteInt32(defense_stone, writer);
         int support_stone = value.support_stone;
-        ProtoWriter.WriteFieldHeader(15, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(15, WireType.Variant, writer);
         ProtoWriter.WriteInt32(support_stone, writer);
         int friend_point = value.friend_point;
-        ProtoWriter.WriteFieldHeader(16, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(16, WireType.Variant, writer);
         ProtoWriter.WriteInt32(friend_point, writer);
         Common.Profile profile_info = value.profile_info;
         if (profile_info != null)
@@ -85,7 +85,7 @@ public sealed partial class noblesse_serializer : TypeModel
             }
         }
         int mileage = value.mileage;
-        ProtoWriter.WriteFieldHeader(19, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(19, WireType.Variant, writer);
         ProtoWriter.WriteInt32(mileage, writer);
         List<Common.FreeGachaInfo> free_info = value.free_info;
         if (free_info != null)
@@ -110,7 +110,7 @@ public sealed partial class noblesse_serializer : TypeModel
             while (enumerator.MoveNext())
             {
                 skill = enumerator.Current;
-                ProtoWriter.WriteFieldHeader(21, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(21, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(skill, writer);
             }
         }
@@ -121,7 +121,7 @@ public sealed partial class noblesse_serializer : TypeModel
             while (enumerator.MoveNext())
             {
                 skill = enumerator.Current;
-                ProtoWriter.WriteFieldHeader(22, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(22, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(skill, writer);
             }
         }
@@ -132,15 +132,15 @@ public sealed partial class noblesse_serializer : TypeModel
             while (enumerator.MoveNext())
             {
                 skill = enumerator.Current;
-                ProtoWriter.WriteFieldHeader(23, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(23, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(skill, writer);
             }
         }
         int guild_uid = value.guild_uid;
-        ProtoWriter.WriteFieldHeader(24, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(24, WireType.Variant, writer);
         ProtoWriter.WriteInt32(guild_uid, writer);
         int wait_guild = value.wait_guild;
-        ProtoWriter.WriteFieldHeader(25, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(25, WireType.Variant, writer);
         ProtoWriter.WriteInt32(wait_guild, writer);
         List<Common.AttendInfo> attend_list = value.attend_list;
         if (attend_list != null)
@@ -158,13 +158,13 @@ public sealed partial class noblesse_serializer : TypeModel
             }
         }
         int guild_retry_time = value.guild_retry_time;
-        ProtoWriter.WriteFieldHeader(27, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(27, WireType.Variant, writer);
         ProtoWriter.WriteInt32(guild_retry_time, writer);
         int honor_point = value.honor_point;
-        ProtoWriter.WriteFieldHeader(28, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(28, WireType.Variant, writer);
         ProtoWriter.WriteInt32(honor_point, writer);
         bool rematch_mode = value.rematch_mode;
-        ProtoWriter.WriteFieldHeader(29, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(29, WireType.Variant, writer);
         ProtoWriter.WriteBoolean(rematch_mode, writer);
         Packet.GetUserInfo.Ack.RematchPvp rematch_data = value.rematch_data;
         if (rematch_data != null)
@@ -175,34 +175,34 @@ public sealed partial class noblesse_serializer : TypeModel
             ProtoWriter.EndSubItem(token, writer);
         }
         int guild_coin = value.guild_coin;
-        ProtoWriter.WriteFieldHeader(31, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(31, WireType.Variant, writer);
         ProtoWriter.WriteInt32(guild_coin, writer);
         int event_coin = value.event_coin;
-        ProtoWriter.WriteFieldHeader(32, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(32, WireType.Variant, writer);
         ProtoWriter.WriteInt32(event_coin, writer);
         int event_point = value.event_point;
-        ProtoWriter.WriteFieldHeader(33, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(33, WireType.Variant, writer);
         ProtoWriter.WriteInt32(event_point, writer);
         int soul_weapon_max = value.soul_weapon_max;
-        ProtoWriter.WriteFieldHeader(35, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(35, WireType.Variant, writer);
         ProtoWriter.WriteInt32(soul_weapon_max, writer);
         int soul_fragment = value.soul_fragment;
-        ProtoWriter.WriteFieldHeader(36, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(36, WireType.Variant, writer);
         ProtoWriter.WriteInt32(soul_fragment, writer);
         int high_soul_fragment = value.high_soul_fragment;
-        ProtoWriter.WriteFieldHeader(37, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(37, WireType.Variant, writer);
         ProtoWriter.WriteInt32(high_soul_fragment, writer);
         int world_boss_coin = value.world_boss_coin;
-        ProtoWriter.WriteFieldHeader(38, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(38, WireType.Variant, writer);
         ProtoWriter.WriteInt32(world_boss_coin, writer);
         int battle_title = value.battle_title;
-        ProtoWriter.WriteFieldHeader(40, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(40, WireType.Variant, writer);
         ProtoWriter.WriteInt32(battle_title, writer);
         int power_warfare_uid = value.power_warfare_uid;
-        ProtoWriter.WriteFieldHeader(51, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(51, WireType.Variant, writer);
         ProtoWriter.WriteInt32(power_warfare_uid, writer);
         int power_warfare_blason = value.power_warfare_blason;
-        ProtoWriter.WriteFieldHeader(52, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(52, WireType.Variant, writer);
         ProtoWriter.WriteInt32(power_warfare_blason, writer);
         ProtoWriter.AppendExtensionData(value, writer);
     }
@@ -498,7 +498,7 @@ public sealed partial class noblesse_serializer : TypeModel
                         else
                         {
                             SubItemToken token = ProtoReader.StartSubItem(reader);
-                            while (ProtoReader.HasSubValue(WireType.Varint, reader))
+                            while (ProtoReader.HasSubValue(WireType.Variant, reader))
                             {
                                 list.Add(reader.ReadInt32());
                             }
@@ -530,7 +530,7 @@ public sealed partial class noblesse_serializer : TypeModel
                         else
                         {
                             SubItemToken token = ProtoReader.StartSubItem(reader);
-                            while (ProtoReader.HasSubValue(WireType.Varint, reader))
+                            while (ProtoReader.HasSubValue(WireType.Variant, reader))
                             {
                                 list2.Add(reader.ReadInt32());
                             }
@@ -562,7 +562,7 @@ public sealed partial class noblesse_serializer : TypeModel
                         else
                         {
                             SubItemToken token = ProtoReader.StartSubItem(reader);
-                            while (ProtoReader.HasSubValue(WireType.Varint, reader))
+                            while (ProtoReader.HasSubValue(WireType.Variant, reader))
                             {
                                 list3.Add(reader.ReadInt32());
                             }

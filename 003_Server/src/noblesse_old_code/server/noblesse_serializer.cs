@@ -80,16 +80,16 @@ public sealed partial class noblesse_serializer : TypeModel {
 			TypeModel.ThrowUnexpectedSubtype(typeof(noblesse.Packet.HeroWake.Ack), value.GetType());
 		}
 		int hero_uid = value.hero_uid;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 		ProtoBuf.ProtoWriter.WriteInt32(hero_uid, dest);
 		int select_id = value.select_id;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 		ProtoBuf.ProtoWriter.WriteInt32(select_id, dest);
 		ulong use_money = value.use_money;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
 		ProtoBuf.ProtoWriter.WriteUInt64(use_money, dest);
 		int use_stone = value.use_stone;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
 		ProtoBuf.ProtoWriter.WriteInt32(use_stone, dest);
 		ProtoBuf.ProtoWriter.AppendExtensionData(value, dest);
 	}
@@ -151,10 +151,10 @@ public sealed partial class noblesse_serializer : TypeModel {
 			TypeModel.ThrowUnexpectedSubtype(typeof(noblesse.Packet.HeroWake.Req), value.GetType());
 		}
 		int hero_uid = value.hero_uid;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 		ProtoBuf.ProtoWriter.WriteInt32(hero_uid, dest);
 		int select_id = value.select_id;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 		ProtoBuf.ProtoWriter.WriteInt32(select_id, dest);
 		noblesse.Common.EventQuestAction event_info = value.event_info;
 		if (event_info != null) {
@@ -244,13 +244,13 @@ public sealed partial class noblesse_serializer : TypeModel {
 			TypeModel.ThrowUnexpectedSubtype(typeof(noblesse.Packet.InvenExtend.Ack), value.GetType());
 		}
 		int inven_type = value.inven_type;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 		ProtoBuf.ProtoWriter.WriteInt32(inven_type, dest);
 		int inven_max = value.inven_max;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 		ProtoBuf.ProtoWriter.WriteInt32(inven_max, dest);
 		int use_cash = value.use_cash;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
 		ProtoBuf.ProtoWriter.WriteInt32(use_cash, dest);
 		ProtoBuf.ProtoWriter.AppendExtensionData(value, dest);
 	}
@@ -303,7 +303,7 @@ public sealed partial class noblesse_serializer : TypeModel {
 			TypeModel.ThrowUnexpectedSubtype(typeof(noblesse.Packet.InvenExtend.Req), value.GetType());
 		}
 		int inven_type = value.inven_type;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 		ProtoBuf.ProtoWriter.WriteInt32(inven_type, dest);
 		ProtoBuf.ProtoWriter.AppendExtensionData(value, dest);
 	}
@@ -361,13 +361,13 @@ public sealed partial class noblesse_serializer : TypeModel {
 			TypeModel.ThrowUnexpectedSubtype(typeof(noblesse.Packet.ItemLock.Ack), value.GetType());
 		}
 		int inven_type = value.inven_type;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 		ProtoBuf.ProtoWriter.WriteInt32(inven_type, dest);
 		int item_uid = value.item_uid;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 		ProtoBuf.ProtoWriter.WriteInt32(item_uid, dest);
 		bool is_lock = value.is_lock;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
 		ProtoBuf.ProtoWriter.WriteBoolean(is_lock, dest);
 		ProtoBuf.ProtoWriter.AppendExtensionData(value, dest);
 	}
@@ -420,13 +420,13 @@ public sealed partial class noblesse_serializer : TypeModel {
 			TypeModel.ThrowUnexpectedSubtype(typeof(noblesse.Packet.ItemLock.Req), value.GetType());
 		}
 		int inven_type = value.inven_type;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 		ProtoBuf.ProtoWriter.WriteInt32(inven_type, dest);
 		int item_uid = value.item_uid;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 		ProtoBuf.ProtoWriter.WriteInt32(item_uid, dest);
 		bool is_lock = value.is_lock;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
 		ProtoBuf.ProtoWriter.WriteBoolean(is_lock, dest);
 		ProtoBuf.ProtoWriter.AppendExtensionData(value, dest);
 	}
@@ -516,11 +516,11 @@ public sealed partial class noblesse_serializer : TypeModel {
 		}
 		int block_time = value.block_time;
 		if (block_time != 0) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(block_time, dest);
 		}
 		bool webview_flag = value.webview_flag;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, dest);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
 		ProtoBuf.ProtoWriter.WriteBoolean(webview_flag, dest);
 		if (value.res_check_login != null) {
 			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.String, dest);

@@ -24,571 +24,571 @@ public sealed partial class noblesse_serializer : TypeModel
 					switch (val)
 					{
 						case 100:
-							val1 = Protocol.name.check_server;
+							val1 = Protocol.name.NONE;
 							break;
 						case 101:
-							val1 = Protocol.name.check_version;
+							val1 = Protocol.name.CHECK_VERSION;
 							break;
 						case 102:
-							val1 = Protocol.name.check_update;
+							val1 = Protocol.name.CHECK_UPDATE;
 							break;
 						case 103:
-							val1 = Protocol.name.login_user;
+							val1 = Protocol.name.LOGIN_USER;
 							break;
 						case 104:
-							val1 = Protocol.name.register_user;
+							val1 = Protocol.name.REGISTER_USER;
 							break;
 						case 211:
-							val1 = Protocol.name.get_user_info;
+							val1 = Protocol.name.GET_USER_INFO;
 							break;
 						case 212:
-							val1 = Protocol.name.get_inventory;
+							val1 = Protocol.name.GET_INVENTORY;
 							break;
 						case 213:
-							val1 = Protocol.name.get_team_list;
+							val1 = Protocol.name.GET_TEAM_LIST;
 							break;
 						case 214:
-							val1 = Protocol.name.costume_info;
+							val1 = Protocol.name.COSTUME_INFO;
 							break;
 						case 215:
-							val1 = Protocol.name.data_hero;
+							val1 = Protocol.name.DATA_HERO;
 							break;
 						case 216:
-							val1 = Protocol.name.data_bloodstone;
+							val1 = Protocol.name.DATA_BLOODSTONE;
 							break;
 						case 217:
-							val1 = Protocol.name.data_soulweapon;
+							val1 = Protocol.name.DATA_SOULWEAPON;
 							break;
 						case 218:
-							val1 = Protocol.name.data_playerskill;
+							val1 = Protocol.name.DATA_PLAYERSKILL;
 							break;
 						case 911:
-							val1 = Protocol.name.purchase_list;
+							val1 = Protocol.name.PURCHASE_LIST;
 							break;
 						case 912:
-							val1 = Protocol.name.purchase_make;
+							val1 = Protocol.name.PURCHASE_MAKE;
 							break;
 						case 913:
-							val1 = Protocol.name.purchase_info;
+							val1 = Protocol.name.PURCHASE_INFO;
 							break;
 						case 914:
-							val1 = Protocol.name.purchase_take;
+							val1 = Protocol.name.PURCHASE_TAKE;
 							break;
 						case 901:
-							val1 = Protocol.name.buy_shop;
+							val1 = Protocol.name.BUY_SHOP;
 							break;
 						case 902:
-							val1 = Protocol.name.get_package_info;
+							val1 = Protocol.name.GET_PACKAGE_INFO;
 							break;
 						case 906:
-							val1 = Protocol.name.reward_package_item;
+							val1 = Protocol.name.REWARD_PACKAGE_ITEM;
 							break;
 						case 907:
-							val1 = Protocol.name.package_shop_list;
+							val1 = Protocol.name.PACKAGE_SHOP_LIST;
 							break;
 						case 908:
-							val1 = Protocol.name.package_take_list;
+							val1 = Protocol.name.PACKAGE_TAKE_LIST;
 							break;
 						case 401:
-							val1 = Protocol.name.find_account_info;
+							val1 = Protocol.name.FIND_ACCOUNT_INFO;
 							break;
 						case 402:
-							val1 = Protocol.name.visit_user;
+							val1 = Protocol.name.VISIT_USER;
 							break;
 						case 403:
-							val1 = Protocol.name.recommend_user;
+							val1 = Protocol.name.PROFILE_MEMO;
 							break;
 						case 404:
-							val1 = Protocol.name.get_profile_info;
+							val1 = Protocol.name.GET_PROFILE_INFO;
 							break;
 						case 405:
-							val1 = Protocol.name.hall_of_fame;
+							val1 = Protocol.name.HALL_OF_FAME;
 							break;
 						case 406:
-							val1 = Protocol.name.set_profile_comment;
+							val1 = Protocol.name.ACCOUNT_LINK;
 							break;
 						case 407:
-							val1 = Protocol.name.write_announcements;
+							val1 = Protocol.name.WITH_DRAW_USER;
 							break;
 						case 408:
-							val1 = Protocol.name.block_user;
+							val1 = Protocol.name.CANCEL_WITH_DRAW_USER;
 							break;
 						case 409:
-							val1 = Protocol.name.check_goods_list;
+							val1 = Protocol.name.CHECK_GOODS_LIST;
 							break;
 						case 410:
-							val1 = Protocol.name.change_nick_name;
+							val1 = Protocol.name.CHANGE_NICK_NAME;
 							break;
 						case 411:
-							val1 = Protocol.name.add_player_skill;
+							val1 = Protocol.name.ADD_PLAYER_SKILL;
 							break;
 						case 412:
-							val1 = Protocol.name.playerskill_remodeling;
+							val1 = Protocol.name.CHANGE_PLAYER_SKILL;
 							break;
 						case 413:
-							val1 = Protocol.name.inven_extend;
+							val1 = Protocol.name.INVEN_EXTEND;
 							break;
 						case 414:
-							val1 = Protocol.name.playerskill_enhance;
+							val1 = Protocol.name.PLAYERSKILL_ENHANCE;
 							break;
 						case 221:
-							val1 = Protocol.name.get_post_item;
+							val1 = Protocol.name.GET_POST_ITEM;
 							break;
 						case 222:
-							val1 = Protocol.name.get_post_list;
+							val1 = Protocol.name.GET_POST_LIST;
 							break;
 						case 223:
-							val1 = Protocol.name.get_post_choice_item;
+							val1 = Protocol.name.GET_POST_CHOICE_ITEM;
 							break;
 						case 224:
-							val1 = Protocol.name.get_post_improve_item;
+							val1 = Protocol.name.GET_POST_IMPROVE_ITEM;
 							break;
 						case 231:
-							val1 = Protocol.name.get_event_list;
+							val1 = Protocol.name.GET_EVENT_LIST;
 							break;
 						case 232:
-							val1 = Protocol.name.event_login_attend;
+							val1 = Protocol.name.EVENT_LOGIN_ATTEND;
 							break;
 						case 233:
-							val1 = Protocol.name.event_quest_list;
+							val1 = Protocol.name.EVENT_QUEST_LIST;
 							break;
 						case 234:
-							val1 = Protocol.name.event_quest_reward;
+							val1 = Protocol.name.EVENT_QUEST_REWARD;
 							break;
 						case 241:
-							val1 = Protocol.name.get_quest_list;
+							val1 = Protocol.name.GET_QUEST_LIST;
 							break;
 						case 242:
-							val1 = Protocol.name.quest_reward;
+							val1 = Protocol.name.QUEST_REWARD;
 							break;
 						case 243:
-							val1 = Protocol.name.quest_complete;
+							val1 = Protocol.name.ACCESS_REWARD;
 							break;
 						case 244:
-							val1 = Protocol.name.attend_reward;
+							val1 = Protocol.name.ATTEND_REWARD;
 							break;
 						case 245:
-							val1 = Protocol.name.attend_info;
+							val1 = Protocol.name.PUSH_ITEM_REWARD;
 							break;
 						case 251:
-							val1 = Protocol.name.collection_list;
+							val1 = Protocol.name.COLLECTION_LIST;
 							break;
 						case 252:
-							val1 = Protocol.name.collection_reward;
+							val1 = Protocol.name.COLLECTION_REWARD;
 							break;
 						case 253:
-							val1 = Protocol.name.set_collection;
+							val1 = Protocol.name.SET_COLLECTION;
 							break;
 						case 271:
-							val1 = Protocol.name.get_friend_list;
+							val1 = Protocol.name.GET_FRIEND_LIST;
 							break;
 						case 272:
-							val1 = Protocol.name.find_friend_name;
+							val1 = Protocol.name.FIND_FRIEND_NAME;
 							break;
 						case 273:
-							val1 = Protocol.name.request_friend;
+							val1 = Protocol.name.FRIEND_COMMAND;
 							break;
 						case 274:
-							val1 = Protocol.name.send_friend_point;
+							val1 = Protocol.name.SEND_FRIEND_POINT;
 							break;
 						case 275:
-							val1 = Protocol.name.get_last_login_update;
+							val1 = Protocol.name.GET_LAST_LOGIN_UPDATE;
 							break;
 						case 301:
-							val1 = Protocol.name.hero_compose;
+							val1 = Protocol.name.HERO_COMPOSE;
 							break;
 						case 302:
-							val1 = Protocol.name.hero_enchant;
+							val1 = Protocol.name.HERO_ENCHANT;
 							break;
 						case 303:
-							val1 = Protocol.name.hero_evolution;
+							val1 = Protocol.name.HERO_EVOLUTION;
 							break;
 						case 304:
-							val1 = Protocol.name.hero_remodeling;
+							val1 = Protocol.name.HERO_REMODELING;
 							break;
 						case 305:
-							val1 = Protocol.name.hero_skill_enchant;
+							val1 = Protocol.name.HERO_SKILL_ENCHANT;
 							break;
 						case 306:
-							val1 = Protocol.name.hero_transcend;
+							val1 = Protocol.name.HERO_TRANSCEND;
 							break;
 						case 307:
-							val1 = Protocol.name.hero_wake;
+							val1 = Protocol.name.HERO_WAKE;
 							break;
 						case 308:
-							val1 = Protocol.name.team_setting;
+							val1 = Protocol.name.TEAM_SETTING;
 							break;
 						case 309:
-							val1 = Protocol.name.delete_team_all;
+							val1 = Protocol.name.DELETE_TEAM_ALL;
 							break;
 						case 310:
-							val1 = Protocol.name.remodeling_change;
+							val1 = Protocol.name.REMODELING_CHANGE;
 							break;
 						case 312:
-							val1 = Protocol.name.transcending_limits;
+							val1 = Protocol.name.TRANSCENDING_LIMITS;
 							break;
 						case 313:
-							val1 = Protocol.name.combination_hero;
+							val1 = Protocol.name.COMBINATION_HERO;
 							break;
 						case 314:
-							val1 = Protocol.name.combination_list;
+							val1 = Protocol.name.COMBINATION_LIST;
 							break;
 						case 315:
-							val1 = Protocol.name.costume_wear;
+							val1 = Protocol.name.COSTUME_WEAR;
 							break;
 						case 316:
-							val1 = Protocol.name.set_hero_costume;
+							val1 = Protocol.name.SET_HERO_COSTUME;
 							break;
 						case 317:
-							val1 = Protocol.name.hero_blason_enchant;
+							val1 = Protocol.name.HERO_BLASON_ENCHANT;
 							break;
 						case 318:
-							val1 = Protocol.name.spare_char_setting;
+							val1 = Protocol.name.SPARE_CHAR_SETTING;
 							break;
 						case 319:
-							val1 = Protocol.name.denied_char_setting;
+							val1 = Protocol.name.DENIED_CHAR_SETTING;
 							break;
 						case 321:
-							val1 = Protocol.name.item_lock;
+							val1 = Protocol.name.ITEM_LOCK;
 							break;
 						case 322:
-							val1 = Protocol.name.sell_item;
+							val1 = Protocol.name.SELL_ITEM;
 							break;
 						case 323:
-							val1 = Protocol.name.character_decomposition;
+							val1 = Protocol.name.CHARACTER_DECOMPOSITION;
 							break;
 						case 331:
-							val1 = Protocol.name.equip_item;
+							val1 = Protocol.name.EQUIP_ITEM;
 							break;
 						case 332:
-							val1 = Protocol.name.enchant_equip_item;
+							val1 = Protocol.name.ENCHANT_EQUIP_ITEM;
 							break;
 						case 333:
-							val1 = Protocol.name.equip_enchant_main;
+							val1 = Protocol.name.EQUIP_ENCHANT_MAIN;
 							break;
 						case 334:
-							val1 = Protocol.name.equip_option_change;
+							val1 = Protocol.name.EQUIP_OPTION_CHANGE;
 							break;
 						case 335:
-							val1 = Protocol.name.evolution_equip_item;
+							val1 = Protocol.name.EVOLUTION_EQUIP_ITEM;
 							break;
 						case 336:
-							val1 = Protocol.name.upgrade_soul_weapon;
+							val1 = Protocol.name.UPGRADE_SOUL_WEAPON;
 							break;
 						case 337:
-							val1 = Protocol.name.compose_soul_weapon;
+							val1 = Protocol.name.COMPOSE_SOUL_WEAPON;
 							break;
 						case 338:
-							val1 = Protocol.name.convert_hero_stone;
+							val1 = Protocol.name.CONVERT_HERO_STONE;
 							break;
 						case 339:
-							val1 = Protocol.name.equip_item_all_release;
+							val1 = Protocol.name.EQUIP_ITEM_ALL_RELEASE;
 							break;
 						case 551:
-							val1 = Protocol.name.vip_info;
+							val1 = Protocol.name.USE_COUPON;
 							break;
 						case 552:
-							val1 = Protocol.name.get_param_info;
+							val1 = Protocol.name.USE_FRIEND_SUMMON;
 							break;
 						case 611:
-							val1 = Protocol.name.tutorial_stage_start;
+							val1 = Protocol.name.TUTORIAL_STAGE_START;
 							break;
 						case 612:
-							val1 = Protocol.name.tutorial_stage_end;
+							val1 = Protocol.name.TUTORIAL_STAGE_END;
 							break;
 						case 613:
-							val1 = Protocol.name.set_tutorial_lv;
+							val1 = Protocol.name.SET_TUTORIAL_LV;
 							break;
 						case 621:
-							val1 = Protocol.name.start_story_stage;
+							val1 = Protocol.name.START_STORY_STAGE;
 							break;
 						case 622:
-							val1 = Protocol.name.end_story_stage;
+							val1 = Protocol.name.END_STORY_STAGE;
 							break;
 						case 623:
-							val1 = Protocol.name.clear_stage_list;
+							val1 = Protocol.name.CLEAR_STAGE_LIST;
 							break;
 						case 624:
-							val1 = Protocol.name.story_star_reward;
+							val1 = Protocol.name.STORY_STAR_REWARD;
 							break;
 						case 631:
-							val1 = Protocol.name.start_daily_dungeon;
+							val1 = Protocol.name.START_DAILY_DUNGEON;
 							break;
 						case 632:
-							val1 = Protocol.name.end_daily_dungeon;
+							val1 = Protocol.name.END_DAILY_DUNGEON;
 							break;
 						case 641:
-							val1 = Protocol.name.start_wave_dungeon;
+							val1 = Protocol.name.START_WAVE_DUNGEON;
 							break;
 						case 642:
-							val1 = Protocol.name.end_wave_dungeon;
+							val1 = Protocol.name.END_WAVE_DUNGEON;
 							break;
 						case 643:
-							val1 = Protocol.name.wake_change;
+							val1 = Protocol.name.WAKE_CHANGE;
 							break;
 						case 644:
-							val1 = Protocol.name.wave_dungeon_info;
+							val1 = Protocol.name.WAVE_DUNGEON_INFO;
 							break;
 						case 645:
-							val1 = Protocol.name.wave_dungeon_reset;
+							val1 = Protocol.name.WAVE_DUNGEON_SAVE;
 							break;
 						case 646:
-							val1 = Protocol.name.wave_guage_reward;
+							val1 = Protocol.name.WAVE_GUAGE_REWARD;
 							break;
 						case 647:
-							val1 = Protocol.name.wave_rank_reward;
+							val1 = Protocol.name.WAVE_RANK_REWARD;
 							break;
 						case 648:
-							val1 = Protocol.name.wave_ranking_list;
+							val1 = Protocol.name.WAVE_RANKING_LIST;
 							break;
 						case 651:
-							val1 = Protocol.name.start_tower_dungeon;
+							val1 = Protocol.name.START_TOWER_DUNGEON;
 							break;
 						case 652:
-							val1 = Protocol.name.end_tower_dungeon;
+							val1 = Protocol.name.END_TOWER_DUNGEON;
 							break;
 						case 661:
-							val1 = Protocol.name.start_secret_dungeon;
+							val1 = Protocol.name.START_SECRET_DUNGEON;
 							break;
 						case 662:
-							val1 = Protocol.name.end_secret_dungeon;
+							val1 = Protocol.name.END_SECRET_DUNGEON;
 							break;
 						case 663:
-							val1 = Protocol.name.secret_dungeon_list;
+							val1 = Protocol.name.SECRET_DUNGEON_LIST;
 							break;
 						case 671:
-							val1 = Protocol.name.start_pvp;
+							val1 = Protocol.name.START_PVP;
 							break;
 						case 672:
-							val1 = Protocol.name.end_pvp;
+							val1 = Protocol.name.END_PVP;
 							break;
 						case 673:
-							val1 = Protocol.name.get_pvp_info;
+							val1 = Protocol.name.GET_PVP_INFO;
 							break;
 						case 674:
-							val1 = Protocol.name.get_pvp_list;
+							val1 = Protocol.name.GET_PVP_LIST;
 							break;
 						case 675:
-							val1 = Protocol.name.pvp_guage_reward;
+							val1 = Protocol.name.PVP_GUAGE_REWARD;
 							break;
 						case 676:
-							val1 = Protocol.name.pvp_rank_reward;
+							val1 = Protocol.name.PVP_RANK_REWARD;
 							break;
 						case 677:
-							val1 = Protocol.name.pvp_record;
+							val1 = Protocol.name.PVP_RECORD;
 							break;
 						case 678:
-							val1 = Protocol.name.friend_ship_fight;
+							val1 = Protocol.name.FRIEND_SHIP_FIGHT;
 							break;
 						case 811:
-							val1 = Protocol.name.create_guild;
+							val1 = Protocol.name.CREATE_GUILD;
 							break;
 						case 812:
-							val1 = Protocol.name.get_guild_info;
+							val1 = Protocol.name.GET_GUILD_INFO;
 							break;
 						case 813:
-							val1 = Protocol.name.get_guild_member;
+							val1 = Protocol.name.GET_GUILD_MEMBER;
 							break;
 						case 814:
-							val1 = Protocol.name.check_join_guild;
+							val1 = Protocol.name.CHECK_JOIN_GUILD;
 							break;
 						case 815:
-							val1 = Protocol.name.find_guild_info;
+							val1 = Protocol.name.FIND_GUILD_INFO;
 							break;
 						case 821:
-							val1 = Protocol.name.guild_accept;
+							val1 = Protocol.name.GUILD_ACCEPT;
 							break;
 						case 822:
-							val1 = Protocol.name.guild_attend;
+							val1 = Protocol.name.GUILD_ATTEND;
 							break;
 						case 823:
-							val1 = Protocol.name.guild_cancel_request;
+							val1 = Protocol.name.GUILD_CHANGE_GRADE;
 							break;
 						case 824:
-							val1 = Protocol.name.guild_detail_info;
+							val1 = Protocol.name.GUILD_DETAIL_INFO;
 							break;
 						case 825:
-							val1 = Protocol.name.guild_donation;
+							val1 = Protocol.name.GUILD_EDIT_JOIN_OPTION;
 							break;
 						case 826:
-							val1 = Protocol.name.guild_invite;
+							val1 = Protocol.name.GUILD_EMBLEM_CHANGE;
 							break;
 						case 827:
-							val1 = Protocol.name.guild_join;
+							val1 = Protocol.name.GUILD_JOIN;
 							break;
 						case 828:
-							val1 = Protocol.name.guild_list;
+							val1 = Protocol.name.GUILD_LIST;
 							break;
 						case 829:
-							val1 = Protocol.name.guild_master_change;
+							val1 = Protocol.name.GUILD_MASTER_CHANGE;
 							break;
 						case 830:
-							val1 = Protocol.name.guild_member_grade_change;
+							val1 = Protocol.name.GUILD_MSG_EDIT;
 							break;
 						case 831:
-							val1 = Protocol.name.guild_name_change;
+							val1 = Protocol.name.GUILD_NAME_CHANGE;
 							break;
 						case 832:
-							val1 = Protocol.name.guild_notice_change;
+							val1 = Protocol.name.GUILD_NAME_CHECK;
 							break;
 						case 833:
-							val1 = Protocol.name.guild_news_list;
+							val1 = Protocol.name.GUILD_NEWS_LIST;
 							break;
 						case 834:
-							val1 = Protocol.name.guild_request_list;
+							val1 = Protocol.name.GUILD_NOTIFY_EDIT;
 							break;
 						case 835:
-							val1 = Protocol.name.guild_secession;
+							val1 = Protocol.name.GUILD_WAIT_CANCEL;
 							break;
 						case 836:
-							val1 = Protocol.name.guild_setting_change;
+							val1 = Protocol.name.GUILD_WITH_DRAW;
 							break;
 						case 837:
-							val1 = Protocol.name.guild_member_kick;
+							val1 = Protocol.name.GUILD_MEMBER_KICK;
 							break;
 						case 838:
-							val1 = Protocol.name.guild_present;
+							val1 = Protocol.name.GUILD_MEMBER_MSG_EDIT;
 							break;
 						case 839:
-							val1 = Protocol.name.guild_member_raid_info;
+							val1 = Protocol.name.GUILD_MEMBER_RAID_INFO;
 							break;
 						case 851:
-							val1 = Protocol.name.guild_battle_enter;
+							val1 = Protocol.name.GUILD_BATTLE_ENTER;
 							break;
 						case 852:
-							val1 = Protocol.name.guild_battle_exit;
+							val1 = Protocol.name.GUILD_BATTLE_END;
 							break;
 						case 853:
-							val1 = Protocol.name.guild_battle_info;
+							val1 = Protocol.name.GUILD_BATTLE_INFO;
 							break;
 						case 854:
-							val1 = Protocol.name.guild_battle_rank;
+							val1 = Protocol.name.GUILD_BATTLE_RANK;
 							break;
 						case 855:
-							val1 = Protocol.name.guild_battle_log;
+							val1 = Protocol.name.GUILD_BATTLE_LOG;
 							break;
 						case 856:
-							val1 = Protocol.name.guild_battle_daily_log;
+							val1 = Protocol.name.GUILD_BATTLE_DAILY_LOG;
 							break;
 						case 857:
-							val1 = Protocol.name.get_guild_battle_position;
+							val1 = Protocol.name.GET_GUILD_BATTLE_POSITION;
 							break;
 						case 858:
-							val1 = Protocol.name.set_guild_battle_position;
+							val1 = Protocol.name.SAVE_GUILD_BATTLE_POSITION;
 							break;
 						case 861:
-							val1 = Protocol.name.guild_battle_member_combat_start;
+							val1 = Protocol.name.GUILD_BATTLE_MEMBER_COMBAT_START;
 							break;
 						case 862:
-							val1 = Protocol.name.guild_battle_member_combat_end;
+							val1 = Protocol.name.GUILD_BATTLE_MEMBER_COMBAT_END;
 							break;
 						case 863:
-							val1 = Protocol.name.guild_battle_member_combat_info;
+							val1 = Protocol.name.GUILD_BATTLE_MEMBER_COMBAT_INFO;
 							break;
 						case 841:
-							val1 = Protocol.name.guild_raid_start;
+							val1 = Protocol.name.GUILD_RAID_START;
 							break;
 						case 842:
-							val1 = Protocol.name.guild_raid_end;
+							val1 = Protocol.name.GUILD_RAID_END;
 							break;
 						case 843:
-							val1 = Protocol.name.guild_raid_damage_rank;
+							val1 = Protocol.name.GUILD_RAID_DAMAGE_RANK;
 							break;
 						case 844:
-							val1 = Protocol.name.guild_raid_reward;
+							val1 = Protocol.name.GUILD_RAID_HERO_ADD;
 							break;
 						case 845:
-							val1 = Protocol.name.guild_raid_hero_reward;
+							val1 = Protocol.name.GUILD_RAID_HERO_REWARD;
 							break;
 						case 846:
-							val1 = Protocol.name.guild_raid_info;
+							val1 = Protocol.name.GUILD_RAID_INFO;
 							break;
 						case 847:
-							val1 = Protocol.name.guild_raid_rank;
+							val1 = Protocol.name.GUILD_RAID_RANK;
 							break;
 						case 601:
-							val1 = Protocol.name.daily_reward;
+							val1 = Protocol.name.STAMINA_BATTLE_START;
 							break;
 						case 602:
-							val1 = Protocol.name.stamina_battle_end;
+							val1 = Protocol.name.STAMINA_BATTLE_END;
 							break;
 						case 603:
-							val1 = Protocol.name.stamina_battle_info;
+							val1 = Protocol.name.STAMINA_BATTLE_INFO;
 							break;
 						case 604:
-							val1 = Protocol.name.stamina_battle_rank;
+							val1 = Protocol.name.STAMINA_BATTLE_RANK;
 							break;
 						case 605:
-							val1 = Protocol.name.stamina_battle_rematch;
+							val1 = Protocol.name.STAMINA_BATTLE_REMATCH;
 							break;
 						case 681:
-							val1 = Protocol.name.ferocious_battlefield_start;
+							val1 = Protocol.name.FEROCIOUS_BATTLEFIELD_START;
 							break;
 						case 682:
-							val1 = Protocol.name.ferocious_battlefield_end;
+							val1 = Protocol.name.FEROCIOUS_BATTLEFIELD_END;
 							break;
 						case 683:
-							val1 = Protocol.name.ferocious_battlefield_info;
+							val1 = Protocol.name.FEROCIOUS_BATTLEFIELD_INFO;
 							break;
 						case 684:
-							val1 = Protocol.name.ferocious_battlefield_rank;
+							val1 = Protocol.name.FEROCIOUS_BATTLEFIELD_RANK;
 							break;
 						case 685:
-							val1 = Protocol.name.ferocious_battlefield_ticket;
+							val1 = Protocol.name.FEROCIOUS_BATTLEFIELD_TICKET;
 							break;
 						case 686:
-							val1 = Protocol.name.ferocious_battlefield_season_rank;
+							val1 = Protocol.name.FEROCIOUS_BATTLEFIELD_SEASON_RANK;
 							break;
 						case 691:
-							val1 = Protocol.name.power_warfare_combat_start;
+							val1 = Protocol.name.POWER_WARFARE_COMBAT_START;
 							break;
 						case 692:
-							val1 = Protocol.name.power_warfare_combat_end;
+							val1 = Protocol.name.POWER_WARFARE_COMBAT_END;
 							break;
 						case 693:
-							val1 = Protocol.name.choice_of_power_warfare;
+							val1 = Protocol.name.CHOICE_OF_POWER_WARFARE;
 							break;
 						case 694:
-							val1 = Protocol.name.power_warfare_info;
+							val1 = Protocol.name.POWER_WARFARE_INFO;
 							break;
 						case 695:
-							val1 = Protocol.name.power_warfare_rank;
+							val1 = Protocol.name.POWER_WARFARE_RANK;
 							break;
 						case 696:
-							val1 = Protocol.name.power_warfare_zone_info;
+							val1 = Protocol.name.POWER_WARFARE_ZONE_INFO;
 							break;
 						case 471:
-							val1 = Protocol.name.adventure_start;
+							val1 = Protocol.name.ADVENTURE_START;
 							break;
 						case 472:
-							val1 = Protocol.name.adventure_end;
+							val1 = Protocol.name.ADVENTURE_END;
 							break;
 						case 473:
-							val1 = Protocol.name.adventure_info;
+							val1 = Protocol.name.ADVENTURE_INFO;
 							break;
 						case 431:
-							val1 = Protocol.name.worldboss_info;
+							val1 = Protocol.name.WORLDBOSS_INFO;
 							break;
 						case 432:
-							val1 = Protocol.name.worldboss_combat_start;
+							val1 = Protocol.name.WORLDBOSS_COMBAT_START;
 							break;
 						case 433:
-							val1 = Protocol.name.worldboss_combat_end;
+							val1 = Protocol.name.WORLDBOSS_COMBAT_END;
 							break;
 						case 434:
-							val1 = Protocol.name.worldboss_rank;
+							val1 = Protocol.name.WORLDBOSS_RANK;
 							break;
 						case 435:
-							val1 = Protocol.name.worldboss_hero_used_time;
+							val1 = Protocol.name.WORLDBOSS_HERO_USED_TIME;
 							break;
 						case 421:
-							val1 = Protocol.name.event_stage_info;
+							val1 = Protocol.name.EVENT_STAGE_INFO;
 							break;
 						case 422:
-							val1 = Protocol.name.event_stage_start;
+							val1 = Protocol.name.EVENT_STAGE_START;
 							break;
 						case 423:
-							val1 = Protocol.name.event_stage_end;
+							val1 = Protocol.name.EVENT_STAGE_END;
 							break;
 						default:
 							source.ThrowEnumException(typeof(Protocol.name), val);
@@ -617,505 +617,505 @@ public sealed partial class noblesse_serializer : TypeModel
 					switch (val)
 					{
 						case 0:
-							val2 = Result.tag.success;
+							val2 = Result.tag.SUCCESS;
 							break;
 						case 9999:
-							val2 = Result.tag.fail;
+							val2 = Result.tag.FAILURE;
 							break;
 						case 1000:
-							val2 = Result.tag.protocol_error;
+							val2 = Result.tag.DB_DATA_NOT_FOUND;
 							break;
 						case 1001:
-							val2 = Result.tag.signed_error;
+							val2 = Result.tag.DB_EMPTY_USER;
 							break;
 						case 1002:
-							val2 = Result.tag.encrypted_serial_error;
+							val2 = Result.tag.DB_EMPTY_SUB_MATERIAL;
 							break;
 						case 1003:
-							val2 = Result.tag.decoding_error;
+							val2 = Result.tag.DB_EMPTY_GUILD;
 							break;
 						case 1004:
-							val2 = Result.tag.packet_lost;
+							val2 = Result.tag.DB_EMPTY_HERO;
 							break;
 						case 1005:
-							val2 = Result.tag.state_error;
+							val2 = Result.tag.DATA_NOT_FOUND;
 							break;
 						case 1006:
-							val2 = Result.tag.forced_error;
+							val2 = Result.tag.DATA_HERO_NOT_FOUND;
 							break;
 						case 1007:
-							val2 = Result.tag.maintenance_hard;
+							val2 = Result.tag.DATA_SPARE_NOT_FOUND;
 							break;
 						case 1008:
-							val2 = Result.tag.maintenance_soft;
+							val2 = Result.tag.DATA_DENIED_NOT_FOUND;
 							break;
 						case 1009:
-							val2 = Result.tag.version_check;
+							val2 = Result.tag.DATA_INVALID_TYPE;
 							break;
 						case 1010:
-							val2 = Result.tag.version_is_old;
+							val2 = Result.tag.DATA_INVALID_IDX;
 							break;
 						case 1011:
-							val2 = Result.tag.duplicates_login;
+							val2 = Result.tag.DATA_MATERIAL_INVALID_IDX;
 							break;
 						case 1012:
-							val2 = Result.tag.g_duplicates_login;
+							val2 = Result.tag.DATA_MATERIAL_COUNT_INVALID;
 							break;
 						case 1013:
-							val2 = Result.tag.password_fail;
+							val2 = Result.tag.DATA_PROP_INVALID;
 							break;
 						case 1014:
-							val2 = Result.tag.no_user;
+							val2 = Result.tag.DATA_DUPLICATED_IDX;
 							break;
 						case 1015:
-							val2 = Result.tag.state_block;
+							val2 = Result.tag.DATA_RANGE_OUT;
 							break;
 						case 1016:
-							val2 = Result.tag.other_country;
+							val2 = Result.tag.NOW_SEASON_NOT_FOUND;
 							break;
 						case 1017:
-							val2 = Result.tag.withdrawal_user;
+							val2 = Result.tag.SESSION_EXPIRED;
 							break;
 						case 1018:
-							val2 = Result.tag.create_account_fail;
+							val2 = Result.tag.FIELD_MISSING;
 							break;
 						case 1019:
-							val2 = Result.tag.duplication_id;
+							val2 = Result.tag.USER_NOT_FOUND;
 							break;
 						case 1020:
-							val2 = Result.tag.nick_name_regulation;
+							val2 = Result.tag.USER_BLOCKED;
 							break;
 						case 1021:
-							val2 = Result.tag.nick_name_invalid;
+							val2 = Result.tag.USER_WITHDRAW;
 							break;
 						case 1022:
-							val2 = Result.tag.nick_name_duplication;
+							val2 = Result.tag.EXIST_NICKNAME_TOKEN;
 							break;
 						case 1023:
-							val2 = Result.tag.password_regulation;
+							val2 = Result.tag.USER_INVALID;
 							break;
 						case 1024:
-							val2 = Result.tag.password_wrong;
+							val2 = Result.tag.ITEM_INVALID;
 							break;
 						case 1025:
-							val2 = Result.tag.login_denied;
+							val2 = Result.tag.INVALID_RESOURCE;
 							break;
 						case 1026:
-							val2 = Result.tag.kick_out_user;
+							val2 = Result.tag.VERSION_CHECK_FAIL;
 							break;
 						case 2001:
-							val2 = Result.tag.not_enough_gold;
+							val2 = Result.tag.SOUL_FRAGMENT_LACK;
 							break;
 						case 2002:
-							val2 = Result.tag.not_enough_ruby;
+							val2 = Result.tag.POWER_WARFARE_BLASON_LACK;
 							break;
 						case 2003:
-							val2 = Result.tag.not_enough_gacha;
+							val2 = Result.tag.ITEM_HIGH_SOUL_FRAGMENT_LACK;
 							break;
 						case 2004:
-							val2 = Result.tag.not_enough_bloodstone;
+							val2 = Result.tag.ENERGY_LACK;
 							break;
 						case 2005:
-							val2 = Result.tag.not_enough_heroexp;
+							val2 = Result.tag.MONEY_LACK;
 							break;
 						case 2006:
-							val2 = Result.tag.not_enough_itempoint;
+							val2 = Result.tag.ITEM_COUNT_LACK;
 							break;
 						case 2007:
-							val2 = Result.tag.not_enough_morale;
+							val2 = Result.tag.TICKET_LACK;
 							break;
 						case 2008:
-							val2 = Result.tag.not_enough_mileage;
+							val2 = Result.tag.CASH_LACK;
 							break;
 						case 2009:
-							val2 = Result.tag.not_enough_token;
+							val2 = Result.tag.LOW_LEVEL;
 							break;
 						case 2010:
-							val2 = Result.tag.not_enough_heartstone;
+							val2 = Result.tag.FRIEND_POINT_LACK;
 							break;
 						case 2011:
-							val2 = Result.tag.not_enough_soulstone;
+							val2 = Result.tag.MILEAGE_LACK;
 							break;
 						case 2012:
-							val2 = Result.tag.not_enough_levelstone;
+							val2 = Result.tag.SKILL_SCROLL_LACK;
 							break;
 						case 2013:
-							val2 = Result.tag.not_enough_honorpt;
+							val2 = Result.tag.HONOR_POINT_LACK;
 							break;
 						case 2014:
-							val2 = Result.tag.not_enough_skillexp;
+							val2 = Result.tag.GUILD_COIN_LACK;
 							break;
 						case 2015:
-							val2 = Result.tag.not_enough_stamina;
+							val2 = Result.tag.EVENT_COIN_LACK;
 							break;
 						case 2016:
-							val2 = Result.tag.not_enough_worldboss_stamina;
+							val2 = Result.tag.WORLD_COIN_LACK;
 							break;
 						case 3001:
-							val2 = Result.tag.container_file_fail;
+							val2 = Result.tag.PLAYERSKILL_LEVEL_MAX;
 							break;
 						case 3002:
-							val2 = Result.tag.database_file_fail;
+							val2 = Result.tag.MAX_ENCHANT;
 							break;
 						case 3003:
-							val2 = Result.tag.last_stage_no_clear;
+							val2 = Result.tag.MAX_TRANSCEND;
 							break;
 						case 3099:
-							val2 = Result.tag.tutorial_stage;
+							val2 = Result.tag.MAX_TRANSCENDING_LIMITS;
 							break;
 						case 3004:
-							val2 = Result.tag.no_have_item;
+							val2 = Result.tag.HERO_GRADE_LACK;
 							break;
 						case 3005:
-							val2 = Result.tag.caution_end_open;
+							val2 = Result.tag.MAX_BLASON_ENCHANT;
 							break;
 						case 3006:
-							val2 = Result.tag.post_no_get_item;
+							val2 = Result.tag.POWER_WARFARE_MATCHING_TIME;
 							break;
 						case 3007:
-							val2 = Result.tag.today_log_in;
+							val2 = Result.tag.GUILD_MATER_WITH_DRAW_FAUILED;
 							break;
 						case 3008:
-							val2 = Result.tag.db_update;
+							val2 = Result.tag.EVENT_STAGE_ENTER_OVER;
 							break;
 						case 3009:
-							val2 = Result.tag.data_file_missing;
+							val2 = Result.tag.DENIED_LIST_ERROR;
 							break;
 						case 3010:
-							val2 = Result.tag.tutorial_clear;
+							val2 = Result.tag.INVALID_FEROCIOUS_BATTLE_TEAM;
 							break;
 						case 3011:
-							val2 = Result.tag.total_limit_step;
+							val2 = Result.tag.EXIST_TEAM_HERO;
 							break;
 						case 3012:
-							val2 = Result.tag.remodeling_full;
+							val2 = Result.tag.DELETE_LEADER_ERROR;
 							break;
 						case 3013:
-							val2 = Result.tag.limit_step_skill;
+							val2 = Result.tag.TEAM_SLOT_INVALID;
 							break;
 						case 3014:
-							val2 = Result.tag.not_store;
+							val2 = Result.tag.LAST_PLAY_MODE_NOT_MATCH;
 							break;
 						case 3082:
-							val2 = Result.tag.limited_close;
+							val2 = Result.tag.LAST_PLAY_ID_NOT_MATCH;
 							break;
 						case 3015:
-							val2 = Result.tag.max_transcend;
+							val2 = Result.tag.EXIST_TEAM_GROUP;
 							break;
 						case 3016:
-							val2 = Result.tag.performance_memory;
+							val2 = Result.tag.TEAM_INVALID;
 							break;
 						case 3017:
-							val2 = Result.tag.performance_bandwidth;
+							val2 = Result.tag.PREVIOUS_STAGE_ERROR;
 							break;
 						case 3018:
-							val2 = Result.tag.max_reinforce_skill;
+							val2 = Result.tag.ATTACH_TEAM_HERO;
 							break;
 						case 3019:
-							val2 = Result.tag.hero_last_one;
+							val2 = Result.tag.LOCK_ITEM;
 							break;
 						case 3020:
-							val2 = Result.tag.level_up_ready;
+							val2 = Result.tag.BIRTH_ERROR;
 							break;
 						case 3021:
-							val2 = Result.tag.today_check_end;
+							val2 = Result.tag.GRADE_ERROR;
 							break;
 						case 3022:
-							val2 = Result.tag.today_not_attend;
+							val2 = Result.tag.LEVEL_ERROR;
 							break;
 						case 3023:
-							val2 = Result.tag.lack_of_item_num;
+							val2 = Result.tag.ENCHANT_ERROR;
 							break;
 						case 3024:
-							val2 = Result.tag.over_hero_max_level;
+							val2 = Result.tag.MATERIAL_ERROR;
 							break;
 						case 3025:
-							val2 = Result.tag.lack_of_token_num;
+							val2 = Result.tag.IMPROVE_GROUP_LEVEL_ERROR;
 							break;
 						case 3026:
-							val2 = Result.tag.over_char_skill_num;
+							val2 = Result.tag.EQUIP_SLOT_TYPE_ERROR;
 							break;
 						case 3027:
-							val2 = Result.tag.over_char_skill_level;
+							val2 = Result.tag.EMPTY_EQUIP_ITEM;
 							break;
 						case 3028:
-							val2 = Result.tag.over_char_item_num;
+							val2 = Result.tag.INVEN_MAX;
 							break;
 						case 3029:
-							val2 = Result.tag.small_of_call_num;
+							val2 = Result.tag.GET_POAST_ITEM_ALL_ERROR;
 							break;
 						case 3030:
-							val2 = Result.tag.db_delete;
+							val2 = Result.tag.POST_TYPE_ITEM_ERROR;
 							break;
 						case 3031:
-							val2 = Result.tag.over_char_equip_num;
+							val2 = Result.tag.END_SECRET_DUNGEON;
 							break;
 						case 3032:
-							val2 = Result.tag.over_soulweapon_num;
+							val2 = Result.tag.SECRET_DUNGEON_ID_FAIL;
 							break;
 						case 3033:
-							val2 = Result.tag.total_junk_over;
+							val2 = Result.tag.PVP_MATCH_NOT_USER;
 							break;
 						case 3034:
-							val2 = Result.tag.combination_setting;
+							val2 = Result.tag.FREE_TIME_ERROR;
 							break;
 						case 3035:
-							val2 = Result.tag.hero_maxlevel;
+							val2 = Result.tag.DUPLICATION_REWARD;
 							break;
 						case 3036:
-							val2 = Result.tag.no_enchant_option;
+							val2 = Result.tag.QUEST_ACTION_LACK;
 							break;
 						case 3037:
-							val2 = Result.tag.vip_level_over;
+							val2 = Result.tag.INVALID_COUPON;
 							break;
 						case 3038:
-							val2 = Result.tag.docking;
+							val2 = Result.tag.SAME_COUOPN_GROUP;
 							break;
 						case 3039:
-							val2 = Result.tag.min_required_attend;
+							val2 = Result.tag.TUTORIAL_ERROR;
 							break;
 						case 3040:
-							val2 = Result.tag.max_team_char;
+							val2 = Result.tag.EXTEND_INVEN_MAX;
 							break;
 						case 3041:
-							val2 = Result.tag.max_team_spare;
+							val2 = Result.tag.STORY_STAR_LACK;
 							break;
 						case 3042:
-							val2 = Result.tag.already_event_stage_play;
+							val2 = Result.tag.BUY_PACKAGE_ITEM_MAX;
 							break;
 						case 3043:
-							val2 = Result.tag.limited_same_item_num;
+							val2 = Result.tag.EVENT_ATTEND_NOT_OPEN;
 							break;
 						case 3044:
-							val2 = Result.tag.lack_of_char_num;
+							val2 = Result.tag.PREVIOUS_INDEX_ERROR;
 							break;
 						case 3045:
-							val2 = Result.tag.present_delete;
+							val2 = Result.tag.ACCESS_TIME_ERROR;
 							break;
 						case 3046:
-							val2 = Result.tag.change_the_nickname;
+							val2 = Result.tag.RANK_CALC_TIME;
 							break;
 						case 3047:
-							val2 = Result.tag.cannot_recommendation;
+							val2 = Result.tag.RAID_TEAM_ADD_ERROR;
 							break;
 						case 3048:
-							val2 = Result.tag.book_max_enchant_level;
+							val2 = Result.tag.RAID_REWARD_ERROR;
 							break;
 						case 3049:
-							val2 = Result.tag.today_party_play_fail;
+							val2 = Result.tag.RAID_TIME_OVER;
 							break;
 						case 3050:
-							val2 = Result.tag.today_party_time_out;
+							val2 = Result.tag.COMBINATION_COOL_TIME;
 							break;
 						case 3051:
-							val2 = Result.tag.today_cant_pvp;
+							val2 = Result.tag.REMODELING_INVALID;
 							break;
 						case 3052:
-							val2 = Result.tag.dont_record_match_time;
+							val2 = Result.tag.HALL_OF_FAME_INVALID;
 							break;
 						case 3053:
-							val2 = Result.tag.worldboss_putin_start_time;
+							val2 = Result.tag.INVALID_ADVENTURE;
 							break;
 						case 3054:
-							val2 = Result.tag.worldboss_putin_end_time;
+							val2 = Result.tag.SAME_CHARACTER_GROUP;
 							break;
 						case 3055:
-							val2 = Result.tag.worldboss_no_use_soulweapon;
+							val2 = Result.tag.INVALID_ADVENTURE_CHARACTER_MIN;
 							break;
 						case 3056:
-							val2 = Result.tag.worldboss_effecter_over;
+							val2 = Result.tag.INVALID_ADVENTURE_CHARACTER_MAX;
 							break;
 						case 3057:
-							val2 = Result.tag.adventure_regulation;
+							val2 = Result.tag.CHARACTER_ALREADY_ADVENTURE;
 							break;
 						case 3058:
-							val2 = Result.tag.not_use_adventure;
+							val2 = Result.tag.INVALID_ADVENTURE_CHARACTER;
 							break;
 						case 3059:
-							val2 = Result.tag.adventure_sext_time;
+							val2 = Result.tag.SOUL_WEAPON_ITEM_INVALID;
 							break;
 						case 3060:
-							val2 = Result.tag.not_enough_torpor_free;
+							val2 = Result.tag.SOUL_WEAPON_SLOT_TYPE_ERROR;
 							break;
 						case 3061:
-							val2 = Result.tag.not_enough_travel_free;
+							val2 = Result.tag.INVALID_POWER_WARFARE_UID;
 							break;
 						case 3062:
-							val2 = Result.tag.over_message_num;
+							val2 = Result.tag.INVALID_CHANGE_POWER_WARFARE_UID;
 							break;
 						case 3063:
-							val2 = Result.tag.not_attend;
+							val2 = Result.tag.INVALID_POWER_WARFARE_DATA;
 							break;
 						case 3064:
-							val2 = Result.tag.over_recurit_num;
+							val2 = Result.tag.INVALID_POWER_WARFARE_TIME;
 							break;
 						case 3065:
-							val2 = Result.tag.over_friend_num;
+							val2 = Result.tag.INVALID_POWER_WARFARE_ZONE_NUMBER;
 							break;
 						case 3066:
-							val2 = Result.tag.over_request_num;
+							val2 = Result.tag.INVALID_POWER_WARFARE_USER_ZONE_DATA;
 							break;
 						case 3067:
-							val2 = Result.tag.attend_reward_max_day;
+							val2 = Result.tag.INVALID_POWER_WARFARE_ZONE_DATA;
 							break;
 						case 3068:
-							val2 = Result.tag.check_goods_cancel;
+							val2 = Result.tag.INVALID_USER_POWER_WARFARE_DATA;
 							break;
 						case 3069:
-							val2 = Result.tag.agree_fail;
+							val2 = Result.tag.POWER_WARFARE_SEASON_NOT_FOUND;
 							break;
 						case 3070:
-							val2 = Result.tag.arleady_present;
+							val2 = Result.tag.EMPTY_SOUL_WEAPON_ITEM;
 							break;
 						case 3071:
-							val2 = Result.tag.max_present_num;
+							val2 = Result.tag.CHARACTER_INVALID;
 							break;
 						case 3072:
-							val2 = Result.tag.okay_egg_chance;
+							val2 = Result.tag.MAX_ENCHANT_NOT;
 							break;
 						case 3073:
-							val2 = Result.tag.player_skill_max_level;
+							val2 = Result.tag.INVEN_MAX_HERO;
 							break;
 						case 3074:
-							val2 = Result.tag.player_skill_remodeling_fail;
+							val2 = Result.tag.INVEN_MAX_BLOODSTONE;
 							break;
 						case 3075:
-							val2 = Result.tag.player_skill_enhance_fail;
+							val2 = Result.tag.INVEN_MAX_SOULWEAPON;
 							break;
 						case 3076:
-							val2 = Result.tag.is_running_collection;
+							val2 = Result.tag.WORLDBOSS_ALREADY_CLEARED;
 							break;
 						case 3077:
-							val2 = Result.tag.not_friend;
+							val2 = Result.tag.WORLDBOSS_RECORD_ITEM_INVALID;
 							break;
 						case 3078:
-							val2 = Result.tag.no_exchange_friend_point;
+							val2 = Result.tag.WORLDBOSS_INFO_ITEM_INVALID;
 							break;
 						case 3079:
-							val2 = Result.tag.send_friend_point_max_num;
+							val2 = Result.tag.WORLDBOSS_NOT_ALREADY_DUNGEON_CLEARED;
 							break;
 						case 3080:
-							val2 = Result.tag.already_send_friend_point;
+							val2 = Result.tag.WORLDBOSS_REWARD_TIME;
 							break;
 						case 3081:
-							val2 = Result.tag.no_find_friend_list;
+							val2 = Result.tag.WORLDBOSS_CLEAR;
 							break;
 						case 4001:
-							val2 = Result.tag.no_card;
+							val2 = Result.tag.PURCHASE_FAILURE;
 							break;
 						case 4002:
-							val2 = Result.tag.already_exist;
+							val2 = Result.tag.PURCHASE_INVALID_TCD;
 							break;
 						case 4003:
-							val2 = Result.tag.relation_block;
+							val2 = Result.tag.PURCHASE_ERROR_ORDER;
 							break;
 						case 4004:
-							val2 = Result.tag.announcements_no_use;
+							val2 = Result.tag.PURCHASE_WRONG_SIGN;
 							break;
 						case 4005:
-							val2 = Result.tag.announcements_no_type;
+							val2 = Result.tag.PURCHASE_NOT_FOUND;
 							break;
 						case 4006:
-							val2 = Result.tag.announcements_blank;
+							val2 = Result.tag.PURCHASE_ERR_COMPLETE;
 							break;
 						case 4007:
-							val2 = Result.tag.already_recommend;
+							val2 = Result.tag.PURCHASE_ERR_CONFLICT;
 							break;
 						case 4011:
-							val2 = Result.tag.no_recommend_num;
+							val2 = Result.tag.PURCHASE_LIMIT;
 							break;
 						case 4008:
-							val2 = Result.tag.fee_not_exist;
+							val2 = Result.tag.DUPLICATED_PAY_ID;
 							break;
 						case 4009:
-							val2 = Result.tag.key_is_null;
+							val2 = Result.tag.PMANG_API_ERROR;
 							break;
 						case 4010:
-							val2 = Result.tag.comment_is_null;
+							val2 = Result.tag.SHOP_HOT_DEAL_DAY_ERROR;
 							break;
 						case 5001:
-							val2 = Result.tag.worldboss_disable;
+							val2 = Result.tag.FRIEND_MAX_COUNT;
 							break;
 						case 5002:
-							val2 = Result.tag.worldboss_is_used;
+							val2 = Result.tag.FRIEND_DELETE_MAX;
 							break;
 						case 5003:
-							val2 = Result.tag.worldboss_not_exist;
+							val2 = Result.tag.FIND_FRIEND_FAIL;
 							break;
 						case 5004:
-							val2 = Result.tag.worldboss_overtime;
+							val2 = Result.tag.FRIEND_SUMMON_TIME_ERROR;
 							break;
 						case 5101:
-							val2 = Result.tag.create_guild_min_ruby_fail;
+							val2 = Result.tag.EXIST_GUILD_NAME;
 							break;
 						case 5102:
-							val2 = Result.tag.create_guild_already_fail;
+							val2 = Result.tag.JOIN_GUILD_INVALID;
 							break;
 						case 5103:
-							val2 = Result.tag.create_guild_min_level_fail;
+							val2 = Result.tag.INVALID_GUILD_INFO;
 							break;
 						case 5104:
-							val2 = Result.tag.not_exist_guild_info;
+							val2 = Result.tag.GUILD_MEMBER_MAX;
 							break;
 						case 5105:
-							val2 = Result.tag.not_exist_guild_member;
+							val2 = Result.tag.GUILD_JOIN_MEMBER;
 							break;
 						case 5106:
-							val2 = Result.tag.exist_guild;
+							val2 = Result.tag.GUILD_CONTENTS_TIME_ERROR;
 							break;
 						case 5107:
-							val2 = Result.tag.full_guild;
+							val2 = Result.tag.GUILD_ATTEND_TIME_ERROR;
 							break;
 						case 5108:
-							val2 = Result.tag.yet_with_guild;
+							val2 = Result.tag.GUILD_GRADE_ERROR;
 							break;
 						case 5109:
-							val2 = Result.tag.already_with_guild;
+							val2 = Result.tag.GUILD_DROP_ERROR_CNT;
 							break;
 						case 5110:
-							val2 = Result.tag.full_guild_request;
+							val2 = Result.tag.DIFFERENT_GUILD;
 							break;
 						case 5111:
-							val2 = Result.tag.not_exist_guild_request;
+							val2 = Result.tag.RAID_GUILD_MEMBER;
 							break;
 						case 5112:
-							val2 = Result.tag.already_invite_request;
+							val2 = Result.tag.RAID_GUILD_HELPER_ERROR;
 							break;
 						case 5113:
-							val2 = Result.tag.duplication_invite_request;
+							val2 = Result.tag.INVALID_GUILD_BATTLE_POSITION;
 							break;
 						case 5114:
-							val2 = Result.tag.not_exist_guild_grade;
+							val2 = Result.tag.GUILD_BATTLE_TARGET_COMBAT;
 							break;
 						case 5115:
-							val2 = Result.tag.not_exist_guild_position;
+							val2 = Result.tag.INVALID_GUILD_BATTLE_RANK;
 							break;
 						case 5116:
-							val2 = Result.tag.not_change_guild_name;
+							val2 = Result.tag.INVALID_GUILD_BATTLE_TARGET_UID;
 							break;
 						case 5117:
-							val2 = Result.tag.basic_name;
+							val2 = Result.tag.INVALID_GUILD_BATTLE_TEAM;
 							break;
 						case 5118:
-							val2 = Result.tag.guild_name_data_wrong;
+							val2 = Result.tag.GUILD_BATTLE_TARGET_HP_ZERO;
 							break;
 						case 5119:
-							val2 = Result.tag.duplication_guild_name;
+							val2 = Result.tag.WORLDBOSS_TIME_OVER;
 							break;
 						case 5120:
-							val2 = Result.tag.not_exist_present_date_guild;
+							val2 = Result.tag.POWER_WARFARE_TRUCE_TIME;
 							break;
 						case 7001:
-							val2 = Result.tag.worldboss_raid_state;
+							val2 = Result.tag.FRIEND_FULL;
 							break;
 						case 7002:
-							val2 = Result.tag.raid_guild_today_enter_over;
+							val2 = Result.tag.FRIEND_FULL_TARGET;
 							break;
 						case 7003:
-							val2 = Result.tag.raid_guild_today_replay_over;
+							val2 = Result.tag.FRIEND_FULL_TARGET_WAIT;
 							break;
 						case 7004:
-							val2 = Result.tag.already_raid_start;
+							val2 = Result.tag.FRIEND_ALREADY;
 							break;
 						default:
 							source.ThrowEnumException(typeof(Result.tag), val);

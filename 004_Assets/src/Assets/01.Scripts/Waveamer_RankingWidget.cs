@@ -456,7 +456,7 @@ public class WaveRankWidget : MonoBehaviour
         }
 
         noblesse.Req req = new noblesse.Req();
-        req.protocol = noblesse.Protocol.name.waveamer_ranking_list_req;
+        req.protocol = noblesse.Protocol.name.WAVE_RANKING_LIST;
         req.wave_ranking_list = new noblesse.Packet.WaveRankingList.Req();
         switch (m_curType)
         {
@@ -539,7 +539,7 @@ public class WaveRankWidget : MonoBehaviour
     void GetMyInfo()
     {
         noblesse.Req req = new noblesse.Req();
-        req.protocol = noblesse.Protocol.name.waveamer_dungeon_info_req;
+        req.protocol = noblesse.Protocol.name.WAVE_DUNGEON_INFO;
         req.wave_dungeon_info = new noblesse.Packet.WaveDungeonInfo.Req();
         req.wave_dungeon_info.info_type = 1;
         Singleton<NetworkManager>.Instance.Send(req, OnReciveGetMyInfo);
@@ -585,7 +585,7 @@ public class WaveRankWidget : MonoBehaviour
     void GetBeforeInfo()
     {
         noblesse.Req req = new noblesse.Req();
-        req.protocol = noblesse.Protocol.name.waveamer_dungeon_info_req;
+        req.protocol = noblesse.Protocol.name.WAVE_DUNGEON_INFO;
         req.wave_dungeon_info = new noblesse.Packet.WaveDungeonInfo.Req();
         req.wave_dungeon_info.info_type = 2;
         Singleton<NetworkManager>.Instance.Send(req, OnReciveGetBeforeInfo);
@@ -601,7 +601,7 @@ public class WaveRankWidget : MonoBehaviour
     void GetRakingReward()
     {
         noblesse.Req req = new noblesse.Req();
-        req.protocol = noblesse.Protocol.name.waveamer_rank_reward_req;
+        req.protocol = noblesse.Protocol.name.WAVE_RANK_REWARD;
         Singleton<NetworkManager>.Instance.Send(req, OnReciveGetRakingReward);
     }
 
@@ -643,7 +643,7 @@ public class WaveRankWidget : MonoBehaviour
         }
 
         noblesse.Req req = new noblesse.Req();
-        req.protocol = noblesse.Protocol.name.waveamer_guage_reward_req;
+        req.protocol = noblesse.Protocol.name.WAVE_GUAGE_REWARD;
         Singleton<NetworkManager>.Instance.Send(req, OnReciveGetScoreReward);
     }
 
@@ -667,7 +667,7 @@ public class WaveRankWidget : MonoBehaviour
 
             DrawMyInfo();
         }
-        else if (res.result == noblesse.Result.tag.NOT_ENOGH_GUIDE_SCORE)
+        else if (res.result == noblesse.Result.tag.QUEST_ACTION_LACK)
         {
             //보상 점수 포인트가 부족합니다
             CommonMsgBox.ShowToastMessage(JosaTranslator.Instance().Translate(string.Format(LanguageManager.GetText("00027"), LanguageManager.GetText("UiText_364"))));

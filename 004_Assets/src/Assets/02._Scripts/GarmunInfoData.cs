@@ -129,9 +129,9 @@ public class GarmunInfoData : MonoBehaviour {
                 setData(m_garmunInfoData);
                 EventLobbyGarmun.instance.m_registerTab.ShowRegister();
             }
-        } else if (res.result == Result.tag.ALREADY_GUILD_JOIN) {
+        } else if (res.result == Result.tag.GUILD_JOIN_MEMBER) {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_435"));
-        } else if (res.result == Result.tag.GUILD_WAIT_QUOTA_EXCEEDED) {
+        } else if (res.result == Result.tag.GUILD_MEMBER_MAX) {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_436"));
         } else {
             Singleton<NetworkManager>.Instance.OnHandleNetworkError(res);
@@ -142,7 +142,7 @@ public class GarmunInfoData : MonoBehaviour {
     #region Send&ResponseLobbyGarmunRegisterCancel
     private void SendGarmunRegisterCancel() {
         var req = new noblesse.Req();
-        req.protocol = Protocol.name.GUILD_JOIN_WD;
+        req.protocol = Protocol.name.GUILD_JOIN;
 
         Singleton<NetworkManager>.Instance.Send(req, OnGarmunRegisterCancel, OnGarmunRegisterCancel, true);
     }
@@ -165,7 +165,7 @@ public class GarmunInfoData : MonoBehaviour {
     #region SendGarmunInfo
     public void GetGuildInfo() {
         var req = new noblesse.Req();
-        req.protocol = Protocol.name.GUILD_INFO;
+        req.protocol = Protocol.name.GET_GUILD_INFO;
 
         Singleton<NetworkManager>.Instance.Send(req, OnReciveGuildInfo);
     }

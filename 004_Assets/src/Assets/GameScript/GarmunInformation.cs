@@ -374,7 +374,7 @@ public class GarmunInformation : MonoBehaviour
             LobbyUIManager.Instance.topMenu.SetPostIcon(EventLobbyPresent.instance.IsRefresh);
             m_spCheck.gameObject.SetActive(false);
         }
-        else if(res.result == noblesse.Result.tag.GUILD_PRESENT_RECV_LIMIT_OVER)
+        else if(res.result == noblesse.Result.tag.GUILD_ATTEND_TIME_ERROR)
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_441"));
         }
@@ -536,7 +536,7 @@ public class GarmunInformation : MonoBehaviour
             GarmunMemberInformation.instance.Draw();
             Draw();
         }
-        else if (res.result == noblesse.Result.tag.GUILD_JOIN_NO_JOIN)
+        else if (res.result == noblesse.Result.tag.JOIN_GUILD_INVALID)
         {
             CommonMsgBox.ShowMsgBox(LanguageManager.GetText("UiText_448"), null, "CloseWindow");
 
@@ -544,7 +544,7 @@ public class GarmunInformation : MonoBehaviour
             Singleton<WorldData>.Instance.m_playerData.m_guildData.RemoveGarmunData();
             LobbyUIManager.Instance.Open(NobDefine.UI_Type.Garmun);
         }
-        else if (res.result == noblesse.Result.tag.GUILD_DOSE_NOT_EXIST)
+        else if (res.result == noblesse.Result.tag.INVALID_GUILD_INFO)
         {
             // 존재하지 않는 길드에 접속한거니까 창 닫음.
             CommonMsgBox.ShowMsgBox(LanguageManager.GetText("UiText_449"), null, "CloseWindow");
@@ -587,7 +587,7 @@ public class GarmunInformation : MonoBehaviour
                 }
             }
         }
-        else if (res.result == noblesse.Result.tag.GUILD_JOIN_NO_JOIN)
+        else if (res.result == noblesse.Result.tag.JOIN_GUILD_INVALID)
         {
             CommonMsgBox.ShowMsgBox(LanguageManager.GetText("UiText_448"), null, "CloseWindow");
 
@@ -595,7 +595,7 @@ public class GarmunInformation : MonoBehaviour
             Singleton<WorldData>.Instance.m_playerData.m_guildData.RemoveGarmunData();
             LobbyUIManager.Instance.Open(NobDefine.UI_Type.Garmun);
         }
-        else if (res.result == noblesse.Result.tag.GUILD_DOSE_NOT_EXIST)
+        else if (res.result == noblesse.Result.tag.INVALID_GUILD_INFO)
         {
             CommonMsgBox.ShowMsgBox(LanguageManager.GetText("UiText_449"), null, "CloseWindow");
         }
@@ -640,7 +640,7 @@ public class GarmunInformation : MonoBehaviour
             Singleton<WorldData>.Instance.m_playerData.m_guildData.GetGarmunData().introduce = m_inputIntroduce.value;
             m_lbGarmunIntroduce.text = m_inputIntroduce.value;
         }
-        else if(res.result == noblesse.Result.tag.GUILD_NOT_AUTHORITY)
+        else if(res.result == noblesse.Result.tag.GUILD_GRADE_ERROR)
         {
             CommonMsgBox.ShowToastMessageByStringKey("UiText_451");
         }
@@ -686,7 +686,7 @@ public class GarmunInformation : MonoBehaviour
             Singleton<WorldData>.Instance.m_playerData.m_guildData.GetGarmunData().notice = m_inputNotice.value;
             m_lbGarmunNotice.text = m_inputNotice.value;
         }
-        else if(res.result == noblesse.Result.tag.GUILD_NOT_AUTHORITY)
+        else if(res.result == noblesse.Result.tag.GUILD_GRADE_ERROR)
         {
             CommonMsgBox.ShowToastMessageByStringKey("UiText_451");
         }
@@ -748,7 +748,7 @@ public class GarmunInformation : MonoBehaviour
             
             NGUITools.SetActive(m_transform.gameObject, true);
         }
-        else if (res.result == noblesse.Result.tag.GUILD_DOSE_NOT_EXIST)
+        else if (res.result == noblesse.Result.tag.INVALID_GUILD_INFO)
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_449"));
         }
@@ -772,7 +772,7 @@ public class GarmunInformation : MonoBehaviour
     {
         LobbyUIManager.Instance.m_lobbyPopupBox.Close();
         noblesse.Req req = new noblesse.Req();
-        req.protocol = noblesse.Protocol.name.GUILD_LEAVE;
+        req.protocol = noblesse.Protocol.name.GUILD_WITH_DRAW;
         Singleton<NetWork.NetworkManager>.Instance.Send(req, OnGarmunOut, OnGarmunOut, true);
     }
 
@@ -795,7 +795,7 @@ public class GarmunInformation : MonoBehaviour
             Singleton<WorldData>.Instance.m_playerData.m_guildData.SetGarmunOut();
             LobbyUIManager.Instance.Open(NobDefine.UI_Type.Garmun);
         }
-        else if (res.result == noblesse.Result.tag.GUILD_LEADER_OUT)
+        else if (res.result == noblesse.Result.tag.GUILD_MATER_WITH_DRAW_FAUILED)
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_456"));
         }

@@ -34,7 +34,7 @@ public class PopupAttendReward : MonoBehaviour {
         m_attendTexture = m_transform.Find("BG_AttendBoard").GetComponent<UITexture>();
 
 
-        Player.AttendInfo returnAttend = Singleton<WorldData>.Instance.m_playerData.GetAttendInfo(Define.AttendType.DEFAULT);
+        Common.AttendInfo returnAttend = Singleton<WorldData>.Instance.m_playerData.GetAttendInfo(Define.AttendType.DEFAULT);
         if (returnAttend.attend_cnt >= NobDefine.Constant.ReturnAttendIndex) {
             m_attendTexture.mainTexture = ResourcesLoader.Load("UITexture/Lobby/ReturnAttendBorad") as Texture;
         }
@@ -48,7 +48,7 @@ public class PopupAttendReward : MonoBehaviour {
 
     void GetAttendReward() {
         noblesse.Req req = new noblesse.Req();
-        req.protocol = noblesse.Protocol.name.RECEIVE_ATTEND;
+        req.protocol = noblesse.Protocol.name.ATTEND_REWARD;
         Singleton<NetWork.NetworkManager>.Instance.Send(req, OnReciveAttendReward, OnReciveAttendReward, true);
     }
 
@@ -91,7 +91,7 @@ public class PopupAttendReward : MonoBehaviour {
             EventLobbyPresent.instance.IsRefresh = true;
             LobbyUIManager.Instance.topMenu.SetPostIcon(EventLobbyPresent.instance.IsRefresh);
         }
-        else if(res.result.Equals(noblesse.Result.tag.INVALID_CONDITION_ATTEND_ERROR)) {
+        else if(res.result.Equals(noblesse.Result.tag.EVENT_ATTEND_NOT_OPEN)) {
             //SKIP
         }
         else {

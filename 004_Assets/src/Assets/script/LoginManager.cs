@@ -12,7 +12,7 @@ using System.Reflection;
 using noblesse;
 using NetEaseSDK;
 using DarkTonic.MasterAudio;
-using Protocol;
+using static noblesse.Protocol;
 using com.ootii.Messages;
 
 public class LoginManager : MonoBehaviour
@@ -519,14 +519,14 @@ public class LoginManager : MonoBehaviour
         SetDataLoadingLabel(LanguageManager.GetText("DefaultLocal_43") + "(2-5)");
         Debuger.Log("SendRequestNewSessionID : " + WorldData.userToken);
         login.Request send = new login.Request();
-        send.command = login.Request.Command.server_alive_check;
+        send.command = login.Request.Command.SERVER_ALIVE_CHECK;
 
         login.Request.ServerAliveCheck server_alive_check = new login.Request.ServerAliveCheck();
         server_alive_check.user_token = WorldData.userToken;
-        login.Define.LoginType login_type = login.Define.LoginType.netease_sdk;
+        login.Define.LoginType login_type = login.Define.LoginType.LOGIN_TYPE_IOS;
         if (SDKManager.isAndroid)
         {	// 안드로이드라면
-            login_type = login.Define.LoginType.android_ofc_sdk;
+            login_type = login.Define.LoginType.LOGIN_TYPE_AOS;
             Debuger.FixMe("provider에 따른 로그인 타입 구분");
         }
         server_alive_check.login_type = login_type;
@@ -650,7 +650,7 @@ public class LoginManager : MonoBehaviour
     {
         SetDataLoadingLabel(LanguageManager.GetText("DefaultLocal_43") + "(5)");
         login.Request send = new login.Request();
-        send.command = login.Request.Command.get_notice;
+        send.command = login.Request.Command.GET_NOTICE;
         Singleton<LoginNetworkManager>.Instance.Send(send, OnReceiveGetNotice, OnReceiveGetNotice);
     }
 
@@ -698,7 +698,7 @@ public class LoginManager : MonoBehaviour
     {
         SetDataLoadingLabel(LanguageManager.GetText("DefaultLocal_43") + "(9)");
         noblesse.Req send = new noblesse.Req();
-        send.protocol = noblesse.Protocol.name.check_version;
+        send.protocol = noblesse.Protocol.name.CHECK_VERSION;
 
         send.check_version = new noblesse.Packet.CheckVersion.Req();
         send.check_version.current_version = 2019051717;
@@ -712,7 +712,7 @@ public class LoginManager : MonoBehaviour
     void OnReciveCheckVersion(noblesse.Ack res)
     {
         SetDataLoadingLabel(LanguageManager.GetText("DefaultLocal_43") + "(10)");
-        if (res.result == noblesse.Result.tag.SUCCESS_NETWORK)
+        if (res.result == noblesse.Result.tag.SUCCESS)
         {
             btnSdkLogin.gameObject.SetActive(false);
             if (isLoginable)
@@ -737,7 +737,7 @@ public class LoginManager : MonoBehaviour
         Singleton<LoginNetworkManager>.Instance.SetURL();
         Singleton<NetworkManager>.Instance.SetURL();
         noblesse.Req send = new noblesse.Req();
-        send.protocol = noblesse.Protocol.name.login_user;
+        send.protocol = noblesse.Protocol.name.LOGIN_USER;
         send.login_user = new noblesse.Packet.LoginUser.Req();
 
         send.login_user.user_token = WorldData.userToken;
@@ -817,7 +817,7 @@ public class LoginManager : MonoBehaviour
         switch (res.result)
         {
             //현재 차단 상태 입니다.
-            case noblesse.Result.tag.FAIL_USER_BLOCKED:
+            case noblesse.Result.tag.USER_BLOCKED:
                 System.DateTime Block_endTime = Util.UnixTimeStampToDateTime(res.login_user.block_time);
                 System.TimeSpan betweenTime = (Block_endTime - System.DateTime.Now);
                 string popup_text = LanguageManager.GetText("DefaultLocal_28");
@@ -828,15 +828,15 @@ public class LoginManager : MonoBehaviour
 
                 NativeManager.sharedInstance().ShowPopup(LanguageManager.GetText("DefaultLocal_30"), popup_text);
                 break;
-            case noblesse.Result.tag.FAIL_LOGIN_USER_NOT_FOUND:
+            case noblesse.Result.tag.USER_NOT_FOUND:
                 CommonMsgBox.ShowMsgBox(System.String.Format(LanguageManager.GetText("DefaultLocal_31"), WorldData.userToken), null, "CloseWindow");
                 break;
-            case noblesse.Result.tag.FAIL_NICKNAME_DUPLICATION:
+            case noblesse.Result.tag.EXIST_NICKNAME_TOKEN:
                 CommonMsgBox.ShowMsgBox(LanguageManager.GetText("DefaultLocal_32"), null, "CloseWindow");
                 break;
 
             //현재 탈퇴처리 대기중 입니다. 계정 복원 하시겠습니까?
-            case noblesse.Result.tag.FAIL_USER_TRY_TO_WITHDRAW:
+            case noblesse.Result.tag.USER_WITHDRAW:
                 System.DateTime endTime = Util.UnixTimeStampToDateTime(res.login_user.block_time);
 
                 NativeManager.sharedInstance().ShowPopup("info", System.String.Format(LanguageManager.GetText("DefaultLocal_33"),
@@ -857,7 +857,7 @@ public class LoginManager : MonoBehaviour
     void SendCANCEL_WITH_DRAW_USER()
     {
         noblesse.Req send = new noblesse.Req();
-        send.protocol = noblesse.Protocol.name.cancel_with_draw_user;
+        send.protocol = noblesse.Protocol.name.CANCEL_WITH_DRAW_USER;
         send.cancel_with_draw_user = new noblesse.Packet.CancelWithDrawUser.Req();
         send.cancel_with_draw_user.user_token = WorldData.userToken;
         send.cancel_with_draw_user.account_type = (int)WorldData.curAccountType;
@@ -866,7 +866,7 @@ public class LoginManager : MonoBehaviour
 
     void OnReciveCANCEL_WITH_DRAW_USER(noblesse.Ack recv)
     {
-        if (recv.result == noblesse.Result.tag.SUCCESS_NETWORK)
+        if (recv.result == noblesse.Result.tag.SUCCESS)
         {
             CommonMsgBox.ShowMsgBox(LanguageManager.GetText("DefaultLocal_36"), null, "CloseWindow");
             ShowPanel();
@@ -928,7 +928,7 @@ public class LoginManager : MonoBehaviour
         }
 
         noblesse.Req send = new noblesse.Req();
-        send.protocol = noblesse.Protocol.name.register_user;
+        send.protocol = noblesse.Protocol.name.REGISTER_USER;
         send.register_user = new noblesse.Packet.RegisterUser.Req();
 
         send.register_user.user_token = WorldData.userToken;
@@ -975,7 +975,7 @@ public class LoginManager : MonoBehaviour
     }
     void OnFailedRegister(noblesse.Ack res)
     {
-        if (res.result.Equals(noblesse.Result.tag.FAIL_PROMOTION_LIMIT))
+        if (res.result.Equals(noblesse.Result.tag.INVALID_COUPON))
         {
             string message = LanguageManager.GetText("DefaultLocal_42");
             if (ContentsDefine.isCBT)
@@ -995,7 +995,7 @@ public class LoginManager : MonoBehaviour
     {
         SetDataLoadingLabel(LanguageManager.GetText("DefaultLocal_43") + "(13)");
         noblesse.Req send = new noblesse.Req();
-        send.protocol = noblesse.Protocol.name.get_user_info;
+        send.protocol = noblesse.Protocol.name.GET_USER_INFO;
         Singleton<NetworkManager>.Instance.Send(send, OnGetUserInfo);
     }
 
@@ -1056,14 +1056,14 @@ public class LoginManager : MonoBehaviour
     {
         SetDataLoadingLabel(LanguageManager.GetText("DefaultLocal_43") + "(16)");
         noblesse.Req send = new noblesse.Req();
-        send.protocol = noblesse.Protocol.name.collection_list;
+        send.protocol = noblesse.Protocol.name.COLLECTION_LIST;
         Singleton<NetworkManager>.Instance.Send(send, ReceiveCollectionList);
     }
 
     void ReceiveCollectionList(noblesse.Ack res)
     {
         SetDataLoadingLabel(LanguageManager.GetText("DefaultLocal_43") + "(17)");
-        if (res.result == noblesse.Result.tag.SUCCESS_NETWORK)
+        if (res.result == noblesse.Result.tag.SUCCESS)
         {
             for (int i = 0; i < res.collection_list.collect_group_list.Count; i++)
             {
@@ -1090,7 +1090,7 @@ public class LoginManager : MonoBehaviour
     {
         SetDataLoadingLabel(LanguageManager.GetText("DefaultLocal_43") + "(18)");
         noblesse.Req send = new noblesse.Req();
-        send.protocol = noblesse.Protocol.name.costume_info;
+        send.protocol = noblesse.Protocol.name.COSTUME_INFO;
 
         Singleton<NetworkManager>.Instance.Send(send, OnReciveCostuemShopData);
     }
@@ -1098,7 +1098,7 @@ public class LoginManager : MonoBehaviour
     void OnReciveCostuemShopData(noblesse.Ack res)
     {
         SetDataLoadingLabel(LanguageManager.GetText("DefaultLocal_43") + "(19)");
-        if (res.result == noblesse.Result.tag.SUCCESS_NETWORK)
+        if (res.result == noblesse.Result.tag.SUCCESS)
         {
             if (res.costume_info != null)
             {
@@ -1113,14 +1113,14 @@ public class LoginManager : MonoBehaviour
     {
         SetDataLoadingLabel(LanguageManager.GetText("DefaultLocal_43") + "(20)");
         noblesse.Req send = new noblesse.Req();
-        send.protocol = noblesse.Protocol.name.data_bloodstone;
+        send.protocol = noblesse.Protocol.name.DATA_BLOODSTONE;
         Singleton<NetworkManager>.Instance.Send(send, OnGetBloodStoneList);
     }
 
     void OnGetBloodStoneList(noblesse.Ack res)
     {
         SetDataLoadingLabel(LanguageManager.GetText("DefaultLocal_43") + "(21)");
-        if (res.result == noblesse.Result.tag.SUCCESS_NETWORK)
+        if (res.result == noblesse.Result.tag.SUCCESS)
         {
             if (res.data_bloodstone != null)
             {
@@ -1148,14 +1148,14 @@ public class LoginManager : MonoBehaviour
     {
         SetDataLoadingLabel(LanguageManager.GetText("DefaultLocal_43") + "(22)");
         noblesse.Req send = new noblesse.Req();
-        send.protocol = noblesse.Protocol.name.data_soulweapon;
+        send.protocol = noblesse.Protocol.name.DATA_SOULWEAPON;
         Singleton<NetworkManager>.Instance.Send(send, OnGetSoulWeaponList);
     }
 
     void OnGetSoulWeaponList(noblesse.Ack res)
     {
         SetDataLoadingLabel(LanguageManager.GetText("DefaultLocal_43") + "(23)");
-        if (res.result == noblesse.Result.tag.SUCCESS_NETWORK)
+        if (res.result == noblesse.Result.tag.SUCCESS)
         {
             if (res.data_soulweapon != null)
             {
@@ -1184,7 +1184,7 @@ public class LoginManager : MonoBehaviour
     {
         SetDataLoadingLabel(LanguageManager.GetText("DefaultLocal_43") + "(24)");
         noblesse.Req send = new noblesse.Req();
-        send.protocol = noblesse.Protocol.name.data_hero;
+        send.protocol = noblesse.Protocol.name.DATA_HERO;
         Singleton<NetworkManager>.Instance.Send(send, OnGetCharacterList);
     }
 
@@ -1205,7 +1205,7 @@ public class LoginManager : MonoBehaviour
     {
         SetDataLoadingLabel(LanguageManager.GetText("DefaultLocal_43") + "(26)");
         noblesse.Req send = new noblesse.Req();
-        send.protocol = noblesse.Protocol.name.get_team_list;
+        send.protocol = noblesse.Protocol.name.GET_TEAM_LIST;
         Singleton<NetworkManager>.Instance.Send(send, OnGetDeckList);
     }
 
@@ -1254,7 +1254,7 @@ public class LoginManager : MonoBehaviour
         SetDataLoadingLabel(LanguageManager.GetText("DefaultLocal_43") + "(28)");
         noblesse.Req send = new noblesse.Req();
 
-        send.protocol = noblesse.Protocol.name.get_package_info;
+        send.protocol = noblesse.Protocol.name.GET_PACKAGE_INFO;
 
         Singleton<NetworkManager>.Instance.Send(send, OnRecivePackageInfo);
     }
@@ -1298,7 +1298,7 @@ public class LoginManager : MonoBehaviour
         SetDataLoadingLabel(LanguageManager.GetText("DefaultLocal_43") + "(30)");
         noblesse.Req send = new noblesse.Req();
 
-        send.protocol = noblesse.Protocol.name.get_guild_info;
+        send.protocol = noblesse.Protocol.name.GET_GUILD_INFO;
         Singleton<NetworkManager>.Instance.Send(send, OnReciveGuildInfo);
     }
 
@@ -1326,7 +1326,7 @@ public class LoginManager : MonoBehaviour
     {
         SetDataLoadingLabel(LanguageManager.GetText("DefaultLocal_43") + "(32)");
         noblesse.Req send = new noblesse.Req();
-        send.protocol = noblesse.Protocol.name.get_friend_list;
+        send.protocol = noblesse.Protocol.name.GET_FRIEND_LIST;
         send.get_friend_list = new noblesse.Packet.GetFriendList.Req();
         send.get_friend_list.type = noblesse.Define.GetFriendType.FRIEND;
         Singleton<NetworkManager>.Instance.Send(send, OnRecivedMyFriendData);
@@ -1351,7 +1351,7 @@ public class LoginManager : MonoBehaviour
     {
         SetDataLoadingLabel(LanguageManager.GetText("DefaultLocal_43") + "(34)");
         noblesse.Req send = new noblesse.Req();
-        send.protocol = noblesse.Protocol.name.event_quest_list;
+        send.protocol = noblesse.Protocol.name.EVENT_QUEST_LIST;
 
         Singleton<NetworkManager>.Instance.Send(send, OnReciveEventQuestList);
     }
@@ -1359,7 +1359,7 @@ public class LoginManager : MonoBehaviour
     void OnReciveEventQuestList(noblesse.Ack res)
     {
         SetDataLoadingLabel(LanguageManager.GetText("DefaultLocal_43") + "(35)");
-        if (res.result == noblesse.Result.tag.SUCCESS_NETWORK)
+        if (res.result == noblesse.Result.tag.SUCCESS)
         {
             for (int i = 0; i < res.event_quest_list.quest_info_list.Count; i++)
             {
@@ -1402,7 +1402,7 @@ public class LoginManager : MonoBehaviour
     {
         SetDataLoadingLabel(LanguageManager.GetText("DefaultLocal_43") + "(36)");
         noblesse.Req send = new noblesse.Req();
-        send.protocol = noblesse.Protocol.name.data_playerskill;
+        send.protocol = noblesse.Protocol.name.DATA_PLAYERSKILL;
 
         Singleton<NetworkManager>.Instance.Send(send, OnRecivePlayerSkillList);
     }
@@ -1410,7 +1410,7 @@ public class LoginManager : MonoBehaviour
     void OnRecivePlayerSkillList(noblesse.Ack res)
     {
         SetDataLoadingLabel(LanguageManager.GetText("DefaultLocal_43") + "(37)");
-        if (res.result == noblesse.Result.tag.SUCCESS_NETWORK)
+        if (res.result == noblesse.Result.tag.SUCCESS)
         {
             if (res.data_playerskill != null)
             {
@@ -1475,7 +1475,7 @@ public class LoginManager : MonoBehaviour
     {
         SetDataLoadingLabel(LanguageManager.GetText("DefaultLocal_43") + "(38)");
         noblesse.Req send = new noblesse.Req();
-        send.protocol = noblesse.Protocol.name.purchase_list;
+        send.protocol = noblesse.Protocol.name.PURCHASE_LIST;
 
         Singleton<NetworkManager>.Instance.Send(send, OnRecivePurchaseList);
     }
@@ -1484,7 +1484,7 @@ public class LoginManager : MonoBehaviour
     void OnRecivePurchaseList(noblesse.Ack res)
     {
         SetDataLoadingLabel(LanguageManager.GetText("DefaultLocal_43") + "(39)");
-        if (res.result == noblesse.Result.tag.SUCCESS_NETWORK)
+        if (res.result == noblesse.Result.tag.SUCCESS)
         {
             if (res.purchase_list == null)
             {

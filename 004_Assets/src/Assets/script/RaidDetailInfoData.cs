@@ -349,7 +349,7 @@ public class RaidDetailInfoData : MonoBehaviour
     void SendRaidPersonRank()
     {
         noblesse.Req packet = new noblesse.Req();
-        packet.protocol = noblesse.Protocol.name.C2G_GUILD_RAID_DAMAGE_RANK_REQ;
+        packet.protocol = noblesse.Protocol.name.GUILD_RAID_DAMAGE_RANK;
         Singleton<NetWork.NetworkManager>.Instance.Send(packet, ReceiveRaidPersonRank, ReceiveRaidPersonRank, true);
     }
 

@@ -182,7 +182,7 @@ public class InGarmunBattleChildRender : MonoBehaviour
     private void SendGarmunBattleMemberCombatInfo()
     {
         Req req = new Req();
-        req.protocol = Protocol.name.GUILD_BATTLE_MEMBER_COMBATINFO;
+        req.protocol = Protocol.name.GUILD_BATTLE_MEMBER_COMBAT_INFO;
         req.guild_battle_member_combat_info = new noblesse.Packet.GuildBattleMemberCombatInfo.Req();
         req.guild_battle_member_combat_info.target_uid = m_userInfo.uid;
         Singleton<NetworkManager>.Instance.Send(req, ReceiveGarmunBattleMemberCombatInfo, ReceiveGarmunBattleMemberCombatInfo, false);

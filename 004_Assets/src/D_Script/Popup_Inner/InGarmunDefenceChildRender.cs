@@ -164,7 +164,7 @@ public class InGarmunDefenceChildRender : MonoBehaviour
     private void SendGarmunBattleMemberCombatInfo()
     {
         Req req = new Req();
-        req.protocol = Protocol.name.GUILD_BATTLE_MEMBER_COMBATINFO;
+        req.protocol = Protocol.name.GUILD_BATTLE_MEMBER_COMBAT_INFO;
         req.guild_battle_member_combat_info = new noblesse.Packet.GuildBattleMemberCombatInfo.Req();
 
         req.guild_battle_member_combat_info.target_uid = (isMyBattleDeck == true) ? m_myMemberInfo.uid : m_targetMemberInfo.uid;

@@ -970,7 +970,7 @@ public class EventLobbyShop : WindowBase
         else
         {
             noblesse.Req req = new noblesse.Req();
-            req.protocol = Protocol.name.BUY_SHOP_REQ;
+            req.protocol = Protocol.name.BUY_SHOP;
 
             req.buy_shop = new Packet.BuyShop.Req();
 
@@ -1031,7 +1031,7 @@ public class EventLobbyShop : WindowBase
         }
 
         noblesse.Req req = new noblesse.Req();
-        req.protocol = Protocol.name.PURCHASE_MAKE_REQ;
+        req.protocol = Protocol.name.PURCHASE_MAKE;
 
         req.purchase_make = new Packet.PurchaseMake.Req();
         req.purchase_make.goods_idx = m_shopData.GoodsInfo.goods_idx;
@@ -1099,7 +1099,7 @@ public class EventLobbyShop : WindowBase
 
 
         }
-        else if (res.result == noblesse.Result.tag.SUCCESS_ALREADY_EXIST)
+        else if (res.result == noblesse.Result.tag.BUY_PACKAGE_ITEM_MAX)
         {
             CommonMsgBox.ShowMsgBox("无法再购买商品", null, "CloseWindow");
         }
@@ -1151,7 +1151,7 @@ public class EventLobbyShop : WindowBase
     void SendPurchaseInfo()
     {
         noblesse.Req req = new noblesse.Req();
-        req.protocol = Protocol.name.PURCHASE_INFO_REQ;
+        req.protocol = Protocol.name.PURCHASE_INFO;
 
         Singleton<NetworkManager>.Instance.Send(req, OnRecivePurchaseInfo);
     }
@@ -1202,7 +1202,7 @@ public class EventLobbyShop : WindowBase
     void SendPurchaseTake(PPPurchaseData purchaseData)
     {
         noblesse.Req req = new noblesse.Req();
-        req.protocol = Protocol.name.PURCHASE_TAKE_REQ;
+        req.protocol = Protocol.name.PURCHASE_TAKE;
 
         req.purchase_take = new Packet.PurchaseTake.Req();
         req.purchase_take.goods_idx = purchaseData.goodsInfo.goods_idx;
@@ -1316,25 +1316,25 @@ public class EventLobbyShop : WindowBase
         }
         else
         {
-            if (res.result == noblesse.Result.tag.FAIL_BUY_SHOP_LIMIT)
+            if (res.result == noblesse.Result.tag.BUY_PACKAGE_ITEM_MAX)
             {
                 CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_886"));
             }
-            else if (res.result == noblesse.Result.tag.FAIL_CHANGE_CONTRACT_NOT_ENOUGH_POINT)
+            else if (res.result == noblesse.Result.tag.FRIEND_POINT_LACK)
             {
                 CommonMsgBox.ShowToastMessage(JosaTranslator.Instance().Translate(string.Format(LanguageManager.GetText("00027"), LanguageManager.GetText("ItName.4"))));
             }
-            else if (res.result == noblesse.Result.tag.UNKNOWN_NOT_ENOUGH_CRYSTAL)
+            else if (res.result == noblesse.Result.tag.CASH_LACK)
             {
                 LobbyUIManager.Instance.m_lobbyPopupBox.m_lack_goodsType = ITEM_TYPE.Ruby;
                 LobbyUIManager.Instance.m_lobbyPopupBox.Open(LOBBY_POPUP_TYPE.Lack_Goods, false, LobbyUIManager.Instance.m_lobbyPopupBox.gameObject, "RequestEmptyCurrency", string.Empty, string.Empty, null, "Close");
             }
-            else if (res.result == noblesse.Result.tag.FAIL_BUY_SHOP_HAVE_NOT_FREE_COUNT)
+            else if (res.result == noblesse.Result.tag.FREE_TIME_ERROR)
             {
                 string msg = LanguageManager.GetText("UiText_887");
                 CommonMsgBox.ShowMsgBox(msg, null, "CloseWindow");
             }
-            else if (res.result == noblesse.Result.tag.FAIL_CHANGE_POINT_NOT_ENOUGH_GUILD_RAID_POINT)
+            else if (res.result == noblesse.Result.tag.GUILD_COIN_LACK)
             {
                 CommonMsgBox.ShowToastMessage(JosaTranslator.Instance().Translate(string.Format(LanguageManager.GetText("00027"), LanguageManager.GetText("ItName.6"))));
                 return;
@@ -1350,7 +1350,7 @@ public class EventLobbyShop : WindowBase
     void GetPakageInfo()
     {
         noblesse.Req req = new noblesse.Req();
-        req.protocol = Protocol.name.PACKAGE_INFO_REQ;
+        req.protocol = Protocol.name.GET_PACKAGE_INFO;
 
         Singleton<NetworkManager>.Instance.Send(req, OnRecivePackageInfo);
     }
@@ -1712,7 +1712,7 @@ public class EventLobbyShop : WindowBase
     public void RequestCostumeShopData()
     {
         noblesse.Req req = new noblesse.Req();
-        req.protocol = noblesse.Protocol.name.COSTUME_INFO_REQ;
+        req.protocol = noblesse.Protocol.name.COSTUME_INFO;
         Singleton<NetworkManager>.Instance.Send(req, OnReciveCostuemShopData);
     }
     public void OnReciveCostuemShopData(noblesse.Ack res)
@@ -1761,11 +1761,11 @@ public class EventLobbyShop : WindowBase
 
     void OnRecivePurchaseFailItem(noblesse.Ack res)
     {
-        if (res.result == noblesse.Result.tag.FAIL_BUY_SHOP_LIMIT)
+        if (res.result == noblesse.Result.tag.BUY_PACKAGE_ITEM_MAX)
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_886"));
         }
-        else if (res.result == noblesse.Result.tag.FAIL_BUY_SHOP_HAVE_NOT_FREE_COUNT)
+        else if (res.result == noblesse.Result.tag.FREE_TIME_ERROR)
         {
             // 구매 할 수 없습니다.
             string msg = LanguageManager.GetText("UiText_887");
@@ -2062,7 +2062,7 @@ public class EventLobbyShop : WindowBase
     private void SendGetTodayRubyPackageList()
     {
         noblesse.Req req = new noblesse.Req();
-        req.protocol = noblesse.Protocol.name.PACKAGE_SHOP_LIST_REQ;
+        req.protocol = noblesse.Protocol.name.PACKAGE_SHOP_LIST;
 
         Singleton<NetworkManager>.Instance.Send(req, OnReciveGetTodayRubyPackageList);
     }
@@ -2088,7 +2088,7 @@ public class EventLobbyShop : WindowBase
     private void SendGetPackageTakeList()
     {
         noblesse.Req req = new noblesse.Req();
-        req.protocol = noblesse.Protocol.name.PACKAGE_SHOP_TAKE_LIST_REQ;
+        req.protocol = noblesse.Protocol.name.PACKAGE_TAKE_LIST;
 
         Singleton<NetworkManager>.Instance.Send(req, OnReciveGetPackageTakeList);
     }

@@ -51,7 +51,7 @@ public class OnGarmunBattleRecord : MonoBehaviour
     void SendGarmunBattleLog()
     {
         noblesse.Req req = new noblesse.Req();
-        req.protocol = noblesse.Protocol.name.PROTOCOL_GUILDBATTLELOG_REQ;
+        req.protocol = noblesse.Protocol.name.GUILD_BATTLE_LOG;
         Singleton<NetWork.NetworkManager>.Instance.Send(req, ReceiveGarmunBattleLog);
     }
 

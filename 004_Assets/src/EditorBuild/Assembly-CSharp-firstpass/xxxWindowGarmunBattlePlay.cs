@@ -460,7 +460,7 @@ public class OnGarmunBattlePlay : WindowBase
         m_btnBattlePlay.GetComponent<BoxCollider>().enabled = false;
 
         noblesse.Req sendPacket = new noblesse.Req();
-        sendPacket.protocol = noblesse.Protocol.name.PROTOCOL_GUILDBATTLEMEMBERCOMBATSTART_REQ;
+        sendPacket.protocol = noblesse.Protocol.name.GUILD_BATTLE_MEMBER_COMBAT_START;
         sendPacket.guild_battle_member_combat_start = new noblesse.Packet.GuildBattleMemberCombatStart.Req();
         sendPacket.guild_battle_member_combat_start.event_info = new noblesse.Common.EventQuestAction();
         List<noblesse.Common.EventQuestAction.UpdateAction> list_update = Singleton<EventQuestManager>.Instance.GetEventQuestClearList(NobDefine.Quest_ActionType.QUEST_TYPE_GUILD_WAR);
@@ -508,19 +508,19 @@ public class OnGarmunBattlePlay : WindowBase
         {
             m_btnBattlePlay.GetComponent<BoxCollider>().enabled = true;
 
-            if(noblesse.Result.tag.NOT_GUILD_WAR_PERIOD == res.result)
+            if(noblesse.Result.tag.GUILD_CONTENTS_TIME_ERROR == res.result)
             {
                 CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_541"));
             }
-            else if (noblesse.Result.tag.ENEMY_MIS_MATCH == res.result)
+            else if (noblesse.Result.tag.INVALID_GUILD_BATTLE_TARGET_UID == res.result)
             {
                 CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_542"));
             }
-            else if(noblesse.Result.tag.ALREADY_CONQUEST_AREA == res.result)
+            else if(noblesse.Result.tag.GUILD_BATTLE_TARGET_HP_ZERO == res.result)
             {
                 CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_543"));
             }
-            else if(noblesse.Result.tag.NOT_ENTRY_GUIILD == res.result)
+            else if(noblesse.Result.tag.INVALID_GUILD_BATTLE_TEAM == res.result)
             {
                 CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_544"));
             }

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using CodeStage.AntiCheat.ObscuredTypes;
-using noblesse.Common;
+using static noblesse.Common;
 
 public class DungeonManager : MonoBehaviour
 {
@@ -232,7 +232,7 @@ public class DungeonManager : MonoBehaviour
     private void CallClearStageList()
     {
         noblesse.Req req = new noblesse.Req();
-        req.protocol = noblesse.Protocol.name.stage_clear_list;
+        req.protocol = noblesse.Protocol.name.CLEAR_STAGE_LIST;
         req.clear_stage_list = new noblesse.Packet.ClearStageList.Req();
         req.clear_stage_list.stage_type = 1;
         req.clear_stage_list.act = Singleton<WorldData>.Instance.m_playerData.m_StageData.CurStoryActPage;
@@ -555,7 +555,7 @@ public class DungeonManager : MonoBehaviour
     protected void SendUseFriend(int friendUID)
     {
         noblesse.Req req = new noblesse.Req();
-        req.protocol = noblesse.Protocol.name.use_friend_summon;
+        req.protocol = noblesse.Protocol.name.USE_FRIEND_SUMMON;
 
         req.use_friend_summon = new noblesse.Packet.UseFriendSummon.Req();
         req.use_friend_summon.event_info = new noblesse.Common.EventQuestAction();
@@ -589,8 +589,8 @@ public class DungeonManager : MonoBehaviour
     {
         switch (res.result)
         {
-            case noblesse.Result.tag.FRIEND_HELP_USE_NOT_FOUND:
-            case noblesse.Result.tag.FRIEND_HELP_USE_ALREADY_USED:
+            case noblesse.Result.tag.FIND_FRIEND_FAIL:
+            case noblesse.Result.tag.FRIEND_SUMMON_TIME_ERROR:
                 CommonMsgBox.ShowToastMessage("error : " + res.result);
                 break;
         }
@@ -3009,9 +3009,9 @@ public class DungeonManager : MonoBehaviour
     {
         switch(res.result)
         {
-            case noblesse.Result.tag.WORLD_TODAY_DUNGEON_ALREADY:
-            case noblesse.Result.tag.WORLD_BOSS_MODE_CLOSE:
-            case noblesse.Result.tag.AREA_WAR_NOT_THIS_TEAM:
+            case noblesse.Result.tag.WORLDBOSS_ALREADY_CLEARED:
+            case noblesse.Result.tag.WORLDBOSS_REWARD_TIME:
+            case noblesse.Result.tag.INVALID_POWER_WARFARE_UID:
                 CommonMsgBox.ShowToastMessage("error : " + res.result);
                 break;
             default:
@@ -3027,25 +3027,25 @@ public class DungeonManager : MonoBehaviour
         string msgKey = string.Empty;
         switch (res.result)
         {
-            case noblesse.Result.tag.TOO_LONG_GAME_TIME:
-            case noblesse.Result.tag.WORLD_TODAY_DUNGEON_ALREADY:
+            case noblesse.Result.tag.WORLDBOSS_TIME_OVER:
+            case noblesse.Result.tag.WORLDBOSS_ALREADY_CLEARED:
                 Singleton<NetWork.NetworkManager>.Instance.OnHandleNetworkError(res);
                 return;
 
-            case noblesse.Result.tag.WORLD_BOSS_MODE_FINISHED:
+            case noblesse.Result.tag.WORLDBOSS_CLEAR:
                 msgKey = "UiText_118";
                 break;
 
-            case noblesse.Result.tag.WORLD_BOSS_MODE_DMG_CHEAT:
+            case noblesse.Result.tag.WORLDBOSS_RECORD_ITEM_INVALID:
                 msgKey = "UiText_119";
                 break;
 
-            case noblesse.Result.tag.WORLD_BOSS_MODE_HP_CHEAT:
+            case noblesse.Result.tag.WORLDBOSS_INFO_ITEM_INVALID:
                 msgKey = "UiText_120";
                 break;
 
-            case noblesse.Result.tag.AREA_WAR_NOT_FOUND:
-            case noblesse.Result.tag.AREA_WAR_CLOSED:
+            case noblesse.Result.tag.INVALID_POWER_WARFARE_ZONE_DATA:
+            case noblesse.Result.tag.INVALID_POWER_WARFARE_TIME:
                 msgKey = "AreaWarToast_06";
                 break;
             default:

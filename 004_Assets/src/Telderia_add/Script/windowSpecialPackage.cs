@@ -60,7 +60,7 @@ public class SpecialAttend : SpecialPackageViewBase
 
     void OnReciveRewardSpecialAttend(noblesse.Ack res)
     {
-        if (res.result == noblesse.Result.SUCCESS)
+        if (res.result == noblesse.Result.tag.SUCCESS)
         {
             WorldData.Instance.m_playerData.SetAttendInfo(noblesse.Define.AttendType.SPECIAL_ATTEND, res.event_login_attend.attend_cnt, true);
 
@@ -77,7 +77,7 @@ public class SpecialAttend : SpecialPackageViewBase
         else
         {
             //방어코드
-            if (res.result == noblesse.Result.NOT_ENOUGH_TIME || res.result == noblesse.Result.SECRETSHOP_ON_SERVER_ERROR)
+            if (res.result == noblesse.Result.tag.SHOP_HOT_DEAL_DAY_ERROR || res.result == noblesse.Result.tag.SHOP_HOT_DEAL_DAY_ERROR)
             {
                 CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_775"));
                 return;

@@ -131,7 +131,7 @@ public class AchieveRewardData : MonoBehaviour
 	private void OnClickReward()
 	{
 		Req req = new Req();
-		req.protocol = Protocol.name.PTCL_EVENT_QUEST_REWARD;
+		req.protocol = Protocol.name.EVENT_QUEST_REWARD;
 		Packet.EventQuestReward.Req eventQuestReward = new Packet.EventQuestReward.Req();
 		req.event_quest_reward = eventQuestReward;
 		req.event_quest_reward.quest_type = m_eventQuestInfo.event_type;
@@ -156,15 +156,15 @@ public class AchieveRewardData : MonoBehaviour
 				windowNoblessEvent.Instance.m_EventAchieveQuest.UpdateUI(1);
 			}
 		}
-		else if (res.result == Result.tag.EVENT_QUEST_IS_NOT_END)
+		else if (res.result == Result.tag.QUEST_ACTION_LACK)
 		{
 			CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_185"));
 		}
-		else if (res.result == Result.tag.ACHIEVE_ALREADY_REWARDED)
+		else if (res.result == Result.tag.DUPLICATION_REWARD)
 		{
 			CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_186"));
 		}
-		else if (res.result == Result.tag.MAX_INVENTORY_COUNT)
+		else if (res.result == Result.tag.INVEN_MAX)
 		{
 			CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_187"));
 		}

@@ -70,7 +70,7 @@ public class ActionPointRewardData : MonoBehaviour
 	public void OnClickRewardReceive()
 	{
 		Req req = new Req();
-		req.protocol = Protocol.name.PTCL_QUEST_REWARD;
+		req.protocol = Protocol.name.QUEST_REWARD;
 		Packet.QuestReward.Req questReward = new Packet.QuestReward.Req();
 		req.quest_reward = questReward;
 		req.quest_reward.quest_id = TableData.tableIndex;
@@ -89,11 +89,11 @@ public class ActionPointRewardData : MonoBehaviour
 			m_eventActionPoint.UpdateUI();
 			CompleteScale();
 		}
-		else if (res.result == Result.tag.ACHIEVE_ALREADY_REWARDED)
+		else if (res.result == Result.tag.DUPLICATION_REWARD)
 		{
 			CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_186"));
 		}
-		else if (res.result == Result.tag.ACHIEVE_IS_NOT_END)
+		else if (res.result == Result.tag.FREE_TIME_ERROR)
 		{
 			CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_191"));
 		}

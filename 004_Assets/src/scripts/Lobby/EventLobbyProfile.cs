@@ -334,7 +334,7 @@ public class EventLobbyProfile : WindowBase {
 		}
 		
 		noblesse.Req req = new noblesse.Req();
-		req.protocol = noblesse.Protocol.name.REQ_PROFILE_MEMO_CHANGE;
+		req.protocol = noblesse.Protocol.name.PROFILE_MEMO;
 		req.profile_memo = new noblesse.Packet.ProfileMemo.Req();
 		req.profile_memo.memo = m_inputIntroduce.value;
 		
@@ -424,7 +424,7 @@ public class EventLobbyProfile : WindowBase {
 	void StartChangeNickName()
 	{
 		noblesse.Req req = new noblesse.Req();
-		req.protocol = noblesse.Protocol.name.REQ_CHANGE_NICK_NAME;
+		req.protocol = noblesse.Protocol.name.CHANGE_NICK_NAME;
 		
 		req.change_nick_name = new noblesse.Packet.ChangeNickName.Req();
 		req.change_nick_name.change_nickname = InputNickName;
@@ -460,7 +460,7 @@ public class EventLobbyProfile : WindowBase {
 	
 	void OnChangeNickNameFailed(noblesse.Ack res)
 	{
-		if (res.result == noblesse.Result.tag.FAIL_ALREADY_EXIST_NICK_NAME)
+		if (res.result == noblesse.Result.tag.EXIST_NICKNAME_TOKEN)
 		{
 			m_overlap_flag = false;
 			string text = string.Format(LanguageManager.GetText("00177"), InputNickName);

@@ -67,7 +67,7 @@ public class GarmunRanking : MonoBehaviour {
 	private void StartRequestGarmunList()
 	{
 		noblesse.Req request = new noblesse.Req();
-		request.protocol = noblesse.Protocol.name.guild_list;
+		request.protocol = noblesse.Protocol.name.GUILD_LIST;
 		request.guild_list = new noblesse.Packet.GuildList.Req();
 		request.guild_list.list_type = 1; // 미리 정의된 갯수만큼만
 		Singleton<NetWork.NetworkManager>.Instance.Send(request, ReceiveGarmunList, null, false);
@@ -75,7 +75,7 @@ public class GarmunRanking : MonoBehaviour {
 
 	private void ReceiveGarmunList(noblesse.Ack res)
 	{
-		if(res.result == noblesse.Result.tag.NONE)
+		if(res.result == noblesse.Result.tag.SUCCESS)
 		{
 			//성공
 

@@ -80,7 +80,7 @@ public class GarmunWaitMemberData : MonoBehaviour
 	private void SendGarmunAccept()
 	{
 		noblesse.Req request = new noblesse.Req();
-		request.protocol = noblesse.Protocol.name.REQ_GUILD_ACCEPT;
+		request.protocol = noblesse.Protocol.name.GUILD_ACCEPT;
 		request.guild_accept = new noblesse.Packet.GuildAccept.Req();
 		request.guild_accept.member_uid = m_GarmunMemberData.dbIndex;
 		Singleton<NetWork.NetworkManager>.Instance.Send(request, OnGarmunAccept, OnGarmunAccept, true);
@@ -88,7 +88,7 @@ public class GarmunWaitMemberData : MonoBehaviour
 	
 	private void OnGarmunAccept(noblesse.Ack res)
 	{
-		if (res.result == noblesse.Result.tag.NONE) //성공
+		if (res.result == noblesse.Result.tag.SUCCESS) //성공
 		{
 			Singleton<WorldData>.Instance.m_playerData.m_powerWarfareData.m_powerWarfareType = (noblesse.Define.PowerWarfareType)res.guild_accept.power_warfare_uid;
 			
@@ -102,17 +102,17 @@ public class GarmunWaitMemberData : MonoBehaviour
 			GarmunMemberInformation.instance.Draw();
 
 		}
-		else if (res.result == noblesse.Result.tag.E_GUILD_NOT_AUTHORITY_ACCEPT)
+		else if (res.result == noblesse.Result.tag.GUILD_GRADE_ERROR)
 		{
 			// 단원을 승인할 권한이 없습니다.
 			CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_502"));
 		}
-		else if (res.result == noblesse.Result.tag.E_GUILD_JOININFO_NOT_FIND)
+		else if (res.result == noblesse.Result.tag.JOIN_GUILD_INVALID)
 		{
 			//가입신청정보가 없습니다.
 			CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_503"));
 		}
-		else if (res.result == noblesse.Result.tag.E_GUILD_ALLREADY_MAX_MEMBER)
+		else if (res.result == noblesse.Result.tag.GUILD_MEMBER_MAX)
 		{
 			//단원 수가 가득차서 가입이 불가합니다.	
 			Singleton<WorldData>.Instance.m_playerData.m_guildData.RemoveGarmunMember(m_GarmunMemberData.dbIndex);
@@ -120,12 +120,12 @@ public class GarmunWaitMemberData : MonoBehaviour
 			GarmunApprove.Instance.Draw();
 			CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_504"));
 		}
-		else if (res.result == noblesse.Result.tag.E_GUILD_NOT_FIND)
+		else if (res.result == noblesse.Result.tag.INVALID_GUILD_INFO)
 		{
 			//길드가 존재하지 않습니다.
 			CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_505"));
 		}
-		else if (res.result == noblesse.Result.tag.E_GUILD_USER_ALLREADY_JOIN)
+		else if (res.result == noblesse.Result.tag.GUILD_JOIN_MEMBER)
 		{
 			//해당 유저가 다른 길드에 이미 가입되어있습니다.
 			Singleton<WorldData>.Instance.m_playerData.m_guildData.RemoveGarmunMember(m_GarmunMemberData.dbIndex);
@@ -143,7 +143,7 @@ public class GarmunWaitMemberData : MonoBehaviour
 	private void SendGarmunReject()
 	{
 		noblesse.Req request = new noblesse.Req();
-		request.protocol = noblesse.Protocol.name.REQ_GUILD_MEMBER_KICK;
+		request.protocol = noblesse.Protocol.name.GUILD_MEMBER_KICK;
 		request.guild_member_kick = new noblesse.Packet.GuildMemberKick.Req();
 		request.guild_member_kick.kick_type = 2; //승인 거부;
 		request.guild_member_kick.member_uid = m_GarmunMemberData.dbIndex;
@@ -152,13 +152,13 @@ public class GarmunWaitMemberData : MonoBehaviour
 	
 	private void OnGarmunReject(noblesse.Ack res)
 	{
-		if (res.result == noblesse.Result.tag.NONE) //성공
+		if (res.result == noblesse.Result.tag.SUCCESS) //성공
 		{
 			Singleton<WorldData>.Instance.m_playerData.m_guildData.RemoveGarmunMember(m_GarmunMemberData.dbIndex);
 			reset();
 			GarmunApprove.Instance.Draw();
 		}		
-		else if (res.result == noblesse.Result.tag.E_GUILD_NOT_FIND)
+		else if (res.result == noblesse.Result.tag.INVALID_GUILD_INFO)
 		{
 			//길드가 존재하지 않습니다.
 			CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_505"));

@@ -3,7 +3,6 @@ using ProtoBuf;
 
 namespace noblesse {
 	// 일일던전(수당) 시작
-	[ProtoContract(Name="Packet")]
 	public partial class Packet : IExtensible {
 		[ProtoContract(Name="StartDailyDungeon")]
 		public partial class StartDailyDungeon : IExtensible {

@@ -4,7 +4,6 @@ using ProtoBuf;
 
 namespace noblesse {
 	// 일일던전(수당) 종료
-	[ProtoContract(Name="Packet")]
 	public partial class Packet : IExtensible {
 		[ProtoContract(Name="EndDailyDungeon")]
 		public partial class EndDailyDungeon : IExtensible {

@@ -4,7 +4,6 @@ using ProtoBuf;
 
 namespace noblesse {
 	// 장비 전체해제
-	[ProtoContract(Name="Packet")]
 	public partial class Packet : IExtensible {
 		[ProtoContract(Name="EquipItemAllRelease")]
 		public partial class EquipItemAllRelease : IExtensible {

@@ -2,7 +2,7 @@ using ProtoBuf;
 namespace noblesse
 {
 	[ProtoContract( Name = @"Define" )]
-	public class Define : IExtensible
+	public partial class Define : IExtensible
 	{
 		private IExtension extensionObject;
 		public Define()

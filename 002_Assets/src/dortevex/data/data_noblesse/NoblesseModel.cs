@@ -1,7 +1,11 @@
 namespace noblesse {
   public partial class Packet : global::ProtoBuf.IExtensible
   {
+    [global::ProtoBuf.ProtoContract(Name=@"GuildNewsList")]
     public partial class GuildNewsList : global::ProtoBuf.IExtensible {
+      private ProtoBuf.IExtension extensionObject;
+
+      ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing) { return ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
       [global::ProtoBuf.ProtoContract(Name=@"Ack")]
       public partial class Ack : global::ProtoBuf.IExtensible {
         private ProtoBuf.IExtension extensionObject;

@@ -11,9 +11,9 @@ namespace noblesse {
           set { _inven_type = value; }
         }
 
-        private readonly global::System.Collections.Generic.List<global::Common.ItemInfo> _item_list = new global::System.Collections.Generic.List<global::Common.ItemInfo>();
+        private readonly global::System.Collections.Generic.List<global::noblesse.Common.ItemInfo> _item_list = new global::System.Collections.Generic.List<global::noblesse.Common.ItemInfo>();
         [global::ProtoBuf.ProtoMember(2, Name=@"item_list", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public global::System.Collections.Generic.List<global::Common.ItemInfo> item_list {
+        public global::System.Collections.Generic.List<global::noblesse.Common.ItemInfo> item_list {
           get { return _item_list; }
         }
   
@@ -33,9 +33,9 @@ namespace noblesse {
       public partial class Ack : global::ProtoBuf.IExtensible {
         public Ack() {}
         
-        private readonly global::System.Collections.Generic.List<global::Common.HeroInfo> _hero_list = new global::System.Collections.Generic.List<global::Common.HeroInfo>();
+        private readonly global::System.Collections.Generic.List<global::noblesse.Common.HeroInfo> _hero_list = new global::System.Collections.Generic.List<global::noblesse.Common.HeroInfo>();
         [global::ProtoBuf.ProtoMember(1, Name=@"hero_list", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public global::System.Collections.Generic.List<global::Common.HeroInfo> hero_list {
+        public global::System.Collections.Generic.List<global::noblesse.Common.HeroInfo> hero_list {
           get { return _hero_list; }
         }
   
@@ -56,15 +56,15 @@ namespace noblesse {
       public partial class Ack : global::ProtoBuf.IExtensible {
         public Ack() {}
         
-        private readonly global::System.Collections.Generic.List<global::Common.ItemInfo> _item_list = new global::System.Collections.Generic.List<global::Common.ItemInfo>();
+        private readonly global::System.Collections.Generic.List<global::noblesse.Common.ItemInfo> _item_list = new global::System.Collections.Generic.List<global::noblesse.Common.ItemInfo>();
         [global::ProtoBuf.ProtoMember(1, Name=@"item_list", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public global::System.Collections.Generic.List<global::Common.ItemInfo> item_list {
+        public global::System.Collections.Generic.List<global::noblesse.Common.ItemInfo> item_list {
           get { return _item_list; }
         }
 
-        private readonly global::System.Collections.Generic.List<global::Common.ItemInfo> _pick_list = new global::System.Collections.Generic.List<global::Common.ItemInfo>();
+        private readonly global::System.Collections.Generic.List<global::noblesse.Common.ItemInfo> _pick_list = new global::System.Collections.Generic.List<global::noblesse.Common.ItemInfo>();
         [global::ProtoBuf.ProtoMember(2, Name=@"pick_list", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public global::System.Collections.Generic.List<global::Common.ItemInfo> pick_list {
+        public global::System.Collections.Generic.List<global::noblesse.Common.ItemInfo> pick_list {
           get { return _pick_list; }
         }
   
@@ -85,15 +85,15 @@ namespace noblesse {
       public partial class Ack : global::ProtoBuf.IExtensible {
         public Ack() {}
         
-        private readonly global::System.Collections.Generic.List<global::Common.ItemInfo> _item_list = new global::System.Collections.Generic.List<global::Common.ItemInfo>();
+        private readonly global::System.Collections.Generic.List<global::noblesse.Common.ItemInfo> _item_list = new global::System.Collections.Generic.List<global::noblesse.Common.ItemInfo>();
         [global::ProtoBuf.ProtoMember(1, Name=@"item_list", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public global::System.Collections.Generic.List<global::Common.ItemInfo> item_list {
+        public global::System.Collections.Generic.List<global::noblesse.Common.ItemInfo> item_list {
           get { return _item_list; }
         }
 
-        private readonly global::System.Collections.Generic.List<global::Common.ItemInfo> _pick_list = new global::System.Collections.Generic.List<global::Common.ItemInfo>();
+        private readonly global::System.Collections.Generic.List<global::noblesse.Common.ItemInfo> _pick_list = new global::System.Collections.Generic.List<global::noblesse.Common.ItemInfo>();
         [global::ProtoBuf.ProtoMember(2, Name=@"pick_list", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public global::System.Collections.Generic.List<global::Common.ItemInfo> pick_list {
+        public global::System.Collections.Generic.List<global::noblesse.Common.ItemInfo> pick_list {
           get { return _pick_list; }
         }
   
@@ -114,9 +114,9 @@ namespace noblesse {
       public partial class Ack : global::ProtoBuf.IExtensible {
         public Ack() {}
         
-        private readonly global::System.Collections.Generic.List<global::Common.PlayerskillInfo> _list = new global::System.Collections.Generic.List<global::Common.PlayerskillInfo>();
+        private readonly global::System.Collections.Generic.List<global::noblesse.Common.PlayerskillInfo> _list = new global::System.Collections.Generic.List<global::noblesse.Common.PlayerskillInfo>();
         [global::ProtoBuf.ProtoMember(1, Name=@"list", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public global::System.Collections.Generic.List<global::Common.PlayerskillInfo> list {
+        public global::System.Collections.Generic.List<global::noblesse.Common.PlayerskillInfo> list {
           get { return _list; }
         }
   
@@ -137,21 +137,21 @@ namespace noblesse {
       public partial class Ack : global::ProtoBuf.IExtensible {
         public Ack() {}
         
-        private readonly global::System.Collections.Generic.List<global::Common.MyTeamInfo> _TeamInfo = new global::System.Collections.Generic.List<global::Common.MyTeamInfo>();
+        private readonly global::System.Collections.Generic.List<global::noblesse.Common.MyTeamInfo> _TeamInfo = new global::System.Collections.Generic.List<global::noblesse.Common.MyTeamInfo>();
         [global::ProtoBuf.ProtoMember(1, Name=@"TeamInfo", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public global::System.Collections.Generic.List<global::Common.MyTeamInfo> TeamInfo {
+        public global::System.Collections.Generic.List<global::noblesse.Common.MyTeamInfo> TeamInfo {
           get { return _TeamInfo; }
         }
 
-        private readonly global::System.Collections.Generic.List<global::Common.UniqueTeamInfo> _spare_team_info = new global::System.Collections.Generic.List<global::Common.UniqueTeamInfo>();
+        private readonly global::System.Collections.Generic.List<global::noblesse.Common.UniqueTeamInfo> _spare_team_info = new global::System.Collections.Generic.List<global::noblesse.Common.UniqueTeamInfo>();
         [global::ProtoBuf.ProtoMember(2, Name=@"spare_team_info", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public global::System.Collections.Generic.List<global::Common.UniqueTeamInfo> spare_team_info {
+        public global::System.Collections.Generic.List<global::noblesse.Common.UniqueTeamInfo> spare_team_info {
           get { return _spare_team_info; }
         }
 
-        private readonly global::System.Collections.Generic.List<global::Common.UniqueTeamInfo> _denied_team_info = new global::System.Collections.Generic.List<global::Common.UniqueTeamInfo>();
+        private readonly global::System.Collections.Generic.List<global::noblesse.Common.UniqueTeamInfo> _denied_team_info = new global::System.Collections.Generic.List<global::noblesse.Common.UniqueTeamInfo>();
         [global::ProtoBuf.ProtoMember(3, Name=@"denied_team_info", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public global::System.Collections.Generic.List<global::Common.UniqueTeamInfo> denied_team_info {
+        public global::System.Collections.Generic.List<global::noblesse.Common.UniqueTeamInfo> denied_team_info {
           get { return _denied_team_info; }
         }
   
@@ -172,9 +172,9 @@ namespace noblesse {
       public partial class Req : global::ProtoBuf.IExtensible {
         public Req() {}
         
-        private global::Define.TeamSettingType _type;
+        private global::noblesse.Define.TeamSettingType _type;
         [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"type", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public global::Define.TeamSettingType type {
+        public global::noblesse.Define.TeamSettingType type {
           get { return _type; }
           set { _type = value; }
         }
@@ -235,9 +235,9 @@ namespace noblesse {
       public partial class Ack : global::ProtoBuf.IExtensible {
         public Ack() {}
         
-        private global::Define.TeamSettingType _type;
+        private global::noblesse.Define.TeamSettingType _type;
         [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"type", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public global::Define.TeamSettingType type {
+        public global::noblesse.Define.TeamSettingType type {
           get { return _type; }
           set { _type = value; }
         }
@@ -337,9 +337,9 @@ namespace noblesse {
           set { _act = value; }
         }
 
-        private readonly global::System.Collections.Generic.List<global::Common.StageInfo> _stage_list = new global::System.Collections.Generic.List<global::Common.StageInfo>();
+        private readonly global::System.Collections.Generic.List<global::noblesse.Common.StageInfo> _stage_list = new global::System.Collections.Generic.List<global::noblesse.Common.StageInfo>();
         [global::ProtoBuf.ProtoMember(3, Name=@"stage_list", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public global::System.Collections.Generic.List<global::Common.StageInfo> stage_list {
+        public global::System.Collections.Generic.List<global::noblesse.Common.StageInfo> stage_list {
           get { return _stage_list; }
         }
 
@@ -469,9 +469,9 @@ namespace noblesse {
           set { _star_cnt = value; }
         }
 
-        private global::Common.EventQuestAction _event_info;
+        private global::noblesse.Common.EventQuestAction _event_info;
         [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"event_info", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public global::Common.EventQuestAction event_info {
+        public global::noblesse.Common.EventQuestAction event_info {
           get { return _event_info; }
           set { _event_info = value; }
         }
@@ -506,9 +506,9 @@ namespace noblesse {
           set { _act_exp = value; }
         }
 
-        private readonly global::System.Collections.Generic.List<global::Common.HeroExpInfo> _hero_exp_list = new global::System.Collections.Generic.List<global::Common.HeroExpInfo>();
+        private readonly global::System.Collections.Generic.List<global::noblesse.Common.HeroExpInfo> _hero_exp_list = new global::System.Collections.Generic.List<global::noblesse.Common.HeroExpInfo>();
         [global::ProtoBuf.ProtoMember(4, Name=@"hero_exp_list", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public global::System.Collections.Generic.List<global::Common.HeroExpInfo> hero_exp_list {
+        public global::System.Collections.Generic.List<global::noblesse.Common.HeroExpInfo> hero_exp_list {
           get { return _hero_exp_list; }
         }
 
@@ -520,9 +520,9 @@ namespace noblesse {
           set { _total_energy = value; }
         }
 
-        private readonly global::System.Collections.Generic.List<global::Common.ItemInfo> _reward_list = new global::System.Collections.Generic.List<global::Common.ItemInfo>();
+        private readonly global::System.Collections.Generic.List<global::noblesse.Common.ItemInfo> _reward_list = new global::System.Collections.Generic.List<global::noblesse.Common.ItemInfo>();
         [global::ProtoBuf.ProtoMember(6, Name=@"reward_list", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public global::System.Collections.Generic.List<global::Common.ItemInfo> reward_list {
+        public global::System.Collections.Generic.List<global::noblesse.Common.ItemInfo> reward_list {
           get { return _reward_list; }
         }
 

@@ -1,4 +1,4 @@
-using noblesse.Common;
+using static noblesse.Common;
 using ProtoBuf.Meta;
 using System;
 using System.Collections.Generic;

@@ -28,35 +28,35 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
 			global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::noblesse.Packet.TeamSetting.Ack), obj.GetType());
 		}
 		global::noblesse.Define.TeamSettingType typeValue = obj.type;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 		switch (typeValue)
 		{
-			case global::noblesse.Define.TeamSettingType.Move:
+			case global::noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_NONE:
 			{
 				global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 				break;
 			}
-			case global::noblesse.Define.TeamSettingType.Change:
+			case global::noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_ADD:
 			{
 				global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 				break;
 			}
-			case global::noblesse.Define.TeamSettingType.Swap:
+			case global::noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_DEL:
 			{
 				global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 				break;
 			}
-			case global::noblesse.Define.TeamSettingType.MoveToNext:
+			case global::noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_CHANGE:
 			{
 				global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 				break;
 			}
-			case global::noblesse.Define.TeamSettingType.ChangeToNext:
+			case global::noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_LEADER_SELECT:
 			{
 				global::ProtoBuf.ProtoWriter.WriteInt32(4, writer);
 				break;
 			}
-			case global::noblesse.Define.TeamSettingType.LargeMove:
+			case global::noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_TEAM_CHANGE:
 			{
 				global::ProtoBuf.ProtoWriter.WriteInt32(5, writer);
 				break;
@@ -68,30 +68,30 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
 			}
 		}
 		int team_idx = obj.team_idx;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteInt32(team_idx, writer);
 		int target_slot = obj.target_slot;
 		if (target_slot != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt32(target_slot, writer);
 		}
 		int move_slot = obj.move_slot;
 		if (move_slot != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt32(move_slot, writer);
 		}
 		int hero_uid = obj.hero_uid;
 		if (hero_uid != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt32(hero_uid, writer);
 		}
 		int target_team_idx = obj.target_team_idx;
 		if (target_team_idx != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt32(target_team_idx, writer);
 		}
 		global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
@@ -115,34 +115,34 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
 					int value = reader.ReadInt32();
 					switch (value)
 					{
-						case ((int)global::noblesse.Define.TeamSettingType.Move):
+						case ((int)global::noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_NONE):
 						{
-							typeValue = global::noblesse.Define.TeamSettingType.Move;
+							typeValue = global::noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_NONE;
 							break;
 						}
-						case ((int)global::noblesse.Define.TeamSettingType.Change):
+						case ((int)global::noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_ADD):
 						{
-							typeValue = global::noblesse.Define.TeamSettingType.Change;
+							typeValue = global::noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_ADD;
 							break;
 						}
-						case ((int)global::noblesse.Define.TeamSettingType.Swap):
+						case ((int)global::noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_DEL):
 						{
-							typeValue = global::noblesse.Define.TeamSettingType.Swap;
+							typeValue = global::noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_DEL;
 							break;
 						}
-						case ((int)global::noblesse.Define.TeamSettingType.MoveToNext):
+						case ((int)global::noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_CHANGE):
 						{
-							typeValue = global::noblesse.Define.TeamSettingType.MoveToNext;
+							typeValue = global::noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_CHANGE;
 							break;
 						}
-						case ((int)global::noblesse.Define.TeamSettingType.ChangeToNext):
+						case ((int)global::noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_LEADER_SELECT):
 						{
-							typeValue = global::noblesse.Define.TeamSettingType.ChangeToNext;
+							typeValue = global::noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_LEADER_SELECT;
 							break;
 						}
-						case ((int)global::noblesse.Define.TeamSettingType.LargeMove):
+						case ((int)global::noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_TEAM_CHANGE):
 						{
-							typeValue = global::noblesse.Define.TeamSettingType.LargeMove;
+							typeValue = global::noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_TEAM_CHANGE;
 							break;
 						}
 						default:
@@ -242,35 +242,35 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
 			global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::noblesse.Packet.TeamSetting.Req), obj.GetType());
 		}
 		global::noblesse.Define.TeamSettingType typeValue = obj.type;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 		switch (typeValue)
 		{
-			case global::noblesse.Define.TeamSettingType.Move:
+			case global::noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_NONE:
 			{
 				global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 				break;
 			}
-			case global::noblesse.Define.TeamSettingType.Change:
+			case global::noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_ADD:
 			{
 				global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 				break;
 			}
-			case global::noblesse.Define.TeamSettingType.Swap:
+			case global::noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_DEL:
 			{
 				global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 				break;
 			}
-			case global::noblesse.Define.TeamSettingType.MoveToNext:
+			case global::noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_CHANGE:
 			{
 				global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 				break;
 			}
-			case global::noblesse.Define.TeamSettingType.ChangeToNext:
+			case global::noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_LEADER_SELECT:
 			{
 				global::ProtoBuf.ProtoWriter.WriteInt32(4, writer);
 				break;
 			}
-			case global::noblesse.Define.TeamSettingType.LargeMove:
+			case global::noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_TEAM_CHANGE:
 			{
 				global::ProtoBuf.ProtoWriter.WriteInt32(5, writer);
 				break;
@@ -282,36 +282,36 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
 			}
 		}
 		int team_idx = obj.team_idx;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteInt32(team_idx, writer);
 		int target_slot = obj.target_slot;
 		if (target_slot != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt32(target_slot, writer);
 		}
 		int move_slot = obj.move_slot;
 		if (move_slot != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt32(move_slot, writer);
 		}
 		int hero_uid = obj.hero_uid;
 		if (hero_uid != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt32(hero_uid, writer);
 		}
 		int team_power = obj.team_power;
 		if (team_power != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt32(team_power, writer);
 		}
 		int target_team_idx = obj.target_team_idx;
 		if (target_team_idx != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt32(target_team_idx, writer);
 		}
 		global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
@@ -335,34 +335,34 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
 					int value = reader.ReadInt32();
 					switch (value)
 					{
-						case ((int)global::noblesse.Define.TeamSettingType.Move):
+						case ((int)global::noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_NONE):
 						{
-							typeValue = global::noblesse.Define.TeamSettingType.Move;
+							typeValue = global::noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_NONE;
 							break;
 						}
-						case ((int)global::noblesse.Define.TeamSettingType.Change):
+						case ((int)global::noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_ADD):
 						{
-							typeValue = global::noblesse.Define.TeamSettingType.Change;
+							typeValue = global::noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_ADD;
 							break;
 						}
-						case ((int)global::noblesse.Define.TeamSettingType.Swap):
+						case ((int)global::noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_DEL):
 						{
-							typeValue = global::noblesse.Define.TeamSettingType.Swap;
+							typeValue = global::noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_DEL;
 							break;
 						}
-						case ((int)global::noblesse.Define.TeamSettingType.MoveToNext):
+						case ((int)global::noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_CHANGE):
 						{
-							typeValue = global::noblesse.Define.TeamSettingType.MoveToNext;
+							typeValue = global::noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_CHANGE;
 							break;
 						}
-						case ((int)global::noblesse.Define.TeamSettingType.ChangeToNext):
+						case ((int)global::noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_LEADER_SELECT):
 						{
-							typeValue = global::noblesse.Define.TeamSettingType.ChangeToNext;
+							typeValue = global::noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_LEADER_SELECT;
 							break;
 						}
-						case ((int)global::noblesse.Define.TeamSettingType.LargeMove):
+						case ((int)global::noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_TEAM_CHANGE):
 						{
-							typeValue = global::noblesse.Define.TeamSettingType.LargeMove;
+							typeValue = global::noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_TEAM_CHANGE;
 							break;
 						}
 						default:
@@ -503,16 +503,16 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
 			global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::noblesse.Packet.TranscendingLimits.Ack), obj.GetType());
 		}
 		int character_uid = obj.character_uid;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteInt32(character_uid, writer);
 		int transcend_level = obj.transcend_level;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteInt32(transcend_level, writer);
 		ulong used_money = obj.used_money;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteUInt64(used_money, writer);
 		int used_soul_fragment = obj.used_soul_fragment;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteInt32(used_soul_fragment, writer);
 		global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
 	}
@@ -599,7 +599,7 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
 			global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::noblesse.Packet.TranscendingLimits.Req), obj.GetType());
 		}
 		int character_uid = obj.character_uid;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteInt32(character_uid, writer);
 		global::noblesse.Common.EventQuestAction event_info = obj.event_info;
 		if (event_info != null)
@@ -703,13 +703,13 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
 			global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::noblesse.Packet.TutorialStageEnd.Ack), obj.GetType());
 		}
 		int stage_id = obj.stage_id;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteInt32(stage_id, writer);
 		int act_level = obj.act_level;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteInt32(act_level, writer);
 		int act_exp = obj.act_exp;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteInt32(act_exp, writer);
 		System.Collections.Generic.List<global::noblesse.Common.HeroExpInfo> hero_exp_list = obj.hero_exp_list;
 		if (hero_exp_list != null)
@@ -725,7 +725,7 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
 		int total_energy = obj.total_energy;
 		if (total_energy != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt32(total_energy, writer);
 		}
 		System.Collections.Generic.List<global::noblesse.Common.ItemInfo> reward_list = obj.reward_list;
@@ -740,10 +740,10 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
 			}
 		}
 		int total_act_exp = obj.total_act_exp;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteInt32(total_act_exp, writer);
 		int total_hero_exp = obj.total_hero_exp;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteInt32(total_hero_exp, writer);
 		global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
 	}

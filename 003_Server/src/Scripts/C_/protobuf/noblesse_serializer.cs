@@ -1,10 +1,8 @@
 using ProtoBuf;
 using ProtoBuf.Meta;
-namespace noblesse
-{
     public sealed partial class noblesse_serializer : ProtoBuf.Meta.TypeModel
     {
-        protected internal override void Serialize(int key, object value, ProtoBuf.ProtoWriter dest)
+        protected override void Serialize(int key, object value, ProtoBuf.ProtoWriter dest)
         { 
             switch(key)
             {
@@ -1166,4 +1164,3 @@ namespace noblesse
 	   }
 	}
     }
-}

@@ -2,8 +2,6 @@
 
 using System.Collections.Generic;
 
-namespace noblesse
-{
     public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeModel
     {
         private static global::noblesse.Packet.RewardPackageItem.Ack Read(global::noblesse.Packet.RewardPackageItem.Ack obj, global::ProtoBuf.ProtoReader source)
@@ -749,6 +747,5 @@ namespace noblesse
             return obj;
         }
     }
-}
 
 #pragma warning restore CS1591

@@ -1,6 +1,6 @@
 public sealed partial class noblesse_serializer : ProtoBuf.Meta.TypeModel
 {
-    protected internal override object Deserialize(int key, object value, ProtoBuf.ProtoReader source)
+    protected override object Deserialize(int key, object value, ProtoBuf.ProtoReader source)
     {
         switch (key)
         {

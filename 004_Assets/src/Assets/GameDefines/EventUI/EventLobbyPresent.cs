@@ -243,14 +243,14 @@ public class EventLobbyPresent : WindowBase
         {
             IsRefresh = false;
             noblesse.Req sendData = new noblesse.Req();
-            sendData.protocol = noblesse.Protocol.name.PROTOCOLCODE_GET_POST_LIST;
+            sendData.protocol = noblesse.Protocol.name.GET_POST_LIST;
             Singleton<NetWork.NetworkManager>.Instance.Send(sendData, OnGetPostList);
         }
         else
         {
 			if(Singleton<WorldData>.Instance.m_playerData.CheckUpdate.post_update) {
 				noblesse.Req sendData = new noblesse.Req();
-				sendData.protocol = noblesse.Protocol.name.PROTOCOLCODE_GET_POST_LIST;
+				sendData.protocol = noblesse.Protocol.name.GET_POST_LIST;
 				Singleton<NetWork.NetworkManager>.Instance.Send(sendData, OnGetPostList);
 			}
         }
@@ -487,7 +487,7 @@ public class EventLobbyPresent : WindowBase
         }
 
         noblesse.Req sendData = new noblesse.Req();
-        sendData.protocol = noblesse.Protocol.name.PROTOCOLCODE_GET_POST_ITEM;
+        sendData.protocol = noblesse.Protocol.name.GET_POST_ITEM;
         sendData.get_post_item = new noblesse.Packet.GetPostItem.Req();
 
         noblesse.Define.GetPostType type;
@@ -599,7 +599,7 @@ public class EventLobbyPresent : WindowBase
         if (Singleton<WorldData>.Instance.m_playerData.IsPresentRefresh == true)
         {
             noblesse.Req sendData = new noblesse.Req();
-            sendData.protocol = noblesse.Protocol.name.PROTOCOLCODE_PUSH_ITEM_REWARD;
+            sendData.protocol = noblesse.Protocol.name.PUSH_ITEM_REWARD;
             
             Singleton<NetWork.NetworkManager>.Instance.Send(sendData, ReceivePushItemReward,ReceivePushItemReward,true);
         }

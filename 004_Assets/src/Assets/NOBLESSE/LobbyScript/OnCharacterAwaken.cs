@@ -1,7 +1,7 @@
 using noblesse;
 using UnityEngine;
 using System;
-using Protocol;
+using static noblesse.Protocol;
 using System.Collections.Generic;
 using NetWork;
 
@@ -239,7 +239,7 @@ public class OnCharacterAwaken : MonoBehaviour
     void StartAwaken()
     {
         noblesse.Req wake = new noblesse.Req();
-        wake.protocol = Protocol.name.HERO_WAKE_REQ;
+        wake.protocol = Protocol.name.HERO_WAKE;
         wake.hero_wake = new noblesse.Packet.HeroWake.Req();
         wake.hero_wake.hero_uid = AwakenIndex;
         wake.hero_wake.select_id = SelectAwakenIndex;
@@ -302,37 +302,37 @@ public class OnCharacterAwaken : MonoBehaviour
             m_lbAwakenStone.text = "0";
             EventLobbyCharacter.Instance.CharacterData = Singleton<WorldData>.Instance.m_playerData.GetCharByDataIndex(AwakenIndex);
         }
-        else if (res.result == noblesse.Result.tag.LOBBY_NOT_ENOUGH_SKILL_ENCHANT_HERO_WAKE)
+        else if (res.result == noblesse.Result.tag.ENCHANT_ERROR)
         {
             // 캐릭터 각성을 위해서는 모든 스킬 강화가 필요합니다.
             CommonMsgBox.ShowToastMessageByStringKey("00200");
             return;
         }
-        else if (res.result == noblesse.Result.tag.LOBBY_NOT_AROUSAL_STONE)
+        else if (res.result == noblesse.Result.tag.ITEM_COUNT_LACK)
         {
             // 각성에 필요한 [문양석]이 부족합니다.
             CommonMsgBox.ShowToastMessageByStringKey("00027");
             return;
         }
-        else if (res.result == noblesse.Result.tag.LOBBY_NOT_HERO_WAKE_ENABLE)
+        else if (res.result == noblesse.Result.tag.CHARACTER_INVALID)
         {
             // 각성할 캐릭터를 선택해주세요.
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_269"));
             return;
         }
-        else if (res.result == noblesse.Result.tag.LOBBY_MAX_HERO_WAKE_GRADE)
+        else if (res.result == noblesse.Result.tag.GRADE_ERROR)
         {
             // 해당 단계의 각성 캐릭터로 더이상 각성할수 없습니다.
             CommonMsgBox.ShowToastMessageByStringKey("00201");
             return;
         }        
-		else if (res.result == noblesse.Result.tag.LOBBY_NOT_ENOUGH_GOLD)
+		else if (res.result == noblesse.Result.tag.MONEY_LACK)
 		{
 			LobbyUIManager.Instance.m_lobbyPopupBox.m_lack_goodsType = NobDefine.ITEM_TYPE.Gold;
 			LobbyUIManager.Instance.m_lobbyPopupBox.Open(NobDefine.LOBBY_POPUP_TYPE.Lack_Goods, false, LobbyUIManager.Instance.m_lobbyPopupBox.gameObject, "RequestEmptyCurrency", string.Empty, string.Empty, null, "Close");
 			return;
 		}
-		else if (res.result == noblesse.Result.tag.LOBBY_NOT_ENOUGH_COIN)
+		else if (res.result == noblesse.Result.tag.ITEM_HIGH_SOUL_FRAGMENT_LACK)
 		{
 			// 각성에 필요한 [문양석]이 부족합니다.
 			string itemName = LanguageManager.GetText("UiText_268");
@@ -354,7 +354,7 @@ public class OnCharacterAwaken : MonoBehaviour
         }
         CharData charData = obj.GetComponent<SlotData>().GetCharData();
         
-        if (charData.tableData.wakenType == NobDefine.AWAKE_TYPE.NONE)
+        if (charData.tableData.wakenType == NobDefine.AWAKE_TYPE.None)
         {
             return;
         }

@@ -203,7 +203,7 @@ public class OnCharacterAwakenChange : MonoBehaviour
     void StartAwakenChange()
     {
         noblesse.Req wake = new noblesse.Req();
-        wake.protocol = Protocol.name.WAKE_CHANGE_REQ;
+        wake.protocol = Protocol.name.WAKE_CHANGE;
         wake.wake_change = new noblesse.Packet.WakeChange.Req();
         wake.wake_change.target_hero_uid = TargetCharData.dbIndex;
         
@@ -237,25 +237,25 @@ public class OnCharacterAwakenChange : MonoBehaviour
             
             EventLobbyCharacter.Instance.CharacterData = Singleton<WorldData>.Instance.m_playerData.GetCharByDataIndex(TargetCharData.dbIndex);
         }
-        else if (res.result == noblesse.Result.tag.LOBBY_NOT_ENOUGH_HERO_CHANGE_CHAR)
+        else if (res.result == noblesse.Result.tag.MATERIAL_ERROR)
         {
             // 각성 캐릭터로 변경할 수 없습니다.
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_583"));
             return;
         }
-        else if (res.result == noblesse.Result.tag.LOBBY_NOT_ENOUGH_HERO_WAKE)
+        else if (res.result == noblesse.Result.tag.GRADE_ERROR)
         {
             // 각성하지 않은 캐릭터 입니다.
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_584"));
             return;
         }
-        else if (res.result == noblesse.Result.tag.LOBBY_NOT_HERO_WAKE_ENABLE)
+        else if (res.result == noblesse.Result.tag.CHARACTER_INVALID)
         {
             // 각성할 캐릭터를 선택해주세요.
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_269"));
             return;
         }
-        else if (res.result == noblesse.Result.tag.LOBBY_NOT_ENOUGH_COIN)
+        else if (res.result == noblesse.Result.tag.ITEM_HIGH_SOUL_FRAGMENT_LACK)
         {
             // 각성에 필요한 [문양석]이 부족합니다.
             string itemName = LanguageManager.GetText("UiText_268");

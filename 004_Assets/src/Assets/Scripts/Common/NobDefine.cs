@@ -285,6 +285,7 @@ namespace NobDefine
 		DEV		= 0 ,
 		QA 		= 1 ,
 		iOSQA 	= 2 ,
-		REAL	= 3
+		REAL	= 3 ,
+		Test	= 4
 	}
 }

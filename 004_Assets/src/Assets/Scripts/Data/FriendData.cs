@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 
 using nobCommonPacket;
-using Packet;
+using static noblesse.Packet;
 
 public class FriendData
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 using NobDefine;
 
-using Packet;
+using static noblesse.Packet;
 using nobCommonPacket;
 
 public class GuildData

@@ -1,6 +1,6 @@
 using CodeStage.AntiCheat.ObscuredTypes;
 using noblesse;
-using noblesse.Define;
+using static noblesse.Define;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -95,7 +95,7 @@ public class WorldBossData
 		m_WorldBossResultInfo.worldBossTotalDamage = damage;
 
 		noblesse.Req req = new noblesse.Req();
-		req.protocol = noblesse.Protocol.name.worldboss_combat_end;
+		req.protocol = noblesse.Protocol.name.WORLDBOSS_COMBAT_END;
 		req.worldboss_combat_end = new noblesse.Packet.WorldBossCombatEnd.Req();
 		req.worldboss_combat_end.clear_status = bWin;
 		req.worldboss_combat_end.damage = damage;
@@ -106,7 +106,7 @@ public class WorldBossData
 
 	void ResponseBossWorldEndInfo(Ack res)
 	{		
-		if (res.result == noblesse.Result.tag.success)
+		if (res.result == noblesse.Result.tag.SUCCESS)
 		{
             noblesse.Packet.WorldBossCombatEnd.Ack packet = res.worldboss_combat_end;
 
@@ -119,23 +119,23 @@ public class WorldBossData
 			
 			SendResult(packet); 
 		}
-		else if(res.result == noblesse.Result.tag.error_mode_already_ended || res.result ==  noblesse.Result.tag.error_combat_factor_forgery || 
-            res.result ==  noblesse.Result.tag.error_worldboss_time_over || res.result ==  noblesse.Result.tag.error_worldboss_raid_not_open)
+		else if(res.result == noblesse.Result.tag.WORLDBOSS_CLEAR || res.result ==  noblesse.Result.tag.DATA_PROP_INVALID || 
+            res.result ==  noblesse.Result.tag.WORLDBOSS_TIME_OVER || res.result ==  noblesse.Result.tag.WORLDBOSS_REWARD_TIME)
 		{
 			CommonMsgBox.ShowMsgBox(LanguageManager.GetText("WorldBoss_31") , null, "CloseWindow", UIWidget.Pivot.Center);
 			SendResult(null);
 		}
-		else if(res.result == noblesse.Result.tag.error_worldboss_raid_non_exist || res.result == noblesse.Result.tag.error_worldboss_raid_seq_forgery)
+		else if(res.result == noblesse.Result.tag.WORLDBOSS_INFO_ITEM_INVALID || res.result == noblesse.Result.tag.LAST_PLAY_ID_NOT_MATCH)
 		{
 			CommonMsgBox.ShowMsgBox(LanguageManager.GetText("UiText_958") , null, "CloseWindow", UIWidget.Pivot.Center);
 			SendResult(null);
 		}
-		else if(res.result == noblesse.Result.tag.error_worldboss_damage_forgery)
+		else if(res.result == noblesse.Result.tag.WORLDBOSS_RECORD_ITEM_INVALID)
 		{
 			CommonMsgBox.ShowMsgBox(LanguageManager.GetText("WorldBoss_33") , null, "CloseWindow", UIWidget.Pivot.Center);
 			SendResult(null);
 		}
-		else if(res.result == noblesse.Result.tag.error_worldboss_level_forgery)
+		else if(res.result == noblesse.Result.tag.LEVEL_ERROR)
 		{
 			CommonMsgBox.ShowMsgBox(LanguageManager.GetText("UiText_118") , null, "CloseWindow", UIWidget.Pivot.Center);
 			SendResult(null);

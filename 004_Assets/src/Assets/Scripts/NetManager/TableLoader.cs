@@ -4,7 +4,7 @@ using ProtoBuf;
 using UnityEngine;
 using noblesse;
 using dungeon.serializer;
-using noblesse.Define;
+using static noblesse.Define;
 using System.Diagnostics;
 using System.Linq;
 
@@ -2374,7 +2374,7 @@ public sealed class TableLoader {
 					item.tableIndex = loader.ReadValue<int>("Lab_Index", i, 0);
 					item.group = loader.ReadValue<int>("Lab_Group", i, 0);
 					item.level = loader.ReadValue<int>("Lab_Level", i, 0);
-					item.type = loader.ReadValue<NobDefine.CHAR_IMPROVE_TYPE>("Lab_Type", i, NobDefine.CHAR_IMPROVE_TYPE.STAT);
+					item.type = loader.ReadValue<NobDefine.CHAR_IMPROVE_TYPE>("Lab_Type", i, NobDefine.CHAR_IMPROVE_TYPE.Stat);
 					item.statType = loader.ReadValue<NobDefine.CHAR_STAT_TYPE>("Lab_Status", i, NobDefine.CHAR_STAT_TYPE.None);
 					item.value = loader.ReadValue<float>("Lab_Value", i, 0);
 					item.skillType = loader.ReadValue<NobDefine.SKILL_TYPE>("Lab_SkillType", i, NobDefine.SKILL_TYPE.Leader);
@@ -3160,7 +3160,7 @@ public sealed class TableLoader {
         return null;
     }
 
-    public NobTableData.CharTableData GetCharMaxValueData(int groupID, int maxValue, NobDefine.AWAKE_TYPE type = NobDefine.AWAKE_TYPE.Not_Awaken )
+    public NobTableData.CharTableData GetCharMaxValueData(int groupID, int maxValue, NobDefine.AWAKE_TYPE type = NobDefine.AWAKE_TYPE.None )
     {
         var it = this.CharDataDic.GetEnumerator();
         while (it.MoveNext())
@@ -4104,7 +4104,7 @@ public sealed class TableLoader {
             {
                 if (it.Current.Value.grade.Equals(charTableData.value))
                 {
-                    if (it.Current.Value.isWaken.Equals(charTableData.wakenType == NobDefine.AWAKE_TYPE.Not_Awaken ? false : true))
+                    if (it.Current.Value.isWaken.Equals(charTableData.wakenType == NobDefine.AWAKE_TYPE.None ? false : true))
                     {
                         return it.Current.Value;
                     }

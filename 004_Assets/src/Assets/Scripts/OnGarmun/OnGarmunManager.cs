@@ -279,7 +279,7 @@ public class OnGarmunManager : MonoBehaviour
         {
             Singleton<WorldData>.Instance.m_playerData.m_guildData.SetGarmunJoinOptionChange(m_joinOption);
         }
-        else if (res.result == noblesse.Result.tag.GUILD_PERMISSION_UNNORCEL)
+        else if (res.result == noblesse.Result.tag.GUILD_GRADE_ERROR)
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_547"));
         }
@@ -416,7 +416,7 @@ public class OnGarmunManager : MonoBehaviour
             
         }
         //가문명이 중복된 경우.
-        else if (res.result.Equals(noblesse.Result.tag.GUILD_NAME_EXIST))
+        else if (res.result.Equals(noblesse.Result.tag.EXIST_GUILD_NAME))
         {
             isCheckOverlap = false;
             m_lbOverLapResult.text = LanguageManager.GetText("UiText_391");
@@ -485,9 +485,9 @@ public class OnGarmunManager : MonoBehaviour
             Singleton<WorldData>.Instance.m_playerData.m_guildData.GetGarmunData().garmunName = m_inputGarmunName.value;
             m_lbGarmunName.text = m_inputGarmunName.value;
         }
-        else if (res.result == noblesse.Result.tag.GUILD_PERMISSION_UNNORCEL
-                || res.result == noblesse.Result.tag.GUILD_NAME_EXIST
-                || res.result == noblesse.Result.tag.ERROR_NOT_ENOUGH_CURRENCY)
+        else if (res.result == noblesse.Result.tag.GUILD_GRADE_ERROR
+                || res.result == noblesse.Result.tag.EXIST_GUILD_NAME
+                || res.result == noblesse.Result.tag.CASH_LACK)
         {
 
         }
@@ -597,7 +597,7 @@ public class OnGarmunManager : MonoBehaviour
         CommonMsgBox.close();
 
         noblesse.Req req = new noblesse.Req();
-        req.protocol = noblesse.Protocol.name.GUILD_DISBAND;
+        req.protocol = noblesse.Protocol.name.GUILD_WITH_DRAW;
 
         NetWork.NetworkManager.Instance.Send(req, OnGarmunOut);
     }
@@ -617,7 +617,7 @@ public class OnGarmunManager : MonoBehaviour
                     LanguageManager.GetText("UiText_568"),
                     string.Empty, null, string.Empty, 1, null, "Close");
         }
-        else if (res.result == noblesse.Result.tag.NOT_ENOUGH_GUILD_MEMBER)
+        else if (res.result == noblesse.Result.tag.GUILD_MATER_WITH_DRAW_FAUILED)
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_456"));
         }
@@ -667,7 +667,7 @@ public class OnGarmunManager : MonoBehaviour
             //UI업데이트
             instance.Show();
         }
-        else if (res.result == noblesse.Result.tag.ERROR_NOT_ENOUGH_CURRENCY)
+        else if (res.result == noblesse.Result.tag.CASH_LACK)
         {
             LobbyUIManager.Instance.m_lobbyPopupBox.m_lack_goodsType = NobDefine.ITEM_TYPE.Ruby;
             LobbyUIManager.Instance.m_lobbyPopupBox.Open(
@@ -675,7 +675,7 @@ public class OnGarmunManager : MonoBehaviour
                 , "RequestEmptyCurrency", string.Empty, string.Empty
                 , null, "Close");
         }
-        else if (res.result == noblesse.Result.tag.GUILD_PERMISSION_UNNORCEL)
+        else if (res.result == noblesse.Result.tag.GUILD_GRADE_ERROR)
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_569"));
         }

@@ -163,7 +163,7 @@ public class WindowPVPAddInfo : WindowBase
     {
         Req req = new Req();
 
-        req.protocol = Protocol.name.PVP_RECORD_REQ;
+        req.protocol = Protocol.name.PVP_RECORD;
 
         NetworkManager.Instance.Send(req, OnReciveBeforeInfo);
     }

@@ -43,7 +43,7 @@ public class WindowPVPInfo : WindowBase
     {
         Req req = new Req();
 
-        req.protocol = Protocol.name.PVP_INFO_REQ;
+        req.protocol = Protocol.name.GET_PVP_INFO;
 
         NetworkManager.Instance.Send(req, OnReciveGetMyPvpInfo);
     }
@@ -71,7 +71,7 @@ public class WindowPVPInfo : WindowBase
     {
         Req req = new Req();
 
-        req.protocol = Protocol.name.PVP_RANK_REWARD_REQ;
+        req.protocol = Protocol.name.PVP_RANK_REWARD;
 
         NetworkManager.Instance.Send(req, OnReciveRankReward);
     }
@@ -124,7 +124,7 @@ public class WindowPVPInfo : WindowBase
 
         Req req = new Req();
 
-        req.protocol = Protocol.name.PVP_GUAGE_REQ;
+        req.protocol = Protocol.name.PVP_GUAGE_REWARD;
 
         // 점수 획득이라 네트워크 매니저 ui 처리 안함.
         NetworkManager.Instance.Send(req, OnReciveScoreReward, OnReciveScoreReward, true);

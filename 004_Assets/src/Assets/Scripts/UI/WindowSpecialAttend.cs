@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using noblesse;
-using noblesse.Common;
+using static noblesse.Common;
 using NobTableData;
 
 public class WindowSpecialAttend : MonoBehaviour
@@ -146,7 +146,7 @@ public class WindowSpecialAttend : MonoBehaviour
 
 			AttendCheckPlay(Singleton<WorldData>.Instance.m_playerData.GetAttendInfo(m_type).attend_cnt);
 		}
-		else if(res.result == Result.tag.ERROR_GIFT_ALREADY_RECEIVE || res.result == Result.tag.ERROR_GIFT_NOT_RECEIVE)
+		else if(res.result == Result.tag.DUPLICATION_REWARD || res.result == Result.tag.EVENT_ATTEND_NOT_OPEN)
 		{
 			CommonMsgBox.ShowToastMessageByStringKey( "UiText_356");
 		}

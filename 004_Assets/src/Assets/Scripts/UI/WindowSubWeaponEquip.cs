@@ -696,7 +696,7 @@ class WindowSubWeaponEquip : WindowBase
     void SendEquipItem()
     {
         Req newReq = new Req();
-        newReq.protocol = Protocol.name.HERO_EQUIP_ITEM_REQ;
+        newReq.protocol = Protocol.name.EQUIP_ITEM;
         newReq.equip_item = new Packet.EquipItem.Req();
         newReq.equip_item.type = 3;
         newReq.equip_item.hero_uid = m_CharData.dbIndex;
@@ -729,7 +729,7 @@ class WindowSubWeaponEquip : WindowBase
         }
 
         Req newReq = new Req();
-        newReq.protocol = Protocol.name.HERO_EQUIP_ITEM_REQ;
+        newReq.protocol = Protocol.name.EQUIP_ITEM;
         newReq.equip_item = new Packet.EquipItem.Req();
         newReq.equip_item.type = 4;
         newReq.equip_item.hero_uid = m_CharData.dbIndex;

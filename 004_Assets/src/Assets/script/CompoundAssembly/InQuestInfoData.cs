@@ -440,7 +440,7 @@ public class InQuestInfoData : MonoBehaviour
         if (true == m_questInfoData.isComplete && false == m_questInfoData.isReward)
         {
             noblesse.Req req = new noblesse.Req();
-            req.protocol = noblesse.Protocol.name.QUEST_REWARD_REQ;
+            req.protocol = noblesse.Protocol.name.QUEST_REWARD;
             req.quest_reward = new noblesse.Packet.QuestReward.Req();
 
             req.quest_reward.quest_id = m_questInfoData.tableIndex;
@@ -473,7 +473,7 @@ public class InQuestInfoData : MonoBehaviour
 
     private void OnQuestReward(noblesse.Ack res)
     {
-        if (res.result == noblesse.Result.tag.DONE)
+        if (res.result == noblesse.Result.tag.SUCCESS)
         {
             //선물상자
             EventLobbyPresent.instance.IsRefresh = true;

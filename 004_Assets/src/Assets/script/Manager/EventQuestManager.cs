@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using NobTableData;
 using NobDefine;
-using noblesse.Common.EventQuestAction;
+using static noblesse.Common.EventQuestAction;
 
 public class EventQuestManager : Singleton<EventQuestManager>
 {

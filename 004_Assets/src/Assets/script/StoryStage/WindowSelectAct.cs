@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using Carousel;
-using noblesse.Define;
+using static noblesse.Define;
 using noblesse;
 
 public class WindowSelectAct : WindowBase

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using noblesse.Define;
+using static noblesse.Define;
 using noblesse;
 
 public class WindowSelectStage : WindowBase
@@ -39,7 +39,7 @@ public class WindowSelectStage : WindowBase
 	{
 		// 해당 스테이지 한번도 안들어가봄
 		noblesse.Req req = new noblesse.Req();
-		req.protocol = noblesse.Protocol.clear_stage_list;
+		req.protocol = noblesse.Protocol.name.CLEAR_STAGE_LIST;
 		req.clear_stage_list = new noblesse.Packet.ClearStageList.Req();
 		req.clear_stage_list.stage_type = (int)noblesse.Define.DungeonMode.story;
 		req.clear_stage_list.act = Singleton<WorldData>.Instance.m_playerData.m_StageData.CurStoryActPage;

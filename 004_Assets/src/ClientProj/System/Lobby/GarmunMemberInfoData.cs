@@ -166,7 +166,7 @@ public class GarmunMemberInfoData : MonoBehaviour
         }
         
         noblesse.Req req = new noblesse.Req();
-        req.protocol = noblesse.Protocol.GUILD_MEMBER_MSG_EDIT;
+        req.protocol = noblesse.Protocol.name.GUILD_MEMBER_MSG_EDIT;
         req.guild_member_msg_edit = new noblesse.Packet.GuildMemberMsgEdit.Req();
         //16-09-06 입력이 값이 20글자가 넘을시 20글자 이후 문자 자르기
         int length = m_input_Introduce.value.Length > 20 ? 20 : m_input_Introduce.value.Length; 
@@ -177,12 +177,12 @@ public class GarmunMemberInfoData : MonoBehaviour
     
     private void ReceiveIntroduceEdit(noblesse.Ack res)
     {
-        if (res.result == noblesse.Result.SUCCESS)
+        if (res.result == noblesse.Result.tag.SUCCESS)
         {
             Singleton<WorldData>.Instance.m_playerData.m_guildData.GarmunMemberData.introduce  = m_input_Introduce.value;
             m_lbIntroduce.text = Singleton<WorldData>.Instance.m_playerData.m_guildData.GarmunMemberData.introduce;
         }
-        else if (res.result == noblesse.Result.FAIL_GUILD_NOT_EXIT)
+        else if (res.result == noblesse.Result.tag.JOIN_GUILD_INVALID)
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_461"));
         }

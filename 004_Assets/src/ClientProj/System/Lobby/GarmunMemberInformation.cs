@@ -98,14 +98,14 @@ public class GarmunMemberInformation : MonoBehaviour
             return;
         
         noblesse.Req req = new noblesse.Req();
-        req.protocol = noblesse.Protocol.GUILD_MEMBER_LIST;
+        req.protocol = noblesse.Protocol.name.GET_GUILD_MEMBER;
         
         Singleton<NetworkManager>.Instance.Send(req, OnGarmunMember, OnGarmunMember, true);
     }
     
     private void OnGarmunMember(noblesse.Ack res)
     {
-        if(res.result == noblesse.Result.SUCCESS)
+        if(res.result == noblesse.Result.tag.SUCCESS)
         {
             // 관문 데이터 세팅
             Singleton<WorldData>.Instance.m_playerData.m_guildData.AllRemoveGarmunMember();
@@ -126,13 +126,13 @@ public class GarmunMemberInformation : MonoBehaviour
             // 정렬하여 데이터 세팅
             OnLoadGarmunMember();            
         }
-        else if(res.result == noblesse.Result.FAIL_GUILD_NOT_EXIT)
+        else if(res.result == noblesse.Result.tag.JOIN_GUILD_INVALID)
         {
             CommonMsgBox.ShowMsgBox(LanguageManager.GetText("UiText_448"), null, "CloseWindow");
             Singleton<WorldData>.Instance.m_playerData.m_guildData.RemoveGarmunData();
             LobbyUIManager.Instance.Open(NobDefine.UI_Type.Garmun);
         }
-        else if(res.result == noblesse.Result.FAIL_MEMBER_NOT_EXIST)
+        else if(res.result == noblesse.Result.tag.INVALID_GUILD_INFO)
         {
             CommonMsgBox.ShowMsgBox(LanguageManager.GetText("UiText_449"), null, "CloseWindow");
         }

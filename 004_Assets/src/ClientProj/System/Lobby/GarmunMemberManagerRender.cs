@@ -137,7 +137,7 @@ public class GarmunMemberManagerRender : MonoBehaviour
 		
 		
 		noblesse.Req req = new noblesse.Req();
-		req.protocol = noblesse.Protocol.GUILD_MEMBER_KICK;
+		req.protocol = noblesse.Protocol.name.GUILD_MEMBER_KICK;
 		req.guild_member_kick = new noblesse.Packet.GuildMemberKick.Req();
 		req.guild_member_kick.kick_type = 1;
 		req.guild_member_kick.member_uid = m_garmunMemberData.dbIndex;
@@ -147,7 +147,7 @@ public class GarmunMemberManagerRender : MonoBehaviour
 	
 	private void ReceiveGarmunMemberKick(noblesse.Ack res)
 	{
-		if(res.result == noblesse.Result.SUCCESS)
+		if(res.result == noblesse.Result.tag.SUCCESS)
 		{
 			Singleton<WorldData>.Instance.m_playerData.m_guildData.RemoveGarmunMember(m_garmunMemberData.dbIndex);
 			
@@ -156,7 +156,7 @@ public class GarmunMemberManagerRender : MonoBehaviour
 			reset();
 			OnGarmunManager.instance.Draw();
 		}
-		else if(res.result == noblesse.Result.FAIL_GUILD_ERROR)
+		else if(res.result == noblesse.Result.tag.GUILD_GRADE_ERROR)
 		{
 			CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_451"));
 		}

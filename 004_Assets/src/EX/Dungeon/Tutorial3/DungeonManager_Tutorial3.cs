@@ -1,10 +1,10 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using noblesse.Common;
+using static noblesse.Common;
 using NetWork;
 using noblesse;
-using Protocol;
+using static noblesse.Protocol;
 using TouchScript.Gestures;
 using EventTable;
 
@@ -326,7 +326,7 @@ public class DungeonManager_Tutorial3 : DungeonManager
         }
 
         noblesse.Req packet = new noblesse.Req();
-        packet.protocol = Protocol.Packet.TutorialStageEnd.Def.PROTOCOL;
+        packet.protocol = Protocol.name.TUTORIAL_STAGE_END;
         packet.tutorial_stage_end = new noblesse.Packet.TutorialStageEnd.Req();
         packet.tutorial_stage_end.star_cnt = (int)this.StarCount;
         packet.tutorial_stage_end.team_index = (int)WorldData.Instance.m_playerData.CurDeckNum();

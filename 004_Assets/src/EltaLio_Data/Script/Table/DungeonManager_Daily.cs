@@ -2,10 +2,10 @@ using UnityEngine;
 using System.Collections.Generic;
 using NetWork;
 using noblesse;
-using noblesse.Packet.EndDailyDungeon;
-using noblesse.Common;
-using noblesse.Packet.EventStageEnd;
-using noblesse.Packet.FerociousBattlefieldInfo;
+using static noblesse.Packet.EndDailyDungeon;
+using static noblesse.Common;
+using static noblesse.Packet.EventStageEnd;
+using static noblesse.Packet.FerociousBattlefieldInfo;
 
 public class DungeonManager_Daily : DungeonManager
 {

@@ -1,10 +1,10 @@
 using UnityEngine;
 using NetWork;
 using noblesse;
-using noblesse.Packet.EndDailyDungeon;
-using noblesse.Common;
-using noblesse.Packet.EventStageEnd;
-using noblesse.Packet.FerociousBattlefieldInfo;
+using static noblesse.Packet.EndDailyDungeon;
+using static noblesse.Common;
+using static noblesse.Packet.EventStageEnd;
+using static noblesse.Packet.FerociousBattlefieldInfo;
 
 public class DungeonManager_EventMap : DungeonManager
 {

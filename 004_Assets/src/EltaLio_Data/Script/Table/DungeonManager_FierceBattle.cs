@@ -3,10 +3,10 @@ using System.Collections;
 using System.Collections.Generic;
 using NetWork;
 using noblesse;
-using noblesse.Packet.EndDailyDungeon;
-using noblesse.Common;
-using noblesse.Packet.EventStageEnd;
-using noblesse.Packet.FerociousBattlefieldEnd;
+using static noblesse.Packet.EndDailyDungeon;
+using static noblesse.Common;
+using static noblesse.Packet.EventStageEnd;
+using static noblesse.Packet.FerociousBattlefieldEnd;
 using System;
 using CodeStage.AntiCheat.ObscuredTypes;
 
@@ -244,7 +244,7 @@ public class DungeonManager_FierceBattle : DungeonManager
         }
         else
         {
-            LoadEnemyChar(NobDefine.DECK_NUM.ATTACK_FIERCE_BT1 + deckOrder);
+            LoadEnemyChar(NobDefine.DECK_NUM.DECK_FIERCEBATTLE_1 + deckOrder);
         }
     }
 

@@ -1,7 +1,7 @@
 using NetWork;
 using noblesse;
-using noblesse.Common;
-using noblesse.Define;
+using static noblesse.Common;
+using static noblesse.Define;
 using NobDefine;
 
 public class DungeonManager_Tower : DungeonManager

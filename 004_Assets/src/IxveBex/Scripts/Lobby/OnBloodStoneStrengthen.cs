@@ -701,10 +701,10 @@ public class OnBloodStoneStrengthen : MonoBehaviour
             m_isEnchantProcess = false; 
             switch (res.result)
             {
-                case noblesse.Result.tag.USER_LACK_RUBY:
+                case noblesse.Result.tag.CASH_LACK:
                     CommonMsgBox.ShowToastMessage(JosaTranslator.Instance().Translate(String.Format(LanguageManager.GetText("00027"), LanguageManager.GetText("UiText_257"))));
                     break;
-                case noblesse.Result.tag.USER_LACK_EQUIP:
+                case noblesse.Result.tag.HONOR_POINT_LACK:
                     CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_267"));
                     break;
                 default:
@@ -740,10 +740,10 @@ public class OnBloodStoneStrengthen : MonoBehaviour
             m_isEnchantProcess = false;
             switch (res.result)
             {
-                case noblesse.Result.tag.USER_LACK_RUBY:
+                case noblesse.Result.tag.CASH_LACK:
                     CommonMsgBox.ShowToastMessage(JosaTranslator.Instance().Translate(String.Format(LanguageManager.GetText("00027"), LanguageManager.GetText("UiText_257"))));
                     break;
-                case noblesse.Result.tag.USER_LACK_EQUIP:
+                case noblesse.Result.tag.HONOR_POINT_LACK:
                     CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_267"));
                     break;
                 default:

@@ -8,4 +8,14 @@ namespace PlatformSupport.Collections.Specialized
     }
 
     public delegate void NotifyCollectionChangedEventHandler(Object sender, NotifyCollectionChangedEventArgs e);
+
+    public class NotifyCollectionChangedEventArgs : EventArgs
+    {
+        public NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction action)
+        {
+            Action = action;
+        }
+
+        public NotifyCollectionChangedAction Action { get; private set; }
+    }
 }

@@ -210,14 +210,14 @@ public class CreateGarmun : MonoBehaviour
 
 	private void OnReciveCheckOverlap(noblesse.Ack res)
 	{
-		if(res.result.Equals(noblesse.Result.tag.OK))
+		if(res.result.Equals(noblesse.Result.tag.SUCCESS))
 		{
 			this.isCheckOverlap = true;
 			CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_390"));
 			//--------------------------------------------
 			m_lbGarmunName.text = m_inputGarmunName.value;
 		}
-		else if (res.result.Equals(noblesse.Result.tag.PC_UNUSABLE_NAME))	// 사용불가
+		else if (res.result.Equals(noblesse.Result.tag.EXIST_GUILD_NAME))	// 사용불가
 		{
 			this.isCheckOverlap = false;
 			CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_391"));
@@ -406,7 +406,7 @@ public class CreateGarmun : MonoBehaviour
 
 	private void OnReciveCreateGarmun(noblesse.Ack res)
 	{
-		if(res.result == noblesse.Result.tag.OK)
+		if(res.result == noblesse.Result.tag.SUCCESS)
 		{
 			CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_404"));
 			SDKManager.Instance.LogSpendCredits("Guild","Create",res.create_guild.use_money);
@@ -415,11 +415,11 @@ public class CreateGarmun : MonoBehaviour
 			GetGuildInfo();
 		}
 
-		else if(res.result == noblesse.Result.tag.PC_GUILD_NAMING_DUPLICATE)
+		else if(res.result == noblesse.Result.tag.EXIST_GUILD_NAME)
 		{
 			CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_391"));
 		}
-		else if(res.result == noblesse.Result.tag.NOT_POSSIBLE_REGISTER_TIME)
+		else if(res.result == noblesse.Result.tag.GUILD_CONTENTS_TIME_ERROR)
 		{
 			CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_403"));
 		}
@@ -463,7 +463,7 @@ public class CreateGarmun : MonoBehaviour
 		}
 
 		noblesse.Req req = new noblesse.Req();
-		req.protocol=noblesse.Protocol.name.GET_GUILD_MEMBERS;
+		req.protocol=noblesse.Protocol.name.GET_GUILD_MEMBER;
 		NetWork.NetworkManager.Instance.Send(req
 		                                     ,new System.Action<noblesse.Ack>(OnGarmunMember)
 		                                     ,new System.Action<noblesse.Ack>(OnGarmunMember)
@@ -473,7 +473,7 @@ public class CreateGarmun : MonoBehaviour
 	
 	private void OnGarmunMember(noblesse.Ack res)
 	{
-		if(res.result == noblesse.Result.tag.OK)
+		if(res.result == noblesse.Result.tag.SUCCESS)
 		{
 			for(int i=0; i<res.get_guild_member.guild_member.Count; ++i)
 			{
@@ -497,13 +497,13 @@ public class CreateGarmun : MonoBehaviour
 			
 			LobbyUIManager.Instance.Open(NobDefine.UI_Type.Garmun);
 		}
-		else if(res.result == noblesse.Result.tag.NOT_APPROVAL_GUILD_MEMBER)
+		else if(res.result == noblesse.Result.tag.JOIN_GUILD_INVALID)
 		{
 			CommonMsgBox.ShowMsgBox(LanguageManager.GetText("UiText_405"),null,"CloseWindow");
 			WorldData.Instance.m_playerData.m_guildData.RemoveGarmunData();
 			LobbyUIManager.Instance.Open(NobDefine.UI_Type.Garmun);
 		}
-		else if(res.result == noblesse.Result.tag.NOT_APPROVAL_GUILD_MEMBER_325)
+		else if(res.result == noblesse.Result.tag.INVALID_GUILD_INFO)
 		{
 			CommonMsgBox.ShowMsgBox(LanguageManager.GetText("UiText_406"),null,"CloseWindow");
 		}

@@ -156,7 +156,7 @@ public class RealMoneyPackageGoodsList : MonoBehaviour
     {
         Debug.LogError(res.result);
 
-        if (res.result == noblesse.Result.SUCCESS)
+        if (res.result == noblesse.Result.tag.SUCCESS)
         {
             var shop = WorldData.Instance.m_tableLoader.GetShopData(res.buy_shop.shop_id);
 
@@ -164,34 +164,34 @@ public class RealMoneyPackageGoodsList : MonoBehaviour
 
             OnClose();
         }
-        else if (res.result == noblesse.Result.MAX_UID_IN_USER_ACCOUNT)
+        else if (res.result == noblesse.Result.tag.USER_INVALID)
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_886"));
             OnClose();
         }
-        else if (res.result == noblesse.Result.NOT_ENOUGH_FREE_FUSION_STONE)
+        else if (res.result == noblesse.Result.tag.ITEM_COUNT_LACK)
         {
             CommonMsgBox.ShowToastMessage(JosaTranslator.Instance().Translate(string.Format(LanguageManager.GetText("00027"), LanguageManager.GetText("ItName.4"))));
             OnClose();
         }
-        else if (res.result == noblesse.Result.NOT_ENOUGH_RUBY)
+        else if (res.result == noblesse.Result.tag.CASH_LACK)
         {
             LobbyUIManager.Instance.m_lobbyPopupBox.m_lack_goodsType = NobDefine.ITEM_TYPE.Ruby;
             LobbyUIManager.Instance.m_lobbyPopupBox.Open(NobDefine.LOBBY_POPUP_TYPE.Lack_Goods, false, LobbyUIManager.Instance.m_lobbyPopupBox.gameObject,
                                 "RequestEmptyCurrency", string.Empty, string.Empty, null, "Close");
             OnClose();
         }
-        else if (res.result == noblesse.Result.INVALID_SHOP_COUNT)
+        else if (res.result == noblesse.Result.tag.BUY_PACKAGE_ITEM_MAX)
         {
             var content = LanguageManager.GetText("UiText_887");
             CommonMsgBox.ShowMsgBox(content, null, "CloseWindow", UIWidget.Pivot.Center);
             OnClose();
         }
-        else if (res.result == noblesse.Result.NOT_ENOUGH_MILEAGE)
+        else if (res.result == noblesse.Result.tag.MILEAGE_LACK)
         {
             CommonMsgBox.ShowToastMessage(JosaTranslator.Instance().Translate(string.Format(LanguageManager.GetText("00027"), LanguageManager.GetText("ItName.6"))));
         }
-        else if (res.result == noblesse.Result.FAIL)
+        else if (res.result == noblesse.Result.tag.FAILURE)
         {
             CommonMsgBox.ShowToastMessageByStringKey("UiText_879");
         }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using NobTableData;
 using CodeStage.AntiCheat.ObscuredTypes;
 using NobDefine;
-using noblesse.Define;
+using static noblesse.Define;
 
 public class MonsterBase : CharacterBase
 {

@@ -615,7 +615,7 @@ public class WindowPlayerSkill : WindowBase
     void SendPlayerSkillEnhance()
     {
         Req req = new Req();
-        req.protocol = Protocol.name.PACKET_PLAYER_SKILLENHANCE;
+        req.protocol = Protocol.name.PLAYERSKILL_ENHANCE;
         req.playerskill_enhance = new noblesse.Packet.PlayerskillEnhance.Req();
         req.playerskill_enhance.index = PlayerSkillData.tableIndex;
         Singleton<NetWork.NetworkManager>.Instance.Send(req, ReceivePlayerSkillEnhance, ReceivePlayerSkillEnhance, true);

@@ -201,7 +201,7 @@ public class WindowQuest : WindowBase
 	public void GetQuestList(NobDefine.Quest_Type qType)
 	{
 		noblesse.Req baseReq = new noblesse.Req();
-		baseReq.protocol = noblesse.Protocol.name.GET_QUEST_LIST_REQ;
+		baseReq.protocol = noblesse.Protocol.name.GET_QUEST_LIST;
 		
 		baseReq.get_quest_list = new noblesse.Packet.GetQuestList.Req();
 		baseReq.get_quest_list.quest_type = (int)qType;
@@ -518,7 +518,7 @@ public class WindowQuest : WindowBase
 		if(infoData.isComplete && !infoData.isReward)
 		{
 			noblesse.Req baseReq = new noblesse.Req();
-			baseReq.protocol = noblesse.Protocol.name.QUEST_REWARD_REQ;
+			baseReq.protocol = noblesse.Protocol.name.QUEST_REWARD;
 			
 			baseReq.quest_reward = new noblesse.Packet.QuestReward.Req();
 			baseReq.quest_reward.quest_id = infoData.tableIndex;
@@ -545,7 +545,7 @@ public class WindowQuest : WindowBase
 
 	void OnQuestReward(noblesse.Ack res)
 	{
-		if(res.result != noblesse.Result.tag.OK)
+		if(res.result != noblesse.Result.tag.SUCCESS)
 			return;
 
 		EventLobbyPresent.instance.IsRefresh = true;	// 받을 선물이 있음을 알림

@@ -2,7 +2,6 @@ using ProtoBuf;
 
 
 namespace noblesse {
-	[ProtoContract(Name="Packet")]
 	public partial class Packet : IExtensible {
 		[ProtoContract(Name="EndWaveDungeon")]
 		public partial class EndWaveDungeon : IExtensible {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 namespace noblesse {
 	//웨이브던전 정보
-	[ProtoContract(Name="Packet")]
 	public partial class Packet : IExtensible {
 		[ProtoContract(Name="WaveDungeonInfo")]
 		public partial class WaveDungeonInfo : IExtensible {

@@ -2,7 +2,6 @@ using ProtoBuf;
 
 
 namespace noblesse {
-	[ProtoContract(Name="Packet")]
 	public partial class Packet : IExtensible {
 		[ProtoContract(Name="WaveGuageReward")]
 		public partial class WaveGuageReward : IExtensible {

@@ -5,7 +5,6 @@ using System.ComponentModel;
 
 namespace noblesse {
 	// 웨이브던전 랭킹 정보
-	[ProtoContract(Name="Packet")]
 	public partial class Packet : IExtensible {
 		[ProtoContract(Name="WaveRankingList")]
 		public partial class WaveRankingList : IExtensible {

@@ -5,19 +5,33 @@ namespace noblesse
 {
     public partial class Packet : global::ProtoBuf.IExtensible
     {
+		[global::ProtoBuf.ProtoContractAttribute(Name = @"PvpRankReward")]
 		public partial class PvpRankReward : global::ProtoBuf.IExtensible
 		{
+			[global::ProtoBuf.ProtoContractAttribute(Name = @"Ack")]
 			public partial class Ack : global::ProtoBuf.IExtensible
 			{
+				private int _league_reward;
+				[global::ProtoBuf.ProtoMember(1, IsRequired = true, Name = @"league_reward", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+				public int league_reward
+				{
+					get { return _league_reward; }
+					set { _league_reward = value; }
+				}
+				private int _total_reward;
 				[global::ProtoBuf.ProtoMember(2, IsRequired = true, Name = @"total_reward", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 				public int total_reward
 				{
 					get { return _total_reward; }
 					set { _total_reward = value; }
 				}
+				private global::ProtoBuf.IExtension extensionObject;
 				global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 					{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
 			}
+			private global::ProtoBuf.IExtension extensionObject;
+			global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+				{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
 		}
 
   
@@ -634,7 +648,15 @@ namespace noblesse
 					set { _plus_second = value; }
 				}
 				private bool _webview_flag;
+				[global::ProtoBuf.ProtoMember(6, IsRequired = true, Name = @"webview_flag", DataFormat = global::ProtoBuf.DataFormat.Default)]
+				public bool webview_flag
+				{
+					get { return _webview_flag; }
+					set { _webview_flag = value; }
+				}
 				private global::ProtoBuf.IExtension extensionObject;
+				global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+					{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
 			}
 
 			private global::ProtoBuf.IExtension extensionObject;

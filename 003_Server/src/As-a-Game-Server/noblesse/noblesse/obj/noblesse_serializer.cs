@@ -233,7 +233,7 @@ public sealed partial class noblesse_serializer : ProtoBuf.Meta.TypeModel {
                     do {
                         List<noblesse.Common.ItemInfo> list_2 = list;
                         ProtoBuf.SubItemToken sit = ProtoBuf.ProtoReader.StartSubItem(reader);
-                        noblesse.Common.ItemInfo val_2 = Read(null, reader);
+                        noblesse.Common.ItemInfo val_2 = Read((noblesse.Common.ItemInfo)null, reader);
                         ProtoBuf.ProtoReader.EndSubItem(sit, reader);
                         list_2.Add(val_2);
                     } while (reader.TryReadFieldHeader(lastFieldNumber));

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-using Protocol;
+using static noblesse.Protocol;
 using ClientCommon;
 using ProtoDefine;
 using ProtoSerializer;

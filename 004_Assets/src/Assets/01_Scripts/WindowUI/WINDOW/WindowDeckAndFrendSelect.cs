@@ -6,9 +6,9 @@ using SimpleJSON;
 using word.StaticData;
 using word.Define;
 using Game;
-using noblesse.Define;
+using static noblesse.Define;
 using noblesse;
-using noblesse.Common;
+using static noblesse.Common;
 using Spine;
 using grabfail.StaticData;
 using Com.LuisPedroFonseca.ProCamera2D;
@@ -442,7 +442,7 @@ public class WindowDeckAndFrendSelect : WindowBase {
                     }
 
                     Req packet = new Req();
-                    packet.protocol = noblesse.Protocol.name.Start_Daily_Dungeon_Req;
+                    packet.protocol = noblesse.Protocol.name.START_DAILY_DUNGEON;
                     packet.start_daily_dungeon = new noblesse.Packet.StartDailyDungeon.Req();
                     packet.start_daily_dungeon.dungeon_id = m_mapInfo.tableIndex;
                     packet.start_daily_dungeon.buff_gold = nCost;
@@ -575,7 +575,7 @@ public class WindowDeckAndFrendSelect : WindowBase {
                     }
 
                     Req packet = new Req();
-                    packet.protocol = noblesse.Protocol.name.Start_Story_Stage_Req;
+                    packet.protocol = noblesse.Protocol.name.START_STORY_STAGE;
                     packet.start_story_stage = new noblesse.Packet.StartStoryStage.Req();
                     packet.start_story_stage.stage_id = m_mapInfo.tableIndex;
                     packet.start_story_stage.buff_gold = nCost;
@@ -614,7 +614,7 @@ public class WindowDeckAndFrendSelect : WindowBase {
                         return;
                     }
                     Req packet = new Req();
-                    packet.protocol = Protocol.name.Start_Tower_Dungeon_Req;
+                    packet.protocol = Protocol.name.START_TOWER_DUNGEON;
                     packet.start_tower_dungeon = new Packet.StartTowerDungeon.Req();
                     packet.start_tower_dungeon.event_info = new EventQuestAction();
 
@@ -766,7 +766,7 @@ public class WindowDeckAndFrendSelect : WindowBase {
 
                     {
                         Req packet = new Req();
-                        packet.protocol = noblesse.Protocol.name.Event_Stage_Start_Req;
+                        packet.protocol = noblesse.Protocol.name.EVENT_STAGE_START;
                         packet.event_stage_start = new noblesse.Packet.EventStageStart.Req();
                         packet.event_stage_start.dungeon_id = m_mapInfo.tableIndex;
                         packet.event_stage_start.buff_gold = nCost;
@@ -789,7 +789,7 @@ public class WindowDeckAndFrendSelect : WindowBase {
         Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = DungeonMode.DungeonMode_Story;
 
         Req packet = new Req();
-        packet.protocol = noblesse.Protocol.name.Tutorial_Stage_Start_Req;
+        packet.protocol = noblesse.Protocol.name.TUTORIAL_STAGE_START;
         packet.tutorial_stage_start = new noblesse.Packet.TutorialStageStart.Req();
         packet.tutorial_stage_start.stage_id = m_mapInfo.tableIndex;
         List<int> tempBox = new List<int>();
@@ -847,7 +847,7 @@ public class WindowDeckAndFrendSelect : WindowBase {
 
     void GetStartWave(bool useRuby, int cost) {
         Req packet = new Req();
-        packet.protocol = Protocol.name.Start_Wave_Dungeon_Req;
+        packet.protocol = Protocol.name.START_WAVE_DUNGEON;
         packet.start_wave_dungeon = new Packet.StartWaveDungeon.Req();
         packet.start_wave_dungeon.event_info = new EventQuestAction();
 
@@ -898,7 +898,7 @@ public class WindowDeckAndFrendSelect : WindowBase {
 
     void GetStartPvp(bool useRuby) {
         Req packet = new Req();
-        packet.protocol = Protocol.name.Start_PVP_Req;
+        packet.protocol = Protocol.name.START_PVP;
         packet.start_pvp = new Packet.StartPVP.Req();
         packet.start_pvp.event_info = new EventQuestAction();
 
@@ -996,7 +996,7 @@ public class WindowDeckAndFrendSelect : WindowBase {
     }
 
     void OnFailDaily(Ack res) {
-        if (res.result == Result.tag.DAILY_NOT_OPEN_DAY || res.result == Result.tag.DAILY_PREV_ENTER || res.result == Result.tag.GRAB_GROUP_COUNT || res.result == Result.tag.DAILY_NOT_OPEN_TIME) {
+        if (res.result == Result.tag.ACCESS_TIME_ERROR || res.result == Result.tag.PREVIOUS_STAGE_ERROR || res.result == Result.tag.SAME_CHARACTER_GROUP || res.result == Result.tag.ACCESS_TIME_ERROR) {
             CommonMsgBox.ShowMsgBox(
                 string.Format("{0}-{1:d}",
                 LanguageManager.GetText("UiText_935"),
@@ -1020,7 +1020,7 @@ public class WindowDeckAndFrendSelect : WindowBase {
 
             OnDungeonMoveSlideIn();
         }
-        else if (res.result == Result.tag.EVENT_NOT_OPEN_DAY) {
+        else if (res.result == Result.tag.ACCESS_TIME_ERROR) {
             OnFailDaily(res);   //일일 던전과 동일하게 처리
         }
         else if (res.result == Result.tag.ALL_CHAR_CLOSED) {   //파티를 구성하는 모든 케릭터가 봉인
@@ -1168,7 +1168,7 @@ public class WindowDeckAndFrendSelect : WindowBase {
 
     void OnResultFailed(Ack res) {
         Result.tag result = res.result;
-        if (result == Result.tag.NO_ENOUGH_RUBY) {
+        if (result == Result.tag.CASH_LACK) {
             LobbyUIManager.Instance.m_lobbyPopupBox.m_lack_goodsType = NobDefine.ITEM_TYPE.Ruby;
             LobbyUIManager.Instance.m_lobbyPopupBox.Open(
                 NobDefine.LOBBY_POPUP_TYPE.Lack_Goods,
@@ -1180,16 +1180,16 @@ public class WindowDeckAndFrendSelect : WindowBase {
                 null,
                 "Close");
         }
-        else if (result == Result.tag.PVP_NOT_ENOUGH_TIME) {
+        else if (result == Result.tag.TICKET_LACK) {
             CommonMsgBox.ShowToastMessage(JosaTranslator.Instance().Translate(string.Format(LanguageManager.GetText("00027"), LanguageManager.GetText("ItName.16"))));
         }
-        else if (result == Result.tag.WAVE_YET_CLEAR) {
+        else if (result == Result.tag.PREVIOUS_STAGE_ERROR) {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_934"));
         }
-        else if (result == Result.tag.TUTORIAL_WAVE_MAX_BUY) {
+        else if (result == Result.tag.TUTORIAL_ERROR) {
             CommonMsgBox.ShowToastMessageByStringKey("UiText_5701");
         }
-        else if (result == Result.tag.INVEN_FULL_CHAR) {
+        else if (result == Result.tag.INVEN_MAX_HERO) {
             LobbyUIManager.Instance.m_lobbyPopupBox.Open(
                             NobDefine.LOBBY_POPUP_TYPE.Common_Msg,
                             false,
@@ -1200,7 +1200,7 @@ public class WindowDeckAndFrendSelect : WindowBase {
                             null,
                             "Close");
         }
-        else if (result == Result.tag.INVEN_FULL_ITEM) {
+        else if (result == Result.tag.INVEN_MAX_BLOODSTONE) {
             LobbyUIManager.Instance.m_lobbyPopupBox.Open(
                             NobDefine.LOBBY_POPUP_TYPE.Common_Msg,
                             false,
@@ -1211,7 +1211,7 @@ public class WindowDeckAndFrendSelect : WindowBase {
                             null,
                             "Close");
         }
-        else if (result == Result.tag.INVEN_FULL_SUBITEM) {
+        else if (result == Result.tag.INVEN_MAX_SOULWEAPON) {
             LobbyUIManager.Instance.m_lobbyPopupBox.Open(
                             NobDefine.LOBBY_POPUP_TYPE.Common_Msg,
                             false,
@@ -1222,7 +1222,7 @@ public class WindowDeckAndFrendSelect : WindowBase {
                             null,
                             "Close");
         }
-        else if (result == Result.tag.WAVE_ALREADY_ENTER) {
+        else if (result == Result.tag.EVENT_STAGE_ENTER_OVER) {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_932"));
         }
         else {

@@ -52,7 +52,7 @@ public class WindowWorldBossRank : WindowBase
 	public void RequestBossWorldRankInfo()
 	{
 		var saveReq = new noblesse.Req();
-		saveReq.protocol = noblesse.Protocol.name.WORLD_BOSS_RANK;
+		saveReq.protocol = noblesse.Protocol.name.WORLDBOSS_RANK;
 		Singleton<NetWork.NetworkManager>.Instance.Send(saveReq, ResponseWorldBossRankInfo, ResponseWorldBossRankInfo, true);
 	}
 

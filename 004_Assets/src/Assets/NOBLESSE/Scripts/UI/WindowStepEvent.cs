@@ -93,7 +93,7 @@ public class WindowStepEvent : WindowBase
 
         m_stepClearData = Singleton<WorldData>.Instance.m_playerData.m_questData.GetQuestList(Quest_Type.Quest_Step_Clear)[0];
 
-        ItemInfoData itemData = Singleton<WorldData>.Instance.m_tableLoader.GetItemData(Singleton<WorldData>.Instance.m_tableLoader.GetRewardList(m_stepClearData.tableData.reward)[0].itemIndex);
+        NobTableData.ItemTableData itemData = Singleton<WorldData>.Instance.m_tableLoader.GetItemData(Singleton<WorldData>.Instance.m_tableLoader.GetRewardList(m_stepClearData.tableData.reward)[0].itemIndex);
         string name = itemData.name;
         m_lbQuestReward.text = Util.CombineString(new string[] { name, string.Format(LanguageManager.GetText("UiText_5508"), Singleton<WorldData>.Instance.m_tableLoader.GetRewardList(m_stepClearData.tableData.reward)[0].minAmount) });
 
@@ -111,7 +111,7 @@ public class WindowStepEvent : WindowBase
             return;
 
         noblesse.Req req = new noblesse.Req();
-        req.protocol = noblesse.Protocol.name.get_quest_list_req;
+        req.protocol = noblesse.Protocol.name.GET_QUEST_LIST;
 
         req.get_quest_list = new noblesse.Packet.GetQuestList.Req();
         req.get_quest_list.quest_type = m_curStep;
@@ -443,7 +443,7 @@ public class WindowStepEvent : WindowBase
         }
 
         noblesse.Req req = new noblesse.Req();
-        req.protocol = noblesse.Protocol.name.quest_reward_req;
+        req.protocol = noblesse.Protocol.name.QUEST_REWARD;
 
         req.quest_reward = new noblesse.Packet.QuestReward.Req();
         req.quest_reward.quest_id = m_stepClearData.tableIndex;
@@ -453,7 +453,7 @@ public class WindowStepEvent : WindowBase
 
     void OnQuestReward(noblesse.Ack res)
     {
-        if (res.result == noblesse.Result.tag.success)
+        if (res.result == noblesse.Result.tag.SUCCESS)
         {
             EventLobbyPresent.instance.IsRefresh = true;
             LobbyUIManager.Instance.topMenu.SetPostIcon(EventLobbyPresent.instance.IsRefresh);

@@ -108,14 +108,14 @@ public class windowNoblessEvent : WindowBase
     public void GetEventQuestList()
     {
         noblesse.Req req = new noblesse.Req();
-        req.protocol = noblesse.Protocol.name.event_quest_list_req;
+        req.protocol = noblesse.Protocol.name.EVENT_QUEST_LIST;
 
         Singleton<NetWork.NetworkManager>.Instance.Send(req, OnReciveEventQuestList);
     }
 
     void OnReciveEventQuestList(noblesse.Ack res)
     {
-        if (res.result == noblesse.Result.tag.success)
+        if (res.result == noblesse.Result.tag.SUCCESS)
         {
             for (int i = 0; i < res.event_quest_list.quest_info_list.Count; i++)
             {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using noblesse;
-using noblesse.Common;
+using static noblesse.Common;
 using NetWork;
 
 public class GarmunRaidMercenaryRegister : MonoBehaviour 
@@ -141,7 +141,7 @@ public class GarmunRaidMercenaryRegister : MonoBehaviour
         }
 
         Req req = new Req();
-        req.protocol = Protocol.name.GUILD_RAID_HERO_REWARD_REQ;
+        req.protocol = Protocol.name.GUILD_RAID_HERO_REWARD;
 
         NetworkManager.Instance.Send(req, ReceiveRaidCharReward, ReceiveRaidCharReward);
     }
@@ -167,15 +167,15 @@ public class GarmunRaidMercenaryRegister : MonoBehaviour
             m_lbCurUseCount.text = "0";
             m_lbCurGetRewardCount.text = "0";
         }
-        else if (res.result == Result.tag.FAIL_NOT_SELECTED_GUILD_RAID_HERO) // 등록된 전용 캐릭터가 없습니다.
+        else if (res.result == Result.tag.RAID_GUILD_MEMBER) // 등록된 전용 캐릭터가 없습니다.
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_475"));
         }
-        else if (res.result == Result.tag.FAIL_GUILD_RAID_IN)
+        else if (res.result == Result.tag.GUILD_CONTENTS_TIME_ERROR)
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_476"));
         }
-        else if (res.result == Result.tag.FAIL_GUILD_RAID_OUT) // 원정대 참여 시간이 아닙니다.
+        else if (res.result == Result.tag.RAID_TIME_OVER) // 원정대 참여 시간이 아닙니다.
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_477"));
         }
@@ -203,7 +203,7 @@ public class GarmunRaidMercenaryRegister : MonoBehaviour
         }
 
         Req req = new Req();
-        req.protocol = Protocol.name.GUILD_RAID_HERO_ADD_REQ;
+        req.protocol = Protocol.name.GUILD_RAID_HERO_ADD;
 
         req.guild_raid_hero_add = new noblesse.Packet.GuildRaidHeroAdd.Req();
         req.guild_raid_hero_add.add_hero_uid = m_MercenaryCharData.dbIndex;
@@ -224,19 +224,19 @@ public class GarmunRaidMercenaryRegister : MonoBehaviour
             GarmunRaidReady.instance.m_charScrollView.CharacterSlotCheckOFF();
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_479"));
         }
-        else if (res.result == Result.tag.FAIL_ALREADY_SELECTED_GUILD_RAID_HERO) // 이미 전용 캐릭터를 등록했습니다.
+        else if (res.result == Result.tag.RAID_TEAM_ADD_ERROR) // 이미 전용 캐릭터를 등록했습니다.
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_480"));
         }
-        else if (res.result == Result.tag.FAIL_GUILD_RAID_OUT) // 원정대 참여 시간이 아닙니다.
+        else if (res.result == Result.tag.RAID_TIME_OVER) // 원정대 참여 시간이 아닙니다.
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_481"));
         }
-        else if (res.result == Result.tag.FAIL_GUILD_RAID_HERO_DECK_EDIT) // 영웅 덱을 편성한 영웅만 전용 캐릭터로 설정할 수 있습니다.
+        else if (res.result == Result.tag.RAID_GUILD_HELPER_ERROR) // 영웅 덱을 편성한 영웅만 전용 캐릭터로 설정할 수 있습니다.
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_482"));
         }
-        else if (res.result == Result.tag.FAIL_NOT_SELECTED_GUILD_RAID_HERO) // 자신에게 등록된 용병이 없습니다.
+        else if (res.result == Result.tag.RAID_GUILD_MEMBER) // 자신에게 등록된 용병이 없습니다.
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_483"));
         }

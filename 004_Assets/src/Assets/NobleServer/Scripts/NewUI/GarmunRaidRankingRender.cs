@@ -100,7 +100,7 @@ public class GarmunRaidRankingRender : MonoBehaviour
         {
             EventLobbyGarmun.instance.OnUnLikeGarmunInfo(new GarmunData(res.find_guild_info.guild_info));
         }
-        else if (res.result == noblesse.Result.tag.FAIL_CANNOT_FIND_GUILD)
+        else if (res.result == noblesse.Result.tag.INVALID_GUILD_INFO)
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_424"));
         }

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
-using noblesse.Packet;
-using noblesse.Define;
+using static noblesse.Packet;
+using static noblesse.Define;
 
 public class PowerWarfareZoneData {
     public int m_zoneNumber;

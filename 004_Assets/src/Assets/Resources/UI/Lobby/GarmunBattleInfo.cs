@@ -185,7 +185,7 @@ public class GarmunBattleInfo : MonoBehaviour
         DeckInfo garmunBattleDeckInfo = Singleton<WorldData>.Instance.m_playerData.GetDeck(NobDefine.DECK_NUM.GARMUN_DECK_1);
         foreach (KeyValuePair<NobDefine.DECK_POS, int> item in garmunBattleDeckInfo.CharacterList)
         {
-            if (item.Key < NobDefine.DECK_POS.EXPEDITION)
+            if (item.Key < NobDefine.DECK_POS.DECK_MAX)
             {
                 if (item.Value == 0)
                 {
@@ -197,7 +197,7 @@ public class GarmunBattleInfo : MonoBehaviour
         DeckInfo garmunBattleDeckInfo2 = Singleton<WorldData>.Instance.m_playerData.GetDeck(NobDefine.DECK_NUM.GARMUN_DECK_2);
         foreach (KeyValuePair<NobDefine.DECK_POS, int> item in garmunBattleDeckInfo2.CharacterList)
         {
-            if (item.Key < NobDefine.DECK_POS.EXPEDITION)
+            if (item.Key < NobDefine.DECK_POS.DECK_MAX)
             {
                 if (item.Value == 0)
                 {
@@ -211,7 +211,7 @@ public class GarmunBattleInfo : MonoBehaviour
     private void SendGuildBattleInfo()
     {
         noblesse.Req req = new noblesse.Req();
-        req.protocol = noblesse.Protocol.name.GET_GUILD_BATTLE_INFO;
+        req.protocol = noblesse.Protocol.name.GUILD_BATTLE_INFO;
         Singleton<NetworkManager>.Instance.Send(req, ReceiveGuildBattleInfo, ReceiveGuildBattleInfo, true);
     }
 
@@ -324,11 +324,11 @@ public class GarmunBattleInfo : MonoBehaviour
 
             m_transform.gameObject.SetActive(true);
         }
-        else if (res.result == noblesse.Result.tag.GUILD_BATTLE_NOT_OPEN)
+        else if (res.result == noblesse.Result.tag.GUILD_CONTENTS_TIME_ERROR)
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_411"));
         }
-        else if (res.result == noblesse.Result.tag.GUILD_NOT_REGIST_GUILD_BATTLE)
+        else if (res.result == noblesse.Result.tag.INVALID_GUILD_BATTLE_TEAM)
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_412"));
 
@@ -498,7 +498,7 @@ public class GarmunBattleInfo : MonoBehaviour
     private void SendGarmunBattleEnter()
     {
         noblesse.Req req = new noblesse.Req();
-        req.protocol = noblesse.Protocol.name.GARMUN_BATTLE_ENTER;
+        req.protocol = noblesse.Protocol.name.GUILD_BATTLE_ENTER;
         Singleton<NetworkManager>.Instance.Send(req, ReceiveGarmunBattleEnter, ReceiveGarmunBattleEnter, false);
     }
 
@@ -523,7 +523,7 @@ public class GarmunBattleInfo : MonoBehaviour
             isBattleMap = true;
             LobbyUIManager.Instance.Open(NobDefine.UI_Type.GarmunBattleMap);
         }
-        else if (res.result == noblesse.Result.tag.GUILD_BATTLE_NOT_OPEN)
+        else if (res.result == noblesse.Result.tag.GUILD_CONTENTS_TIME_ERROR)
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_414"));
         }

@@ -458,7 +458,7 @@ public class SetCharScrollView : MonoBehaviour
 		}
 
 		var req = new noblesse.Req();
-		req.protocol = noblesse.Protocol.name.InvenExtend;
+		req.protocol = noblesse.Protocol.name.INVEN_EXTEND;
 
 		req.inven_extend = new noblesse.Packet.InvenExtend.Req();
 		req.inven_extend.inven_type = 1;
@@ -489,7 +489,7 @@ public class SetCharScrollView : MonoBehaviour
 			SDKManager.Instance.LogSpendCredits("Item", "InvenExtend", res.inven_extend.use_cash);
 			WorldData.Instance.m_playerData.m_CurrencyData.UpdateCurrencyMinus(ITEM_TYPE.Ruby, res.inven_extend.use_cash);
 		}
-		else if (res.result == noblesse.Result.tag.INVEN_EMPTY_FULL)
+		else if (res.result == noblesse.Result.tag.EXTEND_INVEN_MAX)
 		{
 			CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_21"));
 			return;

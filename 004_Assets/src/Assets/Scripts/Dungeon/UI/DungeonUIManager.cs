@@ -1,8 +1,8 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using noblesse.Define;
-using noblesse.Packet;
+using static noblesse.Define;
+using static noblesse.Packet;
 using NobDefine;
 
 public class DungeonUIManager : MonoBehaviour
@@ -635,7 +635,7 @@ public class DungeonUIManager : MonoBehaviour
 			}
 
 			int groupIndex = myCharacterList[i].CharData.tableData.groupIndex;
-			if (!myCharacterList[i].CharData.tableData.wakenType.Equals(AWAKE_TYPE.Not_Awaken))
+			if (!myCharacterList[i].CharData.tableData.wakenType.Equals(AWAKE_TYPE.None))
 			{
 				groupIndex++;
 			}
@@ -1164,7 +1164,7 @@ public class DungeonUIManager : MonoBehaviour
 	public IEnumerator ShowCutSceneEvent(DungeonSkillData skillData, CharacterBase cb)
 	{
 		int groupIndex = cb.CharData.tableData.groupIndex;
-		if (!cb.CharData.tableData.wakenType.Equals(AWAKE_TYPE.Not_Awaken))
+		if (!cb.CharData.tableData.wakenType.Equals(AWAKE_TYPE.None))
 		{
 			groupIndex++;
 		}
@@ -1193,7 +1193,7 @@ public class DungeonUIManager : MonoBehaviour
 
 		int groupIndex = cb.CharData.tableData.groupIndex;
 
-		if (!cb.CharData.tableData.wakenType.Equals(AWAKE_TYPE.Not_Awaken))
+		if (!cb.CharData.tableData.wakenType.Equals(AWAKE_TYPE.None))
 		{
 			groupIndex++;
 		}

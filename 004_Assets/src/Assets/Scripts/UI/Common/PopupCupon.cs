@@ -41,7 +41,7 @@ public class PopupCupon : MonoBehaviour
     {
         Close();
         noblesse.Req oReq = new noblesse.Req();
-        oReq.protocol = noblesse.Protocol.name.use_coupon;
+        oReq.protocol = noblesse.Protocol.name.USE_COUPON;
         oReq.use_coupon = new noblesse.Packet.UseCoupon.Req();
 		oReq.use_coupon.coupon = Util.ReplaceToLower( m_inputCupon.value );
         Singleton<NetworkManager>.Instance.Send(oReq, OnSendCupon, OnSendCupon, true);
@@ -49,7 +49,7 @@ public class PopupCupon : MonoBehaviour
 
     private void OnSendCupon(noblesse.Ack res)
     {
-        if (res.result == noblesse.Result.tag._200_OK)
+        if (res.result == noblesse.Result.tag.SUCCESS)
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_796"));
 

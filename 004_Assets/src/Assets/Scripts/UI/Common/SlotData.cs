@@ -251,7 +251,7 @@ public class SlotData : MonoBehaviour
 		
 		if ( m_charData.tableData.value.Equals( 6 ) )
 		{
-			if( NobDefine.AWAKE_TYPE.Not_Awaken == m_charData.tableData.wakenType )
+			if( NobDefine.AWAKE_TYPE.None == m_charData.tableData.wakenType )
 			{
 				m_spBackground.color = new Color(1.0f,0.117f,0.117f  );
 				m_spLegendDeco_1.color = new Color(1.0f,0.117f,0.117f  );
@@ -482,7 +482,7 @@ public class SlotData : MonoBehaviour
 				
 		if( m_itemData.tableData.category.Equals( NobDefine.ITEM_CATEGORY.Equip ) || m_itemData.tableData.category.Equals( NobDefine.ITEM_CATEGORY.SubItem ) )
 		{
-			m_itemRank.spriteName = SetRankImage( m_itemData.tableData.grade.GetHashCode(), NobDefine.AWAKE_TYPE.Not_Awaken );
+			m_itemRank.spriteName = SetRankImage( m_itemData.tableData.grade.GetHashCode(), NobDefine.AWAKE_TYPE.None );
 			m_itemRank.MakePixelPerfect();
 			m_itemRank.transform.localScale = ( Vector3.one * 0.7f );
 			NGUITools.SetActive( m_itemSet.gameObject, true );
@@ -577,7 +577,7 @@ public class SlotData : MonoBehaviour
 		
 	}
 	
-	private string SetRankImage( int value, NobDefine.AWAKE_TYPE type = NobDefine.AWAKE_TYPE.Not_Awaken)
+	private string SetRankImage( int value, NobDefine.AWAKE_TYPE type = NobDefine.AWAKE_TYPE.None)
 	{
 		if( value > 6)
 		{

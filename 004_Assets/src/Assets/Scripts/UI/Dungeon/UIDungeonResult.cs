@@ -6,8 +6,8 @@ using System.Text;
 using UnityEngine;
 
 using noblesse;
-using noblesse.Common;
-using noblesse.Packet;
+using static noblesse.Common;
+using static noblesse.Packet;
 
 using DungeonMode = noblesse.Define.DungeonMode;
 using LOBBY_RESERVATION_UI_TYPE = NobDefine.LOBBY_RESERVATION_UI_TYPE;

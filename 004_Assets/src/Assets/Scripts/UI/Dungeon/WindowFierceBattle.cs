@@ -127,7 +127,7 @@ public class WindowFierceBattle : WindowBase
 
     private void ResponseFierceBattleInfo(noblesse.Ack res)
     {
-        if (res.result.Equals(noblesse.Result.tag.UNKNOWN)) //정상
+        if (res.result.Equals(noblesse.Result.tag.SUCCESS)) //정상
         {
             m_validEnemy = true;
             Singleton<WorldData>.Instance.m_playerData.m_fierceBattleData.fierceBattle_Info = res.ferocious_battlefield_info;            
@@ -157,7 +157,7 @@ public class WindowFierceBattle : WindowBase
             UpdateUI();
 
         }
-        else if (res.result.Equals(noblesse.Result.tag.TEAM_CHANGED))   //팀이 변경됨.
+        else if (res.result.Equals(noblesse.Result.tag.TEAM_INVALID))   //팀이 변경됨.
         {
             Singleton<WorldData>.Instance.m_playerData.m_fierceBattleData.fierceBattle_Info = res.ferocious_battlefield_info;           
 
@@ -186,7 +186,7 @@ public class WindowFierceBattle : WindowBase
 
             UpdateUI();
         }
-        else if (res.result.Equals(noblesse.Result.tag.NOT_FOUND_TARGET))   //상대를 찾지 못함
+        else if (res.result.Equals(noblesse.Result.tag.PVP_MATCH_NOT_USER))   //상대를 찾지 못함
         {
             Singleton<WorldData>.Instance.m_playerData.m_fierceBattleData.fierceBattle_Info = res.ferocious_battlefield_info;
 
@@ -347,14 +347,14 @@ public class WindowFierceBattle : WindowBase
 
     private void ResponseFierceBattleTecket(noblesse.Ack res)
     {
-        if (res.result.Equals(noblesse.Result.tag.UNKNOWN)) //정상
+        if (res.result.Equals(noblesse.Result.tag.SUCCESS)) //정상
         {
             Singleton<EventQuestManager>.Instance.SetEventQuestClearData(noblesse.QuestGoalCategory.QUEST_GOAL_CATEGORY_CHAOS_INGAME);
             Singleton<WorldData>.Instance.m_playerData.BuffFlag = NobDefine.Buff_Flag.None;
             Singleton<WorldData>.Instance.m_playerData.m_ActionPointData.UpdateActionPointData(NobDefine.ITEM_TYPE.Stamina_Chaos, -1);
             LobbyUIManager.Instance.Open(NobDefine.UI_Type.FierceBattleMatching);
         }
-        else if (res.result.Equals(noblesse.Result.tag.NOT_ENOUGH_STAMINA))  //활동력 이슈
+        else if (res.result.Equals(noblesse.Result.tag.ENERGY_LACK))  //활동력 이슈
         {
             CommonMsgBox.ShowMsgBox(LanguageManager.GetText("UiText_814"), null, "CloseWindow");
         }

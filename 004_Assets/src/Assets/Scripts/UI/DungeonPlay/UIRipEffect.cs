@@ -120,7 +120,7 @@ public class UIRipEffect : MonoBehaviour
             m_maskPanel.clipTexture = m_maskTextureList[m_curFrame];
 
             //===== char
-            m_charSprite.atlas = m_curCharacter.CharData.tableData.wakenType.Equals(NobDefine.AWAKE_TYPE.Not_Awaken)
+            m_charSprite.atlas = m_curCharacter.CharData.tableData.wakenType.Equals(NobDefine.AWAKE_TYPE.None)
                 ? Singleton<WorldData>.Instance.m_atlasManager.GetAtlas("At_RipEffect")
                 : Singleton<WorldData>.Instance.m_atlasManager.GetAtlas("At_RipEffectAwaken");
 

@@ -1,8 +1,8 @@
 using UnityEngine;
 using System.Collections.Generic;
 using noblesse;
-using noblesse.Define;
-using noblesse.Packet;
+using static noblesse.Define;
+using static noblesse.Packet;
 
 public class WindowFierceBattleRank : WindowBase {
     private Transform m_transform = null;
@@ -44,7 +44,7 @@ public class WindowFierceBattleRank : WindowBase {
 
     void RequestFierceBattleRank() {
         noblesse.Req req = new noblesse.Req();
-        req.protocol = Protocol.name.FEROCIOUSBATTLEFIELD_RANK;
+        req.protocol = Protocol.name.FEROCIOUS_BATTLEFIELD_RANK;
         NetWork.NetworkManager.Instance.Send(req, ReceiveFierceBattleRank);
     }
 

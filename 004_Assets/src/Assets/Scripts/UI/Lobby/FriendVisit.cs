@@ -1,9 +1,9 @@
 using System;
 using noblesse;
-using noblesse.Common;
-using noblesse.Define;
+using static noblesse.Common;
+using static noblesse.Define;
 using UnityEngine;
-using noblesse.Packet;
+using static noblesse.Packet;
 
 
 public class FriendVisit : WindowBase
@@ -104,7 +104,7 @@ public class FriendVisit : WindowBase
             EventLobbyProfile.Instance.SetVisitUserData(UserLevel, NickName, LeaderIndex, res.visit_user.profile);
             LobbyUIManager.Instance.characterObjectManager.SetActive(false);
         }
-        else if (resultResult == Result.tag.INVALID_USER_UID)
+        else if (resultResult == Result.tag.USER_NOT_FOUND)
         {
             VisitUserDataIndex = 0;
             LeaderIndex = 0;
@@ -174,22 +174,22 @@ public class FriendVisit : WindowBase
             CommonMsgBox.ShowToastMessageByStringKey("ToastMsg_1002");
             return;
         }
-        else if (result == Result.tag.FRIEND_REQUEST_ALREADY_FRIEND)
+        else if (result == Result.tag.FRIEND_ALREADY)
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_941"));
             return;
         }
-        else if (result == Result.tag.FRIEND_REQUEST_FRIEND_IMPOSSIBLE)
+        else if (result == Result.tag.FRIEND_FULL_TARGET_WAIT)
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_978"));
             return;
         }
-        else if (result == Result.tag.FRIEND_ACCEPT_PARTNER_MAX)
+        else if (result == Result.tag.FRIEND_FULL_TARGET)
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_979"));
             return;
         }
-        else if (result == Result.tag.FRIEND_REQUEST_MY_FRIEND_MAX)
+        else if (result == Result.tag.FRIEND_FULL)
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_941"));
             return;

@@ -227,22 +227,22 @@ public class Popup_Blason : MonoBehaviour
 		Result.tag result = res.result;
 		if (result != Result.tag.SUCCESS)
 		{
-			if (result == Result.tag.FAIL_HERO_BLASON_NOT_ENOUGH_GOODS)
+			if (result == Result.tag.POWER_WARFARE_BLASON_LACK)
 			{
 				this.m_NoTouchObj.SetActive(false);
 				CommonMsgBox.ShowMsgBox(res.result.ToString(), null, "CloseWindow", UIWidget.Pivot.Center);
 			}
-			else if (result == Result.tag.FAIL_HERO_BLASON_MAX_STEP)
+			else if (result == Result.tag.MAX_BLASON_ENCHANT)
 			{
 				this.m_NoTouchObj.SetActive(false);
 				CommonMsgBox.ShowMsgBox(res.result.ToString(), null, "CloseWindow", UIWidget.Pivot.Center);
 			}
-			else if (result == Result.tag.FAIL_HERO_BLASON_MAIN_UNLOCK)
+			else if (result == Result.tag.PREVIOUS_INDEX_ERROR)
 			{
 				this.m_NoTouchObj.SetActive(false);
 				CommonMsgBox.ShowMsgBox("Blason_22", null, "CloseWindow", UIWidget.Pivot.Center);
 			}
-			else if (result == Result.tag.FAIL_HERO_BLASON_ENCHANT)
+			else if (result == Result.tag.ENCHANT_ERROR)
 			{
 				this.m_NoTouchObj.SetActive(false);
 				CommonMsgBox.ShowMsgBox("Blason_23", null, "CloseWindow", UIWidget.Pivot.Center);

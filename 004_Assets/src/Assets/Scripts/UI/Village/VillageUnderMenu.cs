@@ -127,7 +127,7 @@ public class VillageUnderMenu : MonoBehaviour
 		Singleton<WorldData>.Instance.m_rankData.ClearAdventure();
 
 		noblesse.Req req = new noblesse.Req();
-		req.protocol = noblesse.Protocol.name.ADVENTURE_INFO_C;
+		req.protocol = noblesse.Protocol.name.ADVENTURE_INFO;
 		Singleton<NetWork.NetworkManager>.Instance.Send(req, OnReciveAdventureData);
 	}
 

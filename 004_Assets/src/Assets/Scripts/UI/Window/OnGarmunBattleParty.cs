@@ -1,6 +1,6 @@
 using noblesse;
-using noblesse.Define;
-using noblesse.Packet.TeamSetting;
+using static noblesse.Define;
+using static noblesse.Packet.TeamSetting;
 using NetWork;
 using UnityEngine;
 
@@ -446,7 +446,7 @@ public class OnGarmunBattleParty : WindowBase
 			m_registerDeckIndex = 0;
 			UpdateDeckInfo(curDeckNum);
 		}
-		else if (res.result == Result.tag.PLD_MISMATCH_PLD || res.result == Result.tag.PLD_ALREADY_REGIST_TEAM || res.result == Result.tag.PLD_ALREADY_REGIST_EXPEDITION || res.result == Result.tag.PLD_ALREADY_REGIST_GUILD_HUNT || res.result == Result.tag.H2213_PLD_HERO_NOT_FOUND || res.result == Result.tag.H2214_PLD_HERO_EMPTY || res.result == Result.tag.H2204_PLD_ETAIL_EMPTY || res.result == Result.tag.PLD_REGIST_GUILD_WAR || res.result == Result.tag.PLD_ALREADY_LOCK)
+		else if (res.result == Result.tag.INVALID_GUILD_BATTLE_POSITION || res.result == Result.tag.EXIST_TEAM_HERO || res.result == Result.tag.CHARACTER_ALREADY_ADVENTURE || res.result == Result.tag.RAID_TEAM_ADD_ERROR || res.result == Result.tag.DATA_HERO_NOT_FOUND || res.result == Result.tag.DB_EMPTY_HERO || res.result == Result.tag.TEAM_INVALID || res.result == Result.tag.INVALID_GUILD_BATTLE_TEAM || res.result == Result.tag.LOCK_ITEM)
 		{
 			if (m_registerDeckIndex != 0)
 			{
@@ -479,7 +479,7 @@ public class OnGarmunBattleParty : WindowBase
 			}
 			UpdateDeckInfo(curDeckNum);
 		}
-		else if (res.result == Result.tag.PLD_MISMATCH_PLD || res.result == Result.tag.PLD_ALREADY_REGIST_TEAM || res.result == Result.tag.PLD_ALREADY_REGIST_EXPEDITION || res.result == Result.tag.PLD_ALREADY_REGIST_GUILD_HUNT)
+		else if (res.result == Result.tag.INVALID_GUILD_BATTLE_POSITION || res.result == Result.tag.EXIST_TEAM_HERO || res.result == Result.tag.CHARACTER_ALREADY_ADVENTURE || res.result == Result.tag.RAID_TEAM_ADD_ERROR)
 		{
 			Singleton<WorldData>.Instance.m_playerData.SetDeckData(BackUp_DeckNum, BackUp_PosNum, BackUp_DataIndex);
 			UpdateDeckInfo(curDeckNum);

@@ -2,9 +2,9 @@ using UnityEngine;
 using System.Collections.Generic;
 using noblesse;
 using System;
-using noblesse.Define;
+using static noblesse.Define;
 using Protocol = noblesse.Protocol;
-using noblesse.Common;
+using static noblesse.Common;
 
 /// <summary>
 /// Window friend list.
@@ -557,7 +557,7 @@ public class WindowFriendList : WindowBase
 
     private void ReciveFriendCommand(Ack res)
     {
-		if (res.result == noblesse.Result.tag.OK) {
+		if (res.result == noblesse.Result.tag.SUCCESS) {
 			Singleton<WorldData>.Instance.m_playerData.CheckUpdate.friend_update = true;
 			FriendInfo resInfo = curCommand.info;
 			switch( curCommand.command ) {
@@ -593,10 +593,10 @@ public class WindowFriendList : WindowBase
 			}
 			curCommand = null;
 			Draw ();
-		} else if ( res.result == noblesse.Result.tag.EX_MAX_MEMBER) {
+		} else if ( res.result == noblesse.Result.tag.FRIEND_MAX_COUNT) {
 			// error code=5001 = max friend 
 			CommonMsgBox.ShowToastMessage (LanguageManager.GetText("UiText_978"));
-		} else if ( res.result == noblesse.Result.tag.EX_MAX_APPLY) {
+		} else if ( res.result == noblesse.Result.tag.FRIEND_DELETE_MAX) {
 			//error code 5002
 			CommonMsgBox.ShowToastMessage (LanguageManager.GetText("UiText_979"));
 		} else {
@@ -641,13 +641,13 @@ public class WindowFriendList : WindowBase
     {
 		inputFind.value = string.Empty;
 		
-		if (res.result == noblesse.Result.tag.OK) {
+		if (res.result == noblesse.Result.tag.SUCCESS) {
 			LobbyUIManager.Instance.IsRefreshFriend = true;
 			List<noblesse.Common.FriendInfo> ary = new List<noblesse.Common.FriendInfo> ();
 			ary.Add (res.find_friend_name.friend_info);
 
 			DrawItem (ary);
-		} else if ( res.result == noblesse.Result.tag.EX_REQUEST_TARGET_IS_NOT_FOUND2) {
+		} else if ( res.result == noblesse.Result.tag.FIND_FRIEND_FAIL) {
 			// error 5003 No exist nick name...
 			CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_945"));
 		} else {
@@ -755,7 +755,7 @@ public class WindowFriendList : WindowBase
 			return;
 		}
 		
-		if (res.result == noblesse.Result.tag.OK)
+		if (res.result == noblesse.Result.tag.SUCCESS)
         {
 			List<FriendInfo> list = Singleton<WorldData>.Instance.m_playerData.m_FriendData.GetList();
 			for( int i = 0; i < res.get_last_login_update.target_list.Count; ++i ) {

@@ -2,8 +2,8 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using noblesse;
-using noblesse.Define;
-using noblesse.Packet;
+using static noblesse.Define;
+using static noblesse.Packet;
 
 public class WindowStoryStageInfo : WindowBase
 {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using noblesse;
-using noblesse.Define;
+using static noblesse.Define;
 
 public class WindowTowerDungeon : WindowBase
 {

@@ -354,7 +354,7 @@ public class LobbyUIManager : MonoBehaviour
     void RequestBuffItem()
     {
         Req req = new Req();
-        req.protocol = Protocol.GET_ACCOUNT_BUFF_ITEM;
+        req.protocol = Protocol.name.GET_EVENT_LIST;
         NetworkManager.Instance.Send(req,
             new Action<Ack>(ReceiveBuffItem),
             new Action<Ack>(ReceiveBuffItem), true);
@@ -362,7 +362,7 @@ public class LobbyUIManager : MonoBehaviour
 
     private void ReceiveBuffItem(Ack res)
     {
-        if (res.result == Result.SUCCESS)
+        if (res.result == Result.tag.SUCCESS)
         {
             WorldData.Instance.m_playerData.EventBuffItem_NextChargeTime = (Constant.EVENT_BUFF_ITEM_REFRESH_TIME + (int)UnityEngine.Time.realtimeSinceStartup);
             if (res.get_event_list == null)
@@ -822,7 +822,7 @@ public class LobbyUIManager : MonoBehaviour
     private void GetCheckUpdate()
     {
         Req req = new Req();
-        req.protocol = Protocol.CHECK_UPDATE;
+        req.protocol = Protocol.name.CHECK_UPDATE;
 
         NetworkManager.Instance.Send(req,
             new Action<Ack>(OnReciveCheckUpdate),
@@ -887,7 +887,7 @@ public class LobbyUIManager : MonoBehaviour
 
     private void OnReciveCheckUpdate(Ack res)
     {
-        if (res.result == Result.SUCCESS)
+        if (res.result == Result.tag.SUCCESS)
         {
             if (WindowSpecialPackage.m_dicLobbyBtns != null)
             {
@@ -950,7 +950,7 @@ public class LobbyUIManager : MonoBehaviour
     private void SendLogin()
     {
         Req req = new Req();
-        req.protocol = Protocol.GET_DAILY;
+        req.protocol = Protocol.name.LOGIN_USER;
 
         req.login_user = new Packet.LoginUser.Req();
         req.login_user.account_type = (int)WorldData.curAccountType;
@@ -1064,7 +1064,7 @@ public class LobbyUIManager : MonoBehaviour
     private void GetPakageInfo()
     {
         Req req = new Req();
-        req.protocol = Protocol.PACKAGE_INQUIRY;
+        req.protocol = Protocol.name.GET_PACKAGE_INFO;
 
         NetworkManager.Instance.Send(req,
             new Action<Ack>(OnRecivePackageInfo));
@@ -1096,7 +1096,7 @@ public class LobbyUIManager : MonoBehaviour
     public void GetFriendList()
     {
         Req req = new Req();
-        req.protocol = Protocol.GET_FRIEND_LIST;
+        req.protocol = Protocol.name.GET_FRIEND_LIST;
         req.get_friend_list = new Packet.GetFriendList.Req();
         req.get_friend_list.type = GetFriendType.FRIEND_LIST;
 
@@ -1156,7 +1156,7 @@ public class LobbyUIManager : MonoBehaviour
         if ((ulong)addRuby <= WorldData.Instance.m_playerData.m_CurrencyData.GetCurrency(ITEM_TYPE.Ruby))
         {
             Req req = new Req();
-            req.protocol = Protocol.END_PVP;
+            req.protocol = Protocol.name.END_PVP;
             req.end_pvp = new Packet.EndPVP.Req();
             req.end_pvp.win_flag = false;
             req.end_pvp.keep_win = true;
@@ -1182,7 +1182,7 @@ public class LobbyUIManager : MonoBehaviour
         CommonMsgBox.close();
 
         Req req = new Req();
-        req.protocol = Protocol.END_PVP;
+        req.protocol = Protocol.name.END_PVP;
         req.end_pvp = new Packet.EndPVP.Req();
         req.end_pvp.win_flag = false;
         req.end_pvp.keep_win = false;
@@ -1194,7 +1194,7 @@ public class LobbyUIManager : MonoBehaviour
 
     private void OnRecieveKeepStreakWin(Ack res)
     {
-        if (res.result == Result.SUCCESS)
+        if (res.result == Result.tag.SUCCESS)
         {
             PlayerData pd = WorldData.Instance.m_playerData;
 
@@ -1218,7 +1218,7 @@ public class LobbyUIManager : MonoBehaviour
                 WorldData.Instance.m_playerData.adventure_map_id = res.end_pvp.adventure_index;
             }
         }
-        else if (res.result == Result.PVP_NOT_STREAK_BONUS)
+        else if (res.result == Result.tag.PVP_NOT_STREAK_BONUS)
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_737"));
         }
@@ -1231,7 +1231,7 @@ public class LobbyUIManager : MonoBehaviour
 
     private void OnRecieveCancelStreakWin(Ack res)
     {
-        if (res.result == Result.SUCCESS)
+        if (res.result == Result.tag.SUCCESS)
         {
             PlayerData pd = WorldData.Instance.m_playerData;
 
@@ -1251,7 +1251,7 @@ public class LobbyUIManager : MonoBehaviour
                 WorldData.Instance.m_playerData.adventure_map_id = res.end_pvp.adventure_index;
             }
         }
-        else if (res.result == Result.PVP_NOT_STREAK_BONUS)
+        else if (res.result == Result.tag.PVP_NOT_STREAK_BONUS)
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_737"));
         }
@@ -1977,11 +1977,11 @@ public class LobbyUIManager : MonoBehaviour
     {
         b_ableEscape = false;
         string message = "";
-        if(result == Result.TOURNAMENT_PERIOD_INVALID)
+        if(result == Result.tag.INVALID_POWER_WARFARE_TIME)
         {
             message = LanguageManager.GetText("AreaWarToast_01");
         }
-        else if(result == Result.TS_INVALID_OPEN_TIME)
+        else if(result == Result.tag.POWER_WARFARE_TRUCE_TIME)
         {
             message = LanguageManager.GetText("AreaWarToast_02");
         }

@@ -1,5 +1,5 @@
 using noblesse;
-using noblesse.Packet.PurchaseList;
+using static noblesse.Packet.PurchaseList;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -168,7 +168,7 @@ public class SpecialPackageViewGrowUp : SpecialPackageViewBase
     {
         m_curItem = item;
         noblesse.Req req = new noblesse.Req();
-        req.protocol = noblesse.Protocol.name.REWARD_PACKAGE_ITEM_REQ_906;
+        req.protocol = noblesse.Protocol.name.REWARD_PACKAGE_ITEM;
         req.reward_package_item = new noblesse.Packet.RewardPackageItem.Req();
         req.reward_package_item.goods_idx = m_GoodsIdx;
         req.reward_package_item.reward_value = m_curItem.m_lv;

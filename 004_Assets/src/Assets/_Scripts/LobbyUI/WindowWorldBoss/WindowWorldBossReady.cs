@@ -3,9 +3,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System;
 using noblesse;
-using noblesse.Common;
-using noblesse.Define;
-using noblesse.Packet;
+using static noblesse.Common;
+using static noblesse.Define;
+using static noblesse.Packet;
 using NobDefine;
 using NetWork;
 
@@ -347,29 +347,29 @@ public class WindowWorldBossReady : WindowBase
 
             OnBossWorldPlay();
         }
-        else if (res.result == noblesse.Result.tag.WORLD_REBIRTH_TOO_MANY_COUNT ||
-                 res.result == noblesse.Result.tag.WORLD_REBIRTH_NO_INFO ||
-                 res.result == noblesse.Result.tag.WORLD_INVALID_PHASE_TERM)
+        else if (res.result == noblesse.Result.tag.WORLDBOSS_NOT_ALREADY_DUNGEON_CLEARED ||
+                 res.result == noblesse.Result.tag.WORLDBOSS_NOT_ALREADY_DUNGEON_CLEARED ||
+                 res.result == noblesse.Result.tag.WORLDBOSS_NOT_ALREADY_DUNGEON_CLEARED)
         {
             CommonMsgBox.ShowMsgBox(LanguageManager.GetText("WorldBoss_31"), null, "CloseWindow");
             isClickPlayBtn = false;
         }
-        else if (res.result == noblesse.Result.tag.WORLD_REBIRTH_NOTHING_TO_REBORN)
+        else if (res.result == noblesse.Result.tag.WORLDBOSS_RECORD_ITEM_INVALID)
         {
             CommonMsgBox.ShowMsgBox(LanguageManager.GetText("WorldBoss_34"), null, "CloseWindow");
             isClickPlayBtn = false;
         }
-        else if(res.result == noblesse.Result.tag.NOT_ENOUGH_STAMINA_HEART)
+        else if(res.result == noblesse.Result.tag.TICKET_LACK)
         {
             CommonMsgBox.ShowToastMessageByStringKey("UiText_5639");
             isClickPlayBtn = false;
         }
-        else if(res.result == noblesse.Result.tag.WORLD_BOSS_DUNGEON_HAD_CLEARED || res.result == noblesse.Result.tag.WORLD_BOSS_DUNGEON_HAD_FAILED)
+        else if(res.result == noblesse.Result.tag.WORLDBOSS_ALREADY_CLEARED || res.result == noblesse.Result.tag.WORLDBOSS_ALREADY_CLEARED)
         {
             CommonMsgBox.ShowMsgBox(LanguageManager.GetText("UiText_958"), null, "CloseWindow");
             isClickPlayBtn = false;
         }
-        else if(res.result == noblesse.Result.tag.WORLD_BOSS_ALREADY_DEFEATED)
+        else if(res.result == noblesse.Result.tag.WORLDBOSS_CLEAR)
         {
             CommonMsgBox.ShowToastMessageByStringKey("UiText_960");
             isClickPlayBtn = false;

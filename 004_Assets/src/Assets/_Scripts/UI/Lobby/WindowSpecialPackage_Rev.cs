@@ -188,7 +188,7 @@ public class SpecialPackageViewBase : MonoBehaviour
 		}
 
 		noblesse.Req req = new noblesse.Req();
-		req.protocol = noblesse.Protocol.PURCHASE_MAKE_REQ;
+		req.protocol = noblesse.Protocol.name.PURCHASE_MAKE;
 
 		req.purchase_make = new noblesse.Packet.PurchaseMake.Req();
 		req.purchase_make.goods_idx = info.goods_idx;
@@ -207,7 +207,7 @@ public class SpecialPackageViewBase : MonoBehaviour
 	
 	private void OnRecivePurchaseMake(noblesse.Ack res)
 	{
-		if(res.result == noblesse.Result.OK)
+		if(res.result == noblesse.Result.tag.SUCCESS)
 		{
 			CommonMsgBox.ShowMsgBox("购买完毕后请点击按钮", gameObject, "OnPayFinish");
 			
@@ -259,7 +259,7 @@ public class SpecialPackageViewBase : MonoBehaviour
 				                                                                                 ));
 			}
 		}
-		else if(res.result == noblesse.Result.INVALID_PURCHASE_GOODS_TIME)
+		else if(res.result == noblesse.Result.tag.PURCHASE_LIMIT)
 		{
 			CommonMsgBox.ShowMsgBox("无法再购买商品", null, "CloseWindow");
 		}
@@ -308,14 +308,14 @@ public class SpecialPackageViewBase : MonoBehaviour
 	private void SendRequestUpdatedpurchases()
 	{
 		noblesse.Req req = new noblesse.Req();
-		req.protocol = noblesse.Protocol.PURCHASE_INFO;
+		req.protocol = noblesse.Protocol.name.PURCHASE_INFO;
 		
 		Singleton<NetworkManager>.Instance.Send(req, OnRecivePurchaseInfo);
 	}
 	
 	private void OnRecivePurchaseInfo(noblesse.Ack res)
 	{
-		if(res.result == noblesse.Result.OK)
+		if(res.result == noblesse.Result.tag.SUCCESS)
 		{
 			if(res.purchase_info == null || res.purchase_info.purchase_list.Count == 0)
 			{
@@ -374,7 +374,7 @@ public class SpecialPackageViewBase : MonoBehaviour
 				purchase_type = (int) noblesse.Define.PurchaseType.IOS;
 			
 			noblesse.Req req = new noblesse.Req();
-			req.protocol = noblesse.Protocol.PURCHASE_TAKE;
+			req.protocol = noblesse.Protocol.name.PURCHASE_TAKE;
 			
 			req.purchase_take = new noblesse.Packet.PurchaseTake.Req()
 			{
@@ -427,7 +427,7 @@ public class SpecialPackageViewBase : MonoBehaviour
 	{
 		noblesse.Packet.PurchaseList.Ack.InfoGoods info = Singleton<WorldData>.Instance.m_playerData.GetGoodsInfo(m_GoodsIdx);
 		
-		if(res.result == noblesse.Result.OK)
+		if(res.result == noblesse.Result.tag.SUCCESS)
 		{
 			if(SDKManager.isAndroid)
 			{
@@ -485,7 +485,7 @@ public class SpecialPackageViewBase : MonoBehaviour
 	private void GetPakageInfo()
 	{
 		noblesse.Req req = new noblesse.Req();
-		req.protocol = noblesse.Protocol.GET_PACKAGE_INFO_REQ;
+		req.protocol = noblesse.Protocol.name.GET_PACKAGE_INFO;
 		
 		Singleton<NetworkManager>.Instance.Send(req, OnRecivePackageInfo);
 	}

@@ -1,6 +1,6 @@
 using noblesse;
-using noblesse.Common;
-using noblesse.Define;
+using static noblesse.Common;
+using static noblesse.Define;
 using NobDefine;
 using System.Collections;
 using System.Collections.Generic;
@@ -530,7 +530,7 @@ public class DungeonManager_Wave : DungeonManager
     void SendForcedEnd()
     {
         Req req = new Req();
-        req.protocol = Protocol.name.END_WAVE_DUNGEON_REQ;
+        req.protocol = Protocol.name.END_WAVE_DUNGEON;
         req.end_wave_dungeon = new noblesse.Packet.EndWaveDungeon.Req();
 
         req.end_wave_dungeon.wave_info = new WaveInfo();
@@ -601,7 +601,7 @@ public class DungeonManager_Wave : DungeonManager
     protected override void SendEnd()
     {
         Req req = new Req();
-        req.protocol = Protocol.name.END_WAVE_DUNGEON_REQ;
+        req.protocol = Protocol.name.END_WAVE_DUNGEON;
         req.end_wave_dungeon = new noblesse.Packet.EndWaveDungeon.Req();
 
         req.end_wave_dungeon.wave_info = new WaveInfo();
@@ -679,7 +679,7 @@ public class DungeonManager_Wave : DungeonManager
     void SaveScore()
     {
         Req req = new Req();
-        req.protocol = Protocol.name.SAVE_WAVE_DUNGEON_REQ;
+        req.protocol = Protocol.name.WAVE_DUNGEON_SAVE;
         req.wave_dungeon_save = new noblesse.Packet.WaveDungeonSave.Req();
 
         req.wave_dungeon_save.wave_info = new noblesse.Common.WaveInfo();

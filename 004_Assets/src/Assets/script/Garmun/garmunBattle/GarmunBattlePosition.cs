@@ -7,9 +7,9 @@ using NobDataType;
 using NobDefine;
 
 using noblesse;
-using Common;
+using static noblesse.Common;
 using NetWork;
-using Packet;
+using static noblesse.Packet;
 
 public class GarmunBattlePosition :MonoBehaviour
 {

@@ -5,9 +5,9 @@ using NobTableData;
 using NobDataType;
 using NobDefine;
 using noblesse;
-using Common;
+using static noblesse.Common;
 using NetWork;
-using Packet;
+using static noblesse.Packet;
 
 public class GarmunBattleRank :MonoBehaviour
 {
@@ -57,13 +57,13 @@ public class GarmunBattleRank :MonoBehaviour
 	private void SendGarmunBattleRank()
 	{
 		noblesse.Req kReq = new noblesse.Req();
-		kReq.protocol = noblesse.Protocol.GUILD_BATTLE_RANK;
+		kReq.protocol = noblesse.Protocol.name.GUILD_BATTLE_RANK;
 		NetworkManager.Instance.Send(kReq, ReceiveGarmunBattleRank);
 	}
 	
 	private void ReceiveGarmunBattleRank(noblesse.Ack res)
 	{
-		if (res.result == noblesse.Result.SUCCESS)
+		if (res.result == noblesse.Result.tag.SUCCESS)
 		{
 			int count = res.guild_battle_rank.guild_list.Count;
 

@@ -3,9 +3,9 @@ using NobTableData;
 using NobDataType;
 using NobDefine;
 using noblesse;
-using Common;
+using static noblesse.Common;
 using NetWork;
-using Packet;
+using static noblesse.Packet;
 
 public class GarmunBattleRecordRender : MonoBehaviour
 {
@@ -104,7 +104,7 @@ public class GarmunBattleRecordRender : MonoBehaviour
 	private void ShowUnLikeGarmun()
 	{
 		noblesse.Req kReq = new noblesse.Req();
-		kReq.protocol = noblesse.Protocol.FIND_GUILD_INFO;
+		kReq.protocol = noblesse.Protocol.name.FIND_GUILD_INFO;
 		kReq.find_guild_info = new noblesse.Packet.FindGuildInfo.Req();
 		kReq.find_guild_info.find_type = 1;
 		kReq.find_guild_info.guild_uid = SelectGarmunUID;
@@ -113,12 +113,12 @@ public class GarmunBattleRecordRender : MonoBehaviour
 
 	private void ReceiveGarmunData(noblesse.Ack res)
 	{
-		if (res.result == noblesse.Result.SUCCESS)
+		if (res.result == noblesse.Result.tag.SUCCESS)
 		{
 			// 가문 정보를 받았을때 gui는 닫고 정보창을 띄워준다
 			EventLobbyGarmun.instance.OnUnLikeGarmunInfo(new GarmunData(res.find_guild_info.guild_info));
 		}
-		else if (res.result == noblesse.Result.GUILD_FAIL_FROM_THE_GUILD)
+		else if (res.result == noblesse.Result.tag.INVALID_GUILD_INFO)
 		{
 			CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_424"));
 		}

@@ -3,9 +3,9 @@ using NobTableData;
 using NobDataType;
 using NobDefine;
 using noblesse;
-using Common;
+using static noblesse.Common;
 using NetWork;
-using Packet;
+using static noblesse.Packet;
 
 public class GarmunGradeRender : MonoBehaviour
 {

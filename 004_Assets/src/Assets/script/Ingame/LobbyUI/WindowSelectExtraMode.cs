@@ -1,6 +1,6 @@
 using UnityEngine;
 using noblesse;
-using noblesse.Define;
+using static noblesse.Define;
 
 public class WindowSelectExtraMode : WindowBase
 {

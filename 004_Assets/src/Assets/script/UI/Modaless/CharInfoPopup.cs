@@ -434,7 +434,7 @@ public class CharInfoPopup : MonoBehaviour
             if (i < rank)
             {
                 NGUITools.SetActive(m_spRank[i].gameObject, true);
-                if (type == NobDefine.AWAKE_TYPE.Normal)
+                if (type == NobDefine.AWAKE_TYPE.None)
                 {
                     m_spRank[i].spriteName = "Star_Full";
                 }
@@ -451,7 +451,7 @@ public class CharInfoPopup : MonoBehaviour
             {
                 NGUITools.SetActive(m_spRank[i].gameObject, true);
 
-                if(type == NobDefine.AWAKE_TYPE.Normal)
+                if(type == NobDefine.AWAKE_TYPE.None)
                 {
                     m_spRank[i].spriteName = "Star_Empty";
                 }

@@ -930,7 +930,7 @@ public class EventLobbyCharacter : WindowBase {
     public void DrawCharData(CharData charData)
     {
         NobTableData.CharTableData maxData = charData.tableData;
-        if (charData.tableData.wakenType == NobDefine.AWAKE_TYPE.Not_Awaken)
+        if (charData.tableData.wakenType == NobDefine.AWAKE_TYPE.None)
         {
             maxData = Singleton<WorldData>.Instance.m_tableLoader.GetCharMaxValueData(charData.tableData.groupIndex, charData.tableData.maxValue, charData.tableData.wakenType);
         }
@@ -1139,7 +1139,7 @@ public class EventLobbyCharacter : WindowBase {
             m_btn_function_2.setMethod(gameObject, "OnClickBtnTrancend");
             m_btn_function_2.SetLabelKey(m_characterData.transLv < NobDefine.Constant.NORMAL_TRANSCEND_STEP ? "UiText_827" : "UiText_5627");
 
-            if (!m_characterData.tableData.wakenType.Equals(NobDefine.AWAKE_TYPE.Not_Awaken))
+            if (!m_characterData.tableData.wakenType.Equals(NobDefine.AWAKE_TYPE.None))
             {
                 m_btn_function_3.setMethod(gameObject, "OnClickBtnAwakenChange");
                 m_btn_function_3.SetLabelKey("UiText_5327");
@@ -1663,7 +1663,7 @@ public class EventLobbyCharacter : WindowBase {
         curPos = NobDefine.DECK_POS.NONE;
 
         noblesse.Req req = new noblesse.Req();
-        req.protocol = noblesse.Protocol.name.REQ_TEAM_SETTING;
+        req.protocol = noblesse.Protocol.name.TEAM_SETTING;
         req.team_setting = new noblesse.Packet.TeamSetting.Req();
         req.team_setting.type = type;
         req.team_setting.team_idx = (int)deckNum;
@@ -1728,7 +1728,7 @@ public class EventLobbyCharacter : WindowBase {
             m_charScrollUI.SetSlotClick(res.team_setting.hero_uid, false, false);
             m_setDeckInfo.SetData();
         }
-        else if (res.result == noblesse.Result.tag.ERROR_UNABLE_TARGET_SLOT)
+        else if (res.result == noblesse.Result.tag.TEAM_SLOT_INVALID)
         {
             CommonMsgBox.ShowToastMessageByStringKey("00057");
         }
@@ -1752,7 +1752,7 @@ public class EventLobbyCharacter : WindowBase {
     public void StartDeckLeader(noblesse.Define.TeamSettingType type, NobDefine.DECK_NUM deckNum, NobDefine.DECK_POS posNum)
     {
         noblesse.Req req = new noblesse.Req();
-        req.protocol = noblesse.Protocol.name.REQ_TEAM_SETTING;
+        req.protocol = noblesse.Protocol.name.TEAM_SETTING;
         req.team_setting = new noblesse.Packet.TeamSetting.Req();
         req.team_setting.type = type;
         req.team_setting.team_idx = (int)deckNum;
@@ -1936,7 +1936,7 @@ public class EventLobbyCharacter : WindowBase {
     public void StartCharacterLock(int dataIndex, bool isLock)
     {
         noblesse.Req req = new noblesse.Req();
-        req.protocol = noblesse.Protocol.name.REQ_ITEM_LOCK;
+        req.protocol = noblesse.Protocol.name.ITEM_LOCK;
         req.item_lock = new noblesse.Packet.ItemLock.Req();
         req.item_lock.inven_type = 1;
         req.item_lock.item_uid = dataIndex;
@@ -1983,7 +1983,7 @@ public class EventLobbyCharacter : WindowBase {
     void StartCharacerDeleteDeckAll()
     {
         noblesse.Req req = new noblesse.Req();
-        req.protocol = noblesse.Protocol.name.REQ_DELETE_TEAM_ALL;
+        req.protocol = noblesse.Protocol.name.DELETE_TEAM_ALL;
         req.delete_team_all = new noblesse.Packet.DeleteTeamAll.Req();
         req.delete_team_all.item_uid = m_characterData.dbIndex;
 
@@ -2014,11 +2014,11 @@ public class EventLobbyCharacter : WindowBase {
                 OnClickCharSlot(m_charScrollUI.GetCharacterSlotPos(m_characterData.dbIndex).gameObject);
             }
         }
-        else if (res.result == noblesse.Result.tag.ERROR_UNABLE_DELETED_LEADER)
+        else if (res.result == noblesse.Result.tag.DELETE_LEADER_ERROR)
         {
             CommonMsgBox.ShowToastMessageByStringKey("UiText_838");
         }
-        else if (res.result == noblesse.Result.tag.ERROR_UNABLE_TARGET_SLOT)
+        else if (res.result == noblesse.Result.tag.TEAM_SLOT_INVALID)
         {
             CommonMsgBox.ShowToastMessageByStringKey("UiText_839");
         }
@@ -2185,7 +2185,7 @@ public class EventLobbyCharacter : WindowBase {
     {
         // 서버에게 전체 리무브 요청.
         noblesse.Req req = new noblesse.Req();
-        req.protocol = noblesse.Protocol.name.REQ_EQUIP_ITEM_ALL_RELEASE;
+        req.protocol = noblesse.Protocol.name.EQUIP_ITEM_ALL_RELEASE;
         req.equip_item_all_release = new noblesse.Packet.EquipItemAllRelease.Req();
         req.equip_item_all_release.hero_uid = CharacterData.dbIndex;
 
@@ -2919,7 +2919,7 @@ public class EventLobbyCharacter : WindowBase {
 
         foreach (KeyValuePair<int, CharData> pair in Singleton<WorldData>.Instance.m_playerData.GetCharList())
         {
-            if (!pair.Value.tableData.wakenType.Equals(NobDefine.AWAKE_TYPE.Not_Awaken))
+            if (!pair.Value.tableData.wakenType.Equals(NobDefine.AWAKE_TYPE.None))
             {
                 m_temp_list.Add(pair.Value);
             }
@@ -3034,7 +3034,7 @@ public class EventLobbyCharacter : WindowBase {
             if (i < rank)
             {
                 NGUITools.SetActive(m_infoRank[i].gameObject, true);
-                if (type == NobDefine.AWAKE_TYPE.Not_Awaken)
+                if (type == NobDefine.AWAKE_TYPE.None)
                 {
                     m_infoRank[i].spriteName = "Star_Full";
                 }
@@ -3050,7 +3050,7 @@ public class EventLobbyCharacter : WindowBase {
             else if (i < maxRank)
             {
                 NGUITools.SetActive(m_infoRank[i].gameObject, true);
-                if (type == NobDefine.AWAKE_TYPE.Not_Awaken)
+                if (type == NobDefine.AWAKE_TYPE.None)
                 {
                     m_infoRank[i].spriteName = "Star_Empty";
                 }

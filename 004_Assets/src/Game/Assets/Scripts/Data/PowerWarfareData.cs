@@ -1,8 +1,8 @@
 using System.Collections.Generic;
-using noblesse.Common;
-using noblesse.Packet.PowerWarfareInfo.Ack;
+using static noblesse.Common;
+using static noblesse.Packet.PowerWarfareInfo.Ack;
 using noblesse.Serializer;
-using noblesse.Define;
+using static noblesse.Define;
 
 public class PowerWarfareData
 {

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
-using noblesse.Common;
-using noblesse.Define;
-using noblesse.Packet.PVPList.Ack;
-using noblesse.Packet.WaveRankingList.Ack;
+using static noblesse.Common;
+using static noblesse.Define;
+using static noblesse.Packet.PVPList.Ack;
+using static noblesse.Packet.WaveRankingList.Ack;
 using noblesse.Serializer;
 using UnityEngine;
 

@@ -202,7 +202,7 @@ public class DungeonManager_Tutorial1 : DungeonManager
 			return;
 		}
 		Req req = new Req();
-		req.protocol = Protocol.name.REQ_TUTORIAL_STAGE_END;
+		req.protocol = Protocol.name.TUTORIAL_STAGE_END;
 		req.tutorial_stage_end = new Packet.TutorialStageEnd.Req();
 		req.tutorial_stage_end.star_cnt = (int)base.StarCount;
 		req.tutorial_stage_end.team_index = (int)Singleton<WorldData>.Instance.m_playerData.CurDeckNum();

@@ -240,7 +240,7 @@ public class WindowFierceBattleParty : WindowBase
         if (deckType.Equals(NobDefine.FIERCE_DEFFENCE_DECK_TYPE.RESERVE_DECK))
         {
             noblesse.Req req = new noblesse.Req();
-            req.protocol = noblesse.Protocol.name.req_spare_char_setting_318;
+            req.protocol = noblesse.Protocol.name.SPARE_CHAR_SETTING;
             req.spare_char_setting = new noblesse.Packet.SpareCharSetting.Req();
             req.spare_char_setting.mode = noblesse.Define.DungeonMode.FIERCE_BATTLE;
             req.spare_char_setting.hero_uid = idx;
@@ -263,7 +263,7 @@ public class WindowFierceBattleParty : WindowBase
         else if (deckType.Equals(NobDefine.FIERCE_DEFFENCE_DECK_TYPE.BAN_DECK))
         {
             noblesse.Req req = new noblesse.Req();
-            req.protocol = noblesse.Protocol.name.req_denied_char_setting_319;
+            req.protocol = noblesse.Protocol.name.DENIED_CHAR_SETTING;
             req.denied_char_setting = new noblesse.Packet.DeniedCharSetting.Req();
             req.denied_char_setting.mode = noblesse.Define.DungeonMode.FIERCE_BATTLE;
             req.denied_char_setting.hero_idx = Singleton<WorldData>.Instance.m_tableLoader.GetCharGroupData(idx).tableIndex;
@@ -762,7 +762,7 @@ public class WindowFierceBattleParty : WindowBase
     public void RequestDeckSetting(noblesse.Define.TeamSettingType type, NobDefine.DECK_NUM deckNum, NobDefine.DECK_POS posNum, int uid)
     {
         noblesse.Req req = new noblesse.Req();
-        req.protocol = noblesse.Protocol.name.req_team_setting_308;
+        req.protocol = noblesse.Protocol.name.TEAM_SETTING;
         req.team_setting = new noblesse.Packet.TeamSetting.Req();
         req.team_setting.type = type;
         req.team_setting.team_idx = (int)deckNum;
@@ -883,7 +883,7 @@ public class WindowFierceBattleParty : WindowBase
     void RequestSwapFierceBattleDeck(int order1, int order2)
     {
         noblesse.Req req = new noblesse.Req();
-        req.protocol = noblesse.Protocol.name.req_team_setting_308;
+        req.protocol = noblesse.Protocol.name.TEAM_SETTING;
         req.team_setting = new noblesse.Packet.TeamSetting.Req();
         req.team_setting.type = noblesse.Define.TeamSettingType.SWAP_PLACE;
         req.team_setting.team_idx = (int)NobDefine.DECK_NUM.DECK_FIERCEBATTLE_1 + order1;

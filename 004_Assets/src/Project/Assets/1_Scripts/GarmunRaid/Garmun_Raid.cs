@@ -185,7 +185,7 @@ public class Garmun_Raid : MonoBehaviour
 
         var req = new noblesse.Req
         {
-            protocol = noblesse.Protocol.name.L_GET_RAID_INFO
+            protocol = noblesse.Protocol.name.GUILD_RAID_INFO
         };
 
         NetWork.NetworkManager.Instance.Send(req
@@ -290,7 +290,7 @@ public class Garmun_Raid : MonoBehaviour
             GarmunMemberRaidInfo();
 
         }
-        else if (res.result == noblesse.Result.tag.RainfoGuildInitFailed)
+        else if (res.result == noblesse.Result.tag.INVALID_GUILD_INFO)
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_559"));
             return;
@@ -326,7 +326,7 @@ public class Garmun_Raid : MonoBehaviour
     {
         var req = new noblesse.Req
         {
-            protocol = noblesse.Protocol.name.L_GET_GUILD_RAID_MEM_INFO
+            protocol = noblesse.Protocol.name.GUILD_MEMBER_RAID_INFO
         };
 
         NetWork.NetworkManager.Instance.Send(req, ReceiveGarmunMemberRaidInfo);
@@ -350,7 +350,7 @@ public class Garmun_Raid : MonoBehaviour
 
             SendGuildRaidRank();
         }
-        else if (res.result == noblesse.Result.tag.RaidMemInfoGuildInitFailed)
+        else if (res.result == noblesse.Result.tag.RAID_GUILD_MEMBER)
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_560"));
             return;
@@ -381,7 +381,7 @@ public class Garmun_Raid : MonoBehaviour
     {
         var req = new noblesse.Req
         {
-            protocol = noblesse.Protocol.name.L_GET_GUILD_RAID_RANK
+            protocol = noblesse.Protocol.name.GUILD_RAID_RANK
         };
 
         NetWork.NetworkManager.Instance.Send(req, ReceiveGuildRaidRank);

@@ -1281,7 +1281,7 @@ public class WindowFierceBattleMatching : WindowBase
 	{
 		//양팀 정보 
 		noblesse.Req req = new noblesse.Req();
-		req.protocol = noblesse.Protocol.name.FierociousBattlefieldStart;
+		req.protocol = noblesse.Protocol.name.FEROCIOUS_BATTLEFIELD_START;
 		req.ferocious_battlefield_start = new noblesse.Packet.FerociousBattlefieldStart.Req();
 		req.ferocious_battlefield_start.attack_team = new noblesse.Packet.FerociousBattlefieldStart.Req.TeamData();
 		req.ferocious_battlefield_start.defense_team = new noblesse.Packet.FerociousBattlefieldStart.Req.TeamData();
@@ -1451,7 +1451,7 @@ public class WindowFierceBattleMatching : WindowBase
 				this.StartCoroutine(WorldData.Instance.LoadScene(sceneName, true));
 			}
 		}
-		else if (res.result.Equals(noblesse.Result.tag.PVP_OPPONENT_DEFENENSE_DECK_COUNT_ZERO))
+		else if (res.result.Equals(noblesse.Result.tag.PVP_MATCH_NOT_USER))
 		{
 			//맹시결전 기믹으로 인한 턴강제종료 
 			if (WorldData.Instance.m_enemyData.GetDeckEmpty(NobDefine.DECK_NUM.DECK_FIERCEBATTLE_1) ||
@@ -1470,7 +1470,7 @@ public class WindowFierceBattleMatching : WindowBase
 
 			OnStaminaBattleEnd();
 		}
-		else if (res.result.Equals(noblesse.Result.tag.FIERCE_BATTLEFIELD_DUPLICATION))
+		else if (res.result.Equals(noblesse.Result.tag.INVALID_FEROCIOUS_BATTLE_TEAM))
 		{
 			// 뭔가 문제가 생겻을 때
 			OnClickBackButton();
@@ -1504,7 +1504,7 @@ public class WindowFierceBattleMatching : WindowBase
 	{
 		// 맹시결전은 리모트 연결이 무의미해서 강제 승리여부만 세팅함
 		noblesse.Req req = new noblesse.Req();
-		req.protocol = noblesse.Protocol.name.FierociousBattlefieldEnd;
+		req.protocol = noblesse.Protocol.name.FEROCIOUS_BATTLEFIELD_END;
 		req.ferocious_battlefield_end = new noblesse.Packet.FerociousBattlefieldEnd.Req();
 		req.ferocious_battlefield_end.round_win = isForceMyWin ? 2 : 0;
 		req.ferocious_battlefield_end.round_lose = isForceMyWin ? 0 : 2;

@@ -200,7 +200,7 @@ public class WindowSecretReady : WindowBase
 					SecretListItemRenderer component = selectToggle.GetComponent<SecretListItemRenderer>();
 					Singleton<WorldData>.Instance.m_playerData.m_StageData.CurSecretFriendUid = component.m_data.info.user_id;
 					noblesse.Req req = new noblesse.Req();
-					req.protocol = noblesse.Protocol.name.start_secret_dungeon_req;
+					req.protocol = noblesse.Protocol.name.START_SECRET_DUNGEON;
 					req.start_secret_dungeon = new noblesse.Packet.StartSecretDungeon.Req();
 					req.start_secret_dungeon.buff_gold = 0;
 					req.start_secret_dungeon.dungeon_id = component.m_data.info.dungeon_id;
@@ -213,7 +213,7 @@ public class WindowSecretReady : WindowBase
 
 	private void OnReciveSecret(noblesse.Ack res)
 	{
-		if (res.result == noblesse.Result.tag.success)
+		if (res.result == noblesse.Result.tag.SUCCESS)
 		{
 			Singleton<WorldData>.Instance.m_playerData.m_questData.UpdateCount(NobDefine.Quest_ActionType.QUEST_TYPE_SECRET_DUNGEON_IN, 1, false);
 			Singleton<WorldData>.Instance.m_playerData.BuffFlag = NobDefine.Buff_Flag.None;
@@ -233,7 +233,7 @@ public class WindowSecretReady : WindowBase
 			}
 			this.OnDungeonMoveSlideIn();
 		}
-		else if (res.result == noblesse.Result.tag.errorItemIsNotEnough)
+		else if (res.result == noblesse.Result.tag.ITEM_COUNT_LACK)
 		{
 			this.m_btnEnter.GetComponent<BoxCollider>().enabled = true;
 			CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_936"));

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using noblesse.Define;
+using static noblesse.Define;
 using UnityEngine;
 
 public class TeamSelectComponent : MonoBehaviour

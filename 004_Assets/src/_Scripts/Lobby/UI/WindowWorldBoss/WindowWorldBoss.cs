@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Collections;
 using System;
 using noblesse;
-using noblesse.Packet;
+using static noblesse.Packet;
 using NetWork;
 using NobDefine;
 
@@ -220,7 +220,7 @@ public class WindowWorldBoss : WindowBase
 
     void ResponseBossWorldUseTImeInfo(Ack res)
     {
-        if (res.result == Result.SUCCESS)
+        if (res.result == Result.tag.SUCCESS)
         {
             WorldBossHeroUsedTime.Ack worldBossUsedTimeInfoAck = res.worldboss_hero_used_time;
 
@@ -241,15 +241,15 @@ public class WindowWorldBoss : WindowBase
                 }
             }
         }
-        else if (res.result == Result.RESTRICTED_BOSS_OPEN_PERIOD || res.result == Result.RESTRICTED_BOSS_SPANSION_PERIOD)
+        else if (res.result == Result.tag.WORLDBOSS_ALREADY_CLEARED || res.result == Result.tag.WORLDBOSS_ALREADY_CLEARED)
         {
             CommonMsgBox.ShowMsgBox("UiText_958", null, "CloseWindow");
         }
-        else if (res.result == Result.RESTRICTED_BOSS_REWARD_PERIOD || res.result == Result.RESTRICTED_BOSS_TIME_SETTING || res.result == Result.RESTRICTED_BOSS_REMAIN_TIME)
+        else if (res.result == Result.tag.WORLDBOSS_NOT_ALREADY_DUNGEON_CLEARED || res.result == Result.tag.WORLDBOSS_NOT_ALREADY_DUNGEON_CLEARED || res.result == Result.tag.WORLDBOSS_NOT_ALREADY_DUNGEON_CLEARED)
         {
             CommonMsgBox.ShowMsgBox("WorldBoss_31", null, "CloseWindow");
         }
-        else if (res.result == Result.CHARACTER_NOT_IN_GROUP)
+        else if (res.result == Result.tag.TICKET_LACK)
         {
             CommonMsgBox.ShowMsgBox("UiText_5639", null, "CloseWindow");
         }
@@ -341,7 +341,7 @@ public class WindowWorldBoss : WindowBase
     {
         Debuger.Log("ResponseBossWorldInfo  res.result : " + res.result);
 
-        if (res.result == Result.SUCCESS)
+        if (res.result == Result.tag.SUCCESS)
         {
             WorldBossInfo.Ack eventModeInfoAck = res.worldboss_info;
 
@@ -359,7 +359,7 @@ public class WindowWorldBoss : WindowBase
 
             AfterServerDraw();
         }
-        else if (res.result == Result.WORLD_BOSS_HIIDEN)  //월드보스의 시크릿모드
+        else if (res.result == Result.tag.WORLD_BOSS_HIIDEN)  //월드보스의 시크릿모드
         {
             //시크릿 만큼클리어함으로 시크릿모드를 위하여 더 도전 해달라는 메세지
             if (m_WorldBossData.m_isWorldCleard == false)
@@ -371,16 +371,16 @@ public class WindowWorldBoss : WindowBase
 
             AfterServerDraw();
         }
-        else if (res.result == Result.RESTRICTED_BOSS_REWARD_PERIOD || res.result == Result.RESTRICTED_BOSS_TIME_SETTING || res.result == Result.RESTRICTED_BOSS_REMAIN_TIME)
+        else if (res.result == Result.tag.WORLDBOSS_NOT_ALREADY_DUNGEON_CLEARED || res.result == Result.tag.WORLDBOSS_NOT_ALREADY_DUNGEON_CLEARED || res.result == Result.tag.WORLDBOSS_NOT_ALREADY_DUNGEON_CLEARED)
         {
             CommonMsgBox.ShowMsgBox(LanguageManager.GetText("WorldBoss_31"), this.gameObject, "MsgBoxClose");
         }
 
-        else if (res.result == Result.RESTRICTED_BOSS_OPEN_PERIOD)
+        else if (res.result == Result.tag.WORLDBOSS_ALREADY_CLEARED)
         {
             CommonMsgBox.ShowMsgBox(LanguageManager.GetText("WorldBoss_32"), this.gameObject, "MsgBoxClose");
         }
-        else if (res.result == Result.WORLD_BOSS_RESTRICTED_LEVEL)
+        else if (res.result == Result.tag.LOW_LEVEL)
         {
             CommonMsgBox.ShowMsgBox(LanguageManager.GetText("WorldBoss_35"), this.gameObject, "MsgBoxClose");
         }

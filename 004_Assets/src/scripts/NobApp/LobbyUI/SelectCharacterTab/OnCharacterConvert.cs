@@ -270,7 +270,7 @@ public class OnCharacterConvert : MonoBehaviour
         LobbyUIManager.Instance.m_lobbyPopupBox.Close();
 
         noblesse.Req rSend = new noblesse.Req();
-        rSend.protocol = noblesse.Protocol.name.convert_hero_stone;
+        rSend.protocol = noblesse.Protocol.name.CONVERT_HERO_STONE;
         rSend.convert_hero_stone = new noblesse.Packet.ConvertHeroStone.Req();
         rSend.convert_hero_stone.event_info = new noblesse.Common.EventQuestAction();
         List<noblesse.Common.EventQuestAction.UpdateAction> clearUpdateList = Singleton<EventQuestManager>.Instance.GetEventQuestClearList(NobDefine.Quest_ActionType.QUEST_TYPE_HERO_CONVERT);

@@ -261,7 +261,7 @@ public class OnCharacterEvolution : MonoBehaviour
         LobbyUIManager.Instance.m_lobbyPopupBox.Close();
 
         noblesse.Req rSend = new noblesse.Req();
-        rSend.protocol = noblesse.Protocol.name.hero_evolution;
+        rSend.protocol = noblesse.Protocol.name.HERO_EVOLUTION;
         rSend.hero_evolution = new noblesse.Packet.HeroEvolution.Req();
         rSend.hero_evolution.event_info = new noblesse.Common.EventQuestAction();
         List<noblesse.Common.EventQuestAction.UpdateAction> clearUpdateList = Singleton<EventQuestManager>.Instance.GetEventQuestClearList(NobDefine.Quest_ActionType.QUEST_TYPE_HERO_EVOLUTION);
@@ -353,11 +353,11 @@ public class OnCharacterEvolution : MonoBehaviour
             m_targetSlot.Reset();
             m_evolutionPriceLabel.text = string.Empty;
         }
-        else if (res.result == noblesse.Result.tag.NEED_MORE_HERO)
+        else if (res.result == noblesse.Result.tag.MATERIAL_ERROR)
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_296"));
         }
-        else if (res.result == noblesse.Result.tag.NEED_MORE_GOLD)
+        else if (res.result == noblesse.Result.tag.MONEY_LACK)
         {
             LobbyUIManager.Instance.m_lobbyPopupBox.m_lack_goodsType = NobDefine.ITEM_TYPE.Gold;
             LobbyUIManager.Instance.m_lobbyPopupBox.Open(NobDefine.LOBBY_POPUP_TYPE.Lack_Goods, false, LobbyUIManager.Instance.m_lobbyPopupBox.gameObject, "RequestEmptyCurrency");

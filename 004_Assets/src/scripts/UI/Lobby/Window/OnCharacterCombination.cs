@@ -420,7 +420,7 @@ public class OnCharacterCombination : UnityEngine.MonoBehaviour
         CommonMsgBox.close();
 
         noblesse.Req req = new noblesse.Req();
-        req.protocol = noblesse.Protocol.name.CombinationHero;
+        req.protocol = noblesse.Protocol.name.COMBINATION_HERO;
         req.combination_hero = new noblesse.Packet.CombinationHero.Req();
         req.combination_hero.index = m_data.tableIndex;
         req.combination_hero.slot1_uid = GetSlotCharacterDataIndex(0);
@@ -439,7 +439,7 @@ public class OnCharacterCombination : UnityEngine.MonoBehaviour
 
     private void OnReceiveCombinationCoolTimeList(noblesse.Ack res)
     {
-        if (res.result == noblesse.Result.tag.OK)
+        if (res.result == noblesse.Result.tag.SUCCESS)
         {
             //서버에서의 삭제
 
@@ -480,31 +480,31 @@ public class OnCharacterCombination : UnityEngine.MonoBehaviour
 
             StartCoroutine(StartCombinationEffect());
         }
-        else if (res.result == noblesse.Result.tag.ERR_SERVER_MSG_HERO_UID_2)
+        else if (res.result == noblesse.Result.tag.DB_EMPTY_HERO)
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_275"));
         }
-        else if (res.result == noblesse.Result.tag.ERR_COMBINATION_CHARACTER_COMBINATED)
+        else if (res.result == noblesse.Result.tag.COMBINATION_COOL_TIME)
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_276"));
         }
-        else if (res.result == noblesse.Result.tag.ERR_SERVER_MSG_HERO_UID)
+        else if (res.result == noblesse.Result.tag.DATA_HERO_NOT_FOUND)
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_277"));
         }
-        else if (res.result == noblesse.Result.tag.ERR_COMBINATION_GOLD_LACK)
+        else if (res.result == noblesse.Result.tag.MONEY_LACK)
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_278"));
         }
-        else if (res.result == noblesse.Result.tag.ERR_COMBINATION_STONE_LACK)
+        else if (res.result == noblesse.Result.tag.SOUL_FRAGMENT_LACK)
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_279"));
         }
-        else if (res.result == noblesse.Result.tag.ERR_COMBINATION_CHARACTER_GRADE)
+        else if (res.result == noblesse.Result.tag.HERO_GRADE_LACK)
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_280"));
         }
-        else if (res.result == noblesse.Result.tag.ERR_COMBINATION_CHARACTER_LEVEL)
+        else if (res.result == noblesse.Result.tag.LEVEL_ERROR)
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_281"));
         }

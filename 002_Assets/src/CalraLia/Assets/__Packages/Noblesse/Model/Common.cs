@@ -6,7 +6,7 @@ using ProtoBuf;
 namespace noblesse
 {
     [global::ProtoBuf.ProtoContract(Name=@"Common")]
-    public  class Common : global::ProtoBuf.IExtensible
+    public partial class Common : global::ProtoBuf.IExtensible
     {
         
         private global::ProtoBuf.IExtension extensionObject;

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using CodeStage.AntiCheat.ObscuredTypes;
-using noblesse.Common;
+using static noblesse.Common;
 
 /// <summary>
 /// Dungeon tutorial manager

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using NobTableData;
-using noblesse.Packet;
+using static noblesse.Packet;
 using NobDefine;
 
 /// <summary>
@@ -421,7 +421,7 @@ public class WindowAdventureDeck : WindowBase
 
         // 시작 패킷.
         noblesse.Req req = new noblesse.Req();
-        req.protocol = noblesse.Protocol.name.ADVENTURE_START_REQ;
+        req.protocol = noblesse.Protocol.name.ADVENTURE_START;
 
         req.adventure_start                  = new noblesse.Packet.AdventureStart.Req();
         req.adventure_start.adventure_difficulty = m_curDifficulty;
@@ -442,7 +442,7 @@ public class WindowAdventureDeck : WindowBase
     private void OnReciveAdventureStart(noblesse.Ack res)
     {
         // 성공시.
-        if(res.result == noblesse.Result.tag.Success)
+        if(res.result == noblesse.Result.tag.SUCCESS)
         {
             for(int i = 0; i < m_lPartySlots.Count; i++)
             {
@@ -466,23 +466,23 @@ public class WindowAdventureDeck : WindowBase
         else 
         {
             m_btnEnter.GetComponent<BoxCollider>().enabled = true;
-            if (res.result == noblesse.Result.tag.FAIL_AdventureCharacterInExploration)
+            if (res.result == noblesse.Result.tag.CHARACTER_ALREADY_ADVENTURE)
             {
                 CommonMsgBox.ShowMsgBox(LanguageManager.GetText("UiText_5562"), null, "CloseWindow");
             }
-            else if (res.result == noblesse.Result.tag.FAIL_AdventureNotActive)
+            else if (res.result == noblesse.Result.tag.INVALID_ADVENTURE)
             {
                 CommonMsgBox.ShowMsgBox(LanguageManager.GetText("UiText_5710"), null, "CloseWindow");
             }
-            else if (res.result == noblesse.Result.tag.FAIL_AdventureCharactersExceedMyLimit)
+            else if (res.result == noblesse.Result.tag.INVALID_ADVENTURE_CHARACTER_MAX)
             {
                 CommonMsgBox.ShowMsgBox(LanguageManager.GetText("UiText_5708"), null, "CloseWindow");
             }
-            else if (res.result == noblesse.Result.tag.FAIL_AdventureNotCharactersattribute)
+            else if (res.result == noblesse.Result.tag.INVALID_ADVENTURE_CHARACTER)
             {
                 CommonMsgBox.ShowMsgBox(LanguageManager.GetText("UiText_5709"), null, "CloseWindow");
             }
-            else if (res.result == noblesse.Result.tag.FAIL_ItemNotRemainActionGreaterThanCost)
+            else if (res.result == noblesse.Result.tag.ENERGY_LACK)
             {
                 CommonMsgBox.ShowMsgBox(LanguageManager.GetText("UiText_5704"), null, "CloseWindow");
             }

@@ -146,7 +146,7 @@ public class EventAchieveQuest : MonoBehaviour
     void OnClickReward()
     {
         noblesse.Req req = new noblesse.Req();
-        req.protocol = noblesse.Protocol.name.PT_EVENT_QUEST_REWARD;
+        req.protocol = noblesse.Protocol.name.EVENT_QUEST_REWARD;
         req.event_quest_reward = new noblesse.Packet.EventQuestReward.Req();
         req.event_quest_reward.quest_type = m_sendSeverGoalType;
         int maxCount = Singleton<WorldData>.Instance.m_tableLoader.GetEventQuestCount(m_sendSeverGoalType) + 1;
@@ -157,7 +157,7 @@ public class EventAchieveQuest : MonoBehaviour
 
     void OnReciveReward(noblesse.Ack res)
     {
-        if (res.result == noblesse.Result.tag.RT_COMMON_SUCCESS) {
+        if (res.result == noblesse.Result.tag.SUCCESS) {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_184"));
             EventLobbyPresent.instance.IsRefresh = true;
             if (m_sendSeverGoalType == 2) {
@@ -172,11 +172,11 @@ public class EventAchieveQuest : MonoBehaviour
             m_btnReceive.GetComponent<UISprite>().spriteName = "BTN_014";
             m_btnReceive.GetComponent<BoxCollider>().enabled = false;
             
-        } else if (res.result == noblesse.Result.tag.RT_EVENT_ALREADY_RECEIVED) {
+        } else if (res.result == noblesse.Result.tag.DUPLICATION_REWARD) {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_185"));
-        } else if (res.result == noblesse.Result.tag.RT_EVENT_FINISHED) {
+        } else if (res.result == noblesse.Result.tag.ACCESS_TIME_ERROR) {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_186"));
-        } else if (res.result == noblesse.Result.tag.RT_EVENT_NOT_QUALIFIED) {
+        } else if (res.result == noblesse.Result.tag.QUEST_ACTION_LACK) {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_187"));
         } else {
             Singleton<NetWork.NetworkManager>.Instance.OnHandleNetworkError(res);

@@ -36,7 +36,7 @@ public class EventActionPoint : MonoBehaviour
     {
         noblesse.Req req = new noblesse.Req();
 
-        req.protocol = noblesse.Protocol.name.PT_GET_QUEST_LIST;
+        req.protocol = noblesse.Protocol.name.GET_QUEST_LIST;
         req.get_quest_list = new noblesse.Packet.GetQuestList.Req();
         req.get_quest_list.quest_type = 110;
         Singleton<NetWork.NetworkManager>.Instance.Send(req, OnReceiveSpecialEventList1, null, false);

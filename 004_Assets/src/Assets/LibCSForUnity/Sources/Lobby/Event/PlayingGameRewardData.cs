@@ -58,7 +58,7 @@ public class PlayingGameRewardData : MonoBehaviour
     {
         noblesse.Req req = new noblesse.Req();
 
-        req.protocol = noblesse.Protocol.name.PT_ACCESS_REWARD;
+        req.protocol = noblesse.Protocol.name.ACCESS_REWARD;
         req.access_reward = new noblesse.Packet.AccessReward.Req();
 
         req.access_reward.event_info = new noblesse.Common.EventQuestAction();
@@ -76,14 +76,14 @@ public class PlayingGameRewardData : MonoBehaviour
 
     void ReciveAccessReward(noblesse.Ack res)
     {
-        if (res.result == noblesse.Result.tag.RT_COMMON_SUCCESS) {
+        if (res.result == noblesse.Result.tag.SUCCESS) {
             EventLobbyPresent.instance.IsRefresh = true;
             LobbyUIManager.Instance.topMenu.SetPostIcon(EventLobbyPresent.instance.IsRefresh);
             Singleton<WorldData>.Instance.m_playerData.PlayingInfo.LastRewardIdx = m_tableData.tableIndex;
             CompleteScale();
-        } else if (res.result == noblesse.Result.tag.RT_EVENT_FINISHED) {
+        } else if (res.result == noblesse.Result.tag.ACCESS_TIME_ERROR) {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_186"));
-        } else if (res.result == noblesse.Result.tag.RT_EVENT_STACK_TIME_NOT_ENOUGH) {
+        } else if (res.result == noblesse.Result.tag.FREE_TIME_ERROR) {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_191"));
         } else {
             Singleton<NetWork.NetworkManager>.Instance.OnHandleNetworkError(res);

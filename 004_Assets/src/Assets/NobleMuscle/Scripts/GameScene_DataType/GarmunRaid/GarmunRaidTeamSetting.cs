@@ -946,15 +946,15 @@ public class GarmunRaidTeamSetting : MonoBehaviour
 
             StartCoroutine(WorldData.Instance.LoadScene(m_storeSceneName, true));
         }
-        else if (res.result == noblesse.Result.tag.GUILD_RAID_END)
+        else if (res.result == noblesse.Result.tag.RAID_TIME_OVER)
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_496"));
         }
-        else if (res.result == noblesse.Result.tag.GUILD_RAID_NO_DATA)
+        else if (res.result == noblesse.Result.tag.DATA_NOT_FOUND)
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_497"));
         }
-        else if (res.result == noblesse.Result.tag.ACTION_POINT_IS_EMPTY)
+        else if (res.result == noblesse.Result.tag.TICKET_LACK)
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_498"));
         }
@@ -966,7 +966,7 @@ public class GarmunRaidTeamSetting : MonoBehaviour
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_500"));
         }
-        else if (res.result == noblesse.Result.tag.EVENT_QUEST_NOT_CLEAR)
+        else if (res.result == noblesse.Result.tag.RANK_CALC_TIME)
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_501"));
         }

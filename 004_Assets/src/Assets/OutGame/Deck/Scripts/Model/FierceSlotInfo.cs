@@ -1,5 +1,5 @@
 using UnityEngine;
-using noblesse.Packet;
+using static noblesse.Packet;
 
 public class FierceSlotInfo {
 

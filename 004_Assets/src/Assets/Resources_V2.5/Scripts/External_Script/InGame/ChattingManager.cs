@@ -86,7 +86,7 @@ public class ChattingManager : Singleton<ChattingManager>
         NobDefine.CHAT_TYPE windowType = m_chatWindow.GetChatType();
 
         //다른 채팅의 메세지는 받지 않는다.
-        if (windowType.Equals(NobDefine.CHAT_TYPE.NoticeChat) || windowType.Equals(NobDefine.CHAT_TYPE.AllChat) || windowType.Equals(cms.chatType))
+        if (windowType.Equals(NobDefine.CHAT_TYPE.NoticeChat) || windowType.Equals(NobDefine.CHAT_TYPE.ALL) || windowType.Equals(cms.chatType))
         {
             m_chatWindow.SetReceiveMessage(cms);
 

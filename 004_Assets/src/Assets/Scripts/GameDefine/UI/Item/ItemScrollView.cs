@@ -802,7 +802,7 @@ public class ItemScrollView : EventDispatcher
         }
 
         noblesse.Req packet = new noblesse.Req();
-        packet.protocol = noblesse.Protocol.name.CS_INVEN_EXTEND;
+        packet.protocol = noblesse.Protocol.name.INVEN_EXTEND;
         packet.inven_extend = new noblesse.Packet.InvenExtend.Req();
         packet.inven_extend.inven_type = (int)invenType;
         Singleton<NetWork.NetworkManager>.Instance.Send(packet, OnExtendSlot, OnExtendSlot);
@@ -812,7 +812,7 @@ public class ItemScrollView : EventDispatcher
     {
         LobbyUIManager.Instance.m_lobbyPopupBox.Close();
 
-        if (res.result == noblesse.Result.tag.NONE)
+        if (res.result == noblesse.Result.tag.SUCCESS)
         {
             switch (invenType)
             {
@@ -832,7 +832,7 @@ public class ItemScrollView : EventDispatcher
             Singleton<SDKManager>.Instance.LogSpendCredits("Item", "InvenExtend", res.inven_extend.use_cash);
             Singleton<WorldData>.Instance.m_playerData.m_CurrencyData.UpdateCurrencyMinus(NobDefine.ITEM_TYPE.Ruby, res.inven_extend.use_cash);
         }
-        else if (res.result == noblesse.Result.tag.ITEM_SLOT_CAN_NOT_EXTEND)
+        else if (res.result == noblesse.Result.tag.EXTEND_INVEN_MAX)
         {
             CommonMsgBox.ShowToastMessageByStringKey("UiText_846");
         }

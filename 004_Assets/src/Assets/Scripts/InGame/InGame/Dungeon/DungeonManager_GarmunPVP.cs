@@ -7,8 +7,8 @@ using noblesse;
 using NetWork;
 using NobDefine;
 using NobTableData;
-using noblesse.Define;
-using noblesse.Packet;
+using static noblesse.Define;
+using static noblesse.Packet;
 
 public class DungeonManager_GarmunPVP : DungeonManager {
 	private enum ROUND_STATE {

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using noblesse.Packet;
+using static noblesse.Packet;
 
 public class GachaInfoBase : MonoBehaviour
 {
@@ -47,7 +47,7 @@ public class GachaInfoBase : MonoBehaviour
         }
     }
 
-    protected void SetStar(int starCnt, NobDefine.AWAKE_TYPE type = NobDefine.AWAKE_TYPE.Not_Awaken)
+    protected void SetStar(int starCnt, NobDefine.AWAKE_TYPE type = NobDefine.AWAKE_TYPE.None)
     {
         if (m_starGrid != null)
         {
@@ -60,7 +60,7 @@ public class GachaInfoBase : MonoBehaviour
 
                 string strTexture = "UITexture/Lobby/Star_Full";
 
-                if (type != NobDefine.AWAKE_TYPE.Not_Awaken)
+                if (type != NobDefine.AWAKE_TYPE.None)
                     strTexture = type == NobDefine.AWAKE_TYPE.PVE_Awaken ?
                         "UITexture/Lobby/PVE_Star_Full" : "UITexture/Lobby/PVP_Star_Full";
 

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using ClientCommon;
 using noblesse;
-using noblesse.Define;
+using static noblesse.Define;
 
 public class StarRewardData : MonoBehaviour
 {
@@ -160,7 +160,7 @@ public class StarRewardWidget : MonoBehaviour
         }
 
         noblesse.Req _request = new noblesse.Req();
-        _request.protocol = noblesse.Protocol.name.story_star_reward;
+        _request.protocol = noblesse.Protocol.name.STORY_STAR_REWARD;
 
         _request.story_star_reward = new noblesse.Packet.StoryStartReward.Req();
         _request.story_star_reward.act_num = Singleton<WorldData>.Instance.m_playerData.m_StageData.CurStoryActPage;
@@ -173,7 +173,7 @@ public class StarRewardWidget : MonoBehaviour
     void ReceiveStoryStarReward(noblesse.Ack res)
     {
         /// Success
-        if (res.result == Result.tag.success)
+        if (res.result == Result.tag.SUCCESS)
         {
             var act = Singleton<WorldData>.Instance.m_playerData.m_StageData.GetClearStoryList(Singleton<WorldData>.Instance.m_playerData.m_StageData.CurStoryActPage);
             act.Star_Reward_List.Add(res.story_star_reward.reward_id);
@@ -186,16 +186,16 @@ public class StarRewardWidget : MonoBehaviour
             this.SetSlider(Singleton<WorldData>.Instance.m_playerData.m_StageData.GetClearStoryList(Singleton<WorldData>.Instance.m_playerData.m_StageData.CurStoryActPage));
             return;
         }
-        else if (res.result == Result.tag.error_reward_can_not_be_received)
+        else if (res.result == Result.tag.STORY_STAR_LACK)
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_355"));
         }
-        else if (res.result == Result.tag.error_param)
+        else if (res.result == Result.tag.FIELD_MISSING)
         {
             Debug.LogError("invalid res");
         }
         /// 보상 횟수 제한
-        else if (res.result == Result.tag.error_story_star_reward_limit)
+        else if (res.result == Result.tag.DUPLICATION_REWARD)
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_356"));
         }

@@ -2,10 +2,10 @@ using UnityEngine;
 using System.Collections.Generic;
 using ClientCommon;
 using noblesse;
-using noblesse.Define;
-using noblesse.Packet;
-using noblesse.Packet.GetString;
-using noblesse.Packet.HellMapInfos;
+using static noblesse.Define;
+using static noblesse.Packet;
+using static noblesse.Packet.GetString;
+using static noblesse.Packet.HellMapInfos;
 using NetWork;
 
 /// <summary>

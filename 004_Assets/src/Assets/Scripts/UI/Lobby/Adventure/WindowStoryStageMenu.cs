@@ -2,9 +2,9 @@ using UnityEngine;
 using noblesse;
 using ClientCommon;
 using System;
-using noblesse.Define;
-using noblesse.Packet.HellMapInfos;
-using noblesse.Packet;
+using static noblesse.Define;
+using static noblesse.Packet.HellMapInfos;
+using static noblesse.Packet;
 using NetWork;
 
 public class StoryStageItemRenderer : MonoBehaviour

@@ -1,7 +1,7 @@
 using UnityEngine;
 using NetWork;
 using noblesse;
-using noblesse.Define;
+using static noblesse.Define;
 using ClientCommon;
 using System;
 

@@ -750,45 +750,45 @@ public class WindowImprove : WindowBase
             //UI 갱신
             Draw();
         }
-        else if (res.result == noblesse.Result.tag.NONE_LAB_ITEM) //1024
+        else if (res.result == noblesse.Result.tag.ITEM_INVALID) //1024
         {
             //강화본히 부족합니다.
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_817") + (int)res.result);
         }
-        else if (res.result == noblesse.Result.tag.NOT_HAVE_ITEM) //2005 강화에 필요한 재화가 부족합니다.
+        else if (res.result == noblesse.Result.tag.MONEY_LACK) //2005 강화에 필요한 재화가 부족합니다.
         {
             LobbyUIManager.Instance.m_lobbyPopupBox.m_lack_goodsType = ITEM_TYPE.Gold;
             LobbyUIManager.Instance.m_lobbyPopupBox.Open(LOBBY_POPUP_TYPE.Lack_Goods, false, LobbyUIManager.Instance.m_lobbyPopupBox.gameObject, "RequestEmptyCurrency", "", "", null, "Close");
         }
-        else if (res.result == noblesse.Result.tag.NOT_ENOUGH_NEW_SLOT_SIZE) //2012 용병단 사이즈가 부족합니다.
+        else if (res.result == noblesse.Result.tag.SKILL_SCROLL_LACK) //2012 용병단 사이즈가 부족합니다.
         {
             CommonMsgBox.ShowToastMessage(JosaTranslator.Instance().Translate(string.Format(LanguageManager.GetText("00027"), LanguageManager.GetText("ItName.1201"))));
         }
-        else if (res.result == noblesse.Result.tag.NOT_LAB_CHECK) //2006 강화 테이블에 정보가 없습니다.
+        else if (res.result == noblesse.Result.tag.ITEM_COUNT_LACK) //2006 강화 테이블에 정보가 없습니다.
         {
             CommonMsgBox.ShowToastMessageByStringKey("Lab.sys.14");
         }
-        else if (res.result == noblesse.Result.tag.NOT_ENOUGH_PARAM) // 1025 요청 객체의 필수 필드 값이 부족합니다.
+        else if (res.result == noblesse.Result.tag.INVALID_RESOURCE) // 1025 요청 객체의 필수 필드 값이 부족합니다.
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_817")+(int)res.result);
         }
-        else if (res.result == noblesse.Result.tag.IS_IN_DECK_USE_HERO_DEL) //3018 덱에 편성되있는 카드 입니다.
+        else if (res.result == noblesse.Result.tag.ATTACH_TEAM_HERO) //3018 덱에 편성되있는 카드 입니다.
         {
             CommonMsgBox.ShowToastMessageByStringKey("ToastMsg.0017");
         }
-        else if (res.result == noblesse.Result.tag.IS_LOCK_USE_HERO_DEL) //3019 잠금 상태인 카드 입니다.
+        else if (res.result == noblesse.Result.tag.LOCK_ITEM) //3019 잠금 상태인 카드 입니다.
         {
             CommonMsgBox.ShowToastMessageByStringKey("ToastMsg.0018");
         }
-        else if (res.result == noblesse.Result.tag.REMODELING_FAIL) // 3024
+        else if (res.result == noblesse.Result.tag.MATERIAL_ERROR) // 3024
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_817") + (int)res.result);
         }
-        else if (res.result == noblesse.Result.tag.MAX_REMODELING_COUNT) //3051
+        else if (res.result == noblesse.Result.tag.REMODELING_INVALID) //3051
         {
             CommonMsgBox.ShowToastMessageByStringKey("Lab.sys.10");
         }
-        else if (res.result == noblesse.Result.tag.TIMEOUT) //3021 네트워크 통신 에러 입니다.
+        else if (res.result == noblesse.Result.tag.GRADE_ERROR) //3021 네트워크 통신 에러 입니다.
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_280"));
         }
@@ -968,7 +968,7 @@ public class WindowImprove : WindowBase
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_817") + (int)res.result);
         }
-        else if ((int)res.result == (int)noblesse.Result.tag.MAX_REMODELING_COUNT) //3051
+        else if ((int)res.result == (int)noblesse.Result.tag.REMODELING_INVALID) //3051
         {
             CommonMsgBox.ShowToastMessageByStringKey("Lab.sys.10");
         }
@@ -1091,7 +1091,7 @@ public class WindowImprove : WindowBase
 		}
 
 		noblesse.Req req = new noblesse.Req();
-		req.protocol = noblesse.Protocol.name.POST_GET_IMPROVE_ITEM;
+		req.protocol = noblesse.Protocol.name.GET_POST_IMPROVE_ITEM;
 
 		req.get_post_improve_item = new noblesse.Packet.GetPostImproveItem.Req();
 
@@ -1134,52 +1134,52 @@ public class WindowImprove : WindowBase
 			EventLobbyPresent.instance.IsRefresh = true;
 			LobbyUIManager.Instance.CloseWindow();
 		}
-		else if (res.result == noblesse.Result.tag.NONE_LAB_ITEM) //1024
+		else if (res.result == noblesse.Result.tag.ITEM_INVALID) //1024
 		{
 			CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_817") + (int)res.result);
 		}
-		else if (res.result == noblesse.Result.tag.NOT_HAVE_ITEM) //2005 강화에 필요한 재화가 부족합니다.
+		else if (res.result == noblesse.Result.tag.MONEY_LACK) //2005 강화에 필요한 재화가 부족합니다.
 		{
 			LobbyUIManager.Instance.m_lobbyPopupBox.m_lack_goodsType = ITEM_TYPE.Gold;
 			LobbyUIManager.Instance.m_lobbyPopupBox.Open(LOBBY_POPUP_TYPE.Lack_Goods, false, LobbyUIManager.Instance.m_lobbyPopupBox.gameObject, "RequestEmptyCurrency", "", "", null, "Close");
 		}
-		else if (res.result == noblesse.Result.tag.NOT_ENOUGH_NEW_SLOT_SIZE) //2012 용병단 사이즈가 부족합니다.
+		else if (res.result == noblesse.Result.tag.SKILL_SCROLL_LACK) //2012 용병단 사이즈가 부족합니다.
 		{
 			CommonMsgBox.ShowToastMessage(JosaTranslator.Instance().Translate(string.Format(LanguageManager.GetText("00027"), LanguageManager.GetText("ItName.1201"))));
 		}
-		else if (res.result == noblesse.Result.tag.NOT_LAB_CHECK) //2006 강화 테이블에 정보가 없습니다.
+		else if (res.result == noblesse.Result.tag.ITEM_COUNT_LACK) //2006 강화 테이블에 정보가 없습니다.
 		{
 			CommonMsgBox.ShowToastMessageByStringKey("Lab.sys.14");
 		}
-		else if (res.result == noblesse.Result.tag.NOT_ENOUGH_PARAM) // 1025 요청 객체의 필수 필드 값이 부족합니다.
+		else if (res.result == noblesse.Result.tag.INVALID_RESOURCE) // 1025 요청 객체의 필수 필드 값이 부족합니다.
 		{
 			CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_817") + (int)res.result);
 		}
-		else if (res.result == noblesse.Result.tag.IS_IN_DECK_USE_HERO_DEL) //3018 덱에 편성되있는 카드 입니다.
+		else if (res.result == noblesse.Result.tag.ATTACH_TEAM_HERO) //3018 덱에 편성되있는 카드 입니다.
 		{
 			CommonMsgBox.ShowToastMessageByStringKey("ToastMsg.0017");
 		}
-		else if (res.result == noblesse.Result.tag.IS_LOCK_USE_HERO_DEL) //3019 잠금 상태인 카드 입니다.
+		else if (res.result == noblesse.Result.tag.LOCK_ITEM) //3019 잠금 상태인 카드 입니다.
 		{
 			CommonMsgBox.ShowToastMessageByStringKey("ToastMsg.0018");
 		}
-		else if (res.result == noblesse.Result.tag.REMODELING_FAIL) // 3024
+		else if (res.result == noblesse.Result.tag.MATERIAL_ERROR) // 3024
 		{
 			CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_817") + (int)res.result);
 		}
-		else if (res.result == noblesse.Result.tag.MAX_REMODELING_COUNT) //3051
+		else if (res.result == noblesse.Result.tag.REMODELING_INVALID) //3051
 		{
 			CommonMsgBox.ShowToastMessageByStringKey("Lab.sys.10");
 		}
-		else if (res.result == noblesse.Result.tag.TIMEOUT) // 3021
+		else if (res.result == noblesse.Result.tag.GRADE_ERROR) // 3021
 		{
 			CommonMsgBox.ShowToastMessageByStringKey("UiText_280");
 		}
-		else if (res.result == noblesse.Result.tag.POST_ITEM_DONT_USE) // 3020
+		else if (res.result == noblesse.Result.tag.BIRTH_ERROR) // 3020
 		{
 			CommonMsgBox.ShowToastMessageByStringKey("ToastMsg.0027");
 		}
-		else if (res.result == noblesse.Result.tag.POST_ITEM_TYPE) // 3025
+		else if (res.result == noblesse.Result.tag.IMPROVE_GROUP_LEVEL_ERROR) // 3025
 		{
 			CommonMsgBox.ShowToastMessageByStringKey("ToastMsg.0029");
 		}

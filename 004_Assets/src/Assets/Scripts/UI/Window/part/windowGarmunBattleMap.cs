@@ -353,7 +353,7 @@ public class windowGarmunBattleMap : WindowBase
     void RequestGarmunBattleRecord()
     {
         Req req = new Req();
-        req.protocol = Protocol.name.guild_battle_daily_log;
+        req.protocol = Protocol.name.GUILD_BATTLE_DAILY_LOG;
         req.guild_battle_daily_log = new noblesse.Packet.GuildBattleDailyLog.Req();
         int guild_uid = 0;
         if (isRecordDefence)
@@ -371,7 +371,7 @@ public class windowGarmunBattleMap : WindowBase
 
     void ResponseGarmunBattleRecord(Ack res)
     {
-        if (res.result == Result.tag.success)
+        if (res.result == Result.tag.SUCCESS)
         {
             var log = res.guild_battle_daily_log.battle_log;
             log.Reverse();
@@ -543,7 +543,7 @@ public class windowGarmunBattleMap : WindowBase
     void SendSaveGuildBattlePosition()
     {
         Req req = new Req();
-        req.protocol = Protocol.name.save_guild_battle_position;
+        req.protocol = Protocol.name.SAVE_GUILD_BATTLE_POSITION;
         req.save_guild_battle_position = new noblesse.Packet.SaveGuildBattlePosition.Req();
 
         req.save_guild_battle_position.position_list.AddRange(Singleton<WorldData>.Instance.m_playerData.m_guildData.GarmunBattlePositionList);

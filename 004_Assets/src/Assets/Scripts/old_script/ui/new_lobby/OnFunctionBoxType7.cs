@@ -119,7 +119,7 @@ public class OnFunctionBoxType7 : MonoBehaviour
             EventLobbyProfile.Instance.InputNickName = m_input.value;
             m_btnOverLap.GetComponent<UISprite>().spriteName = "BTN_044";
         }
-        else if( res.result == noblesse.Result.tag.DUP_NICK_NAME )
+        else if( res.result == noblesse.Result.tag.EXIST_NICKNAME_TOKEN )
         {
             EventLobbyProfile.Instance.m_overlap_flag = false;
             m_btnOverLap.GetComponent<UISprite>().spriteName = "BTN_042";

@@ -221,10 +221,10 @@ public class PopupSubItemMix : PopupSubItemBase
         {
             switch (res.result)
             {
-                case Result.tag.NOT_ENOUGH_CRYSTAL:
+                case Result.tag.CASH_LACK:
                     CommonMsgBox.ShowToastMessage(JosaTranslator.Instance().Translate(string.Format(LanguageManager.GetText("00027"), LanguageManager.GetText("UiText_257"))));
                     break;
-                case Result.tag.NOT_ENOUGH_HONOR:
+                case Result.tag.HONOR_POINT_LACK:
                     CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_267"));
                     break;
 

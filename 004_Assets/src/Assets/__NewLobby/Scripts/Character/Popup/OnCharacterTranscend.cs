@@ -2,8 +2,8 @@ using UnityEngine;
 using System.Collections.Generic;
 
 using noblesse;
-using noblesse.Packet;
-using noblesse.Common;
+using static noblesse.Packet;
+using static noblesse.Common;
 
 using NetWork;
 using NobDefine;
@@ -307,7 +307,7 @@ public class OnCharacterTranscend : MonoBehaviour
 		LobbyUIManager.Instance.m_lobbyPopupBox.Close();
 
 		Req					req = new Req();
-		req.protocol = (Protocol.name)Protocol.HERO_TRANSCEND;
+		req.protocol = (Protocol.name)Protocol.name.HERO_TRANSCEND;
 
 		req.hero_transcend = new global::noblesse.Packet.HeroTranscend.Req();
 		req.hero_transcend.hero_uid = MainTranIndex;
@@ -356,43 +356,43 @@ public class OnCharacterTranscend : MonoBehaviour
 
 			EventLobbyCharacter.Instance.CharacterData = Singleton<WorldData>.Instance.m_playerData.GetCharByDataIndex(MainTranIndex);
 		}
-		else if (res.result == Result.tag.ERROR_TRANSEND_MAX_LEVEL)
+		else if (res.result == Result.tag.MAX_TRANSCEND)
 		{
 			CommonMsgBox.ShowToastMessageByStringKey ("ToastMsg.0028");
 		}
-		else if (res.result == Result.tag.ERROR_TRANSEND_TARGET)
+		else if (res.result == Result.tag.CHARACTER_INVALID)
 		{
 			CommonMsgBox.ShowToastMessageByStringKey ("UiText_480");
 		}
-		else if (res.result == Result.tag.ERROR_TRANSEND_SAME_NAME)
+		else if (res.result == Result.tag.MATERIAL_ERROR)
 		{
 			CommonMsgBox.ShowToastMessageByStringKey ("UiText_838");
 		}
-		else if (res.result == Result.tag.ERROR_TRANSEND_MATERIAL_IS_ACTIVE)
+		else if (res.result == Result.tag.ATTACH_TEAM_HERO)
 		{
 			CommonMsgBox.ShowToastMessageByStringKey ("UiText_859");
 		}
-		else if (res.result == Result.tag.ERROR_TRANSEND_MATERIAL_IS_TRANSCEND)
+		else if (res.result == Result.tag.MAX_TRANSCENDING_LIMITS)
 		{
 			CommonMsgBox.ShowToastMessageByStringKey ("UiText_862");
 		}
-		else if (res.result == Result.tag.ERROR_TRANSEND_MATERIAL_IS_POWER_UP)
+		else if (res.result == Result.tag.ENCHANT_ERROR)
 		{
 			CommonMsgBox.ShowToastMessageByStringKey ("UiText_863");
 		}
-		else if (res.result == Result.tag.ERROR_TRANSEND_MATERIAL_IS_EVOLUTION)
+		else if (res.result == Result.tag.GRADE_ERROR)
 		{
 			CommonMsgBox.ShowToastMessageByStringKey ("UiText_838");
 		}
-		else if (res.result == Result.tag.ERROR_TRANSEND_MATERIAL_IS_OVERLAP)
+		else if (res.result == Result.tag.DATA_DUPLICATED_IDX)
 		{
 			CommonMsgBox.ShowToastMessageByStringKey ("UiText_480");
 		}
-		else if (res.result == Result.tag.ERROR_TRANSEND_MATERIAL_IN_LIMITED)
+		else if (res.result == Result.tag.LOCK_ITEM)
 		{
 			CommonMsgBox.ShowToastMessageByStringKey ("UiText_269");
 		}
-		else if (res.result == Result.tag.ERROR_NOT_ENOUGH_MONEY)
+		else if (res.result == Result.tag.MONEY_LACK)
 		{
 			CommonMsgBox.ShowToastMessage (JosaTranslator.Instance().Translate( string.Format( LanguageManager.GetText( "00027" ), LanguageManager.GetText( "ItName.2" ) ) ));
 		}
@@ -407,7 +407,7 @@ public class OnCharacterTranscend : MonoBehaviour
 		LobbyUIManager.Instance.m_lobbyPopupBox.Close();
 		
 		Req					req = new Req();
-		req.protocol = (Protocol.name)Protocol.TRANSCENDING_LIMITS;
+		req.protocol = (Protocol.name)Protocol.name.TRANSCENDING_LIMITS;
 
 		req.transcending_limits = new global::noblesse.Packet.TranscendingLimits.Req();
 		req.transcending_limits.character_uid = MainTranIndex;

@@ -87,7 +87,7 @@ public class DailyModeWidget : MonoBehaviour
     void GetDailyInfo()
     {
         noblesse.Req req = new noblesse.Req();
-        req.protocol = noblesse.Protocol.name.STAGE_CLEAR_LIST_REQ;
+        req.protocol = noblesse.Protocol.name.CLEAR_STAGE_LIST;
         req.clear_stage_list = new noblesse.Packet.ClearStageList.Req();
         req.clear_stage_list.stage_type = (int)noblesse.Define.DungeonMode.daily;
 

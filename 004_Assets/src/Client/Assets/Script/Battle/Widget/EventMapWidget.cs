@@ -1,4 +1,4 @@
-using noblesse.Common;
+using static noblesse.Common;
 using UnityEngine;
 using System;
 
@@ -90,7 +90,7 @@ public class EventMapWidget : MonoBehaviour
     void GetEventInfo()
     {
         noblesse.Req req = new noblesse.Req();
-        req.protocol = noblesse.Protocol.name.GET_EVENT_INFO_REQ;
+        req.protocol = noblesse.Protocol.name.EVENT_STAGE_INFO;
 
         Singleton<NetWork.NetworkManager>.Instance.Send(req, OnReciveEventInfo);
     }

@@ -338,7 +338,7 @@ public class OnBloodStoneEvolution : MonoBehaviour
 	{
 		noblesse.Req req = new noblesse.Req();
 
-		req.protocol = noblesse.Protocol.name.ITEM_EVOLUTION;
+		req.protocol = noblesse.Protocol.name.EVOLUTION_EQUIP_ITEM;
 		req.evolution_equip_item = new noblesse.Packet.EvolutionEquipItem.Req();
 		req.evolution_equip_item.event_info = new noblesse.Common.EventQuestAction();
 
@@ -374,7 +374,7 @@ public class OnBloodStoneEvolution : MonoBehaviour
 	{
 		switch(res.result)
 		{
-		case noblesse.Result.tag.OK :
+		case noblesse.Result.tag.SUCCESS :
 			
 			{
 				//Play evolve sound
@@ -462,7 +462,7 @@ public class OnBloodStoneEvolution : MonoBehaviour
 			}
 			break;
 
-		case noblesse.Result.tag.LACK_EVENT_ITEM:
+		case noblesse.Result.tag.EVENT_COIN_LACK:
 			
 			// Item Event : nothing to show Error Toast Message
 			CommonMsgBox.ShowToastMessage(JosaTranslator.Instance().Translate(string.Format(LanguageManager.GetText("00027"), LanguageManager.GetText("UiText_257"))));

@@ -261,7 +261,7 @@ public class OnCharacterCombine : MonoBehaviour {
 		LobbyUIManager.Instance.m_lobbyPopupBox.Close ();
 
 		noblesse.Req req = new noblesse.Req ();
-		req.protocol = noblesse.Protocol.name.NAME_HERO_COMPOSE;
+		req.protocol = noblesse.Protocol.name.HERO_COMPOSE;
 		req.hero_compose = new noblesse.Packet.HeroCompose.Req ();
 
 		req.hero_compose.event_info = new noblesse.Common.EventQuestAction ();

@@ -98,7 +98,7 @@ public class MemberGradeChange : MonoBehaviour
 			LobbyUIManager.Instance.m_lobbyPopupBox.Close();
 			
 			noblesse.Req packet = new noblesse.Req();
-			packet.protocol = noblesse.Protocol.name.GUILD_MASTER_CHANGE_REQ;
+			packet.protocol = noblesse.Protocol.name.GUILD_MASTER_CHANGE;
 			packet.guild_master_change = new noblesse.Packet.GuildMasterChange.Req();
 			packet.guild_master_change.member_uid = m_memberData.dbIndex;
 			Singleton<NetWork.NetworkManager>.Instance.Send(packet, OnGarmunMasterDelegate, OnGarmunMasterDelegate);
@@ -106,7 +106,7 @@ public class MemberGradeChange : MonoBehaviour
 		
 		void OnGarmunMasterDelegate(noblesse.Ack res)
 		{
-			if(res.result == noblesse.Result.tag.NONE)
+			if(res.result == noblesse.Result.tag.SUCCESS)
 			{
 				CommonMsgBox.ShowToastMessage(string.Format(LanguageManager.GetText("UiText_512"), m_memberData.NickName));
 				Singleton<WorldData>.Instance.m_playerData.m_guildData.GarmunMemberData.grade = NobDefine.MemberGrade.Garmun_Grade_SubMaster;
@@ -115,7 +115,7 @@ public class MemberGradeChange : MonoBehaviour
 				Close();
 				return;
 			}
-			else if(res.result == noblesse.Result.tag.GARMUN_GRADE_CHANGE_NO_HAVE_RIGHT)
+			else if(res.result == noblesse.Result.tag.GUILD_GRADE_ERROR)
 			{
 				CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_505"));
 				return;
@@ -205,7 +205,7 @@ public class MemberGradeChange : MonoBehaviour
 			}
 			
 			noblesse.Req packet = new noblesse.Req();
-			packet.protocol = noblesse.Protocol.name.GUILD_CHANGE_GRADE_REQ;
+			packet.protocol = noblesse.Protocol.name.GUILD_CHANGE_GRADE;
 			packet.guild_change_grade = new noblesse.Packet.GuildChangeGrade.Req();
 			packet.guild_change_grade.member_uid = m_memberData.dbIndex;
 			packet.guild_change_grade.change_grade = responseGrade;
@@ -214,7 +214,7 @@ public class MemberGradeChange : MonoBehaviour
 		
 		void ReceiveGarmunMemberChange(noblesse.Ack res)
 		{
-			if(res.result == noblesse.Result.tag.NONE)
+			if(res.result == noblesse.Result.tag.SUCCESS)
 			{
 				CommonMsgBox.ShowToastMessage(string.Format(LanguageManager.GetText("UiText_515"), m_memberData.NickName, LanguageManager.GetText("GuildGrade." + responseGrade)));
 				m_memberData.grade = (NobDefine.MemberGrade)responseGrade;
@@ -227,7 +227,7 @@ public class MemberGradeChange : MonoBehaviour
 				CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_516"));
 				return;
 			}
-			else if(res.result == noblesse.Result.tag.GARMUN_GRADE_CHANGE_NO_HAVE_RIGHT)
+			else if(res.result == noblesse.Result.tag.GUILD_GRADE_ERROR)
 			{
 				CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_505"));
 				return;

@@ -46,13 +46,13 @@ public class WindowAdventureMap : WindowBase
 	{
 		Singleton<WorldData>.Instance.m_rankData.ClearAdventure();
 		noblesse.Req req = new noblesse.Req();
-		req.protocol = noblesse.Protocol.name.PROTOCOL_ADVENTURE_INFO;
+		req.protocol = noblesse.Protocol.name.ADVENTURE_INFO;
 		Singleton<NetworkManager>.Instance.Send(req, OnReciveAdventureData);
 	}
 
 	void OnReciveAdventureData(noblesse.Ack res)
 	{
-		if (res.result == noblesse.Result.tag.RESULT_OK)
+		if (res.result == noblesse.Result.tag.SUCCESS)
 		{
 			int count = 0;
 			for (int i = 0; i < res.adventure_info.adventure_data.Count; ++i)
@@ -177,7 +177,7 @@ public class WindowAdventureMap : WindowBase
 		}
 
 		noblesse.Req req = new noblesse.Req();
-		req.protocol = noblesse.Protocol.name.PROTOCOL_ADVENTURE_END;
+		req.protocol = noblesse.Protocol.name.ADVENTURE_END;
 		req.adventure_end = new noblesse.Packet.AdventureEnd.Req()
 		{
 			adventure_index = m_SelectedItem.m_curIndex,
@@ -188,7 +188,7 @@ public class WindowAdventureMap : WindowBase
 
 	void OnReciveAdventureEnd(noblesse.Ack res)
 	{
-		if (res.result == noblesse.Result.tag.RESULT_OK)
+		if (res.result == noblesse.Result.tag.SUCCESS)
 		{
 			List<ItemData> items = new List<ItemData>();
 
@@ -213,7 +213,7 @@ public class WindowAdventureMap : WindowBase
 			EventLobbyPresent.instance.IsRefresh = true;
 			LobbyUIManager.Instance.m_lobbyPopupBox.Open(NobDefine.LOBBY_POPUP_TYPE.Reward_List, rewardData, string.Empty, LanguageManager.GetText("UiText_5705"), title);
 		}
-		else if (res.result == noblesse.Result.tag.RESULT_ADVENTURE_INFO_NOT_EXIST || res.result == noblesse.Result.tag.RESULT_ADVENTURE_END_CONDITIONS_NOT_MATCH)
+		else if (res.result == noblesse.Result.tag.INVALID_ADVENTURE || res.result == noblesse.Result.tag.INVALID_ADVENTURE_CHARACTER_MIN)
 		{
 			CommonMsgBox.ShowToastMessageByStringKey("UiText_5702");
 		}
@@ -238,7 +238,7 @@ public class WindowAdventureMap : WindowBase
 		}
 
 		noblesse.Req req = new noblesse.Req();
-		req.protocol = noblesse.Protocol.name.PROTOCOL_ADVENTURE_END;
+		req.protocol = noblesse.Protocol.name.ADVENTURE_END;
 		req.adventure_end = new noblesse.Packet.AdventureEnd.Req()
 		{
 			adventure_index = m_SelectedItem.m_curIndex,
@@ -249,7 +249,7 @@ public class WindowAdventureMap : WindowBase
 
 	void OnReciveAdventureCancel(noblesse.Ack res)
 	{
-		if (res.result == noblesse.Result.tag.RESULT_OK)
+		if (res.result == noblesse.Result.tag.SUCCESS)
 		{
 			List<int> charIdxList = m_SelectedItem.m_curData.character_list;
 			for (int i = 0; i < charIdxList.Count; ++i)
@@ -258,7 +258,7 @@ public class WindowAdventureMap : WindowBase
 				if (data != null) data.goingAventure = false;
 			}
 		}
-		else if (res.result == noblesse.Result.tag.RESULT_ADVENTURE_INFO_NOT_EXIST || res.result == noblesse.Result.tag.RESULT_ADVENTURE_END_CONDITIONS_NOT_MATCH)
+		else if (res.result == noblesse.Result.tag.INVALID_ADVENTURE || res.result == noblesse.Result.tag.INVALID_ADVENTURE_CHARACTER_MIN)
 		{
 			CommonMsgBox.ShowToastMessageByStringKey("UiText_5703");
 		}

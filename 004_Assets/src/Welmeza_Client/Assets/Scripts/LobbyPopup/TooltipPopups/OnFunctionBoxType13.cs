@@ -29,7 +29,7 @@ public class OnFunctionBoxType13 : MonoBehaviour
 
         if (WindowImprove.instance.isLearnImprove)
         {
-            if (beforeImproveTableData.type == NobDefine.IMPROVE_TYPE.Stat)
+            if (beforeImproveTableData.type == NobDefine.CHAR_IMPROVE_TYPE.Stat)
             {
 				string statName = LanguageManager.GetText(Util.CombineString("Stat.", ((int)beforeImproveTableData.statType).ToString()));
 
@@ -52,7 +52,7 @@ public class OnFunctionBoxType13 : MonoBehaviour
 
 
         m_spAfterSkill.spriteName = afterImproveTableData.iconName;
-        if (afterImproveTableData.type == NobDefine.IMPROVE_TYPE.Stat)
+        if (afterImproveTableData.type == NobDefine.CHAR_IMPROVE_TYPE.Stat)
         {
 			string statName = LanguageManager.GetText(Util.CombineString("Stat.", ((int)afterImproveTableData.statType).ToString()));
 

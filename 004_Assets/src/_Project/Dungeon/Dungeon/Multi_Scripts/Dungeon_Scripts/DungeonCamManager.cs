@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using UnityStandardAssets.ImageEffects;
 using AssetBundles;
 using NobCommonDefine;
-using noblesse.Define;
+using static noblesse.Define;
 
 public class DungeonCamManager : MonoBehaviour
 {

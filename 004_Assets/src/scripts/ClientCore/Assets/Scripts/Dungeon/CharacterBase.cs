@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using AssetBundles;
-using noblesse.Define;
+using static noblesse.Define;
 using NobDefine;
 using NobTableData;
 

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using noblesse.Packet.FindGuildInfo;
+using static noblesse.Packet.FindGuildInfo;
 using NetWork;
 using System;
 using noblesse;
@@ -568,7 +568,7 @@ public class EventLobbyGarmun : WindowBase
 		{
 			OnUnLikeGarmunInfo(new GarmunData(res.find_guild_info.guild_info));
 		}
-		else if (res.result == noblesse.Result.tag.FAIL_NOT_FOUND_GUILD)
+		else if (res.result == noblesse.Result.tag.INVALID_GUILD_INFO)
 		{
 			// 未找到工会：工会解散或者签出
 			CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_424"));
@@ -667,7 +667,7 @@ public class EventLobbyGarmun : WindowBase
 		}
 		//★★★★★★★★★★★★★★★2★★★★★★★★★★★★★★★★
 		//FAIL_NOT_FOUND_WAIT_GUILD
-		else if (res.result == noblesse.Result.tag.FAIL_NOT_FOUND_WAIT_GUILD)
+		else if (res.result == noblesse.Result.tag.JOIN_GUILD_INVALID)
 		{
 			//将自己从以前的工会中剔除
 			CommonMsgBox.ShowMsgBox(LanguageManager.GetText("UiText_405"), null, "CloseWindow", UIWidget.Pivot.Center);
@@ -676,7 +676,7 @@ public class EventLobbyGarmun : WindowBase
 		}
 		//★★★★★★★★★★★★★★★3★★★★★★★★★★★★★★★★
 		//FAIL_NOT_FOUND_GUILD
-		else if (res.result == noblesse.Result.tag.FAIL_NOT_FOUND_GUILD)
+		else if (res.result == noblesse.Result.tag.INVALID_GUILD_INFO)
 		{
 			CommonMsgBox.ShowMsgBox(LanguageManager.GetText("UiText_406"), null, "CloseWindow", UIWidget.Pivot.Center);
 		}

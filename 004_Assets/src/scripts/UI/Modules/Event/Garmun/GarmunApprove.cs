@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using noblesse.Packet.GetUnjointGuildMemberList;
+using static noblesse.Packet.GetUnjointGuildMemberList;
 using NetWork;
 using System;
 using noblesse;

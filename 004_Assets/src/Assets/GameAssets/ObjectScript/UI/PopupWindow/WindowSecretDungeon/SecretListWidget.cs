@@ -160,7 +160,7 @@ public class SecretListWidget : MonoBehaviour
     void OnSendSecretDungeonList()
     {
         noblesse.Req req = new noblesse.Req();
-        req.protocol = Protocol.name.P_GET_SECRET_LIST;
+        req.protocol = Protocol.name.SECRET_DUNGEON_LIST;
         Singleton<NetworkManager>.Instance.Send(req, OnReciveGetData);
     }
 
@@ -185,7 +185,7 @@ public class SecretListWidget : MonoBehaviour
     void CheckUpdate()
     {
         noblesse.Req req = new noblesse.Req();
-        req.protocol = Protocol.name.P_GET_CHECK_UPDATE;
+        req.protocol = Protocol.name.CHECK_UPDATE;
         Singleton<NetworkManager>.Instance.Send(req, OnReciveCheckUpdate);
     }
 
@@ -196,7 +196,7 @@ public class SecretListWidget : MonoBehaviour
         {
             //시크릿던전 갱신되었으면 갱신
             noblesse.Req req = new noblesse.Req();
-            req.protocol = Protocol.name.P_GET_SECRET_LIST;
+            req.protocol = Protocol.name.SECRET_DUNGEON_LIST;
             Singleton<NetworkManager>.Instance.Send(req, OnReciveGetData);
         }
         else

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using noblesse.Packet;
+using static noblesse.Packet;
 using NobTableData;
 
 public class WindowPowerWarfareInfo : WindowBase 
@@ -118,7 +118,7 @@ public class WindowPowerWarfareInfo : WindowBase
 
 	private void ResponsePowerWarfareInfo(noblesse.Ack res)
 	{
-		if (res.result == noblesse.Result.tag.OK) {
+		if (res.result == noblesse.Result.tag.SUCCESS) {
 			PlayerData playerData = Singleton<WorldData>.Instance.m_playerData;
 
 			// 현재 시즌
@@ -152,16 +152,16 @@ public class WindowPowerWarfareInfo : WindowBase
 				CommonMsgBox.ShowMsgBox(string.Format(LanguageManager.GetText("UiText_5719"), FindPowerWarfareName(curPowerWarfareType)), null, "CloseWindow", UIWidget.Pivot.Center);
 			}
 		}
-		else if (res.result == noblesse.Result.tag.WORLD_SERVER_NOT_OPEN) {
+		else if (res.result == noblesse.Result.tag.POWER_WARFARE_SEASON_NOT_FOUND) {
 			CommonMsgBox.ShowToastMessage(res.result.ToString());
 		}
-		else if (res.result == noblesse.Result.tag.NOT_ENOUGH_LEVEL_TO_LAOD || res.result == noblesse.Result.tag.LOGIN_CANCEL_MAINTENABLE) {
+		else if (res.result == noblesse.Result.tag.LOW_LEVEL || res.result == noblesse.Result.tag.POWER_WARFARE_TRUCE_TIME) {
 			LobbyUIManager.Instance.MoveToUIMessage(res.result);
 		}
-		else if (res.result == noblesse.Result.tag.NOT_OPERATE_TIME) {
+		else if (res.result == noblesse.Result.tag.INVALID_POWER_WARFARE_TIME) {
 			CommonMsgBox.ShowMsgBox(LanguageManager.GetText("AreaWarTxt_29"), gameObject, "MsgBoxClose");
 		}
-		else if (res.result == noblesse.Result.tag.SERVICE_OCCUPY_FULL) {
+		else if (res.result == noblesse.Result.tag.INVALID_POWER_WARFARE_ZONE_DATA) {
 			// 토스트 메세지 - 서버 점령으로 인해 이용할 수 없습니다.
 			CommonMsgBox.ShowToastMessageByStringKey("UiText_812");
 		}

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using noblesse.Packet;
+using static noblesse.Packet;
 using NobTableData;
 
 public class WindowPowerWarfareMap : MonoBehaviour
@@ -162,15 +162,15 @@ public class WindowPowerWarfareMap : MonoBehaviour
 	// 영지 정보 결과값
 	private void ResponseAreaInfo(noblesse.Ack res)
 	{
-		if (res.result == noblesse.Result.tag.OK) {
+		if (res.result == noblesse.Result.tag.SUCCESS) {
 			m_powerWarfareInfo.SetAreaScore(res.power_warfare_zone_info, Singleton<WorldData>.Instance.m_playerData.m_powerWarfareData.m_selectZoneData.m_zoneNumber);
 		}
-		else if (res.result == noblesse.Result.tag.WORLD_SERVER_NOT_OPEN) {
+		else if (res.result == noblesse.Result.tag.POWER_WARFARE_SEASON_NOT_FOUND) {
 		}
-		else if (res.result == noblesse.Result.tag.NOT_ENOUGH_LEVEL_TO_LAOD || res.result == noblesse.Result.tag.LOGIN_CANCEL_MAINTENABLE) {
+		else if (res.result == noblesse.Result.tag.LOW_LEVEL || res.result == noblesse.Result.tag.POWER_WARFARE_TRUCE_TIME) {
 			LobbyUIManager.Instance.MoveToUIMessage(res.result);
 		}
-		else if (res.result == noblesse.Result.tag.SERVICE_OCCUPY_FULL) {
+		else if (res.result == noblesse.Result.tag.INVALID_POWER_WARFARE_ZONE_DATA) {
 			// 토스트 메세지 - 서버 점령으로 인해 이용할 수 없습니다.
 			CommonMsgBox.ShowToastMessageByStringKey("UiText_812");
 		}

@@ -428,7 +428,7 @@ public class WindowPowerWarfarePlay : WindowBase
     private void OnPowerWarfarePlay()
     {
         noblesse.Req req = new noblesse.Req();
-        req.protocol = noblesse.Protocol.name.PACKET_POWER_WARFARE_COMBAT_START_RQ;
+        req.protocol = noblesse.Protocol.name.POWER_WARFARE_COMBAT_START;
 
         req.power_warfare_combat_start = new noblesse.Packet.PowerWarfareCombatStart.Req();
         req.power_warfare_combat_start.zone_index = mapInfoTableData.tableIndex;
@@ -477,11 +477,11 @@ public class WindowPowerWarfarePlay : WindowBase
             StartCoroutine(Singleton<WorldData>.Instance.LoadScene(mapInfoTableData.sceneName, true));
         }
         //5120 행동력 부족////3064 덱비었음
-        else if (res.result == noblesse.Result.tag.FAIL_DUNGEON_ENTER_STAMINA_LOW || res.result == noblesse.Result.tag.FAIL_DECK_NOT_EXIST)
+        else if (res.result == noblesse.Result.tag.ENERGY_LACK || res.result == noblesse.Result.tag.TEAM_INVALID)
         {
             LobbyUIManager.Instance.MoveToUIMessage(res.result);
         }
-        else if(res.result == noblesse.Result.tag.FAIL_POWER_WARFARE_ZONE_NOT_EXIST)
+        else if(res.result == noblesse.Result.tag.INVALID_POWER_WARFARE_ZONE_NUMBER)
         {
             CommonMsgBox.ShowToastMessageByStringKey("UiText_812");
         }

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Protocol;
+using static noblesse.Protocol;
 using UnityEngine;
 
 /// <summary>
@@ -359,7 +359,7 @@ public class PopupSubItemStrengthen : PopupSubItemBase
 		List<int> materialEnchantList = new List<int>();
 
 		noblesse.Req req = new noblesse.Req();
-		req.protocol = noblesse.Protocol.name.EnchantEquipItem;
+		req.protocol = noblesse.Protocol.name.ENCHANT_EQUIP_ITEM;
 		req.enchant_equip_item = new noblesse.Packet.EnchantEquipItem.Req();
 		req.enchant_equip_item.event_info = new noblesse.Common.EventQuestAction();
 
@@ -432,10 +432,10 @@ public class PopupSubItemStrengthen : PopupSubItemBase
 		{
 			switch(res.result)
 			{
-				case noblesse.Result.tag.SUBITEM_ENCHANT_LIMIT_EXCEED_GRADE_1:
+				case noblesse.Result.tag.CASH_LACK:
 					CommonMsgBox.ShowToastMessage(JosaTranslator.Instance().Translate(string.Format(LanguageManager.GetText("00027"), LanguageManager.GetText("UiText_257"))));
 					break;
-				case noblesse.Result.tag.IT_COST_CURRENCY_HONOR:
+				case noblesse.Result.tag.HONOR_POINT_LACK:
 					CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_267"));
 					break;
 				default:

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Protocol;
+using static noblesse.Protocol;
 using UnityEngine;
 
 public class PopupSubItemUpgrade : PopupSubItemBase
@@ -158,7 +158,7 @@ public class PopupSubItemUpgrade : PopupSubItemBase
 		}
 
 		noblesse.Req req = new noblesse.Req();
-		req.protocol = noblesse.Protocol.name.UpgradeSoulWeapon;
+		req.protocol = noblesse.Protocol.name.UPGRADE_SOUL_WEAPON;
 		req.upgrade_soul_weapon = new noblesse.Packet.UpgradeSoulWeapon.Req()
 		{
 			type = m_data.equipedCharDbIndex == 0 ? 4 : 3,
@@ -229,10 +229,10 @@ public class PopupSubItemUpgrade : PopupSubItemBase
 		{
 			switch(res.result)
 			{
-				case noblesse.Result.tag.SUBITEM_ENCHANT_LIMIT_EXCEED_GRADE_1:
+				case noblesse.Result.tag.CASH_LACK:
 					CommonMsgBox.ShowToastMessage(JosaTranslator.Instance().Translate(string.Format(LanguageManager.GetText("00027"), LanguageManager.GetText("UiText_257"))));
 					break;
-				case noblesse.Result.tag.IT_COST_CURRENCY_HONOR:
+				case noblesse.Result.tag.HONOR_POINT_LACK:
 					CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_267"));
 					break;
 				default:

@@ -1,5 +1,5 @@
 using UnityEngine;
-using noblesse.Define;
+using static noblesse.Define;
 
 public class TopMenuBtnItemCurrency : MonoBehaviour
 {

@@ -243,12 +243,12 @@ public class WindowPowerWarfareDetailInfo : WindowBase
             }
             m_scroll.SetDragAmount(0, 0, false);
         }
-        else if (res.result == noblesse.Result.tag.ALREADY_DONE)
+        else if (res.result == noblesse.Result.tag.RANK_CALC_TIME)
         {
             // 랭킹을 불러올 수 없습니다. 
         }
-        else if (res.result == noblesse.Result.tag.GARMUNGOLEM_BASE ||
-                 res.result == noblesse.Result.tag.POWERWARFARE_BASE)
+        else if (res.result == noblesse.Result.tag.POWER_WARFARE_SEASON_NOT_FOUND ||
+                 res.result == noblesse.Result.tag.INVALID_USER_POWER_WARFARE_DATA)
         {
             LobbyUIManager.Instance.MoveToUIMessage(res.result);
         }

@@ -1,5 +1,5 @@
 using UnityEngine;
-using noblesse.Packet;
+using static noblesse.Packet;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using System.Collections.Generic;

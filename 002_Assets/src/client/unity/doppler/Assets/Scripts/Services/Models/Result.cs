@@ -350,7 +350,35 @@ namespace noblesse
             [global::ProtoBuf.ProtoEnum(Name = @"FRIEND_FULL_TARGET_WAIT", Value = 7003)]
             FRIEND_FULL_TARGET_WAIT = 7003,
             [global::ProtoBuf.ProtoEnum(Name = @"FRIEND_ALREADY", Value = 7004)]
-            FRIEND_ALREADY = 7004
+            FRIEND_ALREADY = 7004,
+            [global::ProtoBuf.ProtoEnum(Name = @"ACCOUNT_LINK_IN_PROGRESS", Value = 1027)]
+            ACCOUNT_LINK_IN_PROGRESS = 1027,
+            [global::ProtoBuf.ProtoEnum(Name = @"FAIL_NETWORK_EXTERNAL_ACCESS", Value = 1028)]
+            FAIL_NETWORK_EXTERNAL_ACCESS = 1028,
+            [global::ProtoBuf.ProtoEnum(Name = @"ERROR_SERIAL_NUMBER", Value = 1029)]
+            ERROR_SERIAL_NUMBER = 1029,
+            [global::ProtoBuf.ProtoEnum(Name = @"ERROR_TIME_OUT", Value = 9998)]
+            ERROR_TIME_OUT = 9998,
+            [global::ProtoBuf.ProtoEnum(Name = @"ALL_CHAR_CLOSED", Value = 3083)]
+            ALL_CHAR_CLOSED = 3083,
+            [global::ProtoBuf.ProtoEnum(Name = @"ALREADY_RECEIVED_MILEAGE", Value = 3084)]
+            ALREADY_RECEIVED_MILEAGE = 3084,
+            [global::ProtoBuf.ProtoEnum(Name = @"ERR_COMBINATION_MAXVALUECHARACTER_COMBINATED", Value = 3085)]
+            ERR_COMBINATION_MAXVALUECHARACTER_COMBINATED = 3085,
+            [global::ProtoBuf.ProtoEnum(Name = @"NOT_ENOUGH_REWARD_COUNT", Value = 3086)]
+            NOT_ENOUGH_REWARD_COUNT = 3086,
+            [global::ProtoBuf.ProtoEnum(Name = @"PVP_NOT_STREAK_BONUS", Value = 3087)]
+            PVP_NOT_STREAK_BONUS = 3087,
+            [global::ProtoBuf.ProtoEnum(Name = @"WORLD_BOSS_HIIDEN", Value = 3088)]
+            WORLD_BOSS_HIIDEN = 3088,
+            [global::ProtoBuf.ProtoEnum(Name = @"ALREADY_GUILD_QUIT", Value = 5121)]
+            ALREADY_GUILD_QUIT = 5121,
+            [global::ProtoBuf.ProtoEnum(Name = @"GARMUN_GRADE_CHANGE_MAX_EXCEED", Value = 5122)]
+            GARMUN_GRADE_CHANGE_MAX_EXCEED = 5122,
+            [global::ProtoBuf.ProtoEnum(Name = @"GUILD_RAID_WAIT_BOSS", Value = 5123)]
+            GUILD_RAID_WAIT_BOSS = 5123,
+            [global::ProtoBuf.ProtoEnum(Name = @"GUILD_RAID_PHASE_IS_OPEN", Value = 5124)]
+            GUILD_RAID_PHASE_IS_OPEN = 5124
   }
 
     }

@@ -217,7 +217,7 @@ public class SkillStrengthenWidget : MonoBehaviour
         m_btnOk.GetComponent<BoxCollider>().enabled = false;
 
         var req = new noblesse.Req();
-        req.protocol = noblesse.Protocol.name.PACKET_IN_GAME_HERO_SKILL_ENCHANT_REQ;
+        req.protocol = noblesse.Protocol.name.HERO_SKILL_ENCHANT;
         req.hero_skill_enchant = new noblesse.Packet.HeroSkillEnchant.Req();
         req.hero_skill_enchant.event_info = new noblesse.Common.EventQuestAction();
         List<noblesse.Common.EventQuestAction.UpdateAction> list = Singleton<EventQuestManager>.Instance.GetEventQuestClearList(NobDefine.Quest_ActionType.QUEST_TYPE_HERO_SKILL_ENCHANT);
@@ -278,14 +278,14 @@ public class SkillStrengthenWidget : MonoBehaviour
         } else {
 
             switch (res.result) {
-                case noblesse.Result.tag.NOT_ENOUGH_GOLD:
+                case noblesse.Result.tag.MONEY_LACK:
                     LobbyUIManager.Instance.m_lobbyPopupBox.m_lack_goodsType = NobDefine.ITEM_TYPE.Gold;
                     LobbyUIManager.Instance.m_lobbyPopupBox.Open(NobDefine.LOBBY_POPUP_TYPE.Lack_Goods, false, LobbyUIManager.Instance.m_lobbyPopupBox.gameObject, "RequestEmptyCurrency", string.Empty, string.Empty, null, "Close");
                     break;
-                case noblesse.Result.tag.NOT_ENOUGH_SKILL_ENCHANT_STUFF:
+                case noblesse.Result.tag.SKILL_SCROLL_LACK:
                     CommonMsgBox.ShowToastMessage(JosaTranslator.Instance().Translate(string.Format(LanguageManager.GetText("00027"), LanguageManager.GetText("UiText_317"))));
                     break;
-                case noblesse.Result.tag.EQUIP_MAXIMUM_ENCHANT_COUNT:
+                case noblesse.Result.tag.MAX_ENCHANT:
                     CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_318"));
                     break;
                 default:

@@ -77,7 +77,7 @@ public class SettingLinkAccountPopup : MonoBehaviour
     void SendFIND_ACCOUNT_INFO()
     {
         var send = new noblesse.Req();
-        send.protocol = noblesse.Protocol.name.FIND_ACCOUNT_INFO_REQ;
+        send.protocol = noblesse.Protocol.name.FIND_ACCOUNT_INFO;
         send.find_account_info = new noblesse.Packet.FindAccountInfo.Req();
 
 		Debuger.FixMe("계정 연동시 정상 계정인지에 대한 확인");
@@ -90,7 +90,7 @@ public class SettingLinkAccountPopup : MonoBehaviour
 		Debuger.Log("OnReciveFIND_ACCOUNT_INFO : " + res.result);
 		switch (res.result)
 		{
-		case noblesse.Result.tag._NULL:
+		case noblesse.Result.tag.SUCCESS:
 			{
 				PlayerData playerData = Singleton<WorldData>.Instance.m_playerData;
 				m_BtnGuest.m_lbName.text = Util.CombineString("LV. ", playerData.Level.ToString(), "\n", playerData.NickName);
@@ -131,7 +131,7 @@ public class SettingLinkAccountPopup : MonoBehaviour
 		Debuger.Log("SendLinkAccount : " + WorldData.userToken + " - " + targetUserToken);
 
 		var send = new noblesse.Req();
-		send.protocol = noblesse.Protocol.name.ACCOUNT_LINK_REQ;
+		send.protocol = noblesse.Protocol.name.ACCOUNT_LINK;
 		send.account_link = new noblesse.Packet.AccountLink.Req();
 		send.account_link.user_token = WorldData.userToken;
 		send.account_link.link_account_type = (int)targetAccountType;
@@ -141,7 +141,7 @@ public class SettingLinkAccountPopup : MonoBehaviour
 	}
 	void OnReciveLinkAccount(noblesse.Ack res)
 	{
-		if (res.result == noblesse.Result.tag._NULL)
+		if (res.result == noblesse.Result.tag.SUCCESS)
 		{
 			NativeManager.sharedInstance().ShowPopup("INFO", LanguageManager.GetText("UiText_758"), WorldData.ExitGame);
 

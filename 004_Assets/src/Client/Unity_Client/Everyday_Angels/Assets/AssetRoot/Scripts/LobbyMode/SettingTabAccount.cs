@@ -184,7 +184,7 @@ public class SettingTabAccount : SettingTabBase
 		LobbyUIManager.Instance.m_lobbyPopupBox.Close();
 
         var send = new noblesse.Req();
-        send.protocol = noblesse.Protocol.name.WITHDRAW_USER_REQ;
+        send.protocol = noblesse.Protocol.name.WITH_DRAW_USER;
         send.with_draw_user = new noblesse.Packet.WithDrawUser.Req();
         send.with_draw_user.user_token = WorldData.userToken;
 		send.with_draw_user.account_type = (int)WorldData.curAccountType;
@@ -198,11 +198,11 @@ public class SettingTabAccount : SettingTabBase
 	
 	void OnReciveWithdraw(noblesse.Ack res)
     {
-        if (res.result == noblesse.Result.tag._NULL)
+        if (res.result == noblesse.Result.tag.SUCCESS)
         {
 			ProcessLogout();
         }
-        else if (res.result == noblesse.Result.tag.ALREADY_WITHDRAW_USER)
+        else if (res.result == noblesse.Result.tag.USER_WITHDRAW)
         {
 			CommonMsgBox.ShowMsgBox(ButtonType.ONEBUTTON, LanguageManager.GetText("00207"), 26, null, "CloseWindow", null, "CloseWindow", UIWidget.Pivot.Center);
         }

@@ -325,7 +325,7 @@ public class BattleMemberInfoRender : MonoBehaviour
     void SendGarmunBattleMemberCombatInfo()
     {
         noblesse.Req req = new noblesse.Req();
-        req.protocol = noblesse.Protocol.name.PROTOCOL_ID_GUILD_BATTLE_MEMBER_COMBAT_INFO;
+        req.protocol = noblesse.Protocol.name.GUILD_BATTLE_MEMBER_COMBAT_INFO;
         req.guild_battle_member_combat_info = new noblesse.Packet.GuildBattleMemberCombatInfo.Req();
         req.guild_battle_member_combat_info.target_uid = curBattleMember.uid;
         Singleton<NetWork.NetworkManager>.Instance.Send(req, ReceiveGarmunBattleMemberCombatInfo, ReceiveGarmunBattleMemberCombatInfo, false);
@@ -333,7 +333,7 @@ public class BattleMemberInfoRender : MonoBehaviour
 
     void ReceiveGarmunBattleMemberCombatInfo(noblesse.Ack res)
     {
-        if (res.result == noblesse.Result.tag.RET_OK)
+        if (res.result == noblesse.Result.tag.SUCCESS)
         {
             if (m_isEnemyData)
             {
@@ -347,7 +347,7 @@ public class BattleMemberInfoRender : MonoBehaviour
                 windowGarmunBattleMap.instance.m_objOurDefenceDeck.SetData(ack, curBattleMember);
             }
         }
-        else if (res.result == noblesse.Result.tag.RET_ERROR_GUILD_BATTLE_PERIOD_END)
+        else if (res.result == noblesse.Result.tag.GUILD_CONTENTS_TIME_ERROR)
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_387"));
         }

@@ -128,7 +128,7 @@ public class SearchGarmun : MonoBehaviour
 	{
 		Req packet = new Req();
 
-		packet.protocol = noblesse.Protocol.name.GUILD_FIND_INFO;
+		packet.protocol = noblesse.Protocol.name.FIND_GUILD_INFO;
 
 		packet.find_guild_info = new noblesse.Packet.FindGuildInfo.Req ();
 		packet.find_guild_info.find_type = searchType;

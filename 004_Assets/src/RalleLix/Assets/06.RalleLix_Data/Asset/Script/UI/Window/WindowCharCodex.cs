@@ -258,14 +258,14 @@ public class WindowCharCodex : WindowBase
 	/// <summary>
 	/// 별 이미지
 	/// </summary>
-	private void SetRankImage(int rank, int maxRank, NobDefine.AWAKE_TYPE type = NobDefine.AWAKE_TYPE.Not_Awaken)
+	private void SetRankImage(int rank, int maxRank, NobDefine.AWAKE_TYPE type = NobDefine.AWAKE_TYPE.None)
 	{
 		for (int i = 0; i < NobDefine.Constant.MAX_CHARACTER_GRADE; ++i)
 		{
 			if (i < rank)
 			{
 				NGUITools.SetActive(m_spRank[i].gameObject, true);
-				if (type == NobDefine.AWAKE_TYPE.Not_Awaken)
+				if (type == NobDefine.AWAKE_TYPE.None)
 				{
 					m_spRank[i].spriteName = "Star_Full";
 				}

@@ -82,7 +82,7 @@ public class WindowSpecialEvent : WindowBase
             return;
 
         noblesse.Req req = new noblesse.Req();
-        req.protocol = noblesse.Protocol.name.QUEST_LIST;
+        req.protocol = noblesse.Protocol.name.GET_QUEST_LIST;
         req.get_quest_list = new noblesse.Packet.GetQuestList.Req();
         req.get_quest_list.quest_type = (int)Quest_Type.Quest_Event;
 
@@ -299,15 +299,15 @@ public class WindowSpecialEvent : WindowBase
 
             EventLobbyPresent.instance.IsRefresh = true;
         }
-        else if (res.result == noblesse.Result.tag.NOT_ENOUGH_COST)
+        else if (res.result == noblesse.Result.tag.QUEST_ACTION_LACK)
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_185"));
         }
-        else if (res.result == noblesse.Result.tag.ALREADY_RECEIVED_REWARD)
+        else if (res.result == noblesse.Result.tag.DUPLICATION_REWARD)
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_186"));
         }
-        else if (res.result == noblesse.Result.tag.NOT_ENOUGH_MILEAGE)
+        else if (res.result == noblesse.Result.tag.MILEAGE_LACK)
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_187"));
         }
@@ -423,17 +423,17 @@ public class WindowSpecialEvent : WindowBase
             ShopTableData data = Util.g_WorldData.m_tableLoader.GetShopData(res.buy_shop.shop_id);
             ProcessPurchaseItem(data, res.buy_shop.use_value, res.buy_shop.add_mileage, res.buy_shop.reward_list);
         }
-        else if (res.result == noblesse.Result.tag.NOT_ENOUGH_GOLD)
+        else if (res.result == noblesse.Result.tag.MONEY_LACK)
         {
             CommonMsgBox.ShowToastMessage(JosaTranslator.Instance().Translate(string.Format(LanguageManager.GetText("00027"), LanguageManager.GetText("ItName.4"))));
         }
-        else if (res.result == noblesse.Result.tag.NOT_ENOUGH_RUBY)
+        else if (res.result == noblesse.Result.tag.CASH_LACK)
         {
             LobbyUIManager.Instance.m_lobbyPopupBox.m_lack_goodsType = ITEM_TYPE.Ruby;
             LobbyUIManager.Instance.m_lobbyPopupBox.Open(NobDefine.LOBBY_POPUP_TYPE.Lack_Goods, false, LobbyUIManager.Instance.m_lobbyPopupBox.gameObject,
                                                           "RequestEmptyCurrency", "", "", null, "Close");
         }
-        else if (res.result == noblesse.Result.tag.INVENTORY_FULL_E)
+        else if (res.result == noblesse.Result.tag.INVEN_MAX)
         {
             string text = LanguageManager.GetText("UiText_887");
             CommonMsgBox.ShowMsgBox(text, null, "CloseWindow", UIWidget.Pivot.Center);

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using noblesse.Common;
+using static noblesse.Common;
 
 public class ShopInfoData : MonoBehaviour
 {

@@ -1,11 +1,12 @@
-namespace noblesse.Packet
+namespace noblesse
 {
-    using noblesse.Common;
+    using static noblesse.Common;
     using ProtoBuf;
     using System.Collections.Generic;
 
-    [ProtoContract]
-    [GenIgnore]
+    public partial class Packet
+    {
+    [ProtoContract(Name="SecretDungeonList")]
     public class SecretDungeonList : ProtoBuf.IExtensible
     {
         private ProtoBuf.IExtension extensionObject;
@@ -15,8 +16,7 @@ namespace noblesse.Packet
             return ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
         }
 
-        [ProtoContract]
-        [GenIgnore]
+        [ProtoContract(Name="Ack")]
         public class Ack : ProtoBuf.IExtensible
         {
             private ProtoBuf.IExtension extensionObject;
@@ -30,5 +30,6 @@ namespace noblesse.Packet
                 return ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
             }
         }
+    }
     }
 }

@@ -1,0 +1,8 @@
+using noblesse;
+
+public class SecretDungeonData
+{
+	public Common.SecretDungeonInfo info;
+
+	public int endTime;
+}

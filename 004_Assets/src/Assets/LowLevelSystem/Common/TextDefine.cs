@@ -1,0 +1,7 @@
+public static class TextDefine
+{
+	public enum CommonText
+	{
+		INFO = FontManager.LABEL_FONT_SIZE_26,
+	}
+}

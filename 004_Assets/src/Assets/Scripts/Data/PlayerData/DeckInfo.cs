@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+using NobDefine;
+
+public class DeckInfo
+{
+	public Dictionary<DECK_POS, int> CharacterList;
+
+	public int DeckLeader;
+}

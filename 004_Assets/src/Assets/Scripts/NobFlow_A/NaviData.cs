@@ -1,0 +1,10 @@
+using NobDefine;
+
+public class NaviData
+{
+	public QuestInfoData naviQuest;
+
+	public NavigationType naviType;
+
+	public string naviMsg;
+}

@@ -1,0 +1,6 @@
+namespace UnionAssets.FLE {
+	public class ExEventData {
+		public object key;
+		public object values;
+	}
+}

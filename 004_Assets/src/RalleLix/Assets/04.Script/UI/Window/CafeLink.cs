@@ -1,0 +1,4 @@
+public enum CafeLink
+{
+	Adventure = 8,
+}

@@ -1,0 +1,7 @@
+public class FAQParameter
+{
+	public enum Mode
+	{
+		Normal = 1,
+	}
+}

@@ -1,0 +1,4 @@
+public static class ContentsDefine
+{
+	public static readonly bool isCBT = false;
+}

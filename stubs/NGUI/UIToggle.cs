@@ -1,0 +1,68 @@
+// Stands in for NGUI (UIToggle): an on/off switch, one of a group; calls its onChange delegates when its state changes.
+using System.Collections.Generic;
+using UnityEngine;
+
+public class UIToggle : MonoBehaviour
+{
+	static List<UIToggle> list = new List<UIToggle>();
+
+	public int group;
+	public bool startsActive;
+	public List<EventDelegate> onChange = new List<EventDelegate>();
+
+	bool mIsActive;
+	bool mWasSet;
+
+	public bool value
+	{
+		get { return mIsActive; }
+		set { Set(value); }
+	}
+
+	void Awake()
+	{
+		if (list.Contains(this) == false)
+			list.Add(this);
+	}
+
+	void OnDestroy()
+	{
+		list.Remove(this);
+	}
+
+	void Start()
+	{
+		if (mWasSet == false)
+			mIsActive = startsActive;
+	}
+
+	public void OnClick()
+	{
+		if (enabled == false)
+			return;
+		if (group != 0 && mIsActive)
+			return;
+		Set(!mIsActive);
+	}
+
+	public void Set(bool state)
+	{
+		mWasSet = true;
+		if (list.Contains(this) == false)
+			list.Add(this);
+		if (mIsActive == state)
+			return;
+		if (state && group != 0)
+		{
+			UIToggle[] others = list.ToArray();
+			for (int i = 0; i < others.Length; i++)
+			{
+				UIToggle other = others[i];
+				if (other != this && other != null && other.group == group && other.mIsActive)
+					other.Set(false);
+			}
+		}
+		mIsActive = state;
+		EventDelegate.Execute(onChange);
+	}
+}

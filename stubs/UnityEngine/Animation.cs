@@ -1,0 +1,169 @@
+// Stands in for the Unity engine (Animator, AnimatorStateInfo, StateMachineBehaviour, Animation, AnimationClip): states and clips that run on the clock; nothing is posed.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public class AnimationClip : Object
+	{
+		public float length { get; set; } = 1f;
+	}
+
+	public struct AnimatorStateInfo
+	{
+		internal string m_Name;
+		internal float m_NormalizedTime;
+		internal float m_Length;
+		internal bool m_Loop;
+
+		public bool IsName(string name) { return m_Name != null && (m_Name == name || m_Name.EndsWith("." + name) || name.EndsWith("." + m_Name)); }
+		public float normalizedTime { get { return m_NormalizedTime; } }
+		public float length { get { return m_Length; } }
+		public bool loop { get { return m_Loop; } }
+		public int shortNameHash { get { return Animator.StringToHash(m_Name ?? ""); } }
+		public int fullPathHash { get { return Animator.StringToHash("Base Layer." + (m_Name ?? "")); } }
+	}
+
+	public class Animator : Behaviour
+	{
+		string m_State;
+		float m_StateTime;
+		float m_Stamp;
+		float m_Speed = 1f;
+
+		public float stateLength = 1f;
+
+		public float speed
+		{
+			get { return m_Speed; }
+			set
+			{
+				m_StateTime = NormalizedTime();
+				m_Stamp = Time.time;
+				m_Speed = value;
+			}
+		}
+
+		float NormalizedTime()
+		{
+			return m_StateTime + (Time.time - m_Stamp) * m_Speed / (stateLength > 0f ? stateLength : 1f);
+		}
+
+		public void Play(string stateName) { Play(stateName, -1, float.NegativeInfinity); }
+		public void Play(string stateName, int layer) { Play(stateName, layer, float.NegativeInfinity); }
+		public void Play(string stateName, int layer, float normalizedTime)
+		{
+			m_State = stateName;
+			m_StateTime = float.IsNegativeInfinity(normalizedTime) ? 0f : normalizedTime;
+			m_Stamp = Time.time;
+		}
+
+		public void CrossFade(string stateName, float transitionDuration) { Play(stateName, -1, float.NegativeInfinity); }
+		public void CrossFade(string stateName, float transitionDuration, int layer) { Play(stateName, layer, float.NegativeInfinity); }
+		public void CrossFade(string stateName, float transitionDuration, int layer, float normalizedTime) { Play(stateName, layer, normalizedTime); }
+
+		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
+		{
+			AnimatorStateInfo info = new AnimatorStateInfo();
+			info.m_Name = m_State;
+			info.m_NormalizedTime = m_State == null ? 0f : NormalizedTime();
+			info.m_Length = stateLength;
+			return info;
+		}
+
+		public static int StringToHash(string name)
+		{
+			uint crc = 0xFFFFFFFFu;
+			foreach (char c in name)
+			{
+				crc ^= (byte)c;
+				for (int k = 0; k < 8; k++) crc = (crc & 1) != 0 ? (crc >> 1) ^ 0xEDB88320u : crc >> 1;
+			}
+			return (int)~crc;
+		}
+	}
+
+	public abstract class StateMachineBehaviour : ScriptableObject
+	{
+		public virtual void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
+		public virtual void OnStateUpdate(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
+		public virtual void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
+	}
+
+	public class ScriptableObject : Object
+	{
+	}
+
+	public class AnimationState
+	{
+		internal AnimationClip m_Clip;
+		internal string m_Name;
+
+		public AnimationClip clip { get { return m_Clip; } }
+		public string name { get { return m_Name; } }
+		public float length { get { return m_Clip != null ? m_Clip.length : 0f; } }
+		public float speed { get; set; } = 1f;
+		public float time { get; set; }
+	}
+
+	public class Animation : Behaviour
+	{
+		Dictionary<string, AnimationState> m_States = new Dictionary<string, AnimationState>();
+		AnimationState m_Playing;
+		float m_PlayStart;
+
+		public AnimationClip clip { get; set; }
+
+		public AnimationState this[string name]
+		{
+			get
+			{
+				AnimationState state;
+				return m_States.TryGetValue(name, out state) ? state : null;
+			}
+		}
+
+		public void AddClip(AnimationClip clip, string newName)
+		{
+			AnimationState state = new AnimationState();
+			state.m_Clip = clip;
+			state.m_Name = newName;
+			m_States[newName] = state;
+			if (this.clip == null) this.clip = clip;
+		}
+
+		public bool Play()
+		{
+			if (clip == null) return false;
+			foreach (AnimationState state in m_States.Values)
+			{
+				if (state.m_Clip == clip) return Play(state.m_Name);
+			}
+			AddClip(clip, clip.name);
+			return Play(clip.name);
+		}
+
+		public bool Play(string animation)
+		{
+			AnimationState state;
+			if (!m_States.TryGetValue(animation, out state)) return false;
+			m_Playing = state;
+			m_PlayStart = Time.time;
+			return true;
+		}
+
+		public void Stop() { m_Playing = null; }
+
+		public bool isPlaying
+		{
+			get
+			{
+				if (m_Playing == null) return false;
+				if (Time.time - m_PlayStart >= m_Playing.length / (m_Playing.speed > 0f ? m_Playing.speed : 1f)) m_Playing = null;
+				return m_Playing != null;
+			}
+		}
+
+		public bool IsPlaying(string name) { return isPlaying && m_Playing.m_Name == name; }
+	}
+}
