@@ -282,7 +282,13 @@ namespace login
       SESSION_EXPIRED = 1003,
       
       [global::ProtoBuf.ProtoEnumAttribute(Name=@"CALL_REGISTER_USER", Value=1004)]
-      CALL_REGISTER_USER = 1004
+      CALL_REGISTER_USER = 1004,
+      
+      [global::ProtoBuf.ProtoEnumAttribute(Name=@"ERROR_NOTEXIST_PLAYER", Value=1019)]
+      ERROR_NOTEXIST_PLAYER = 1019,
+      
+      [global::ProtoBuf.ProtoEnumAttribute(Name=@"ERROR_SERIAL_NUMBER", Value=1029)]
+      ERROR_SERIAL_NUMBER = 1029
     }
     
     private global::login.Response.ServerAliveCheck _server_alive_check = null;

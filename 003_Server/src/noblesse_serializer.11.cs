@@ -12307,6 +12307,20 @@ public sealed partial class noblesse_serializer : TypeModel {
     case 7002: return noblesse.Result.tag.FRIEND_FULL_TARGET;
     case 7003: return noblesse.Result.tag.FRIEND_FULL_TARGET_WAIT;
     case 7004: return noblesse.Result.tag.FRIEND_ALREADY;
+    case 1027: return noblesse.Result.tag.ACCOUNT_LINK_IN_PROGRESS;
+    case 1028: return noblesse.Result.tag.FAIL_NETWORK_EXTERNAL_ACCESS;
+    case 1029: return noblesse.Result.tag.ERROR_SERIAL_NUMBER;
+    case 9998: return noblesse.Result.tag.ERROR_TIME_OUT;
+    case 3083: return noblesse.Result.tag.ALL_CHAR_CLOSED;
+    case 3084: return noblesse.Result.tag.ALREADY_RECEIVED_MILEAGE;
+    case 3085: return noblesse.Result.tag.ERR_COMBINATION_MAXVALUECHARACTER_COMBINATED;
+    case 3086: return noblesse.Result.tag.NOT_ENOUGH_REWARD_COUNT;
+    case 3087: return noblesse.Result.tag.PVP_NOT_STREAK_BONUS;
+    case 3088: return noblesse.Result.tag.WORLD_BOSS_HIIDEN;
+    case 5121: return noblesse.Result.tag.ALREADY_GUILD_QUIT;
+    case 5122: return noblesse.Result.tag.GARMUN_GRADE_CHANGE_MAX_EXCEED;
+    case 5123: return noblesse.Result.tag.GUILD_RAID_WAIT_BOSS;
+    case 5124: return noblesse.Result.tag.GUILD_RAID_PHASE_IS_OPEN;
     default: dest.ThrowEnumException(typeof(noblesse.Result.tag), tmp); return default(noblesse.Result.tag);
     }
   }

@@ -366,6 +366,34 @@ public sealed partial class noblesse_serializer : ProtoBuf.Meta.TypeModel
       ProtoBuf.ProtoWriter.WriteInt32(7003, writer);
     else if (enum_instance == noblesse.Result.tag.FRIEND_ALREADY)
       ProtoBuf.ProtoWriter.WriteInt32(7004, writer);
+    else if (enum_instance == noblesse.Result.tag.ACCOUNT_LINK_IN_PROGRESS)
+      ProtoBuf.ProtoWriter.WriteInt32(1027, writer);
+    else if (enum_instance == noblesse.Result.tag.FAIL_NETWORK_EXTERNAL_ACCESS)
+      ProtoBuf.ProtoWriter.WriteInt32(1028, writer);
+    else if (enum_instance == noblesse.Result.tag.ERROR_SERIAL_NUMBER)
+      ProtoBuf.ProtoWriter.WriteInt32(1029, writer);
+    else if (enum_instance == noblesse.Result.tag.ERROR_TIME_OUT)
+      ProtoBuf.ProtoWriter.WriteInt32(9998, writer);
+    else if (enum_instance == noblesse.Result.tag.ALL_CHAR_CLOSED)
+      ProtoBuf.ProtoWriter.WriteInt32(3083, writer);
+    else if (enum_instance == noblesse.Result.tag.ALREADY_RECEIVED_MILEAGE)
+      ProtoBuf.ProtoWriter.WriteInt32(3084, writer);
+    else if (enum_instance == noblesse.Result.tag.ERR_COMBINATION_MAXVALUECHARACTER_COMBINATED)
+      ProtoBuf.ProtoWriter.WriteInt32(3085, writer);
+    else if (enum_instance == noblesse.Result.tag.NOT_ENOUGH_REWARD_COUNT)
+      ProtoBuf.ProtoWriter.WriteInt32(3086, writer);
+    else if (enum_instance == noblesse.Result.tag.PVP_NOT_STREAK_BONUS)
+      ProtoBuf.ProtoWriter.WriteInt32(3087, writer);
+    else if (enum_instance == noblesse.Result.tag.WORLD_BOSS_HIIDEN)
+      ProtoBuf.ProtoWriter.WriteInt32(3088, writer);
+    else if (enum_instance == noblesse.Result.tag.ALREADY_GUILD_QUIT)
+      ProtoBuf.ProtoWriter.WriteInt32(5121, writer);
+    else if (enum_instance == noblesse.Result.tag.GARMUN_GRADE_CHANGE_MAX_EXCEED)
+      ProtoBuf.ProtoWriter.WriteInt32(5122, writer);
+    else if (enum_instance == noblesse.Result.tag.GUILD_RAID_WAIT_BOSS)
+      ProtoBuf.ProtoWriter.WriteInt32(5123, writer);
+    else if (enum_instance == noblesse.Result.tag.GUILD_RAID_PHASE_IS_OPEN)
+      ProtoBuf.ProtoWriter.WriteInt32(5124, writer);
     else
       ProtoBuf.ProtoWriter.ThrowEnumException(writer, (object) enum_instance);
   }

@@ -1094,6 +1094,48 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
 			case noblesse.Result.tag.FRIEND_ALREADY:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.FRIEND_ALREADY, protoWriter);
 				break;
+			case noblesse.Result.tag.ACCOUNT_LINK_IN_PROGRESS:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.ACCOUNT_LINK_IN_PROGRESS, protoWriter);
+				break;
+			case noblesse.Result.tag.FAIL_NETWORK_EXTERNAL_ACCESS:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.FAIL_NETWORK_EXTERNAL_ACCESS, protoWriter);
+				break;
+			case noblesse.Result.tag.ERROR_SERIAL_NUMBER:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.ERROR_SERIAL_NUMBER, protoWriter);
+				break;
+			case noblesse.Result.tag.ERROR_TIME_OUT:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.ERROR_TIME_OUT, protoWriter);
+				break;
+			case noblesse.Result.tag.ALL_CHAR_CLOSED:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.ALL_CHAR_CLOSED, protoWriter);
+				break;
+			case noblesse.Result.tag.ALREADY_RECEIVED_MILEAGE:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.ALREADY_RECEIVED_MILEAGE, protoWriter);
+				break;
+			case noblesse.Result.tag.ERR_COMBINATION_MAXVALUECHARACTER_COMBINATED:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.ERR_COMBINATION_MAXVALUECHARACTER_COMBINATED, protoWriter);
+				break;
+			case noblesse.Result.tag.NOT_ENOUGH_REWARD_COUNT:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.NOT_ENOUGH_REWARD_COUNT, protoWriter);
+				break;
+			case noblesse.Result.tag.PVP_NOT_STREAK_BONUS:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.PVP_NOT_STREAK_BONUS, protoWriter);
+				break;
+			case noblesse.Result.tag.WORLD_BOSS_HIIDEN:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.WORLD_BOSS_HIIDEN, protoWriter);
+				break;
+			case noblesse.Result.tag.ALREADY_GUILD_QUIT:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.ALREADY_GUILD_QUIT, protoWriter);
+				break;
+			case noblesse.Result.tag.GARMUN_GRADE_CHANGE_MAX_EXCEED:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.GARMUN_GRADE_CHANGE_MAX_EXCEED, protoWriter);
+				break;
+			case noblesse.Result.tag.GUILD_RAID_WAIT_BOSS:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.GUILD_RAID_WAIT_BOSS, protoWriter);
+				break;
+			case noblesse.Result.tag.GUILD_RAID_PHASE_IS_OPEN:
+				global::ProtoBuf.ProtoWriter.WriteInt32((int)noblesse.Result.tag.GUILD_RAID_PHASE_IS_OPEN, protoWriter);
+				break;
 			default:
 				global::ProtoBuf.ProtoWriter.ThrowEnumException(protoWriter, _result);
 				break;

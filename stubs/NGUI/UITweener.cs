@@ -37,7 +37,6 @@ public abstract class UITweener : MonoBehaviour
 		{
 			mStarted = true;
 			mDelayLeft = delay;
-			delta = 0f;
 		}
 		if (mDelayLeft > 0f)
 		{

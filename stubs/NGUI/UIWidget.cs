@@ -25,7 +25,7 @@ public class UIWidget : UIRect
 	public int height = 100;
 	public OnRenderCallback onRender;
 
-	protected Material mMaterial;
+	Material mMaterial;
 
 	public override float alpha
 	{
@@ -40,7 +40,12 @@ public class UIWidget : UIRect
 
 	public virtual Material material
 	{
-		get { return mMaterial; }
+		get
+		{
+			if (mMaterial == null)
+				mMaterial = new Material(Shader.Find("Unlit/Transparent Colored"));
+			return mMaterial;
+		}
 		set { mMaterial = value; }
 	}
 
@@ -55,7 +60,7 @@ public class UIWidget : UIRect
 
 	protected virtual void LateUpdate()
 	{
-		if (onRender != null && material != null)
+		if (onRender != null)
 			onRender(material);
 	}
 }

@@ -24,8 +24,15 @@ namespace UnityEngine
 		public int fullPathHash { get { return Animator.StringToHash("Base Layer." + (m_Name ?? "")); } }
 	}
 
+	public class RuntimeAnimatorController : Object
+	{
+		public AnimationClip[] animationClips { get; set; } = new AnimationClip[0];
+	}
+
 	public class Animator : Behaviour
 	{
+		public RuntimeAnimatorController runtimeAnimatorController { get; set; }
+
 		string m_State;
 		float m_StateTime;
 		float m_Stamp;
@@ -153,6 +160,19 @@ namespace UnityEngine
 		}
 
 		public void Stop() { m_Playing = null; }
+
+		public void Rewind()
+		{
+			if (m_Playing != null) m_PlayStart = Time.time;
+		}
+
+		public bool CrossFade(string animation) { return Play(animation); }
+
+		public AnimationClip GetClip(string name)
+		{
+			AnimationState state;
+			return m_States.TryGetValue(name, out state) ? state.m_Clip : null;
+		}
 
 		public bool isPlaying
 		{

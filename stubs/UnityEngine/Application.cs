@@ -21,7 +21,18 @@ namespace UnityEngine
 		internal static bool m_QuitCancelled;
 
 		public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
+		static string s_PersistentDataPath = Path.Combine(Path.GetTempPath(), "noblesse-player", "persistent");
+
 		public static string dataPath = Path.Combine(Path.GetTempPath(), "noblesse-player", "Data");
+		public static string persistentDataPath
+		{
+			get
+			{
+				Directory.CreateDirectory(s_PersistentDataPath);
+				return s_PersistentDataPath;
+			}
+			set { s_PersistentDataPath = value; }
+		}
 		public static int targetFrameRate { get; set; } = -1;
 		public static bool isPlaying { get { return true; } }
 

@@ -27,6 +27,8 @@ namespace UnityEngine
 
 		public static float frameTime = 1f / 30f;
 		public static Action<Component> componentCreated;
+		public static Func<GameObject, Type, Component> missingComponent;
+		public static Func<Transform, string, Transform> missingChild;
 		public static bool hasQuit { get; private set; }
 
 		class InvokeEntry
@@ -62,6 +64,7 @@ namespace UnityEngine
 			s_InFrame = true;
 			try
 			{
+				Input.BeginFrame();
 				SceneManager.ProcessPending();
 				Time.frameCount++;
 				Time.unscaledDeltaTime = deltaTime;
@@ -146,7 +149,9 @@ namespace UnityEngine
 			s_QuitRequested = false;
 			Application.m_QuitCancelled = false;
 			SendToLive("OnApplicationQuit", false);
-			if (!Application.m_QuitCancelled) hasQuit = true;
+			if (Application.m_QuitCancelled) return;
+			hasQuit = true;
+			PlayerPrefs.SaveIfLoaded();
 		}
 
 		public static void Reset()
@@ -209,11 +214,11 @@ namespace UnityEngine
 			{
 				foreach (Type type in new Type[] { required.m_Type0, required.m_Type1, required.m_Type2 })
 				{
-					if (type != null && go.GetComponent(type) == null) AddComponent(go, type);
+					if (type != null && ReferenceEquals(go.FindComponent(type), null)) AddComponent(go, type);
 				}
 			}
 			Component component = CreateComponent(componentType);
-			if (component == null) return null;
+			if (ReferenceEquals(component, null)) return null;
 			Attach(go, component);
 			if (componentCreated != null) componentCreated(component);
 			Behaviour behaviour = component as Behaviour;
@@ -766,7 +771,7 @@ namespace UnityEngine
 			{
 				if (component is Transform) continue;
 				Component copy = CreateComponent(component.GetType());
-				if (copy == null) continue;
+				if (ReferenceEquals(copy, null)) continue;
 				if (component is Behaviour) ((Behaviour)copy).m_Enabled = ((Behaviour)component).m_Enabled;
 				Attach(clone, copy);
 				map[component] = copy;

@@ -50,6 +50,11 @@ namespace UnityEngine
 		public bool CompareTag(string tag) { return m_Tag == tag; }
 
 		public bool activeSelf { get { return m_ActiveSelf; } }
+		public bool active
+		{
+			get { return activeInHierarchy; }
+			set { SetActive(value); }
+		}
 		public bool activeInHierarchy
 		{
 			get
@@ -82,6 +87,13 @@ namespace UnityEngine
 		public T AddComponent<T>() where T : Component { return (T)Engine.AddComponent(this, typeof(T)); }
 
 		public Component GetComponent(Type type)
+		{
+			Component found = FindComponent(type);
+			if (ReferenceEquals(found, null) && Engine.missingComponent != null && !m_Destroyed) found = Engine.missingComponent(this, type);
+			return found;
+		}
+
+		internal Component FindComponent(Type type)
 		{
 			foreach (Component c in m_Components)
 			{
@@ -130,7 +142,7 @@ namespace UnityEngine
 		public Component GetComponentInChildren(Type type, bool includeInactive)
 		{
 			if (!includeInactive && !activeInHierarchy) return null;
-			Component own = GetComponent(type);
+			Component own = FindComponent(type);
 			if (own != null) return own;
 			foreach (Transform child in m_Transform.m_Children)
 			{
@@ -183,7 +195,7 @@ namespace UnityEngine
 			for (Transform t = m_Transform; t != null; t = t.m_Parent)
 			{
 				if (!t.m_GameObject.activeInHierarchy) continue;
-				Component found = t.m_GameObject.GetComponent(type);
+				Component found = t.m_GameObject.FindComponent(type);
 				if (found != null) return found;
 			}
 			return null;

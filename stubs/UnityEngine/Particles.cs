@@ -17,9 +17,45 @@ namespace UnityEngine
 			}
 		}
 
+		public struct MainModule
+		{
+			internal ParticleSystem m_ParticleSystem;
+
+			public float simulationSpeed
+			{
+				get { return m_ParticleSystem.m_SimulationSpeed; }
+				set { m_ParticleSystem.m_SimulationSpeed = value; }
+			}
+		}
+
+		internal float m_SimulationSpeed = 1f;
+
+		public MainModule main { get { MainModule module = new MainModule(); module.m_ParticleSystem = this; return module; } }
 		public EmissionModule emission { get { EmissionModule module = new EmissionModule(); module.m_ParticleSystem = this; return module; } }
 		public bool isPlaying { get { return m_Playing; } }
+		public float duration { get; set; } = 5f;
+		public float startDelay { get; set; }
+		public Color startColor { get; set; } = Color.white;
+		public float playbackSpeed
+		{
+			get { return m_SimulationSpeed; }
+			set { m_SimulationSpeed = value; }
+		}
 		public float time { get; set; }
+
+		public bool IsAlive() { return IsAlive(true); }
+		public bool IsAlive(bool withChildren)
+		{
+			if (m_Playing) return true;
+			if (withChildren)
+			{
+				foreach (ParticleSystem child in GetComponentsInChildren<ParticleSystem>(true))
+				{
+					if (child.m_Playing) return true;
+				}
+			}
+			return false;
+		}
 
 		public void Play() { Play(true); }
 		public void Play(bool withChildren)

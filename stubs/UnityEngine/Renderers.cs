@@ -3,32 +3,75 @@ namespace UnityEngine
 {
 	public class Renderer : Component
 	{
-		Material m_SharedMaterial;
-		Material m_Material;
+		Material[] m_Materials = new Material[0];
+		bool m_Instanced;
 
 		public bool enabled { get; set; } = true;
 		public int sortingOrder { get; set; }
 		public string sortingLayerName { get; set; } = "Default";
+		public Rendering.ShadowCastingMode shadowCastingMode { get; set; } = Rendering.ShadowCastingMode.On;
+		public bool receiveShadows { get; set; } = true;
 
 		public Material sharedMaterial
 		{
-			get { return m_SharedMaterial; }
-			set { m_SharedMaterial = value; m_Material = null; }
+			get { return m_Materials.Length > 0 ? m_Materials[0] : null; }
+			set
+			{
+				if (m_Materials.Length == 0) m_Materials = new Material[1];
+				m_Materials[0] = value;
+				m_Instanced = false;
+			}
+		}
+
+		public Material[] sharedMaterials
+		{
+			get { return (Material[])m_Materials.Clone(); }
+			set
+			{
+				m_Materials = value == null ? new Material[0] : (Material[])value.Clone();
+				m_Instanced = false;
+			}
+		}
+
+		public Material[] materials
+		{
+			get
+			{
+				if (!m_Instanced)
+				{
+					for (int i = 0; i < m_Materials.Length; i++)
+					{
+						if (m_Materials[i] == null) continue;
+						Material instance = new Material(m_Materials[i]);
+						instance.name = m_Materials[i].name + " (Instance)";
+						m_Materials[i] = instance;
+					}
+					m_Instanced = true;
+				}
+				return (Material[])m_Materials.Clone();
+			}
+			set { sharedMaterials = value; m_Instanced = true; }
 		}
 
 		public Material material
 		{
 			get
 			{
-				if (m_Material == null && m_SharedMaterial != null)
+				Material shared = sharedMaterial;
+				if (!m_Instanced && shared != null)
 				{
-					m_Material = new Material(m_SharedMaterial);
-					m_Material.name = m_SharedMaterial.name + " (Instance)";
-					m_SharedMaterial = m_Material;
+					Material instance = new Material(shared);
+					instance.name = shared.name + " (Instance)";
+					m_Materials[0] = instance;
+					m_Instanced = true;
 				}
-				return m_Material;
+				return sharedMaterial;
 			}
-			set { m_SharedMaterial = value; m_Material = value; }
+			set
+			{
+				sharedMaterial = value;
+				m_Instanced = true;
+			}
 		}
 	}
 
@@ -58,6 +101,14 @@ namespace UnityEngine
 
 	public class Mesh : Object
 	{
+		public Vector3[] vertices { get; set; } = new Vector3[0];
+		public int[] triangles { get; set; } = new int[0];
+
+		public void Clear()
+		{
+			vertices = new Vector3[0];
+			triangles = new int[0];
+		}
 	}
 
 	public class MeshFilter : Component
@@ -79,5 +130,16 @@ namespace UnityEngine
 	public static class QualitySettings
 	{
 		public static int vSyncCount { get; set; } = 1;
+	}
+}
+
+namespace UnityEngine.Rendering
+{
+	public enum ShadowCastingMode
+	{
+		Off = 0,
+		On = 1,
+		TwoSided = 2,
+		ShadowsOnly = 3
 	}
 }

@@ -56,6 +56,7 @@ namespace UnityEngine
 	{
 		Dictionary<string, Color> m_Colors = new Dictionary<string, Color>();
 		Dictionary<string, float> m_Floats = new Dictionary<string, float>();
+		Dictionary<string, int> m_Ints = new Dictionary<string, int>();
 		Dictionary<string, Texture> m_Textures = new Dictionary<string, Texture>();
 
 		public Material(Shader shader)
@@ -70,6 +71,7 @@ namespace UnityEngine
 			renderQueue = source.renderQueue;
 			m_Colors = new Dictionary<string, Color>(source.m_Colors);
 			m_Floats = new Dictionary<string, float>(source.m_Floats);
+			m_Ints = new Dictionary<string, int>(source.m_Ints);
 			m_Textures = new Dictionary<string, Texture>(source.m_Textures);
 		}
 
@@ -90,8 +92,10 @@ namespace UnityEngine
 		public Color GetColor(string name) { Color value; return m_Colors.TryGetValue(name, out value) ? value : Color.white; }
 		public void SetFloat(string name, float value) { m_Floats[name] = value; }
 		public float GetFloat(string name) { float value; return m_Floats.TryGetValue(name, out value) ? value : 0f; }
+		public void SetInt(string name, int value) { m_Ints[name] = value; }
+		public int GetInt(string name) { int value; return m_Ints.TryGetValue(name, out value) ? value : 0; }
 		public void SetTexture(string name, Texture value) { m_Textures[name] = value; }
 		public Texture GetTexture(string name) { Texture value; return m_Textures.TryGetValue(name, out value) ? value : null; }
-		public bool HasProperty(string name) { return m_Colors.ContainsKey(name) || m_Floats.ContainsKey(name) || m_Textures.ContainsKey(name); }
+		public bool HasProperty(string name) { return m_Colors.ContainsKey(name) || m_Floats.ContainsKey(name) || m_Ints.ContainsKey(name) || m_Textures.ContainsKey(name); }
 	}
 }

@@ -217,6 +217,7 @@ namespace UnityEngine
 						break;
 					}
 				}
+				if (next == null && Engine.missingChild != null && !m_Destroyed) next = Engine.missingChild(current, part);
 				if (next == null) return null;
 				current = next;
 			}
@@ -259,7 +260,10 @@ namespace UnityEngine
 		public void SetAsFirstSibling() { SetSiblingIndex(0); }
 		public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
 
-		public IEnumerator GetEnumerator() { return m_Children.ToArray().GetEnumerator(); }
+		public IEnumerator GetEnumerator()
+		{
+			for (int i = 0; i < m_Children.Count; i++) yield return m_Children[i];
+		}
 	}
 
 	public class UnityException : Exception

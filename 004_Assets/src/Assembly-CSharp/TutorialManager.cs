@@ -5,15 +5,13 @@ using UnityEngine;
 using NetWork;
 using noblesse;
 using static noblesse.Define;
-using static noblesse.Packet.GetStageInfo;
 using static noblesse.Packet.TutorialStageStart;
 using static noblesse.Packet.SetTutorialLv;
-using static noblesse.Packet.GetQuestMissionList;
+using Ack = noblesse.Ack;
+using Req = noblesse.Req;
 using static noblesse.Packet;
 using NobDefine;
 using NobTableData;
-using static noblesse.Packet.SetAppQuestData;
-using static noblesse.Packet.Gacha;
 
 /// <summary>
 /// 튜토리얼 매니저

@@ -1117,6 +1117,48 @@ public sealed partial class noblesse_serializer : TypeModel
 						case 7004:
 							val2 = Result.tag.FRIEND_ALREADY;
 							break;
+						case 1027:
+							val2 = Result.tag.ACCOUNT_LINK_IN_PROGRESS;
+							break;
+						case 1028:
+							val2 = Result.tag.FAIL_NETWORK_EXTERNAL_ACCESS;
+							break;
+						case 1029:
+							val2 = Result.tag.ERROR_SERIAL_NUMBER;
+							break;
+						case 9998:
+							val2 = Result.tag.ERROR_TIME_OUT;
+							break;
+						case 3083:
+							val2 = Result.tag.ALL_CHAR_CLOSED;
+							break;
+						case 3084:
+							val2 = Result.tag.ALREADY_RECEIVED_MILEAGE;
+							break;
+						case 3085:
+							val2 = Result.tag.ERR_COMBINATION_MAXVALUECHARACTER_COMBINATED;
+							break;
+						case 3086:
+							val2 = Result.tag.NOT_ENOUGH_REWARD_COUNT;
+							break;
+						case 3087:
+							val2 = Result.tag.PVP_NOT_STREAK_BONUS;
+							break;
+						case 3088:
+							val2 = Result.tag.WORLD_BOSS_HIIDEN;
+							break;
+						case 5121:
+							val2 = Result.tag.ALREADY_GUILD_QUIT;
+							break;
+						case 5122:
+							val2 = Result.tag.GARMUN_GRADE_CHANGE_MAX_EXCEED;
+							break;
+						case 5123:
+							val2 = Result.tag.GUILD_RAID_WAIT_BOSS;
+							break;
+						case 5124:
+							val2 = Result.tag.GUILD_RAID_PHASE_IS_OPEN;
+							break;
 						default:
 							source.ThrowEnumException(typeof(Result.tag), val);
 							break;

@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using System;
 using NobDefine;
+using static noblesse.Common;
 
 [System.Serializable]
 public class ItemData  

@@ -175,7 +175,7 @@ public class OnGarmunBattlePlay : WindowBase
         m_lbBuffValue.text = LanguageManager.GetText("UiText_526");
         for (int i = 0; i < list.Count; i++ )
         {
-            if (list[i].team == TEAM_TYPE.OWN && list[i].area == data.m_guildData.GarmunBattleMemberCombatInfo.memberInfo.AreaPosition)
+            if (list[i].team == TEAM_TYPE.MYTEAM && list[i].area == data.m_guildData.GarmunBattleMemberCombatInfo.memberInfo.AreaPosition)
             {
                 //아군지역
                 m_lbBuff.color = new Color(0f, 1f, 0.955f);

@@ -1050,9 +1050,9 @@ namespace NobDefine
 		UseGame		= 1 ,
 	}
 
-	public enum CLEAR_CONDITION_TYPE
+	public static class CLEAR_CONDITION_TYPE
 	{
-		TYPE_CRYSTAL_MIX	= 1 ,
+		public const int TYPE_CRYSTAL_MIX	= 1;
 	}
 
 	public enum MAP_MOVE_TYPE

@@ -515,7 +515,7 @@ public class CreateGarmun : MonoBehaviour
 
 	private void ShowHelpUI()
 	{
-		Util.CafeLinkHelp(CafeLinkType.GuildSearching,FAQParameter.Mode.Normal);
+		Util.CafeLinkHelp((int)CafeLinkType.GuildSearching,(int)FAQParameter.Mode.Normal);
 	}
 	#endregion
 

@@ -38,7 +38,7 @@ public class GrowUpItemRenderer : MonoBehaviour
             {
                 m_rewardID = items[i].item_idx;
 
-                if (items[i].item_category == (int)noblesse.Define.ItemCategory.UNIT)
+                if (items[i].item_category == (int)noblesse.Define.ItemCategoryType.ITEM_CATEGORY_HERO)
                 {
                     NobTableData.CharTableData data = WorldData.Instance.m_tableLoader.GetCharData(items[i].item_idx);
                     if (data == null)
@@ -54,7 +54,7 @@ public class GrowUpItemRenderer : MonoBehaviour
 
                     amountLabel.text = data.name;
                 }
-                else if( items[i].item_category == (int)noblesse.Define.ItemCategory.CROSS_RANDOM_BOX )
+                else if( items[i].item_category == (int)noblesse.Define.ItemCategoryType.ITEM_CATEGORY_GACHA_ALL )
                 {
                     continue;
                 }

@@ -3,28 +3,23 @@ using UnityEngine;
 
 public class Effect : MonoBehaviour
 {
-    // projectile
     public GameObject projectile;
     public PROJECTILE_TYPE ProjectileType;
     public EFFECT_POS_TYPE projectilePosType;
     public float ProjectileSpeed = 1f;
     public float hitDelay;
 
-    // explosion / hit / chain
     public GameObject explosionEffect;
     public EXPLOSION_TIMING_TYPE ExplosionTiming;
     public GameObject hitEffect;
     public GameObject chainEffect;
 
-    // sound
     public float SoundDelay;
 
-    // summon
     public GameObject SummonObject;
     public float SummonStartTiming;
     public float SummonEndTiming = 1f;
 
-    // camera shake
     public bool CameraShake;
     public float CameraShake_Gap;
     public bool CameraShake_X;

@@ -11,7 +11,7 @@ using login;
 using Debug = UnityEngine.Debug;
 using AssetBundles;
 using DSAManager;
-using BuildDefine;
+using static BuildDefine;
 
 public class LobbyUIManager : MonoBehaviour
 {

@@ -389,7 +389,7 @@ public class PlayerData
             info.chargeDelayTime = -1;
 
             NobDefine.ITEM_TYPE type = NobDefine.ITEM_TYPE.NONE;
-            switch (ticket.ticket_type)
+            switch ((noblesse.Define.TicketType)ticket.ticket_type)
             {
                 case noblesse.Define.TicketType.Ticket_Daily:
                     type = NobDefine.ITEM_TYPE.Stamina_Daily;

@@ -18,12 +18,22 @@ public class OnSellProcess : MonoBehaviour
     private bool m_isCharMode;
     private bool m_isDecomposition;
 
-    private List<CharData> m_charList = new List<CharData>();
+    private Dictionary<int, CharData> m_sellCharDic = new Dictionary<int, CharData>();
     private List<ItemData> m_itemList = new List<ItemData>();
 
     public bool IsDecomposition
     {
         get { return m_isDecomposition; }
+    }
+
+    public Dictionary<int, CharData> Dic_SellChar
+    {
+        get { return m_sellCharDic; }
+    }
+
+    public INVENTORY_TYPE SendSellType
+    {
+        get { return m_isCharMode ? INVENTORY_TYPE.Character : INVENTORY_TYPE.Item; }
     }
 
     private int MaxCount
@@ -52,7 +62,7 @@ public class OnSellProcess : MonoBehaviour
     {
         m_isCharMode = isCharMode;
         m_isDecomposition = false;
-        m_charList.Clear();
+        m_sellCharDic.Clear();
         m_itemList.Clear();
 
         if (m_isCharMode)
@@ -72,7 +82,7 @@ public class OnSellProcess : MonoBehaviour
 
     public bool IsContainChar(CharData charData)
     {
-        return charData != null && m_charList.Contains(charData);
+        return charData != null && m_sellCharDic.ContainsKey(charData.dbIndex);
     }
 
     public bool IsContainItem(ItemData itemData)
@@ -85,18 +95,18 @@ public class OnSellProcess : MonoBehaviour
         if (charData == null || m_isDecomposition)
             return;
 
-        if (m_charList.Contains(charData))
+        if (m_sellCharDic.ContainsKey(charData.dbIndex))
         {
             Singleton<SoundManager>.Instance.PlayUISound("ui_charrelease");
-            m_charList.Remove(charData);
+            m_sellCharDic.Remove(charData.dbIndex);
         }
-        else if (m_charList.Count >= MaxCount)
+        else if (m_sellCharDic.Count >= MaxCount)
         {
             CommonMsgBox.ShowToastMessageByStringKey("UiText_5717");
         }
         else
         {
-            m_charList.Add(charData);
+            m_sellCharDic.Add(charData.dbIndex, charData);
         }
 
         UpdateCharSlot();
@@ -128,10 +138,10 @@ public class OnSellProcess : MonoBehaviour
 
     public void GroupSet(List<CharData> charList)
     {
-        for (int i = 0; i < charList.Count && m_charList.Count < MaxCount; i++)
+        for (int i = 0; i < charList.Count && m_sellCharDic.Count < MaxCount; i++)
         {
-            if (m_charList.Contains(charList[i]) == false)
-                m_charList.Add(charList[i]);
+            if (m_sellCharDic.ContainsKey(charList[i].dbIndex) == false)
+                m_sellCharDic.Add(charList[i].dbIndex, charList[i]);
         }
 
         UpdateCharSlot();
@@ -154,9 +164,9 @@ public class OnSellProcess : MonoBehaviour
     {
         SetCharScrollView scroll = EventLobbyCharacter.Instance.m_charScrollUI;
         scroll.CharacterSlotCheckOFF();
-        for (int i = 0; i < m_charList.Count; i++)
+        foreach (KeyValuePair<int, CharData> pair in m_sellCharDic)
         {
-            scroll.SetSlotClick(m_charList[i].dbIndex, true);
+            scroll.SetSlotClick(pair.Key, true);
         }
     }
 
@@ -178,10 +188,10 @@ public class OnSellProcess : MonoBehaviour
 
         if (m_isCharMode)
         {
-            count = m_charList.Count;
-            for (int i = 0; i < m_charList.Count; i++)
+            count = m_sellCharDic.Count;
+            foreach (KeyValuePair<int, CharData> pair in m_sellCharDic)
             {
-                NobTableData.SoulFragmentData data = Singleton<WorldData>.Instance.m_tableLoader.GetSoulFragmentData(m_charList[i].tableData);
+                NobTableData.SoulFragmentData data = Singleton<WorldData>.Instance.m_tableLoader.GetSoulFragmentData(pair.Value.tableData);
                 if (data != null)
                 {
                     gold += data.gold;
@@ -215,16 +225,40 @@ public class OnSellProcess : MonoBehaviour
             EventLobbyCharacter.Instance.AutoSetStoneGroupSell();
     }
 
+    public int HighItemCheck()
+    {
+        bool isEnchanted = false;
+        for (int i = 0; i < m_itemList.Count; i++)
+        {
+            if (m_itemList[i].tableData.grade > ITEM_GRADE.SSS)
+                return 1;
+            if (m_itemList[i].enchant_lv > 0)
+                isEnchanted = true;
+        }
+
+        return isEnchanted ? 2 : 0;
+    }
+
     void OnClickSell()
     {
         if (m_isDecomposition)
             return;
 
-        if ((m_isCharMode ? m_charList.Count : m_itemList.Count) == 0)
+        if ((m_isCharMode ? m_sellCharDic.Count : m_itemList.Count) == 0)
         {
             CommonMsgBox.ShowToastMessageByStringKey("CNUiText_6");
             return;
         }
+
+        LobbyUIManager.Instance.m_lobbyPopupBox.Open(LOBBY_POPUP_TYPE.Sell, false, gameObject, "SendSell", string.Empty, string.Empty, null, "Close");
+    }
+
+    void SendSell()
+    {
+        LobbyUIManager.Instance.m_lobbyPopupBox.Close();
+
+        if (m_isDecomposition)
+            return;
 
         m_isDecomposition = true;
 
@@ -233,10 +267,7 @@ public class OnSellProcess : MonoBehaviour
         {
             req.protocol = Protocol.name.CHARACTER_DECOMPOSITION;
             req.character_decomposition = new noblesse.Packet.CharacterDecomposition.Req();
-            for (int i = 0; i < m_charList.Count; i++)
-            {
-                req.character_decomposition.character_uid_list.Add(m_charList[i].dbIndex);
-            }
+            req.character_decomposition.character_uid_list.AddRange(m_sellCharDic.Keys);
 
             req.character_decomposition.event_info = new noblesse.Common.EventQuestAction();
             List<noblesse.Common.EventQuestAction.UpdateAction> list = Singleton<EventQuestManager>.Instance.GetEventQuestClearList(Quest_ActionType.QUEST_TYPE_HERO_DECOMPOSITION);
@@ -266,12 +297,14 @@ public class OnSellProcess : MonoBehaviour
 
     void OnReceiveDecomposition(Ack res)
     {
+        Singleton<EventQuestManager>.Instance.SetEventQuestClearData(m_sellCharDic.Count);
+
         PlayerData playerData = Singleton<WorldData>.Instance.m_playerData;
-        for (int i = 0; i < m_charList.Count; i++)
+        foreach (KeyValuePair<int, CharData> pair in m_sellCharDic)
         {
-            playerData.RemoveCharData(m_charList[i].dbIndex);
+            playerData.RemoveCharData(pair.Key);
         }
-        m_charList.Clear();
+        m_sellCharDic.Clear();
 
         playerData.m_CurrencyData.UpdateCurrencyPlus(ITEM_TYPE.Gold, res.character_decomposition.money);
         playerData.m_CurrencyData.UpdateCurrencyPlus(ITEM_TYPE.SoulFragment, res.character_decomposition.soul_fragment_count);

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using static noblesse.Common;
 using static noblesse.Define;
-using static noblesse.Packet.PVPList.Ack;
+using static noblesse.Packet.GetPvpList.Ack;
 using static noblesse.Packet.WaveRankingList.Ack;
 using noblesse.Serializer;
 using UnityEngine;

@@ -171,7 +171,7 @@ namespace NetWork
 		
 		bool CheckSuccess(login.Response res)
 		{
-			if(res.result == Response.Result.Success) //성공시 바로 리턴
+			if(res.result == Response.Result.SUCCESS) //성공시 바로 리턴
 				return true;
 
 			//패킷 시퀀스가 조작되어서 안맞을 경우 (긴급 점검등 100%발생하지 않는 경우 고려하여)앱을 종료한다.

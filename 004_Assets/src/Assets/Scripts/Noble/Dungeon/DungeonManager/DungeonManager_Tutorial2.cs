@@ -8,7 +8,6 @@ using noblesse;
 using NetWork;
 
 using System;
-using qc_spec = qc_server.specialskill.Define;
 
 public class DungeonManager_Tutorial2 : DungeonManager
 {

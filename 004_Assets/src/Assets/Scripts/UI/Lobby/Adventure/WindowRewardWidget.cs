@@ -4,8 +4,6 @@ using ClientCommon;
 using noblesse;
 using static noblesse.Define;
 using static noblesse.Packet;
-using static noblesse.Packet.GetString;
-using static noblesse.Packet.HellMapInfos;
 using NetWork;
 
 /// <summary>

@@ -3,7 +3,6 @@ using noblesse;
 using ClientCommon;
 using System;
 using static noblesse.Define;
-using static noblesse.Packet.HellMapInfos;
 using static noblesse.Packet;
 using NetWork;
 

@@ -194,7 +194,7 @@ public class PopupSubItemMix : PopupSubItemBase
         if (res.result == Result.tag.SUCCESS)
         {
             Singleton<EventQuestManager>.Instance.SetEventQuestClearData(NobDefine.CLEAR_CONDITION_TYPE.TYPE_CRYSTAL_MIX);
-            if ((int)m_data.tableData.grade >= (int)noblesse.Constant.eGRADE.A)
+            if ((int)m_data.tableData.grade >= (int)NobDefine.ITEM_GRADE.A)
             {
                 Singleton<ChattingManager>.Instance.Send_CS_SystemMessage(NobDefine.CHAT_GETPAPH.SubItem_mix, false, m_data.tableIndex, null, string.Empty);
             }

@@ -92,7 +92,7 @@ public class PopupSubItemSell : PopupSubItemBase
                     CommonMsgBox.ShowMsgBox(ButtonType.TWOBUTTON, LanguageManager.GetText("soulweapon_28"), 26, gameObject, "AddMaterialData", null, "CloseWindow");
                     return;
                 }
-            if (lastSelectedMaterialData != null && (int)lastSelectedMaterialData.tableData.grade >= ((int)noblesse.Constant.eGRADE.A))
+            if (lastSelectedMaterialData != null && (int)lastSelectedMaterialData.tableData.grade >= ((int)NobDefine.ITEM_GRADE.A))
             {
                 m_ItemScrollList.RemoveSelectedSlot(lastSelectedMaterialData);
                 bAddMaterial = false;
@@ -148,7 +148,7 @@ public class PopupSubItemSell : PopupSubItemBase
         {
             SlotData slot = items[i];
             ItemData item = slot.GetItemData();
-            if (!m_selectedSlots.Contains(slot) && item.enchant_exp == 0 && item.enchant_lv == 0 && (int)item.tableData.grade < (int)noblesse.Constant.eGRADE.A)
+            if (!m_selectedSlots.Contains(slot) && item.enchant_exp == 0 && item.enchant_lv == 0 && (int)item.tableData.grade < (int)NobDefine.ITEM_GRADE.A)
                 list.Add(slot);
         }
         //정렬

@@ -491,7 +491,7 @@ public class OnCharacterTranscend : MonoBehaviour
 
 	private void ShowHelpUI()
 	{
-		Util.CafeLinkHelp(JsonConvert.CafeArticleKind.KIND_CHARACTER, JsonConvert.CafeArticleID.TRANSCENDENCE_GUIDE);
+		Util.CafeLinkHelp((int)JsonConvert.CafeArticleKind.KIND_CHARACTER, (int)JsonConvert.CafeArticleID.TRANSCENDENCE_GUIDE);
 	}
 
 	private int GetLimitTranscendGold(int transLv)

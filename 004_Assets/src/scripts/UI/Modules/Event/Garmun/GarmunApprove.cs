@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using static noblesse.Packet.GetUnjointGuildMemberList;
 using NetWork;
 using System;
 using noblesse;

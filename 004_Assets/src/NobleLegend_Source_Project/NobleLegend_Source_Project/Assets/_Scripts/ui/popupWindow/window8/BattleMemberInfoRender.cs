@@ -154,7 +154,7 @@ public class BattleMemberInfoRender : MonoBehaviour
         List<NobTableData.GuildWarBuffData> buffDataList = Singleton<WorldData>.Instance.m_tableLoader.GuildWarBuffList;
         for (int i = 0; i < buffDataList.Count; i++)
         {
-            if (buffDataList[i].team == TEAM_TYPE.OUR && buffDataList[i].area == curBattleMember.AreaPosition) 
+            if (buffDataList[i].team == TEAM_TYPE.MYTEAM && buffDataList[i].area == curBattleMember.AreaPosition) 
             {
                 m_spBuff.color = (m_isEnemyData == false) ? Color.red : new Color(0f, 1f, 0.955f);
                 m_spBuff.transform.Find("sp_icon").GetComponent<UISprite>().spriteName = "Buff_" + buffDataList[i].tableIndex;
@@ -192,7 +192,7 @@ public class BattleMemberInfoRender : MonoBehaviour
         List<NobTableData.GuildWarBuffData> buffDataList = Singleton<WorldData>.Instance.m_tableLoader.GuildWarBuffList;
         for (int i = 0; i < buffDataList.Count; i++)
         {
-            if (buffDataList[i].team == TEAM_TYPE.OUR && buffDataList[i].area == areaPos)
+            if (buffDataList[i].team == TEAM_TYPE.MYTEAM && buffDataList[i].area == areaPos)
             {
                 m_spBuff.color = (m_isEnemyData == false) ? Color.red : new Color(0f, 1f, 0.955f);
                 m_spBuff.transform.Find("sp_icon").GetComponent<UISprite>().spriteName = "Buff_" + buffDataList[i].tableIndex;
