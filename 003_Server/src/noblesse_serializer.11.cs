@@ -1164,6 +1164,7 @@ public sealed partial class noblesse_serializer : TypeModel {
   static void Write(noblesse.Define.OptionChangeType value, ProtoWriter dest) {
     ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
     switch(value) {
+    case noblesse.Define.OptionChangeType.OPTION_CHANGE_TYPE_NONE: ProtoWriter.WriteInt32(0, dest); break;
     case noblesse.Define.OptionChangeType.OPTION_RANDOM_ALL_INVEN: ProtoWriter.WriteInt32(1, dest); break;
     case noblesse.Define.OptionChangeType.OPTION_RANDOM_VALUE_INVEN: ProtoWriter.WriteInt32(2, dest); break;
     case noblesse.Define.OptionChangeType.OPTION_RANDOM_ALL_HERO: ProtoWriter.WriteInt32(3, dest); break;
@@ -1178,6 +1179,7 @@ public sealed partial class noblesse_serializer : TypeModel {
   static noblesse.Define.OptionChangeType Read(noblesse.Define.OptionChangeType value, ProtoReader dest) {
     int tmp = dest.ReadInt32();
     switch(tmp) {
+    case 0: return noblesse.Define.OptionChangeType.OPTION_CHANGE_TYPE_NONE;
     case 1: return noblesse.Define.OptionChangeType.OPTION_RANDOM_ALL_INVEN;
     case 2: return noblesse.Define.OptionChangeType.OPTION_RANDOM_VALUE_INVEN;
     case 3: return noblesse.Define.OptionChangeType.OPTION_RANDOM_ALL_HERO;
@@ -3268,6 +3270,13 @@ public sealed partial class noblesse_serializer : TypeModel {
       case noblesse.Define.DungeonMode.GUILD_BATTLE_MODE: ProtoWriter.WriteInt32(9, dest); break;
       case noblesse.Define.DungeonMode.POWER_WARFARE_MODE: ProtoWriter.WriteInt32(10, dest); break;
       case noblesse.Define.DungeonMode.WORLD_BOSS_MODE: ProtoWriter.WriteInt32(11, dest); break;
+      case noblesse.Define.DungeonMode.GOLD_MODE: ProtoWriter.WriteInt32(12, dest); break;
+      case noblesse.Define.DungeonMode.BERRY_MODE: ProtoWriter.WriteInt32(13, dest); break;
+      case noblesse.Define.DungeonMode.ELITE_TUTORIAL_MODE: ProtoWriter.WriteInt32(14, dest); break;
+      case noblesse.Define.DungeonMode.HELL_MODE: ProtoWriter.WriteInt32(15, dest); break;
+      case noblesse.Define.DungeonMode.TRIAL_MODE: ProtoWriter.WriteInt32(16, dest); break;
+      case noblesse.Define.DungeonMode.TRIAL_GLACIESSS_MODE: ProtoWriter.WriteInt32(17, dest); break;
+      case noblesse.Define.DungeonMode.PROMOTION_MODE: ProtoWriter.WriteInt32(18, dest); break;
       case noblesse.Define.DungeonMode.EVENT_MODE: ProtoWriter.WriteInt32(20, dest); break;
       case noblesse.Define.DungeonMode.REVENGE_MODE: ProtoWriter.WriteInt32(100, dest); break;
       case noblesse.Define.DungeonMode.ADVENTURE_MODE: ProtoWriter.WriteInt32(200, dest); break;
@@ -3322,6 +3331,13 @@ public sealed partial class noblesse_serializer : TypeModel {
         case 9: instance.mode = noblesse.Define.DungeonMode.GUILD_BATTLE_MODE; break;
         case 10: instance.mode = noblesse.Define.DungeonMode.POWER_WARFARE_MODE; break;
         case 11: instance.mode = noblesse.Define.DungeonMode.WORLD_BOSS_MODE; break;
+        case 12: instance.mode = noblesse.Define.DungeonMode.GOLD_MODE; break;
+        case 13: instance.mode = noblesse.Define.DungeonMode.BERRY_MODE; break;
+        case 14: instance.mode = noblesse.Define.DungeonMode.ELITE_TUTORIAL_MODE; break;
+        case 15: instance.mode = noblesse.Define.DungeonMode.HELL_MODE; break;
+        case 16: instance.mode = noblesse.Define.DungeonMode.TRIAL_MODE; break;
+        case 17: instance.mode = noblesse.Define.DungeonMode.TRIAL_GLACIESSS_MODE; break;
+        case 18: instance.mode = noblesse.Define.DungeonMode.PROMOTION_MODE; break;
         case 20: instance.mode = noblesse.Define.DungeonMode.EVENT_MODE; break;
         case 100: instance.mode = noblesse.Define.DungeonMode.REVENGE_MODE; break;
         case 200: instance.mode = noblesse.Define.DungeonMode.ADVENTURE_MODE; break;
@@ -3849,6 +3865,7 @@ public sealed partial class noblesse_serializer : TypeModel {
       noblesse.Define.OptionChangeType value = instance.change_type;
       ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       switch(value) {
+      case noblesse.Define.OptionChangeType.OPTION_CHANGE_TYPE_NONE: ProtoWriter.WriteInt32(0, dest); break;
       case noblesse.Define.OptionChangeType.OPTION_RANDOM_ALL_INVEN: ProtoWriter.WriteInt32(1, dest); break;
       case noblesse.Define.OptionChangeType.OPTION_RANDOM_VALUE_INVEN: ProtoWriter.WriteInt32(2, dest); break;
       case noblesse.Define.OptionChangeType.OPTION_RANDOM_ALL_HERO: ProtoWriter.WriteInt32(3, dest); break;
@@ -3878,6 +3895,7 @@ public sealed partial class noblesse_serializer : TypeModel {
       {
         int tmp = dest.ReadInt32();
         switch(tmp) {
+        case 0: instance.change_type = noblesse.Define.OptionChangeType.OPTION_CHANGE_TYPE_NONE; break;
         case 1: instance.change_type = noblesse.Define.OptionChangeType.OPTION_RANDOM_ALL_INVEN; break;
         case 2: instance.change_type = noblesse.Define.OptionChangeType.OPTION_RANDOM_VALUE_INVEN; break;
         case 3: instance.change_type = noblesse.Define.OptionChangeType.OPTION_RANDOM_ALL_HERO; break;
@@ -3918,6 +3936,7 @@ public sealed partial class noblesse_serializer : TypeModel {
       noblesse.Define.OptionChangeType value = instance.change_type;
       ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       switch(value) {
+      case noblesse.Define.OptionChangeType.OPTION_CHANGE_TYPE_NONE: ProtoWriter.WriteInt32(0, dest); break;
       case noblesse.Define.OptionChangeType.OPTION_RANDOM_ALL_INVEN: ProtoWriter.WriteInt32(1, dest); break;
       case noblesse.Define.OptionChangeType.OPTION_RANDOM_VALUE_INVEN: ProtoWriter.WriteInt32(2, dest); break;
       case noblesse.Define.OptionChangeType.OPTION_RANDOM_ALL_HERO: ProtoWriter.WriteInt32(3, dest); break;
@@ -3954,6 +3973,7 @@ public sealed partial class noblesse_serializer : TypeModel {
       {
         int tmp = dest.ReadInt32();
         switch(tmp) {
+        case 0: instance.change_type = noblesse.Define.OptionChangeType.OPTION_CHANGE_TYPE_NONE; break;
         case 1: instance.change_type = noblesse.Define.OptionChangeType.OPTION_RANDOM_ALL_INVEN; break;
         case 2: instance.change_type = noblesse.Define.OptionChangeType.OPTION_RANDOM_VALUE_INVEN; break;
         case 3: instance.change_type = noblesse.Define.OptionChangeType.OPTION_RANDOM_ALL_HERO; break;
@@ -10357,6 +10377,13 @@ public sealed partial class noblesse_serializer : TypeModel {
       case noblesse.Define.DungeonMode.GUILD_BATTLE_MODE: ProtoWriter.WriteInt32(9, dest); break;
       case noblesse.Define.DungeonMode.POWER_WARFARE_MODE: ProtoWriter.WriteInt32(10, dest); break;
       case noblesse.Define.DungeonMode.WORLD_BOSS_MODE: ProtoWriter.WriteInt32(11, dest); break;
+      case noblesse.Define.DungeonMode.GOLD_MODE: ProtoWriter.WriteInt32(12, dest); break;
+      case noblesse.Define.DungeonMode.BERRY_MODE: ProtoWriter.WriteInt32(13, dest); break;
+      case noblesse.Define.DungeonMode.ELITE_TUTORIAL_MODE: ProtoWriter.WriteInt32(14, dest); break;
+      case noblesse.Define.DungeonMode.HELL_MODE: ProtoWriter.WriteInt32(15, dest); break;
+      case noblesse.Define.DungeonMode.TRIAL_MODE: ProtoWriter.WriteInt32(16, dest); break;
+      case noblesse.Define.DungeonMode.TRIAL_GLACIESSS_MODE: ProtoWriter.WriteInt32(17, dest); break;
+      case noblesse.Define.DungeonMode.PROMOTION_MODE: ProtoWriter.WriteInt32(18, dest); break;
       case noblesse.Define.DungeonMode.EVENT_MODE: ProtoWriter.WriteInt32(20, dest); break;
       case noblesse.Define.DungeonMode.REVENGE_MODE: ProtoWriter.WriteInt32(100, dest); break;
       case noblesse.Define.DungeonMode.ADVENTURE_MODE: ProtoWriter.WriteInt32(200, dest); break;
@@ -10406,6 +10433,13 @@ public sealed partial class noblesse_serializer : TypeModel {
         case 9: instance.mode = noblesse.Define.DungeonMode.GUILD_BATTLE_MODE; break;
         case 10: instance.mode = noblesse.Define.DungeonMode.POWER_WARFARE_MODE; break;
         case 11: instance.mode = noblesse.Define.DungeonMode.WORLD_BOSS_MODE; break;
+        case 12: instance.mode = noblesse.Define.DungeonMode.GOLD_MODE; break;
+        case 13: instance.mode = noblesse.Define.DungeonMode.BERRY_MODE; break;
+        case 14: instance.mode = noblesse.Define.DungeonMode.ELITE_TUTORIAL_MODE; break;
+        case 15: instance.mode = noblesse.Define.DungeonMode.HELL_MODE; break;
+        case 16: instance.mode = noblesse.Define.DungeonMode.TRIAL_MODE; break;
+        case 17: instance.mode = noblesse.Define.DungeonMode.TRIAL_GLACIESSS_MODE; break;
+        case 18: instance.mode = noblesse.Define.DungeonMode.PROMOTION_MODE; break;
         case 20: instance.mode = noblesse.Define.DungeonMode.EVENT_MODE; break;
         case 100: instance.mode = noblesse.Define.DungeonMode.REVENGE_MODE; break;
         case 200: instance.mode = noblesse.Define.DungeonMode.ADVENTURE_MODE; break;

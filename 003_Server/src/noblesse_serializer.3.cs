@@ -341,6 +341,27 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
             case global::noblesse.Define.DungeonMode.WORLD_BOSS_MODE:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)11, writer);
                 break;
+            case global::noblesse.Define.DungeonMode.GOLD_MODE:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)12, writer);
+                break;
+            case global::noblesse.Define.DungeonMode.BERRY_MODE:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)13, writer);
+                break;
+            case global::noblesse.Define.DungeonMode.ELITE_TUTORIAL_MODE:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)14, writer);
+                break;
+            case global::noblesse.Define.DungeonMode.HELL_MODE:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)15, writer);
+                break;
+            case global::noblesse.Define.DungeonMode.TRIAL_MODE:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)16, writer);
+                break;
+            case global::noblesse.Define.DungeonMode.TRIAL_GLACIESSS_MODE:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)17, writer);
+                break;
+            case global::noblesse.Define.DungeonMode.PROMOTION_MODE:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)18, writer);
+                break;
             case global::noblesse.Define.DungeonMode.EVENT_MODE:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)20, writer);
                 break;
@@ -372,6 +393,13 @@ public sealed partial class noblesse_serializer : global::ProtoBuf.Meta.TypeMode
             case 9: return global::noblesse.Define.DungeonMode.GUILD_BATTLE_MODE;
             case 10: return global::noblesse.Define.DungeonMode.POWER_WARFARE_MODE;
             case 11: return global::noblesse.Define.DungeonMode.WORLD_BOSS_MODE;
+            case 12: return global::noblesse.Define.DungeonMode.GOLD_MODE;
+            case 13: return global::noblesse.Define.DungeonMode.BERRY_MODE;
+            case 14: return global::noblesse.Define.DungeonMode.ELITE_TUTORIAL_MODE;
+            case 15: return global::noblesse.Define.DungeonMode.HELL_MODE;
+            case 16: return global::noblesse.Define.DungeonMode.TRIAL_MODE;
+            case 17: return global::noblesse.Define.DungeonMode.TRIAL_GLACIESSS_MODE;
+            case 18: return global::noblesse.Define.DungeonMode.PROMOTION_MODE;
             case 20: return global::noblesse.Define.DungeonMode.EVENT_MODE;
             case 100: return global::noblesse.Define.DungeonMode.REVENGE_MODE;
             case 200: return global::noblesse.Define.DungeonMode.ADVENTURE_MODE;

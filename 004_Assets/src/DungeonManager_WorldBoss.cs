@@ -19,7 +19,7 @@ public class DungeonManager_WorldBoss : DungeonManager
     {
         base.Init();
 
-        UIManager.SetActiveModeUI(DungeonMode.W_BOSS);
+        UIManager.SetActiveModeUI(DungeonMode.WORLD_BOSS_MODE, true);
         CamManager.SetTargetGapY(0f);
         m_totalDamage = 0;
     }
@@ -73,7 +73,7 @@ public class DungeonManager_WorldBoss : DungeonManager
 
     protected override void ShowBossAppearEffect()
     {
-        Boss.SetActive(true);
+        Boss.SetActive(true, true);
 
         base.ShowBossAppearEffect();
 
@@ -235,7 +235,7 @@ public class DungeonManager_WorldBoss : DungeonManager
     private void ProcessWorldBossResult()
     {
         if (Singleton<WorldData>.Instance.worldBossTest || WorldBossTest.damageTest)
-            UIManager.ShowResultWorldBoss(m_isWin, (ulong)m_totalDamage, (long)m_totalDamage);
+            UIManager.ShowResultWorldBoss(m_isWin, (ulong)m_totalDamage, (long)m_totalDamage, 0);
         else
             Singleton<WorldData>.Instance.m_playerData.m_WorldBossData.EndDungeon(m_isWin, (ulong)m_totalDamage);
 

@@ -133,10 +133,10 @@ public class DungeonManager_WorldDungeon : DungeonManager
                 SceneManager.LoadSceneAsync("WorldBossTest");
             }
             else
-                UIManager.ShowResultWorldDungeon(m_isWin);
+                UIManager.ShowResultWorldDungeon(m_isWin, 0);
         }
         else
-           Singleton<WorldData>.Instance.m_playerData.m_WorldBossData.EndDungeon(m_isWin);
+           Singleton<WorldData>.Instance.m_playerData.m_WorldBossData.EndDungeon(m_isWin, 0);
     }
 
     public override void GoToMain(NobDefine.LOBBY_RESERVATION_UI_TYPE type)

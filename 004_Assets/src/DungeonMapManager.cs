@@ -43,7 +43,7 @@ public class DungeonMapManager : MonoBehaviour
         }
 
         string mapPath = m_mapData.mapPath;
-        if (m_mapData.mode.Equals(DungeonMode.TOWER))
+        if (m_mapData.mode.Equals(DungeonMode.TOWER_MODE))
             mapPath = Singleton<WorldData>.Instance.m_playerData.m_StageData.GetTowerDungeonMapPath(m_mapData);
 
 
@@ -221,7 +221,7 @@ public class DungeonMapManager : MonoBehaviour
     public DungeonSector GetCurSector() { return m_mapList[m_curSectorIndex]; }
 
     public List<Vector3> GetCurSectorWayPositions() { return m_mapList[m_curSectorIndex].GetWayPositions(); }
-    public Vector3 GetWayPosition(int sectorIdx, int wayIdx) { return m_mapList[sectorIdx].GetWayPosition(wayIdx); }
+    public Vector3 GetWayPosition(int sectorIdx = 0, int wayIdx = 0) { return m_mapList[sectorIdx].GetWayPosition(wayIdx); }
 
     public Vector3 GetStartPosition(int mapIdx) { return m_mapList[mapIdx].GetStartPosition(); }
     public Vector3 GetStartDirection() { return m_mapList[0].GetSectorDirection(); }

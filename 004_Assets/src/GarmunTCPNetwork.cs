@@ -223,6 +223,8 @@ public class GarmunTCPNetwork : Singleton<GarmunTCPNetwork>
 			{
 				serverAddr = "chat-qa.example:38303";
 			}
+			if (!string.IsNullOrEmpty(BuildDefine.LocalChatServer))
+				serverAddr = GetURLFromTargetServer.ChatServer();
 
 			m_socket.BeginConnect(serverAddr.Split(':')[0], int.Parse(serverAddr.Split(':')[1]), new System.AsyncCallback(ConnectCallback), null);
         }

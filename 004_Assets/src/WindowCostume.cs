@@ -178,7 +178,7 @@ public class WindowCostume : WindowBase
             SelectCostumeChild(chardata.costumeIndex);
         }
 
-        m_charScrollUI.SetSlotClick(chardata.dbIndex);
+        m_charScrollUI.SetSlotClick(chardata.dbIndex, true);
 
     }
     void SelectCostumeChild(int tableIndex)
@@ -473,7 +473,7 @@ public class WindowCostume : WindowBase
         while (enumerator.MoveNext())
         {
             NobTableData.CostumeAbility ability = enumerator.Current.Value;
-            if (ability.statType != STAT_TYPE.NONE)
+            if (ability.statType != CHAR_STAT_TYPE.None)
             {
                 m_lbCostumeOptions[index].text = Util.GetStatTitleName(ability.statType);
                 m_lbCostumeValues[index].text = "+" + Util.NumToCommaStr(ability.value);

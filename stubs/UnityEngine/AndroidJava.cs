@@ -15,8 +15,6 @@ namespace UnityEngine
 		public void Call(string methodName, params object[] args) { throw Unsupported(); }
 		public T Get<T>(string fieldName) { throw Unsupported(); }
 		public T GetStatic<T>(string fieldName) { throw Unsupported(); }
-		public T CallStatic<T>(string methodName, params object[] args) { throw Unsupported(); }
-		public void CallStatic(string methodName, params object[] args) { throw Unsupported(); }
 
 		public void Dispose() { }
 	}

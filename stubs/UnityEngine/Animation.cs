@@ -7,6 +7,7 @@ namespace UnityEngine
 	public class AnimationClip : Object
 	{
 		public float length { get; set; } = 1f;
+		public float frameRate { get; set; } = 60f;
 	}
 
 	public struct AnimatorStateInfo
@@ -21,7 +22,6 @@ namespace UnityEngine
 		public float length { get { return m_Length; } }
 		public bool loop { get { return m_Loop; } }
 		public int shortNameHash { get { return Animator.StringToHash(m_Name ?? ""); } }
-		public int fullPathHash { get { return Animator.StringToHash("Base Layer." + (m_Name ?? "")); } }
 	}
 
 	public class RuntimeAnimatorController : Object
@@ -65,6 +65,15 @@ namespace UnityEngine
 			m_Stamp = Time.time;
 		}
 
+		public void Play(int stateNameHash) { Play(stateNameHash, -1, float.NegativeInfinity); }
+		public void Play(int stateNameHash, int layer) { Play(stateNameHash, layer, float.NegativeInfinity); }
+		public void Play(int stateNameHash, int layer, float normalizedTime)
+		{
+			string stateName;
+			if (!s_HashNames.TryGetValue(stateNameHash, out stateName)) stateName = stateNameHash.ToString();
+			Play(stateName, layer, normalizedTime);
+		}
+
 		public void CrossFade(string stateName, float transitionDuration) { Play(stateName, -1, float.NegativeInfinity); }
 		public void CrossFade(string stateName, float transitionDuration, int layer) { Play(stateName, layer, float.NegativeInfinity); }
 		public void CrossFade(string stateName, float transitionDuration, int layer, float normalizedTime) { Play(stateName, layer, normalizedTime); }
@@ -78,7 +87,16 @@ namespace UnityEngine
 			return info;
 		}
 
+		static Dictionary<int, string> s_HashNames = new Dictionary<int, string>();
+
 		public static int StringToHash(string name)
+		{
+			int hash = Crc32(name);
+			s_HashNames[hash] = name;
+			return hash;
+		}
+
+		static int Crc32(string name)
 		{
 			uint crc = 0xFFFFFFFFu;
 			foreach (char c in name)
@@ -94,7 +112,6 @@ namespace UnityEngine
 	{
 		public virtual void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
 		public virtual void OnStateUpdate(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
-		public virtual void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
 	}
 
 	public class ScriptableObject : Object
@@ -105,19 +122,29 @@ namespace UnityEngine
 	{
 		internal AnimationClip m_Clip;
 		internal string m_Name;
+		internal bool m_Running;
+		float m_Time;
+		float m_Stamp;
 
 		public AnimationClip clip { get { return m_Clip; } }
 		public string name { get { return m_Name; } }
 		public float length { get { return m_Clip != null ? m_Clip.length : 0f; } }
 		public float speed { get; set; } = 1f;
-		public float time { get; set; }
+		public float time
+		{
+			get { return m_Running ? m_Time + (Time.time - m_Stamp) * speed : m_Time; }
+			set
+			{
+				m_Time = value;
+				m_Stamp = Time.time;
+			}
+		}
 	}
 
 	public class Animation : Behaviour
 	{
 		Dictionary<string, AnimationState> m_States = new Dictionary<string, AnimationState>();
 		AnimationState m_Playing;
-		float m_PlayStart;
 
 		public AnimationClip clip { get; set; }
 
@@ -154,19 +181,27 @@ namespace UnityEngine
 		{
 			AnimationState state;
 			if (!m_States.TryGetValue(animation, out state)) return false;
+			if (m_Playing != null) m_Playing.m_Running = false;
+			state.time = 0f;
+			state.m_Running = true;
 			m_Playing = state;
-			m_PlayStart = Time.time;
 			return true;
 		}
 
-		public void Stop() { m_Playing = null; }
+		public bool CrossFade(string animation) { return Play(animation); }
+
+		public void Stop()
+		{
+			if (m_Playing == null) return;
+			m_Playing.m_Running = false;
+			m_Playing.time = 0f;
+			m_Playing = null;
+		}
 
 		public void Rewind()
 		{
-			if (m_Playing != null) m_PlayStart = Time.time;
+			if (m_Playing != null) m_Playing.time = 0f;
 		}
-
-		public bool CrossFade(string animation) { return Play(animation); }
 
 		public AnimationClip GetClip(string name)
 		{
@@ -178,8 +213,7 @@ namespace UnityEngine
 		{
 			get
 			{
-				if (m_Playing == null) return false;
-				if (Time.time - m_PlayStart >= m_Playing.length / (m_Playing.speed > 0f ? m_Playing.speed : 1f)) m_Playing = null;
+				if (m_Playing != null && m_Playing.time >= m_Playing.length) Stop();
 				return m_Playing != null;
 			}
 		}

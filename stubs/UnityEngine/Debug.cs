@@ -18,7 +18,6 @@ namespace UnityEngine
 		public static TextWriter logWriter = Console.Out;
 		public static TextWriter errorWriter = Console.Error;
 
-		public static bool isDebugBuild { get { return true; } }
 
 		static string Format(object message)
 		{
@@ -44,10 +43,8 @@ namespace UnityEngine
 		public static void LogFormat(string format, params object[] args) { Write(LogType.Log, string.Format(format, args)); }
 		public static void LogWarning(object message) { Write(LogType.Warning, Format(message)); }
 		public static void LogWarning(object message, Object context) { Write(LogType.Warning, Format(message)); }
-		public static void LogWarningFormat(string format, params object[] args) { Write(LogType.Warning, string.Format(format, args)); }
 		public static void LogError(object message) { Write(LogType.Error, Format(message)); }
 		public static void LogError(object message, Object context) { Write(LogType.Error, Format(message)); }
-		public static void LogErrorFormat(string format, params object[] args) { Write(LogType.Error, string.Format(format, args)); }
 		public static void LogException(Exception exception) { Write(LogType.Exception, exception == null ? "Null" : exception.ToString()); }
 		public static void LogException(Exception exception, Object context) { LogException(exception); }
 	}

@@ -23,7 +23,6 @@ namespace UnityEngine
 		static bool s_InEndOfFrame;
 		static bool s_QuitRequested;
 		static float s_FixedAccumulator;
-		internal static float levelLoadTime;
 
 		public static float frameTime = 1f / 30f;
 		public static Action<Component> componentCreated;
@@ -68,7 +67,6 @@ namespace UnityEngine
 				SceneManager.ProcessPending();
 				Time.frameCount++;
 				Time.unscaledDeltaTime = deltaTime;
-				Time.unscaledTime += deltaTime;
 				Time.realtimeSinceStartup += deltaTime;
 				Time.deltaTime = deltaTime * Time.timeScale;
 				Time.time += Time.deltaTime;
@@ -165,16 +163,15 @@ namespace UnityEngine
 			s_QuitRequested = false;
 			s_FixedAccumulator = 0f;
 			hasQuit = false;
-			levelLoadTime = 0f;
 			Time.time = 0f;
 			Time.deltaTime = 0f;
-			Time.unscaledTime = 0f;
 			Time.unscaledDeltaTime = 0f;
 			Time.realtimeSinceStartup = 0f;
 			Time.fixedTime = 0f;
 			Time.frameCount = 0;
 			Time.timeScale = 1f;
 			SceneManager.ResetState();
+			Resources.s_Loaded.Clear();
 		}
 
 		static void RunStarts()

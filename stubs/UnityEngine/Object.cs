@@ -93,19 +93,5 @@ namespace UnityEngine
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Instantiate((Object)original, position, rotation); }
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object { return (T)Instantiate((Object)original, position, rotation, parent); }
 
-		public static Object FindObjectOfType(Type type)
-		{
-			foreach (Object found in Engine.FindObjects(type, false)) return found;
-			return null;
-		}
-		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
-		public static Object[] FindObjectsOfType(Type type) { return Engine.FindObjects(type, false).ToArray(); }
-		public static T[] FindObjectsOfType<T>() where T : Object
-		{
-			List<Object> found = Engine.FindObjects(typeof(T), false);
-			T[] result = new T[found.Count];
-			for (int i = 0; i < found.Count; i++) result[i] = (T)found[i];
-			return result;
-		}
 	}
 }

@@ -24,7 +24,6 @@ namespace UnityEngine
 
 		public Collider collider { get { return m_Collider; } }
 		public Transform transform { get { return m_Collider == null ? null : m_Collider.transform; } }
-		public Rigidbody rigidbody { get { return m_Collider == null ? null : m_Collider.GetComponent<Rigidbody>(); } }
 		public Vector3 point { get { return m_Point; } set { m_Point = value; } }
 		public float distance { get { return m_Distance; } set { m_Distance = value; } }
 	}
@@ -32,7 +31,6 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool enabled { get; set; } = true;
-		public bool isTrigger { get; set; }
 
 		internal virtual Vector3 LocalCenter { get { return Vector3.zero; } }
 		internal virtual Vector3 LocalSize { get { return Vector3.zero; } }
@@ -135,9 +133,7 @@ namespace UnityEngine
 		public float mass { get; set; } = 1f;
 		public float drag { get; set; }
 		public bool useGravity { get; set; } = true;
-		public bool isKinematic { get; set; }
 		public RigidbodyConstraints constraints { get; set; }
-		public Vector3 velocity { get; set; }
 	}
 
 	public struct LayerMask
@@ -161,7 +157,6 @@ namespace UnityEngine
 			return s_Names.Count - 1;
 		}
 
-		public static string LayerToName(int layer) { return layer >= 0 && layer < s_Names.Count ? s_Names[layer] : ""; }
 	}
 
 	public static class Physics

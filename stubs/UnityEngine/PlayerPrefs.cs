@@ -50,8 +50,6 @@ namespace UnityEngine
 		}
 		public static void SetString(string key, string value) { Values[key] = value; }
 
-		public static bool HasKey(string key) { return Values.ContainsKey(key); }
-		public static void DeleteKey(string key) { Values.Remove(key); }
 		public static void DeleteAll() { Values.Clear(); }
 
 		internal static void SaveIfLoaded()

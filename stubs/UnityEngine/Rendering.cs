@@ -37,11 +37,6 @@ namespace UnityEngine
 			y = Mathf.Clamp(y, 0, height - 1);
 			return m_Pixels[y * width + x];
 		}
-		public void SetPixel(int x, int y, Color color)
-		{
-			if (x < 0 || y < 0 || x >= width || y >= height) return;
-			m_Pixels[y * width + x] = color;
-		}
 		public void Apply() { }
 	}
 
@@ -91,11 +86,9 @@ namespace UnityEngine
 		public void SetColor(string name, Color value) { m_Colors[name] = value; }
 		public Color GetColor(string name) { Color value; return m_Colors.TryGetValue(name, out value) ? value : Color.white; }
 		public void SetFloat(string name, float value) { m_Floats[name] = value; }
-		public float GetFloat(string name) { float value; return m_Floats.TryGetValue(name, out value) ? value : 0f; }
 		public void SetInt(string name, int value) { m_Ints[name] = value; }
 		public int GetInt(string name) { int value; return m_Ints.TryGetValue(name, out value) ? value : 0; }
 		public void SetTexture(string name, Texture value) { m_Textures[name] = value; }
 		public Texture GetTexture(string name) { Texture value; return m_Textures.TryGetValue(name, out value) ? value : null; }
-		public bool HasProperty(string name) { return m_Colors.ContainsKey(name) || m_Floats.ContainsKey(name) || m_Ints.ContainsKey(name) || m_Textures.ContainsKey(name); }
 	}
 }

@@ -41,7 +41,7 @@ namespace UnityEngine
 		static readonly string[] TextureExtensions = { ".png", ".jpg", ".jpeg", ".tga" };
 		static readonly string[] AudioExtensions = { ".wav", ".mp3", ".ogg" };
 
-		static Dictionary<string, Object> s_Loaded = new Dictionary<string, Object>();
+		internal static Dictionary<string, Object> s_Loaded = new Dictionary<string, Object>();
 
 		public static List<string> roots = new List<string>();
 

@@ -14,12 +14,9 @@ namespace UnityEngine.SceneManagement
 	{
 		internal string m_Name;
 		internal int m_BuildIndex;
-		internal bool m_IsLoaded;
 
 		public string name { get { return m_Name; } }
 		public int buildIndex { get { return m_BuildIndex; } }
-		public bool isLoaded { get { return m_IsLoaded; } }
-		public bool IsValid() { return m_Name != null; }
 	}
 
 	public static class SceneManager
@@ -27,7 +24,7 @@ namespace UnityEngine.SceneManagement
 		public static Dictionary<string, Action> sceneBuilders = new Dictionary<string, Action>();
 		public static List<string> scenesInBuild = new List<string>();
 
-		static Scene s_ActiveScene = new Scene { m_Name = "", m_BuildIndex = -1, m_IsLoaded = true };
+		static Scene s_ActiveScene = new Scene { m_Name = "", m_BuildIndex = -1 };
 		static List<KeyValuePair<string, AsyncOperation>> s_Pending = new List<KeyValuePair<string, AsyncOperation>>();
 
 		public static Scene GetActiveScene() { return s_ActiveScene; }
@@ -85,8 +82,7 @@ namespace UnityEngine.SceneManagement
 				if (!root.m_DontDestroyOnLoad) Engine.DestroyNow(root);
 			}
 			int buildIndex = scenesInBuild.IndexOf(sceneName);
-			s_ActiveScene = new Scene { m_Name = sceneName, m_BuildIndex = buildIndex, m_IsLoaded = true };
-			Engine.levelLoadTime = Time.time;
+			s_ActiveScene = new Scene { m_Name = sceneName, m_BuildIndex = buildIndex };
 			Action builder;
 			if (sceneBuilders.TryGetValue(sceneName, out builder))
 			{
@@ -109,7 +105,7 @@ namespace UnityEngine.SceneManagement
 		internal static void ResetState()
 		{
 			s_Pending.Clear();
-			s_ActiveScene = new Scene { m_Name = "", m_BuildIndex = -1, m_IsLoaded = true };
+			s_ActiveScene = new Scene { m_Name = "", m_BuildIndex = -1 };
 		}
 	}
 }

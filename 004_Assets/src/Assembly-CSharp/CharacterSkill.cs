@@ -139,11 +139,11 @@ public class CharacterSkill : MonoBehaviour
                 if (!m_charBase.IsMonster)
                 {
                     int leaderCharDBIndex = 0;
-                    if (DungeonManager.Instance.Mode.Equals(noblesse.Define.DungeonMode.Raid))
+                    if (DungeonManager.Instance.Mode.Equals(noblesse.Define.DungeonMode.RAID_MODE))
                     {
                         leaderCharDBIndex = Singleton<WorldData>.Instance.m_playerData.GetDeck(NobDefine.DECK_NUM.DECK_RAID).DeckLeader;
                     }
-					else if (DungeonManager.Instance.Mode.Equals(noblesse.Define.DungeonMode.WorldBoss) &&
+					else if (DungeonManager.Instance.Mode.Equals(noblesse.Define.DungeonMode.WORLD_BOSS_MODE) &&
 						Singleton<WorldData>.Instance.m_playerData.m_WorldBossData.IsWorldBossMode())
 					{
 						leaderCharDBIndex = Singleton<WorldData>.Instance.m_playerData.GetDeck(NobDefine.DECK_NUM.DECK_WORLDBOSS).DeckLeader;
@@ -307,21 +307,21 @@ public class CharacterSkill : MonoBehaviour
 
     private void LoadExtreamSkillCameraAnimation()
     {
-        if (DungeonManager.Instance.Mode.Equals(noblesse.Define.DungeonMode.Raid)
-			|| (DungeonManager.Instance.Mode.Equals(noblesse.Define.DungeonMode.WorldBoss) &&
+        if (DungeonManager.Instance.Mode.Equals(noblesse.Define.DungeonMode.RAID_MODE)
+			|| (DungeonManager.Instance.Mode.Equals(noblesse.Define.DungeonMode.WORLD_BOSS_MODE) &&
 			Singleton<WorldData>.Instance.m_playerData.m_WorldBossData.IsWorldBossMode()))
         {
             if (!m_charBase.IsMonster)
                 return;
         }
 
-        if (DungeonManager.Instance.Mode.Equals(noblesse.Define.DungeonMode.RingTag))
+        if (DungeonManager.Instance.Mode.Equals(noblesse.Define.DungeonMode.CHAOS_MODE))
         {
             //타이틀전 : 캠 애니 X
             return;
         }
 
-        if (DungeonManager.Instance.Mode.Equals(noblesse.Define.DungeonMode.Arena))
+        if (DungeonManager.Instance.Mode.Equals(noblesse.Define.DungeonMode.PVP_MODE))
         {
             //아레나 : 캠 애니 X
             return;

@@ -104,8 +104,8 @@ public class TutorialManager : Singleton<TutorialManager> {
 		} else if( tutoStep.Equals(TUTORIAL_STEP.TutorialDungeon ) ) {
 			Singleton<SDKManager>.Instance.LogFirstTimeEvent("adbrix_TutorialStart", null );
 			int mapIdx = 100001;
-			Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = DungeonMode.SINGLE;
-			Singleton<WorldData>.Instance.m_playerData.m_StageData.SetRecentInfo( DungeonMode.SINGLE, mapIdx);    
+			Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = DungeonMode.STORY_MODE;
+			Singleton<WorldData>.Instance.m_playerData.m_StageData.SetRecentInfo( DungeonMode.STORY_MODE, mapIdx);    
 			MapInfoData mapData = Singleton<WorldData>.Instance.m_tableLoader.GetMapInfoData(mapIdx);
 			StartCoroutine(Singleton<WorldData>.Instance.LoadScene(mapData.sceneName, true));
 		} else if( tutoStep.Equals(TUTORIAL_STEP.Showintro2 ) ) {
@@ -115,8 +115,8 @@ public class TutorialManager : Singleton<TutorialManager> {
 
 			Singleton<WorldData>.Instance.m_playerData.BuffCost						= 0;
 			Singleton<WorldData>.Instance.m_playerData.BuffFlag						= Buff_Flag.None;
-			Singleton<WorldData>.Instance.m_playerData.m_StageData.SetRecentInfo( DungeonMode.SINGLE, 1 );
-			Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode			= DungeonMode.SINGLE;
+			Singleton<WorldData>.Instance.m_playerData.m_StageData.SetRecentInfo( DungeonMode.STORY_MODE, 1 );
+			Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode			= DungeonMode.STORY_MODE;
 			
 			Req req						= new Req();
 			req.protocol				= Protocol.name.TUTORIAL_STAGE_START;
@@ -135,7 +135,7 @@ public class TutorialManager : Singleton<TutorialManager> {
 			m_tutorialUI.SetActiveIndicator( false );
 			
 		} else if( tutoStep.Equals(TUTORIAL_STEP.IntoLobby2 ) ) {
-			Singleton<WorldData>.Instance.m_playerData.m_StageData.SetRecentInfo( DungeonMode.SINGLE, 2);    
+			Singleton<WorldData>.Instance.m_playerData.m_StageData.SetRecentInfo( DungeonMode.STORY_MODE, 2);    
 			GotoMain( LOBBY_RESERVATION_UI_TYPE.DUNGEON_STORY );
 
 		} else if( tutoStep.Equals(TUTORIAL_STEP.ClickStoryBtn2 ) ) {
@@ -243,7 +243,7 @@ public class TutorialManager : Singleton<TutorialManager> {
 			m_tutorialUI.SetActiveIndicator(false);
 			
 		} else if( tutoStep.Equals(TUTORIAL_STEP.IntoLobby3 ) ) {
-			Singleton<WorldData>.Instance.m_playerData.m_StageData.SetRecentInfo( DungeonMode.SINGLE, 3);    
+			Singleton<WorldData>.Instance.m_playerData.m_StageData.SetRecentInfo( DungeonMode.STORY_MODE, 3);    
 			GotoMain( LOBBY_RESERVATION_UI_TYPE.DUNGEON_STORY );
 			
 		} else if( tutoStep.Equals(TUTORIAL_STEP.ClickStoryBtn3 ) ) {
@@ -279,7 +279,7 @@ public class TutorialManager : Singleton<TutorialManager> {
 			m_tutorialUI.SetActiveIndicator(false);
 
 		} else if( tutoStep.Equals(TUTORIAL_STEP.IntoLobby4 ) ) {
-			Singleton<WorldData>.Instance.m_playerData.m_StageData.SetRecentInfo( DungeonMode.SINGLE, 4);    
+			Singleton<WorldData>.Instance.m_playerData.m_StageData.SetRecentInfo( DungeonMode.STORY_MODE, 4);    
 			GotoMain( LOBBY_RESERVATION_UI_TYPE.DUNGEON_STORY );
 			
 		} else if( tutoStep.Equals(TUTORIAL_STEP.FrankenTalk1 ) ) {

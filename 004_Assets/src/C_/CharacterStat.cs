@@ -322,7 +322,7 @@ public class CharacterStat : MonoBehaviour
     /// </summary>
     private void SetGuildBattleBuffPassive()
     {
-        if(DungeonManager.Instance.Mode == noblesse.Define.DungeonMode.GUILD_BATTLE ) {
+        if(DungeonManager.Instance.Mode == noblesse.Define.DungeonMode.GUILD_BATTLE_MODE ) {
             var dmG = ((DungeonManager_GarmunPVP)DungeonManager.Instance);
             var guildBuffArr = m_charBase.TeamType.Equals(TEAM_TYPE.MYTEAM) ? dmG.m_MyBuffData : dmG.m_EnemyBuffData;
             for(int i = 0;i < guildBuffArr.Count; i++) {
@@ -341,7 +341,7 @@ public class CharacterStat : MonoBehaviour
 
     private void SetPowerWarfareBuffPassive()
     {
-        if(DungeonManager.Instance.Mode.Equals(noblesse.Define.DungeonMode.POWER_WARFARE)) {
+        if(DungeonManager.Instance.Mode.Equals(noblesse.Define.DungeonMode.POWER_WARFARE_MODE)) {
             var statusDict = Singleton<WorldData>.Instance.m_playerData.m_powerWarfareData.IncreaseStatus;
             foreach(var kv in statusDict) {
                 var passiveData = new DungeonPassiveData() {

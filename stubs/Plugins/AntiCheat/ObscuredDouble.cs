@@ -41,5 +41,10 @@ namespace CodeStage.AntiCheat.ObscuredTypes
 		{
 			return m_value.ToString();
 		}
+
+		public string ToString(string format)
+		{
+			return m_value.ToString(format);
+		}
 	}
 }

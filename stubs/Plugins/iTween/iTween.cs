@@ -286,9 +286,10 @@ public class iTween : MonoBehaviour
 		string method = Find(m_args, methodKey) as string;
 		if (string.IsNullOrEmpty(method))
 			return;
-		GameObject target = Find(m_args, targetKey) as GameObject;
+		object targetArg = Find(m_args, targetKey);
+		GameObject target = targetArg != null ? targetArg as GameObject : gameObject;
 		if (target == null)
-			target = gameObject;
+			return;
 		if (value == null)
 			target.SendMessage(method, SendMessageOptions.DontRequireReceiver);
 		else

@@ -95,7 +95,7 @@ public class GarmunInfoData : MonoBehaviour {
                 lbOk,
                 lbCancel,
                 string.Empty,
-                gameObject, "OnClickGarmunRegister", NobDefine.PopupButton.OkCancel,
+                gameObject, "OnClickGarmunRegister", 2,
                 null, "Close");
     }
 

@@ -275,6 +275,11 @@ public class GuildMemberInfo : AccountInfo
 }
 public class FriendInfo : noblesse.Common.FriendInfo
 {
+    public static class RELATION
+    {
+        public const int Confirm = 1;
+        public const int Request = 2;
+    }
     public DateTime lastLoginTime;
     public DateTime lastSendHeartTime;
     public bool is_dummyChar = false;

@@ -34,7 +34,7 @@ public class PopupAttendReward : MonoBehaviour {
         m_attendTexture = m_transform.Find("BG_AttendBoard").GetComponent<UITexture>();
 
 
-        Common.AttendInfo returnAttend = Singleton<WorldData>.Instance.m_playerData.GetAttendInfo(Define.AttendType.DEFAULT);
+        Common.AttendInfo returnAttend = Singleton<WorldData>.Instance.m_playerData.GetAttendInfo(Define.AttendType.ATTEND_TYPE_DEFAULT);
         if (returnAttend.attend_cnt >= NobDefine.Constant.ReturnAttendIndex) {
             m_attendTexture.mainTexture = ResourcesLoader.Load("UITexture/Lobby/ReturnAttendBorad") as Texture;
         }
@@ -56,7 +56,7 @@ public class PopupAttendReward : MonoBehaviour {
         if (res.result.Equals(noblesse.Result.tag.SUCCESS)) {
             int attend_cnt = res.attend_reward.attend_cnt;
 
-            Singleton<WorldData>.Instance.m_playerData.GetAttendInfo(noblesse.Define.AttendType.DEFAULT).attend_cnt = attend_cnt;
+            Singleton<WorldData>.Instance.m_playerData.GetAttendInfo(noblesse.Define.AttendType.ATTEND_TYPE_DEFAULT).attend_cnt = attend_cnt;
             m_attendLabel.text = (attend_cnt % 100).ToString();
 
             AttendTableData attendTableData = null;
@@ -102,7 +102,7 @@ public class PopupAttendReward : MonoBehaviour {
         ////보상 처리와 상관없이 이미 받았으면 연출은 바로 보여준다
         if (IsAttend == false) {
             IsAttend = true;
-            AttendCheckPlay(Singleton<WorldData>.Instance.m_playerData.GetAttendInfo(noblesse.Define.AttendType.DEFAULT).attend_cnt);
+            AttendCheckPlay(Singleton<WorldData>.Instance.m_playerData.GetAttendInfo(noblesse.Define.AttendType.ATTEND_TYPE_DEFAULT).attend_cnt);
         }
     }
 
@@ -113,21 +113,21 @@ public class PopupAttendReward : MonoBehaviour {
         }
 
         list_attendChecks[attendCnt - 1].gameObject.SetActive(true);
-        if (Singleton<WorldData>.Instance.m_playerData.GetAttendInfo(noblesse.Define.AttendType.DEFAULT) == null) {
+        if (Singleton<WorldData>.Instance.m_playerData.GetAttendInfo(noblesse.Define.AttendType.ATTEND_TYPE_DEFAULT) == null) {
             Debuger.LogError("attend info not found contact server");
         }
         
-        Singleton<WorldData>.Instance.m_playerData.GetAttendInfo(noblesse.Define.AttendType.DEFAULT).attend_reward = true;
+        Singleton<WorldData>.Instance.m_playerData.GetAttendInfo(noblesse.Define.AttendType.ATTEND_TYPE_DEFAULT).attend_reward = true;
     }
 
     public void Show() {
         if (Singleton<TutorialManager>.Instance.IsAllComplete()) {
             int attend_cnt = 0;
-            if (Singleton<WorldData>.Instance.m_playerData.GetAttendInfo(noblesse.Define.AttendType.DEFAULT) == null) {
+            if (Singleton<WorldData>.Instance.m_playerData.GetAttendInfo(noblesse.Define.AttendType.ATTEND_TYPE_DEFAULT) == null) {
                 Debuger.LogError("attend info not found contact server");
                 return;
             }
-            attend_cnt = Singleton<WorldData>.Instance.m_playerData.GetAttendInfo(noblesse.Define.AttendType.DEFAULT).attend_cnt;
+            attend_cnt = Singleton<WorldData>.Instance.m_playerData.GetAttendInfo(noblesse.Define.AttendType.ATTEND_TYPE_DEFAULT).attend_cnt;
 
             if (attend_cnt == 1021) {
                 m_attendTexture.mainTexture = ResourcesLoader.Load("UITexture/Lobby/AttendBorad") as Texture;
@@ -155,7 +155,7 @@ public class PopupAttendReward : MonoBehaviour {
     }
 
     public void Close() {
-        if (Singleton<WorldData>.Instance.m_playerData.GetAttendInfo(noblesse.Define.AttendType.DEFAULT).attend_reward == false) {
+        if (Singleton<WorldData>.Instance.m_playerData.GetAttendInfo(noblesse.Define.AttendType.ATTEND_TYPE_DEFAULT).attend_reward == false) {
             GetAttendReward();
         }
 

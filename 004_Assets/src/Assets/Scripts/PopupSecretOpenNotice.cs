@@ -76,7 +76,7 @@ public class PopupSecretOpenNotice : MonoBehaviour {
         Close();
         if (LobbyUIManager.Instance != null) {
             Singleton<TutorialManager>.Instance.CheckContentTutorial(TUTORIAL_CONTENT.SECRETDUNGEON);
-            Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = noblesse.Define.DungeonMode.SECRET;
+            Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = noblesse.Define.DungeonMode.SECRET_MODE;
 
             LobbyUIManager.Instance.Open(NobDefine.UI_Type.SelectExtraMode);
             LobbyUIManager.Instance.Open(NobDefine.UI_Type.StageInfo);

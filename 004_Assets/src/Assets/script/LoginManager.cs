@@ -746,10 +746,10 @@ public class LoginManager : MonoBehaviour
         send.login_user.required_check = !WorldData.isEditor;
         send.login_user.cookie = string.Empty;
         send.login_user.device_info = GetDeviceInfo();
-        send.login_user.os_type = SDKManager.isAndroid ? noblesse.Define.OSType.ANDROID : noblesse.Define.OSType.IOS;
+        send.login_user.os_type = SDKManager.isAndroid ? noblesse.Define.OSType.OS_AOS : noblesse.Define.OSType.OS_IOS;
         send.login_user.ne_ch = string.Empty;
         send.login_user.ne_ch_sub = 0;
-        if (false == WorldData.isEditor)
+        if (false == WorldData.isEditor && Singleton<WorldData>.Instance.m_NEOnlineUser != null)
         {
             send.login_user.ne_ch = Singleton<WorldData>.Instance.m_NEOnlineUser.getChannelId();
             send.login_user.ne_ch_sub = Singleton<WorldData>.Instance.m_NEOnlineUser.getSubChannelId();
@@ -1328,7 +1328,7 @@ public class LoginManager : MonoBehaviour
         noblesse.Req send = new noblesse.Req();
         send.protocol = noblesse.Protocol.name.GET_FRIEND_LIST;
         send.get_friend_list = new noblesse.Packet.GetFriendList.Req();
-        send.get_friend_list.type = noblesse.Define.GetFriendType.FRIEND;
+        send.get_friend_list.type = noblesse.Define.GetFriendType.GET_FRIEND_TYPE_NONE;
         Singleton<NetworkManager>.Instance.Send(send, OnRecivedMyFriendData);
     }
 

@@ -367,7 +367,7 @@ public class RaidDetailInfoData : MonoBehaviour
             m_trGarmunRankUI.gameObject.SetActive(false);
             m_trPersonRankUI.gameObject.SetActive(true);
         }
-        else if((int)res.result == (int)NobDefine.Result.GUILD_RAID_RANK_CANNOT_USE_RIGHT_NOW_RESULT)
+        else if((int)res.result == (int)noblesse.Result.tag.RANK_CALC_TIME)
         {
             CommonMsgBox.ShowToastMessage(LanguageManager.GetText("UiText_560"));
         }

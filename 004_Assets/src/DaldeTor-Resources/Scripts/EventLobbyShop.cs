@@ -777,7 +777,7 @@ public class EventLobbyShop : WindowBase
 
     public void onPurchaseItemRequest(ShopData shopData)
     {
-        if (shopData.GoodsInfo != null && WorldData.curAccountType == noblesse.Define.AccountType.GuestId)
+        if (shopData.GoodsInfo != null && WorldData.curAccountType == noblesse.Define.AccountType.ACCOUNT_TYPE_GUEST)
         {
             string msg = LanguageManager.GetText("UiText_878");
             LobbyUIManager.Instance.m_lobbyPopupBox.Open(LOBBY_POPUP_TYPE.Common_Msg, false, this.gameObject, "showLinkAccount", msg, string.Empty, this.gameObject, "PurchaseItemRequest");

@@ -496,8 +496,8 @@ public class OnGarmunBattlePlay : WindowBase
             else
             {
                 Singleton<WorldData>.Instance.m_playerData.BuffFlag = NobDefine.Buff_Flag.None;
-                Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = noblesse.Define.DungeonMode.GUILD_WAR;
-                Singleton<WorldData>.Instance.m_playerData.m_StageData.SetRecentInfo(noblesse.Define.DungeonMode.GUILD_WAR, 9000 + Singleton<WorldData>.Instance.m_enemyData.m_guildData.GarmunBattleMemberCombatInfo.memberInfo.AreaPosition);
+                Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = noblesse.Define.DungeonMode.GUILD_BATTLE_MODE;
+                Singleton<WorldData>.Instance.m_playerData.m_StageData.SetRecentInfo(noblesse.Define.DungeonMode.GUILD_BATTLE_MODE, 9000 + Singleton<WorldData>.Instance.m_enemyData.m_guildData.GarmunBattleMemberCombatInfo.memberInfo.AreaPosition);
                 Singleton<WorldData>.Instance.m_playerData.m_ActionPointData.UpdateActionPointData(NobDefine.ITEM_TYPE.Stamina_Garmun, -1);
                 string strSceneName = Singleton<WorldData>.Instance.m_tableLoader.GetMapInfoData(9000 + Singleton<WorldData>.Instance.m_enemyData.m_guildData.GarmunBattleMemberCombatInfo.memberInfo.AreaPosition).sceneName;
                 Singleton<IndicatorManager>.Instance.show(false);

@@ -441,12 +441,12 @@ public class DungeonManager : MonoBehaviour
 
             switch (Mode)
             {
-                case noblesse.Define.DungeonMode.Story:
+                case noblesse.Define.DungeonMode.STORY_MODE:
                     Singleton<WorldData>.Instance.m_playerData.secret_dungeon_id = 0;
                     break;
-                case noblesse.Define.DungeonMode.DestroyDungeon:
-                case noblesse.Define.DungeonMode.MythDungeon:
-                case noblesse.Define.DungeonMode.UniqueDungeon:
+                case noblesse.Define.DungeonMode.PVP_MODE:
+                case noblesse.Define.DungeonMode.TOWER_MODE:
+                case noblesse.Define.DungeonMode.WAVE_MODE:
                     Singleton<WorldData>.Instance.m_playerData.adventure_map_id = 0;
                     break;
             }
@@ -911,7 +911,7 @@ public class DungeonManager : MonoBehaviour
 
         if (null != m_boss)
         {
-            if (Mode.Equals(noblesse.Define.DungeonMode.WorldBossDungeon) || Mode.Equals(noblesse.Define.DungeonMode.WorldBossMode) && Singleton<WorldData>.Instance.m_playerData.m_WorldBossData.IsWorldBossMode())
+            if (Mode.Equals(noblesse.Define.DungeonMode.WORLD_BOSS_MODE) || Mode.Equals(noblesse.Define.DungeonMode.WORLD_BOSS_MODE) && Singleton<WorldData>.Instance.m_playerData.m_WorldBossData.IsWorldBossMode())
             {
                 m_boss.SetActive(false, true);
             }
@@ -1682,7 +1682,7 @@ public class DungeonManager : MonoBehaviour
             {
                 if (MapManager.IsLastSector() && cb.IsMonster && ((MonsterBase)cb).MonsterData.type.Equals(MONSTER_TYPE.BOSS))
                 {
-                    if(Mode == noblesse.Define.DungeonMode.WorldBossMode 
+                    if(Mode == noblesse.Define.DungeonMode.WORLD_BOSS_MODE 
                         && Singleton<WorldData>.Instance.m_playerData.m_WorldBossData.m_DungeonType == NobDefine.WORLDBOSS_DUNGE0N_TYPE.WORLD_DUNGE0N_3_ALL_ENEMY_DEAD)
                     {
                         m_WorldDungeon3_BossCnt--;
@@ -1952,7 +1952,7 @@ public class DungeonManager : MonoBehaviour
             {
                 return 1.8f;
             }
-			if (Mode.Equals(noblesse.Define.DungeonMode.Story))
+			if (Mode.Equals(noblesse.Define.DungeonMode.STORY_MODE))
             {
                 return 1.3f;
             }
@@ -2009,7 +2009,7 @@ public class DungeonManager : MonoBehaviour
 		}
     }
 
-    public void SetFreeze(bool b, CharacterBase ignoreChar)
+    public void SetFreeze(bool b, CharacterBase ignoreChar = null)
     {
         m_isFreeze = b;
         for (int i = 0; i < m_myCharList.Count; i++)
@@ -2092,7 +2092,7 @@ public class DungeonManager : MonoBehaviour
         }
     }
 
-    public void SetCharacterDark(bool b, List<CharacterBase> ignoreCharList, CharacterBase skillChar)
+    public void SetCharacterDark(bool b, List<CharacterBase> ignoreCharList = null, CharacterBase skillChar = null)
     {
         if (b)
         {
@@ -2544,10 +2544,10 @@ public class DungeonManager : MonoBehaviour
         const float moveTime = 0.72f;
         const float playTime = 3.2f;
 
-        UIManager.StartMapStartUI(moveTime, playTime);
+        UIManager.StartMapStartUI(moveTime, playTime, 1.0f, iTween.EaseType.easeOutQuad);
 
         CamManager.SetState(DUNGEON_CAM_STATE.MAPSTART);
-        CamManager.ShowViewPortZoomEffect(moveTime, 0.7f);
+        CamManager.ShowViewPortZoomEffect(moveTime, 0.7f, 1.0f, iTween.EaseType.easeOutQuad);
 
         List<Vector3> posList = new List<Vector3>();
         posList.AddRange(MapManager.GetCurSector().GetWayPositions());
@@ -2555,7 +2555,7 @@ public class DungeonManager : MonoBehaviour
 
         MoveTeam(posList, TEAM_TYPE.MYTEAM);
 
-        if (this.Mode == noblesse.Define.DungeonMode.Story)
+        if (this.Mode == noblesse.Define.DungeonMode.STORY_MODE)
         {
             Singleton<WorldData>.Instance.m_playerData.m_StageData.CurStoryActPage = m_mapManager.GetMapInfo().groupIndex;
             if (Singleton<WorldData>.Instance.m_playerData.m_StageData.IsExistActInfo(m_mapManager.GetMapInfo().tableIndex) == false)
@@ -2659,7 +2659,7 @@ public class DungeonManager : MonoBehaviour
         {
             for (int i = 0; i < m_myCharList.Count; i++)
             {
-                m_myCharList[i].ShowPassiveLabel(passiveIdx);
+                m_myCharList[i].ShowPassiveLabel(passiveIdx, 0.3f, 0.5f);
             }
 
             if (passiveIdx < maxPassiveCount - 1)
@@ -2756,7 +2756,7 @@ public class DungeonManager : MonoBehaviour
         }
         else
         {
-            StartCoroutine(UIManager.StartBossAppear(Boss));
+            StartCoroutine(UIManager.StartBossAppear(Boss, 0f));
         }
     }
 
@@ -3105,6 +3105,6 @@ public class DungeonManager : MonoBehaviour
 
     public bool IsPvP()
     {
-        return Mode.Equals(noblesse.Define.DungeonMode.DestroyDungeon) || Mode.Equals(noblesse.Define.DungeonMode.FriendBattle) || Mode.Equals(noblesse.Define.DungeonMode.AreaWar) || Mode.Equals(noblesse.Define.DungeonMode.Defense);
+        return Mode.Equals(noblesse.Define.DungeonMode.PVP_MODE) || Mode.Equals(noblesse.Define.DungeonMode.PVP_MODE) || Mode.Equals(noblesse.Define.DungeonMode.POWER_WARFARE_MODE) || Mode.Equals(noblesse.Define.DungeonMode.CHAOS_MODE);
     }
 }

@@ -33,7 +33,7 @@ public class SpecialAttend : SpecialPackageViewBase
     public override void OnClickClose()
     {
         //출석 보상을 받지 않았을 시 클로즈 클릭하면 다시 출석 보상주기
-        if (!WorldData.Instance.m_playerData.GetAttendInfo(noblesse.Define.AttendType.SPECIAL_ATTEND).attend_reward)
+        if (!WorldData.Instance.m_playerData.GetAttendInfo(noblesse.Define.AttendType.ATTEND_TYPE_EVENT_1).attend_reward)
         {
             GetSpecialAttend();
         }
@@ -47,7 +47,7 @@ public class SpecialAttend : SpecialPackageViewBase
 
     void GetSpecialAttend()
     {
-        if (WorldData.Instance.m_playerData.GetAttendInfo(noblesse.Define.AttendType.SPECIAL_ATTEND).attend_reward)
+        if (WorldData.Instance.m_playerData.GetAttendInfo(noblesse.Define.AttendType.ATTEND_TYPE_EVENT_1).attend_reward)
         {
             return;
         }
@@ -62,7 +62,7 @@ public class SpecialAttend : SpecialPackageViewBase
     {
         if (res.result == noblesse.Result.tag.SUCCESS)
         {
-            WorldData.Instance.m_playerData.SetAttendInfo(noblesse.Define.AttendType.SPECIAL_ATTEND, res.event_login_attend.attend_cnt, true);
+            WorldData.Instance.m_playerData.SetAttendInfo(noblesse.Define.AttendType.ATTEND_TYPE_EVENT_1, res.event_login_attend.attend_cnt, true);
 
             CommonMsgBox.ShowToastMessage(string.Format(LanguageManager.GetText("UiText_774"), res.event_login_attend.attend_cnt));
 
@@ -72,7 +72,7 @@ public class SpecialAttend : SpecialPackageViewBase
                 LobbyUIManager.Instance.topMenu.SetPostIcon(EventLobbyPresent.instance.IsRefresh);
             }
 
-            AttendCheckPlay(WorldData.Instance.m_playerData.GetAttendInfo(noblesse.Define.AttendType.SPECIAL_ATTEND).attend_cnt);
+            AttendCheckPlay(WorldData.Instance.m_playerData.GetAttendInfo(noblesse.Define.AttendType.ATTEND_TYPE_EVENT_1).attend_cnt);
         }
         else
         {
@@ -93,7 +93,7 @@ public class SpecialAttend : SpecialPackageViewBase
         markList[(attendCnt - 1)].gameObject.SetActive(true);
 
         //만약 출석 정보가 없을시 에러
-        if (WorldData.Instance.m_playerData.GetAttendInfo(noblesse.Define.AttendType.SPECIAL_ATTEND) == null)
+        if (WorldData.Instance.m_playerData.GetAttendInfo(noblesse.Define.AttendType.ATTEND_TYPE_EVENT_1) == null)
         {
             Debuger.LogError("not found attend info, contact server part");
         }

@@ -185,7 +185,7 @@ public class Projectile : MonoBehaviour {
         }
         else
         {
-            var damageInfo = m_targetChar.Hitted(m_sendChar, m_senderState, m_damageRate);
+            var damageInfo = m_targetChar.Hitted(m_sendChar, m_senderState, m_damageRate, 0f);
 
             if (m_curAttackCount.Equals(m_lastAttackCount))
             {

@@ -193,7 +193,7 @@ public class AchieveRewardData : MonoBehaviour
 		case NobDefine.Quest_ActionType.QUEST_TYPE_FRIEND_SUMMON:
 		case NobDefine.Quest_ActionType.QUEST_TYPE_SUBITEM_GET:
 			LobbyUIManager.Instance.ClearUI();
-			Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = noblesse.Define.DungeonMode.STORY;
+			Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = noblesse.Define.DungeonMode.STORY_MODE;
 			LobbyUIManager.Instance.OpenWithoutDark(NobDefine.UI_Type.SelectAct);
 			LobbyUIManager.Instance.Open(NobDefine.UI_Type.StoryStageInfo);
 			LobbyUIManager.Instance.ClearDarkData();
@@ -204,7 +204,7 @@ public class AchieveRewardData : MonoBehaviour
 			if (Singleton<WorldData>.Instance.m_playerData.m_StageData.IsClearedStage(NobDefine.CONTENT_LEVEL.DUNGEON_PVP))
 			{
 				LobbyUIManager.Instance.ClearUI();
-				Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = noblesse.Define.DungeonMode.PVP;
+				Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = noblesse.Define.DungeonMode.PVP_MODE;
 				LobbyUIManager.Instance.OpenWithoutDark(NobDefine.UI_Type.SelectExtraMode);
 				WindowSelectExtraMode.instance.OnClickStageBtn(NobDefine.EXTRA_STAGE_TYPE.PVP);
 				LobbyUIManager.Instance.Open(NobDefine.UI_Type.PVP);
@@ -223,7 +223,7 @@ public class AchieveRewardData : MonoBehaviour
 				break;
 			}
 			LobbyUIManager.Instance.ClearUI();
-			Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = noblesse.Define.DungeonMode.DAILY;
+			Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = noblesse.Define.DungeonMode.DAILY_MODE;
 			LobbyUIManager.Instance.OpenWithoutDark(NobDefine.UI_Type.SelectExtraMode);
 			WindowSelectExtraMode.instance.OnClickStageBtn(NobDefine.EXTRA_STAGE_TYPE.Daily);
 			LobbyUIManager.Instance.Open(NobDefine.UI_Type.StageInfo);
@@ -237,7 +237,7 @@ public class AchieveRewardData : MonoBehaviour
 				break;
 			}
 			LobbyUIManager.Instance.ClearUI();
-			Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = noblesse.Define.DungeonMode.TOWER;
+			Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = noblesse.Define.DungeonMode.TOWER_MODE;
 			LobbyUIManager.Instance.OpenWithoutDark(NobDefine.UI_Type.SelectExtraMode);
 			WindowSelectExtraMode.instance.OnClickStageBtn(NobDefine.EXTRA_STAGE_TYPE.cleanDungeon);
 			LobbyUIManager.Instance.Open(NobDefine.UI_Type.TowerDungeonInfo);
@@ -249,7 +249,7 @@ public class AchieveRewardData : MonoBehaviour
 			if (Singleton<WorldData>.Instance.m_playerData.m_StageData.IsClearedStage(NobDefine.CONTENT_LEVEL.DUNGEON_WAVE))
 			{
 				LobbyUIManager.Instance.ClearUI();
-				Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = noblesse.Define.DungeonMode.WAVE_DUNGEON;
+				Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = noblesse.Define.DungeonMode.WAVE_MODE;
 				LobbyUIManager.Instance.OpenWithoutDark(NobDefine.UI_Type.SelectExtraMode);
 				WindowSelectExtraMode.instance.OnClickStageBtn(NobDefine.EXTRA_STAGE_TYPE.WaveDungon);
 				LobbyUIManager.Instance.Open(NobDefine.UI_Type.StageInfo);
@@ -268,7 +268,7 @@ public class AchieveRewardData : MonoBehaviour
 				break;
 			}
 			LobbyUIManager.Instance.ClearUI();
-			Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = noblesse.Define.DungeonMode.SECRET;
+			Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = noblesse.Define.DungeonMode.SECRET_MODE;
 			LobbyUIManager.Instance.OpenWithoutDark(NobDefine.UI_Type.SelectExtraMode);
 			WindowSelectExtraMode.instance.OnClickStageBtn(NobDefine.EXTRA_STAGE_TYPE.SecretDungeon);
 			LobbyUIManager.Instance.Open(NobDefine.UI_Type.StageInfo);
@@ -290,7 +290,7 @@ public class AchieveRewardData : MonoBehaviour
 			break;
 		case NobDefine.Quest_ActionType.QUEST_TYPE_CHAOS_DUNGEON_IN:
 			LobbyUIManager.Instance.ClearUI();
-			Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = noblesse.Define.DungeonMode.CHAOS;
+			Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = noblesse.Define.DungeonMode.CHAOS_MODE;
 			LobbyUIManager.Instance.OpenWithoutDark(NobDefine.UI_Type.SelectExtraMode);
 			WindowSelectExtraMode.instance.OnClickStageBtn(NobDefine.EXTRA_STAGE_TYPE.ChaosDungeon);
 			LobbyUIManager.Instance.Open(NobDefine.UI_Type.FierceBattle);
@@ -329,7 +329,7 @@ public class AchieveRewardData : MonoBehaviour
 			break;
 		case NobDefine.Quest_ActionType.QUEST_TYPE_POWERWARFARE_IN:
 			LobbyUIManager.Instance.ClearUI();
-			Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = noblesse.Define.DungeonMode.POWER_WARFARE;
+			Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = noblesse.Define.DungeonMode.POWER_WARFARE_MODE;
 			LobbyUIManager.Instance.OpenWithoutDark(NobDefine.UI_Type.SelectExtraMode);
 			WindowSelectExtraMode.instance.OnClickStageBtn(NobDefine.EXTRA_STAGE_TYPE.PowerWarfare);
 			LobbyUIManager.Instance.Open(NobDefine.UI_Type.PowerWarfareInfo);
@@ -337,7 +337,7 @@ public class AchieveRewardData : MonoBehaviour
 			break;
 		case NobDefine.Quest_ActionType.QUEST_TYPE_WORLDBOSS_IN:
 			LobbyUIManager.Instance.ClearUI();
-			Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = noblesse.Define.DungeonMode.WORLD_BOSS;
+			Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = noblesse.Define.DungeonMode.WORLD_BOSS_MODE;
 			LobbyUIManager.Instance.OpenWithoutDark(NobDefine.UI_Type.SelectExtraMode);
 			WindowSelectExtraMode.instance.OnClickStageBtn(NobDefine.EXTRA_STAGE_TYPE.WorldBoss);
 			LobbyUIManager.Instance.Open(NobDefine.UI_Type.WorldBoss);

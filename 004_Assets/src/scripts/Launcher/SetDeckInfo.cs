@@ -73,7 +73,7 @@ public class SetDeckInfo : MonoBehaviour
                 if (!pair.Value.Equals(0))
                 {
                     deckInfo.DeckLeader = pair.Value;
-                    StartDeckLeader(noblesse.Define.TeamSettingType.leader, curDeckNum, pair.Key);
+                    StartDeckLeader(noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_LEADER_SELECT, curDeckNum, pair.Key);
                     break;
                 }
             }

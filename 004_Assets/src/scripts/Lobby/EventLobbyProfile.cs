@@ -155,12 +155,12 @@ public class EventLobbyProfile : WindowBase {
 		NGUITools.SetActive(m_btnNickChange.gameObject, true);
 
 		StageData stageData = Singleton<WorldData>.Instance.m_playerData.m_StageData;
-		if(stageData.GetInfo( noblesse.Define.DungeonMode.Story).LastIdx == 0 )
+		if(stageData.GetInfo( noblesse.Define.DungeonMode.STORY_MODE).LastIdx == 0 )
 		{
 			m_lbStageInfo.text = LanguageManager.GetText("UiText_872");
 		}else
 		{
-			NobTableData.MapInfoData mapInfoData = stageData.GetInfo( noblesse.Define.DungeonMode.Story).LastInfo;
+			NobTableData.MapInfoData mapInfoData = stageData.GetInfo( noblesse.Define.DungeonMode.STORY_MODE).LastInfo;
 
 			m_lbStageInfo.text = string.Format(LanguageManager.GetText("UiText_873"), mapInfoData.groupIndex, mapInfoData.stageIndex); 
 		}
@@ -173,8 +173,8 @@ public class EventLobbyProfile : WindowBase {
 		                                  Singleton<WorldData>.Instance.m_playerData.nowWaveDungeonData.cur_info.wave_stage, 
 		                                  Util.NumToCommaStr(Singleton<WorldData>.Instance.m_playerData.nowWaveDungeonData.cur_info.wave_score));
 
-		int maxInfinityStage = stageData.GetInfo( noblesse.Define.DungeonMode.Tower).LastIdx;
-		m_lbInfinityInfo.text = maxInfinityStage == 0 ? LanguageManager.GetText("UiText_875") : string.Format(LanguageManager.GetText("UiText_876"), (stageData.GetInfo( noblesse.Define.DungeonMode.Tower).LastIdx - 4000) );
+		int maxInfinityStage = stageData.GetInfo( noblesse.Define.DungeonMode.TOWER_MODE).LastIdx;
+		m_lbInfinityInfo.text = maxInfinityStage == 0 ? LanguageManager.GetText("UiText_875") : string.Format(LanguageManager.GetText("UiText_876"), (stageData.GetInfo( noblesse.Define.DungeonMode.TOWER_MODE).LastIdx - 4000) );
 
 		if(Singleton<WorldData>.Instance.m_playerData.Introduce == string.Empty)
 		{

@@ -106,9 +106,9 @@ public class FierceBattleTest: MonoBehaviour
 			return;
 		}
 
-		StageInfo stageInfo = player.m_StageData;
-		stageInfo.CurMode = noblesse.Define.DungeonMode.FierceBattle;
-		stageInfo.SetRecentInfo(noblesse.Define.DungeonMode.FierceBattle, mapInfoData.tableIndex);
+		StageData stageInfo = player.m_StageData;
+		stageInfo.CurMode = noblesse.Define.DungeonMode.CHAOS_MODE;
+		stageInfo.SetRecentInfo(noblesse.Define.DungeonMode.CHAOS_MODE, mapInfoData.tableIndex);
 		WorldData.isDungeonTest = true;
 	
 		StartCoroutine(Singleton<WorldData>.Instance.LoadScene(mapInfoData.sceneName, true));

@@ -129,6 +129,27 @@ namespace noblesse
 			[ProtoEnum( Name = @"WORLD_BOSS_MODE", Value = 11 )]
 			WORLD_BOSS_MODE = 11,
 			
+			[ProtoEnum( Name = @"GOLD_MODE", Value = 12 )]
+			GOLD_MODE = 12,
+			
+			[ProtoEnum( Name = @"BERRY_MODE", Value = 13 )]
+			BERRY_MODE = 13,
+			
+			[ProtoEnum( Name = @"ELITE_TUTORIAL_MODE", Value = 14 )]
+			ELITE_TUTORIAL_MODE = 14,
+			
+			[ProtoEnum( Name = @"HELL_MODE", Value = 15 )]
+			HELL_MODE = 15,
+			
+			[ProtoEnum( Name = @"TRIAL_MODE", Value = 16 )]
+			TRIAL_MODE = 16,
+			
+			[ProtoEnum( Name = @"TRIAL_GLACIESSS_MODE", Value = 17 )]
+			TRIAL_GLACIESSS_MODE = 17,
+			
+			[ProtoEnum( Name = @"PROMOTION_MODE", Value = 18 )]
+			PROMOTION_MODE = 18,
+			
 			[ProtoEnum( Name = @"EVENT_MODE", Value = 20 )]
 			EVENT_MODE = 20,
 			
@@ -400,6 +421,9 @@ namespace noblesse
 		[ProtoContract( Name = @"OptionChangeType" )]
 		public enum OptionChangeType
 		{
+			
+			[ProtoEnum( Name = @"OPTION_CHANGE_TYPE_NONE", Value = 0 )]
+			OPTION_CHANGE_TYPE_NONE = 0,
 			
 			[ProtoEnum( Name = @"OPTION_RANDOM_ALL_INVEN", Value = 1 )]
 			OPTION_RANDOM_ALL_INVEN = 1,

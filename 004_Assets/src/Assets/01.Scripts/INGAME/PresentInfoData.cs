@@ -301,19 +301,19 @@ public class PresentInfoData : MonoBehaviour
         noblesse.Define.GetPostType getPostType;
         if (m_presentData.sendType.Equals(NobDefine.PRESENT_TYPE.FriendPoint))
         {
-            getPostType = noblesse.Define.GetPostType._GET_POST_TYPE_FRIEND_POINT;
+            getPostType = noblesse.Define.GetPostType.GET_POST_FRIEND;
         }
         else if (m_presentData.sendType.Equals(NobDefine.PRESENT_TYPE.ActionPoint))
         {
-            getPostType = noblesse.Define.GetPostType._GET_POST_TYPE_ACTION_POINT;
+            getPostType = noblesse.Define.GetPostType.GET_POST_TICKET;
         }
         else if (m_presentData.sendType.Equals(NobDefine.PRESENT_TYPE.GoodsPoint))
         {
-            getPostType = noblesse.Define.GetPostType._GET_POST_TYPE_GOODS_POINT;
+            getPostType = noblesse.Define.GetPostType.GET_POST_GOODS;
         }
         else if (m_presentData.sendType.Equals(NobDefine.PRESENT_TYPE.Item) || m_presentData.sendType.Equals(NobDefine.PRESENT_TYPE.BuffItem))
         {
-            getPostType = noblesse.Define.GetPostType._GET_POST_TYPE_ITEM;
+            getPostType = noblesse.Define.GetPostType.GET_POST_HERO_AND_ITEM;
         }
         else
         {

@@ -125,7 +125,7 @@ public class Blason_Slot : MonoBehaviour
 		Debuger.Log ("Draw m_CurBlasonIdx   " + m_CurBlasonIdx);
 		if (tableData != null)
 		{
-            if (m_OriginGrade <= Popup_Blason.ORIGIN_GRADE.SilverTwo)
+            if (m_OriginGrade <= Popup_Blason.ORIGIN_GRADE.FOUR)
             {
                 for (int i = 0; i < m_Dic_Material_Widget.Count; i++)
                 {

@@ -493,19 +493,19 @@ public class EventLobbyPresent : WindowBase
         noblesse.Define.GetPostType type;
         if (m_curType == NobDefine.PRESENT_TYPE.FriendPoint)
         {
-            type = noblesse.Define.GetPostType.TYPE_FRIEND_POINT;
+            type = noblesse.Define.GetPostType.GET_POST_FRIEND;
         }
         else if (m_curType == NobDefine.PRESENT_TYPE.ActionPoint)
         {
-            type = noblesse.Define.GetPostType.TYPE_ACTION_POINT;
+            type = noblesse.Define.GetPostType.GET_POST_TICKET;
         }
         else if (m_curType == NobDefine.PRESENT_TYPE.GoodsPoint)
         {
-            type = noblesse.Define.GetPostType.TYPE_GOODS_POINT;
+            type = noblesse.Define.GetPostType.GET_POST_GOODS;
         }
         else if (m_curType == NobDefine.PRESENT_TYPE.Item || m_curType == NobDefine.PRESENT_TYPE.BuffItem)
         {
-            type = noblesse.Define.GetPostType.TYPE_HERO_STONE;
+            type = noblesse.Define.GetPostType.GET_POST_HERO_AND_ITEM;
         }
         else
         {

@@ -379,7 +379,7 @@ public class WindowHallOfFame : WindowBase
 		Req req = new Req();
 		req.protocol = Protocol.name.HALL_OF_FAME;
 		req.hall_of_fame = new Packet.HallOfFame.Req();
-		req.hall_of_fame.type = hallOfFameType.curType;
+		req.hall_of_fame.type = (noblesse.Define.HallOfFameType)hallOfFameType.curType;
 		Singleton<NetworkManager>.Instance.Send(req, OnReciveGetHofData, OnReciveGetHofData, true);
 	}
 

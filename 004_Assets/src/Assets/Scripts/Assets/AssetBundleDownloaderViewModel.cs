@@ -73,11 +73,28 @@ public class AssetBundleDownloaderViewModel : Singleton<AssetBundleDownloaderVie
 				break;
 
 			case AssetBundles.AssetBundleDefine.STATE.ALL_FINISH:
-				if (m_view != null && m_view.gameObject != gameObject)
-					Destroy(m_view.gameObject);
+				CloseView();
 				SceneManager.LoadScene("Login");
 				break;
 		}
+	}
+
+	private void CloseView()
+	{
+		if (m_view == null)
+			return;
+
+		if (m_view.gameObject == gameObject)
+		{
+			foreach (Transform child in m_view.transform)
+				Destroy(child.gameObject);
+			Destroy(m_view);
+		}
+		else
+		{
+			Destroy(m_view.gameObject);
+		}
+		m_view = null;
 	}
 
 	private void OnUpdateDownload(AssetBundleDownloaderModel.DownloadByteInfo info)

@@ -87,8 +87,8 @@ namespace NobDefine
 		public const int MAX_RAID_RANK_PAGE				= 10;
 		public const int RaidFinish_Day					= (int)System.DayOfWeek.Sunday;
 		public static readonly System.DateTime RaidFinish_Time	= new System.DateTime(1, 1, 1, 24 - 1, 0, 0);
-		public const int Examine_Day					= (int)System.DayOfWeek.Monday;
-		public const int Examine_Time					= 5;
+		public const System.DayOfWeek Examine_Day		= System.DayOfWeek.Monday;
+		public static readonly System.DateTime Examine_Time	= new System.DateTime(1, 1, 1, 5, 0, 0);
 		public const int MAX_RANK_REFRESH_TIME			= 60;
 
 		public const int MAX_CHAT_MESSAGE_COUNT			= 30;

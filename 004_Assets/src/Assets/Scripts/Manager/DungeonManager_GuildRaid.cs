@@ -17,7 +17,7 @@ public class DungeonManager_GuildRaid : DungeonManager
 	public override void Init()
 	{
 		base.Init();
-		UIManager.SetActiveModeUI(DungeonMode.GuildRaid, true);
+		UIManager.SetActiveModeUI(DungeonMode.RAID_MODE, true);
 		CamManager.SetTargetGapY(0f);
 		m_totalDamage = 0.0;
 	}

@@ -175,7 +175,7 @@ public class DungeonManager_PowerWarfare : DungeonManager
 		req.protocol = Protocol.name.POWER_WARFARE_COMBAT_END;
 		req.power_warfare_combat_end = new noblesse.Packet.PowerWarfareCombatEnd.Req();
 		req.power_warfare_combat_end.result_flag = (bool)m_isWin;
-		req.power_warfare_combat_end.zone_index = Singleton<WorldData>.Instance.m_playerData.m_StageData.GetInfo(DungeonMode.PowerWarfare).RecentIdx;
+		req.power_warfare_combat_end.zone_index = Singleton<WorldData>.Instance.m_playerData.m_StageData.GetInfo(DungeonMode.POWER_WARFARE_MODE).RecentIdx;
 		req.power_warfare_combat_end.zone_number = Singleton<WorldData>.Instance.m_playerData.m_powerWarfareData.m_selectZoneData.m_zoneNumber;
 		Singleton<NetWork.NetworkManager>.Instance.Send(req, OnReciveEnd, OnFailedEnd);
 	}

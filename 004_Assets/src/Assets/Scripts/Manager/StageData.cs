@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using NobTableData;
+using static noblesse.Common;
 
 public class StageData 
 {
@@ -34,34 +35,34 @@ public class StageData
         NobDefine.LOBBY_RESERVATION_UI_TYPE reservationType = NobDefine.LOBBY_RESERVATION_UI_TYPE.NONE;
         switch (mode)
         {
-		case noblesse.Define.DungeonMode.DungeonDaily:
+		case noblesse.Define.DungeonMode.DAILY_MODE:
 			reservationType = NobDefine.LOBBY_RESERVATION_UI_TYPE.DUNGEON_DAILY;
                 break;
-		case noblesse.Define.DungeonMode.DungeonPvp:
+		case noblesse.Define.DungeonMode.PVP_MODE:
             if( IsFriendBattle )
                 reservationType = NobDefine.LOBBY_RESERVATION_UI_TYPE.FRIEND_LIST;
             else
                 reservationType = NobDefine.LOBBY_RESERVATION_UI_TYPE.DUNGEON_PVP;
 			break;
-		case noblesse.Define.DungeonMode.DungeonSecret :
+		case noblesse.Define.DungeonMode.SECRET_MODE :
 			reservationType = NobDefine.LOBBY_RESERVATION_UI_TYPE.DUNGEON_SECRET;
 			break;
-		case noblesse.Define.DungeonMode.Story:
+		case noblesse.Define.DungeonMode.STORY_MODE:
 			reservationType = NobDefine.LOBBY_RESERVATION_UI_TYPE.DUNGEON_STORY;
 			break;
-		case noblesse.Define.DungeonMode.DungeonTower:
+		case noblesse.Define.DungeonMode.TOWER_MODE:
 			reservationType = NobDefine.LOBBY_RESERVATION_UI_TYPE.DUNGEON_TOWER;
 			break;
-		case noblesse.Define.DungeonMode.DungeonWave : 
+		case noblesse.Define.DungeonMode.WAVE_MODE : 
 			reservationType = NobDefine.LOBBY_RESERVATION_UI_TYPE.DUNGEON_WAVE;
 			break;
-		case noblesse.Define.DungeonMode.GuildRaid :
+		case noblesse.Define.DungeonMode.RAID_MODE :
 			reservationType = NobDefine.LOBBY_RESERVATION_UI_TYPE.DUNGEON_GUILDRAID_STAGE;
 			break;
-		case noblesse.Define.DungeonMode.ChaosWar :
+		case noblesse.Define.DungeonMode.CHAOS_MODE :
 			reservationType = NobDefine.LOBBY_RESERVATION_UI_TYPE.DUNGEON_CHAOS_STAGE;
 			break;
-		case noblesse.Define.DungeonMode.WorldBoss :
+		case noblesse.Define.DungeonMode.WORLD_BOSS_MODE :
 			if(Singleton<WorldData>.Instance.m_playerData.m_WorldBossData.IsWorldBossMode())
 			{
 				reservationType = NobDefine.LOBBY_RESERVATION_UI_TYPE.DUNGEON_WORLDBOSS_READY;
@@ -71,7 +72,7 @@ public class StageData
 				reservationType = NobDefine.LOBBY_RESERVATION_UI_TYPE.DUNGEON_WORLDBOSS_MAP;
 			}
 			break;
-		case noblesse.Define.DungeonMode.EventMap :
+		case noblesse.Define.DungeonMode.EVENT_MODE :
 			reservationType = NobDefine.LOBBY_RESERVATION_UI_TYPE.DUNGEON_EVENTMAP;
             break;
         default:
@@ -86,43 +87,43 @@ public class StageData
 		NobDefine.LOBBY_RESERVATION_UI_TYPE reservationType = NobDefine.LOBBY_RESERVATION_UI_TYPE.NONE;
 		switch (mode)
 		{
-		case noblesse.Define.DungeonMode.DungeonDaily:
+		case noblesse.Define.DungeonMode.DAILY_MODE:
 			reservationType = NobDefine.LOBBY_RESERVATION_UI_TYPE.DUNGEON_DAILY_STAGE;
 			break;
-		case noblesse.Define.DungeonMode.DungeonPvp:
+		case noblesse.Define.DungeonMode.PVP_MODE:
 			if( IsFriendBattle )
 				reservationType = NobDefine.LOBBY_RESERVATION_UI_TYPE.FRIEND_LIST;
 			else
 				reservationType = NobDefine.LOBBY_RESERVATION_UI_TYPE.DUNGEON_PVP_STAGE;
 			break;
-		case noblesse.Define.DungeonMode.DungeonSecret :
+		case noblesse.Define.DungeonMode.SECRET_MODE :
 			reservationType = NobDefine.LOBBY_RESERVATION_UI_TYPE.DUNGEON_SECRET_STAGE;
 			break;
-		case noblesse.Define.DungeonMode.Story:
+		case noblesse.Define.DungeonMode.STORY_MODE:
 			reservationType = NobDefine.LOBBY_RESERVATION_UI_TYPE.DUNGEON_STORY_STAGE;
 			break;
-		case noblesse.Define.DungeonMode.DungeonTower:
+		case noblesse.Define.DungeonMode.TOWER_MODE:
 			reservationType = NobDefine.LOBBY_RESERVATION_UI_TYPE.DUNGEON_TOWER_STAGE;
 			break;
-		case noblesse.Define.DungeonMode.DungeonWave : 
+		case noblesse.Define.DungeonMode.WAVE_MODE : 
 			reservationType = NobDefine.LOBBY_RESERVATION_UI_TYPE.DUNGEON_WAVE_STAGE;
 			break;
-		case noblesse.Define.DungeonMode.GuildRaid :
+		case noblesse.Define.DungeonMode.RAID_MODE :
 			reservationType = NobDefine.LOBBY_RESERVATION_UI_TYPE.DUNGEON_GUILDRAID_STAGE;
 			break;
-		case noblesse.Define.DungeonMode.ChaosWar :
+		case noblesse.Define.DungeonMode.CHAOS_MODE :
 			reservationType = NobDefine.LOBBY_RESERVATION_UI_TYPE.DUNGEON_CHAOS_STAGE;
 			break;
-		case noblesse.Define.DungeonMode.GarmunPvp :
+		case noblesse.Define.DungeonMode.GUILD_BATTLE_MODE :
 			reservationType = NobDefine.LOBBY_RESERVATION_UI_TYPE.DUNGEON_GUILD_BATTLE_STAGE;
 			break;
-		case noblesse.Define.DungeonMode.PowerWarfare :
+		case noblesse.Define.DungeonMode.POWER_WARFARE_MODE :
 			reservationType = NobDefine.LOBBY_RESERVATION_UI_TYPE.DUNGEON_POWER_WARFARE;
 			break;
-		case noblesse.Define.DungeonMode.WorldBoss :
+		case noblesse.Define.DungeonMode.WORLD_BOSS_MODE :
 			reservationType = NobDefine.LOBBY_RESERVATION_UI_TYPE.DUNGEON_WORLDBOSS_MAP;
 			break;
-		case noblesse.Define.DungeonMode.EventMap :
+		case noblesse.Define.DungeonMode.EVENT_MODE :
 			reservationType = NobDefine.LOBBY_RESERVATION_UI_TYPE.DUNGEON_EVENTMAP;
 			break;
 		default:
@@ -175,17 +176,17 @@ public class StageData
         if (mapInfo == null)
             return false;
 
-        if (mapInfo.mode.Equals (noblesse.Define.DungeonMode.Story))
+        if (mapInfo.mode.Equals (noblesse.Define.DungeonMode.STORY_MODE))
         {
-            return mapInfo.tableIndex <= GetInfo ( noblesse.Define.DungeonMode.Story).LastIdx;
+            return mapInfo.tableIndex <= GetInfo ( noblesse.Define.DungeonMode.STORY_MODE).LastIdx;
         }
-        else if (mapInfo.mode.Equals (noblesse.Define.DungeonMode.DungeonDaily))
+        else if (mapInfo.mode.Equals (noblesse.Define.DungeonMode.DAILY_MODE))
         {
             return m_clearDailyList.ContainsValue (mapInfo.tableIndex );
         }
-        else if (mapInfo.mode.Equals (noblesse.Define.DungeonMode.DungeonTower))
+        else if (mapInfo.mode.Equals (noblesse.Define.DungeonMode.TOWER_MODE))
         {
-            return mapInfo.tableIndex <= GetInfo ( noblesse.Define.DungeonMode.DungeonTower).LastIdx;
+            return mapInfo.tableIndex <= GetInfo ( noblesse.Define.DungeonMode.TOWER_MODE).LastIdx;
         }
 
         return false;
@@ -213,14 +214,14 @@ public class StageData
         
         switch (mode)
         {
-            case noblesse.Define.DungeonMode.DungeonDaily:
+            case noblesse.Define.DungeonMode.DAILY_MODE:
                 {
                     NobTableData.MapInfoData MapInfo = Singleton<WorldData>.Instance.m_tableLoader.GetMapInfoData (idx);
                     if (MapInfo != null)
                         BetterPlayerPrefs.SetInt( PlayerPrefsDefine.recentDailyDifficult, MapInfo.groupIndex);
                 }
                 break;
-			case noblesse.Define.DungeonMode.Story :
+			case noblesse.Define.DungeonMode.STORY_MODE :
                 BetterPlayerPrefs.SetInt( PlayerPrefsDefine.prefNamePlayStoryDunIndex, idx);
 
                 break;

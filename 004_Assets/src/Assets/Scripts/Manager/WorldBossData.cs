@@ -178,7 +178,7 @@ public class WorldBossData
 
 	public void SetToMainDeck()
 	{
-        if (Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode == noblesse.Define.DungeonMode.WorldBoss)
+        if (Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode == noblesse.Define.DungeonMode.WORLD_BOSS_MODE)
             Singleton<WorldData>.Instance.m_playerData.SetDeckNum(NobDefine.DECK_NUM.DECK_MAIN, true);
 	}
 	

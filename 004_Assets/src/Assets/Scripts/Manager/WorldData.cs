@@ -17,7 +17,7 @@ public class WorldData : Singleton<WorldData>
     public PlayerData m_playerData;
     public NEOnlineUser m_NEOnlineUser;
     public PlayerData   m_enemyData;
-    public static noblesse.Define.AccountType curAccountType = noblesse.Define.AccountType.Guest;
+    public static noblesse.Define.AccountType curAccountType = noblesse.Define.AccountType.ACCOUNT_TYPE_GUEST;
     public NEJSONObject gameinfo = new NEJSONObject();
     public string curScene = string.Empty;
 
@@ -219,43 +219,43 @@ public class WorldData : Singleton<WorldData>
         {
             switch (m_playerData.m_StageData.CurMode)
             {
-                case noblesse.Define.DungeonMode.DungeonDaily:
+                case noblesse.Define.DungeonMode.DAILY_MODE:
                     dungeonController = dungeonMangerObj.AddComponent<DungeonManager_Daily>();
                     break;
-                case noblesse.Define.DungeonMode.DungeonPvp:
+                case noblesse.Define.DungeonMode.PVP_MODE:
                     dungeonController = dungeonMangerObj.AddComponent<DungeonManager_Pvp>();
                     break;
-                case noblesse.Define.DungeonMode.DungeonSecret:
+                case noblesse.Define.DungeonMode.SECRET_MODE:
                     dungeonController = dungeonMangerObj.AddComponent<DungeonManager_Secret>();
                     break;
-                case noblesse.Define.DungeonMode.Story:
+                case noblesse.Define.DungeonMode.STORY_MODE:
                     dungeonController = dungeonMangerObj.AddComponent<DungeonManager_Story>();
                     break;
-                case noblesse.Define.DungeonMode.DungeonTower:
+                case noblesse.Define.DungeonMode.TOWER_MODE:
                     dungeonController = dungeonMangerObj.AddComponent<DungeonManager_Tower>();
                     break;
-                case noblesse.Define.DungeonMode.DungeonWave:
+                case noblesse.Define.DungeonMode.WAVE_MODE:
                     dungeonController = dungeonMangerObj.AddComponent<DungeonManager_Wave>();
                     break;
-                case noblesse.Define.DungeonMode.GuildRaid:
+                case noblesse.Define.DungeonMode.RAID_MODE:
                     dungeonController = dungeonMangerObj.AddComponent<DungeonManager_GuildRaid>();
                     break;
-                case noblesse.Define.DungeonMode.ChaosWar:
+                case noblesse.Define.DungeonMode.CHAOS_MODE:
                     dungeonController = dungeonMangerObj.AddComponent<DungeonManager_FierceBattle>();
                     break;
-                case noblesse.Define.DungeonMode.GarmunPvp:
+                case noblesse.Define.DungeonMode.GUILD_BATTLE_MODE:
                     dungeonController = dungeonMangerObj.AddComponent<DungeonManager_GarmunPVP>();
                     break;
-                case noblesse.Define.DungeonMode.PowerWarfare:
+                case noblesse.Define.DungeonMode.POWER_WARFARE_MODE:
                     dungeonController = dungeonMangerObj.AddComponent<DungeonManager_PowerWarfare>();
                     break;
-                case noblesse.Define.DungeonMode.WorldBoss:
+                case noblesse.Define.DungeonMode.WORLD_BOSS_MODE:
                     if (m_playerData.m_WorldBossData.m_DungeonType == NobDefine.WORLDBOSS_DUNGE0N_TYPE.WORLD_BOSS)
                         dungeonController = dungeonMangerObj.AddComponent<DungeonManager_WorldBoss>();
                     else
                         dungeonController = dungeonMangerObj.AddComponent<DungeonManager_WorldDungeon>();
                     break;
-                case noblesse.Define.DungeonMode.EventMap:
+                case noblesse.Define.DungeonMode.EVENT_MODE:
                     dungeonController = dungeonMangerObj.AddComponent<DungeonManager_EventMap>();
                     break;
                 default:

@@ -696,8 +696,8 @@ public sealed class TableLoader {
 			foreach( KeyValuePair <int, NobTableData.MapInfoData> item in MapInfoDataDic )
 			{
 				NobTableData.MapInfoData info = item.Value;
-                if (info.mode == noblesse.Define.DungeonMode.MODE_NORMAL || info.mode == noblesse.Define.DungeonMode.MODE_GENERAL || 
-					info.mode == noblesse.Define.DungeonMode.MODE_EVENT)
+                if (info.mode == noblesse.Define.DungeonMode.STORY_MODE || info.mode == noblesse.Define.DungeonMode.STORY_MODE || 
+					info.mode == noblesse.Define.DungeonMode.EVENT_MODE)
 				{
 					if( MapInfoDataDic.ContainsKey( info.prevIndex ) )
 					{
@@ -2384,7 +2384,7 @@ public sealed class TableLoader {
 					item.materialAmount2 = loader.ReadValue<int>("Lab_MaterialAmount2", i, 0);
 					item.iconName = loader.ReadValue<string>("Lab_Icon", i, null);
 					item.improveName = loader.ReadValue<string>("Lab_Name", i, null);
-					item.growType = loader.ReadValue<int>("Lab_GrowType", i, 0);
+					item.growType = loader.ReadValue<NobDefine.CHAR_IMPROVE_GROW_TYPE>("Lab_GrowType", i, NobDefine.CHAR_IMPROVE_GROW_TYPE.Fix);
 					item.exchangeAmount1 = loader.ReadValue<int>("Lab_ExchangeAmount1", i, 0);
 					item.exchangeAmount2 = loader.ReadValue<int>("Lab_ExchangeAmount2", i, 0);
 
@@ -3299,7 +3299,7 @@ public sealed class TableLoader {
 
     public NobTableData.MapInfoData GetMapInfoData(int groupIndex, int stageIndex)
     {
-        return GetMapInfoData(noblesse.Define.DungeonMode.MODE_GENERAL, groupIndex, stageIndex);
+        return GetMapInfoData(noblesse.Define.DungeonMode.STORY_MODE, groupIndex, stageIndex);
     }
 
     public NobTableData.MapInfoData GetMapInfoData(noblesse.Define.DungeonMode mode, int groupIndex, int stageIndex)

@@ -161,8 +161,8 @@ public class WindowPVPInfo : WindowBase
     void OnClickInto()
     {
         // 좌측 메뉴에서 가져온 UI 인 경우, 바로 입장될 수 있도록 조치하기 위함.
-        Singleton<WorldData>.Instance.m_playerData.m_StageData.SetLastInfo(Define.DungeonMode.eNEW_CONTENTS, 2001);
-        Singleton<WorldData>.Instance.m_playerData.m_StageData.SetRecentInfo(Define.DungeonMode.eNEW_CONTENTS, 2001);
+        Singleton<WorldData>.Instance.m_playerData.m_StageData.SetLastInfo(Define.DungeonMode.PVP_MODE, 2001);
+        Singleton<WorldData>.Instance.m_playerData.m_StageData.SetRecentInfo(Define.DungeonMode.PVP_MODE, 2001);
 
         LobbyUIManager.Instance.Open(NobDefine.UI_Type.DeckAndFriend);
     }

@@ -58,7 +58,7 @@ public class WindowSpecialAttend : MonoBehaviour
 
 		string serverDate = Util.CombineString(serverTime.Year.ToString(), month, day, hour);
 
-		if(m_type == Define.AttendType.SpecialAttend)
+		if(m_type == Define.AttendType.ATTEND_TYPE_EVENT_1)
 			m_texture.mainTexture = ResourcesLoader.Load("UITexture/SpecialPackage/Attend_Event_1_dither") as Texture;
 		else
 			m_texture.mainTexture = ResourcesLoader.Load("UITexture/SpecialPackage/Attend_Event_2_dither") as Texture;

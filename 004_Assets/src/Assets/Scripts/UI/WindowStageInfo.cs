@@ -66,19 +66,19 @@ public class WindowStageInfo : WindowBase
 
 		switch(m_CurMode)
 		{
-		case Define.DungeonMode.Daily:
+		case Define.DungeonMode.DAILY_MODE:
 			LobbyUIManager.Instance.topMenu.m_lbTitle.text = LanguageManager.GetText("UiText_912");
 			LobbyUIManager.Instance.topMenu.SetMode(NobDefine.ITEM_TYPE.Stamina_Daily);
 			break;
-		case Define.DungeonMode.Secret:
+		case Define.DungeonMode.SECRET_MODE:
 			LobbyUIManager.Instance.topMenu.m_lbTitle.text = LanguageManager.GetText("UiText_916");
 			LobbyUIManager.Instance.topMenu.SetMode(NobDefine.ITEM_TYPE.Stamina_Secret);
 			break;
-		case Define.DungeonMode.Wave:
+		case Define.DungeonMode.WAVE_MODE:
 			LobbyUIManager.Instance.topMenu.m_lbTitle.text = LanguageManager.GetText("UiText_920");
 			LobbyUIManager.Instance.topMenu.SetMode(NobDefine.ITEM_TYPE.Stamina_Wave);
 			break;
-		case Define.DungeonMode.EventMap:
+		case Define.DungeonMode.EVENT_MODE:
 			LobbyUIManager.Instance.topMenu.m_lbTitle.text = LanguageManager.GetText("EventText_13");
 			LobbyUIManager.Instance.topMenu.SetMode(NobDefine.ITEM_TYPE.Stamina_Story);
 			break;
@@ -103,27 +103,27 @@ public class WindowStageInfo : WindowBase
 
 		switch(m_CurMode)
 		{
-		case Define.DungeonMode.Daily:
+		case Define.DungeonMode.DAILY_MODE:
 			DrawDaily();
 			break;
-		case Define.DungeonMode.Pvp:
+		case Define.DungeonMode.PVP_MODE:
 			break;
-		case Define.DungeonMode.Gold:
+		case Define.DungeonMode.GOLD_MODE:
 			break;
-		case Define.DungeonMode.Berry:
+		case Define.DungeonMode.BERRY_MODE:
 			break;
-		case Define.DungeonMode.Secret:
+		case Define.DungeonMode.SECRET_MODE:
 			DrawSecret();
 			break;
-		case Define.DungeonMode.Tutorial:
+		case Define.DungeonMode.STORY_MODE:
 			CommonMsgBox.ShowToastMessage("access deny");
 			break;
-		case Define.DungeonMode.EliteTutorial:
+		case Define.DungeonMode.ELITE_TUTORIAL_MODE:
 			break;
-		case Define.DungeonMode.Wave:
+		case Define.DungeonMode.WAVE_MODE:
 			DrawWave();
 			break;
-		case Define.DungeonMode.EventMap:
+		case Define.DungeonMode.EVENT_MODE:
 			DrawEventMap();
 			break;
 		}
@@ -190,7 +190,7 @@ public class WindowStageInfo : WindowBase
 	void OnClickIntoBtn()
 	{
 		//into daily dungeon
-		if(m_CurMode == Define.DungeonMode.Daily)
+		if(m_CurMode == Define.DungeonMode.DAILY_MODE)
 		{
 			int selectedType = m_DailyModeWidget.typeIdx;
 			int selectedDiff = m_DailyModeWidget.diffIdx;
@@ -205,22 +205,22 @@ public class WindowStageInfo : WindowBase
 			if(Singleton<WorldData>.Instance.m_playerData.m_ActionPointData.GetActionPointData(NobDefine.ITEM_TYPE.Stamina_Daily).curCount <= 0)
 			{
 				LobbyUIManager.Instance.m_lobbyPopupBox.m_lack_goodsType = NobDefine.ITEM_TYPE.Stamina_Daily;
-				LobbyUIManager.Instance.m_lobbyPopupBox.Open(NobDefine.LOBBY_POPUP_TYPE.Lack_Goods, true);
+				LobbyUIManager.Instance.m_lobbyPopupBox.Open(NobDefine.LOBBY_POPUP_TYPE.Lack_Goods, true, null, string.Empty);
 				return;
 			}
 
 			int selectTableIdx	= Singleton<WorldData>.Instance.m_tableLoader.GetMapInfoData(m_CurMode, selectedType, selectedDiff).tableIndex;
 
-			Singleton<WorldData>.Instance.m_playerData.m_StageData.SetRecentInfo(Define.DungeonMode.Daily, selectTableIdx);
+			Singleton<WorldData>.Instance.m_playerData.m_StageData.SetRecentInfo(Define.DungeonMode.DAILY_MODE, selectTableIdx);
 		}
-		else if(m_CurMode == Define.DungeonMode.Wave)
+		else if(m_CurMode == Define.DungeonMode.WAVE_MODE)
 		{
 			intoWave();
 		}else 
-		if( m_CurMode == Define.DungeonMode.Tutorial)
+		if( m_CurMode == Define.DungeonMode.STORY_MODE)
 		{
 		}
-		else if(m_CurMode == Define.DungeonMode.Pvp)
+		else if(m_CurMode == Define.DungeonMode.PVP_MODE)
 		{
 			//ingame enter ticket
 			if(Singleton<WorldData>.Instance.m_playerData.m_ActionPointData.GetActionPointData(NobDefine.ITEM_TYPE.Point_PVP).curCount <= 0)
@@ -230,7 +230,7 @@ public class WindowStageInfo : WindowBase
 			}
 
 		}
-		else if(m_CurMode.Equals(Define.DungeonMode.Secret))
+		else if(m_CurMode.Equals(Define.DungeonMode.SECRET_MODE))
 		{
 			GameObject obj = UIToggleAddOn.GetSelectToggle(13);
 
@@ -265,7 +265,7 @@ public class WindowStageInfo : WindowBase
 			if(Singleton<WorldData>.Instance.m_playerData.m_ActionPointData.GetActionPointData(NobDefine.ITEM_TYPE.Stamina_Secret).curCount <= 0)
 			{
 				LobbyUIManager.Instance.m_lobbyPopupBox.m_lack_goodsType = NobDefine.ITEM_TYPE.Stamina_Secret;
-				LobbyUIManager.Instance.m_lobbyPopupBox.Open(NobDefine.LOBBY_POPUP_TYPE.Lack_Goods, true);
+				LobbyUIManager.Instance.m_lobbyPopupBox.Open(NobDefine.LOBBY_POPUP_TYPE.Lack_Goods, true, null, string.Empty);
 				return;
 			}
 
@@ -277,7 +277,7 @@ public class WindowStageInfo : WindowBase
 
 			return;
 		}
-		else if(m_CurMode.Equals(Define.DungeonMode.EventMap))
+		else if(m_CurMode.Equals(Define.DungeonMode.EVENT_MODE))
 		{
 			int selectedType = m_EventMapWidget.typeIdx;
 			int selectedDiff = m_EventMapWidget.diffIdx;
@@ -299,7 +299,7 @@ public class WindowStageInfo : WindowBase
 
 			int selectTableIdx	= Singleton<WorldData>.Instance.m_tableLoader.GetMapInfoData(m_CurMode, selectedType, selectedDiff).tableIndex;
 			
-			Singleton<WorldData>.Instance.m_playerData.m_StageData.SetRecentInfo(Define.DungeonMode.EventMap, selectTableIdx);
+			Singleton<WorldData>.Instance.m_playerData.m_StageData.SetRecentInfo(Define.DungeonMode.EVENT_MODE, selectTableIdx);
 		}
 		else
 		{
@@ -315,7 +315,7 @@ public class WindowStageInfo : WindowBase
 		CommonMsgBox.close();
 
 		int selectTableIdx	= Singleton<WorldData>.Instance.m_tableLoader.GetMapInfoData(m_CurMode, 1, 1).tableIndex;
-		Singleton<WorldData>.Instance.m_playerData.m_StageData.SetRecentInfo(Define.DungeonMode.Wave, selectTableIdx);
+		Singleton<WorldData>.Instance.m_playerData.m_StageData.SetRecentInfo(Define.DungeonMode.WAVE_MODE, selectTableIdx);
 
 		LobbyUIManager.Instance.Open(NobDefine.UI_Type.DeckAndFriend);
 	}
@@ -332,7 +332,7 @@ public class WindowStageInfo : WindowBase
 
 		SecretListItemRenderer rndr = obj.GetComponent<SecretListItemRenderer>();
 		
-		Singleton<WorldData>.Instance.m_playerData.m_StageData.SetRecentInfo(Define.DungeonMode.Secret, rndr.mapinfo.tableIndex);
+		Singleton<WorldData>.Instance.m_playerData.m_StageData.SetRecentInfo(Define.DungeonMode.SECRET_MODE, rndr.mapinfo.tableIndex);
 
 		return true;
 	}

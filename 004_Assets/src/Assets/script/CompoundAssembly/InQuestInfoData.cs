@@ -236,7 +236,7 @@ public class InQuestInfoData : MonoBehaviour
                 {
                     LobbyUIManager.Instance.ClearUI();
 
-                    Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = noblesse.Define.DungeonMode.Story;
+                    Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = noblesse.Define.DungeonMode.STORY_MODE;
 
                     LobbyUIManager.Instance.OpenWithoutDark(NobDefine.UI_Type.SelectAct);
 			    	LobbyUIManager.Instance.Open( NobDefine.UI_Type.StoryStageInfo );
@@ -258,7 +258,7 @@ public class InQuestInfoData : MonoBehaviour
                 {
                     LobbyUIManager.Instance.ClearUI();
 
-                    Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = noblesse.Define.DungeonMode.ChaosDungeon;
+                    Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = noblesse.Define.DungeonMode.CHAOS_MODE;
 
                     LobbyUIManager.Instance.OpenWithoutDark(NobDefine.UI_Type.SelectExtraMode);
                     WindowSelectExtraMode.instance.OnClickStageBtn(NobDefine.EXTRA_STAGE_TYPE.ChaosDungeon);
@@ -274,7 +274,7 @@ public class InQuestInfoData : MonoBehaviour
                     {
                         LobbyUIManager.Instance.ClearUI();
 
-                        Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = noblesse.Define.DungeonMode.PvP;
+                        Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = noblesse.Define.DungeonMode.PVP_MODE;
                         LobbyUIManager.Instance.OpenWithoutDark(NobDefine.UI_Type.SelectExtraMode);
                         WindowSelectExtraMode.instance.OnClickStageBtn(NobDefine.EXTRA_STAGE_TYPE.PVP);
                         LobbyUIManager.Instance.Open(NobDefine.UI_Type.PVP);
@@ -294,7 +294,7 @@ public class InQuestInfoData : MonoBehaviour
                     {
                         LobbyUIManager.Instance.ClearUI();
 
-                        Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = noblesse.Define.DungeonMode.Wave;
+                        Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = noblesse.Define.DungeonMode.WAVE_MODE;
                         LobbyUIManager.Instance.OpenWithoutDark(NobDefine.UI_Type.SelectExtraMode);
                         WindowSelectExtraMode.instance.OnClickStageBtn(NobDefine.EXTRA_STAGE_TYPE.WaveDungon);
                         LobbyUIManager.Instance.Open(NobDefine.UI_Type.StageInfo);
@@ -318,7 +318,7 @@ public class InQuestInfoData : MonoBehaviour
                     {
                         LobbyUIManager.Instance.ClearUI();
 
-                        Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = noblesse.Define.DungeonMode.Daily;
+                        Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = noblesse.Define.DungeonMode.DAILY_MODE;
                         LobbyUIManager.Instance.OpenWithoutDark(NobDefine.UI_Type.SelectExtraMode);
                         WindowSelectExtraMode.instance.OnClickStageBtn(NobDefine.EXTRA_STAGE_TYPE.Daily);
                         LobbyUIManager.Instance.Open(NobDefine.UI_Type.StageInfo);
@@ -338,7 +338,7 @@ public class InQuestInfoData : MonoBehaviour
                     {
                         LobbyUIManager.Instance.ClearUI();
 
-                        Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = noblesse.Define.DungeonMode.Secret;
+                        Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = noblesse.Define.DungeonMode.SECRET_MODE;
                         LobbyUIManager.Instance.OpenWithoutDark(NobDefine.UI_Type.SelectExtraMode);
                         WindowSelectExtraMode.instance.OnClickStageBtn(NobDefine.EXTRA_STAGE_TYPE.SecretDungeon);
                         LobbyUIManager.Instance.Open(NobDefine.UI_Type.StageInfo);
@@ -359,7 +359,7 @@ public class InQuestInfoData : MonoBehaviour
                     {
                         LobbyUIManager.Instance.ClearUI();
 
-                        Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = noblesse.Define.DungeonMode.Tower;
+                        Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = noblesse.Define.DungeonMode.TOWER_MODE;
 
                         LobbyUIManager.Instance.OpenWithoutDark(NobDefine.UI_Type.SelectExtraMode);
                         WindowSelectExtraMode.instance.OnClickStageBtn(NobDefine.EXTRA_STAGE_TYPE.cleanDungeon);

@@ -30,7 +30,7 @@ public class MovieManager : Singleton<MovieManager> {
 	    }
     }
 
-	public void PlayMovie(string movieName, bool isContainAppData, System.Action callback, System.Action callback2 = null, bool canSkip = true, bool isMuteBGM = true)
+	public void PlayMovie(string movieName, bool isContainAppData, System.Action callback = null, System.Action callback2 = null, bool canSkip = true, bool isMuteBGM = true)
 	{
 		string resultMoviename = movieName;
 		if (!isContainAppData) {

@@ -63,7 +63,7 @@ public class NativeManager : MonoBehaviour
 		return button;
 	}
 
-	public void ShowPopup(string title, string message, Action onConfirm)
+	public void ShowPopup(string title, string message, Action onConfirm = null)
 	{
 		ShowPopup(title, message, LanguageManager.GetText("DefaultLocal_34"), onConfirm, null, null);
 	}

@@ -9,8 +9,6 @@ public class SDKManager : Singleton<SDKManager>
 		get { return Application.platform == RuntimePlatform.Android; }
 	}
 
-	private bool m_isInitialized = false;
-
 	private string m_userName = string.Empty;
 
 	public void Init(Action onInitialized)
@@ -22,7 +20,6 @@ public class SDKManager : Singleton<SDKManager>
 	{
 		yield return null;
 
-		m_isInitialized = true;
 		Debuger.Log("SDK initialized");
 
 		if (onInitialized != null)
@@ -57,7 +54,7 @@ public class SDKManager : Singleton<SDKManager>
 		LogEvent("app", eventName, value);
 	}
 
-	public void LogSpendCredits(string category, string item, long amount)
+	public void LogSpendCredits(string category, string item, double amount)
 	{
 		LogEvent("spend_credits", Util.CombineString(category, "/", item), amount.ToString());
 	}
@@ -74,9 +71,6 @@ public class SDKManager : Singleton<SDKManager>
 
 	private void LogEvent(string kind, string eventName, string value)
 	{
-		if (!m_isInitialized)
-			Debuger.LogWarning("SDK is not initialized : " + eventName);
-
 		Debuger.Log(Util.CombineString("[SDK ", kind, "] ", m_userName, " : ", eventName, " = ", value));
 	}
 }

@@ -66,7 +66,7 @@ public class WindowSelectAct : WindowBase
 		{
             return;
 		}
-		DungeonModeInfo dungeonModeInfo = Singleton<WorldData>.Instance.m_playerData.m_StageData.GetInfo(DungeonMode.story);
+		DungeonModeInfo dungeonModeInfo = Singleton<WorldData>.Instance.m_playerData.m_StageData.GetInfo(DungeonMode.STORY_MODE);
         int recentIdx=(int)dungeonModeInfo.LastIdx;
 
 		WindowSpecialPackage.type newSpecialPackageType = WindowSpecialPackage.type.None;
@@ -165,11 +165,11 @@ public class WindowSelectAct : WindowBase
 	{
 		WorldData worldData = Singleton<WorldData>.Instance;
 		PlayerData playerData = worldData.m_playerData;
-		DungeonMode curMode = DungeonMode.story;
+		DungeonMode curMode = DungeonMode.STORY_MODE;
 		playerData.m_StageData.CurMode = curMode;
 
-		NobTableData.MapInfoData recentInfo = playerData.m_StageData.GetInfo(DungeonMode.story).RecentInfo;
-		NobTableData.MapInfoData lastInfo = playerData.m_StageData.GetInfo(DungeonMode.story).LastInfo;
+		NobTableData.MapInfoData recentInfo = playerData.m_StageData.GetInfo(DungeonMode.STORY_MODE).RecentInfo;
+		NobTableData.MapInfoData lastInfo = playerData.m_StageData.GetInfo(DungeonMode.STORY_MODE).LastInfo;
 
 		int lastMapTableIndex = (lastInfo == null) ? 0 : lastInfo.tableIndex;
 

@@ -41,7 +41,7 @@ public class WindowSelectStage : WindowBase
 		noblesse.Req req = new noblesse.Req();
 		req.protocol = noblesse.Protocol.name.CLEAR_STAGE_LIST;
 		req.clear_stage_list = new noblesse.Packet.ClearStageList.Req();
-		req.clear_stage_list.stage_type = (int)noblesse.Define.DungeonMode.story;
+		req.clear_stage_list.stage_type = (int)noblesse.Define.DungeonMode.STORY_MODE;
 		req.clear_stage_list.act = Singleton<WorldData>.Instance.m_playerData.m_StageData.CurStoryActPage;
 
 		Singleton<NetWork.NetworkManager>.Instance.Send(req, OnReciveClearStageList);
@@ -88,7 +88,7 @@ public class WindowSelectStage : WindowBase
 	{
 		WorldData worldData = Singleton<WorldData>.Instance;
 		PlayerData playerData = worldData.m_playerData;
-		var lastInfo = playerData.m_StageData.GetInfo(DungeonMode.story).LastInfo;
+		var lastInfo = playerData.m_StageData.GetInfo(DungeonMode.STORY_MODE).LastInfo;
 		int currentAct = Singleton<WorldData>.Instance.m_playerData.m_StageData.CurStoryActPage;
 
 
@@ -183,7 +183,7 @@ public class WindowSelectStage : WindowBase
 
         if (info != null)
         {
-            Singleton<WorldData>.Instance.m_playerData.m_StageData.SetRecentInfo(DungeonMode.story, info.tableIndex);
+            Singleton<WorldData>.Instance.m_playerData.m_StageData.SetRecentInfo(DungeonMode.STORY_MODE, info.tableIndex);
         }
         LobbyUIManager.Instance.Open(NobDefine.UI_Type.StageInfo);
     }
@@ -193,7 +193,7 @@ public class WindowSelectStage : WindowBase
 	{
 		int currentAct = Singleton<WorldData>.Instance.m_playerData.m_StageData.CurStoryActPage;
 
-        var lastInfo = Singleton<WorldData>.Instance.m_playerData.m_StageData.GetInfo(DungeonMode.story).LastInfo;
+        var lastInfo = Singleton<WorldData>.Instance.m_playerData.m_StageData.GetInfo(DungeonMode.STORY_MODE).LastInfo;
         int lastAct = lastInfo != null ? currentAct : 1;
 
 		currentAct = Mathf.Min(lastAct, NobDefine.Constant.STAGE_MAX);

@@ -112,7 +112,7 @@ public class DungeonManager_Tutorial3 : DungeonManager
 			dialogList.Enqueue(chat2);
 			dialogList.Enqueue(chat3);
 
-			DialogueManager.Instance.StartDialogue(dialogList, DialogueCallback);
+			DialogueManager.Instance.StartDialogue(dialogList, DialogueCallback, 0.5f, 0.5f, false, true);
 		}
 		
         else if(tutoState.Equals(DUNGEON_TUTORIAL_STATE.NOTICE_FORCED_ATTACK))
@@ -181,7 +181,7 @@ public class DungeonManager_Tutorial3 : DungeonManager
 			dialogList.Enqueue(chat2);
 			dialogList.Enqueue(chat3);
 
-			DialogueManager.Instance.StartDialogue(dialogList, DialogueCallback);
+			DialogueManager.Instance.StartDialogue(dialogList, DialogueCallback, 0.5f, 0.5f, false, true);
 		}
 		
         else if(tutoState.Equals(DUNGEON_TUTORIAL_STATE.NOTICE_FOCUS_ATTACK))
@@ -319,7 +319,7 @@ public class DungeonManager_Tutorial3 : DungeonManager
         m_tutoRewardList = res.set_tutorial_lv.reward_list;
 
         // 튜토리얼 엔드 패킷 전송
-        if (!Mode.Equals(noblesse.Define.DungeonMode.STORY))
+        if (!Mode.Equals(noblesse.Define.DungeonMode.STORY_MODE))
         {
             Debuger.LogError("is not storymode");
             return;
@@ -330,7 +330,7 @@ public class DungeonManager_Tutorial3 : DungeonManager
         packet.tutorial_stage_end = new noblesse.Packet.TutorialStageEnd.Req();
         packet.tutorial_stage_end.star_cnt = (int)this.StarCount;
         packet.tutorial_stage_end.team_index = (int)WorldData.Instance.m_playerData.CurDeckNum();
-        packet.tutorial_stage_end.stage_id = WorldData.Instance.m_playerData.m_StageData.GetInfo(noblesse.Define.DungeonMode.STORY).RecentIdx;
+        packet.tutorial_stage_end.stage_id = WorldData.Instance.m_playerData.m_StageData.GetInfo(noblesse.Define.DungeonMode.STORY_MODE).RecentIdx;
         NetworkManager.Instance.Send(packet, OnReciveEnd, OnFailedEnd);    
     }
 
@@ -339,7 +339,7 @@ public class DungeonManager_Tutorial3 : DungeonManager
         base.OnReciveEnd(res);
 
         WorldData.Instance.m_playerData.m_questData.UpdateCount(NobDefine.Quest_ActionType.QUEST_TYPE_MONSTER_KILL,
-            WorldData.Instance.m_playerData.m_StageData.GetInfo(noblesse.Define.DungeonMode.STORY).RecentInfo.monsterAmount);
+            WorldData.Instance.m_playerData.m_StageData.GetInfo(noblesse.Define.DungeonMode.STORY_MODE).RecentInfo.monsterAmount);
         
         SetFreeze(false);
 
@@ -347,7 +347,7 @@ public class DungeonManager_Tutorial3 : DungeonManager
         PlayerData playerData = WorldData.Instance.m_playerData;
 
         playerData.m_StageData.AddClearStory(curStageInfo.groupIndex, curStageInfo.tableIndex, (int)this.StarCount);
-        playerData.m_StageData.SetLastInfo(noblesse.Define.DungeonMode.STORY, curStageInfo.tableIndex);
+        playerData.m_StageData.SetLastInfo(noblesse.Define.DungeonMode.STORY_MODE, curStageInfo.tableIndex);
 
         // 레벨업
         int curlvAct = res.tutorial_stage_end.act_level;
@@ -423,8 +423,8 @@ public class DungeonManager_Tutorial3 : DungeonManager
                !IsSkillEvent())
             {
                 // 강제 일격할 캐릭터 이외 선택 금지
-                Collider col = FindHitObject(m_myCharList[2].Transform, Input.mousePosition);
-                if(col != null)
+                bool col = FindHitObject(m_myCharList[2].Transform, Input.mousePosition);
+                if(col)
                 {
                     m_selectMark.SetLayer("Highlight");
                     SelectCharacter(m_myCharList[2]);

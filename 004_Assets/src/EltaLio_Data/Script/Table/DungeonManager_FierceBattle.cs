@@ -39,8 +39,8 @@ public class DungeonManager_FierceBattle : DungeonManager
 
         SetAutoType(AUTO_TYPE.MOVE_SKILL);
 
-        UIManager.SetActiveModeUI(noblesse.Define.DungeonMode.REPEAT_RAID, true);
-        UIManager.SetActiveModeUI(noblesse.Define.DungeonMode.FIERCE_BATTLEFIELD, true);
+        UIManager.SetActiveModeUI(noblesse.Define.DungeonMode.CHAOS_MODE, true);
+        UIManager.SetActiveModeUI(noblesse.Define.DungeonMode.CHAOS_MODE, true);
 
         UIManager.LoadWaveLoadingUI();
 

@@ -62,7 +62,7 @@ public class DungeonManager_Story : DungeonManager
 
     protected override void SendEnd()
     {
-        if (Mode != DungeonMode.Story)
+        if (Mode != DungeonMode.STORY_MODE)
         {
             Debuger.LogError("is not storymode");
             return;
@@ -110,7 +110,7 @@ public class DungeonManager_Story : DungeonManager
         }
         request.end_story_stage.star_cnt = (int) StarCount;
         request.end_story_stage.team_index = (int) WorldData.Instance.m_playerData.CurDeckNum();
-        request.end_story_stage.stage_id = WorldData.Instance.m_playerData.m_StageData.GetInfo(DungeonMode.Story).RecentIdx;
+        request.end_story_stage.stage_id = WorldData.Instance.m_playerData.m_StageData.GetInfo(DungeonMode.STORY_MODE).RecentIdx;
         NetworkManager.Instance.Send(request, OnReciveEnd, OnFailedEnd, true);
     }
 
@@ -150,7 +150,7 @@ public class DungeonManager_Story : DungeonManager
                 {
                     MapInfoData map = WorldData.Instance.m_tableLoader.GetMapInfoData(
                         WorldData.Instance.m_playerData.m_StageData.GetInfo(
-                            DungeonMode.Story).RecentIdx);
+                            DungeonMode.STORY_MODE).RecentIdx);
                     achieveEventInfo.EventInfo.action_cnt += map.monsterAmount;
                     if (achieveEventInfo.EventInfo.action_cnt >= achieveEventInfo.tableData.TermsAmount)
                     {
@@ -168,7 +168,7 @@ public class DungeonManager_Story : DungeonManager
                 else if (eventData.Terms == Quest_ActionType.QUEST_TYPE_STORY_STAGE_CLEAR_NUMBER)
                 {
                     achieveEventInfo.EventInfo.action_cnt = 
-                        WorldData.Instance.m_playerData.m_StageData.GetInfo(DungeonMode.Story).RecentIdx;
+                        WorldData.Instance.m_playerData.m_StageData.GetInfo(DungeonMode.STORY_MODE).RecentIdx;
                     if (achieveEventInfo.EventInfo.action_cnt >= achieveEventInfo.tableData.TermsAmount)
                     {
                         if (!achieveEventInfo.isReward)
@@ -283,7 +283,7 @@ public class DungeonManager_Story : DungeonManager
                 {
                     MapInfoData map = WorldData.Instance.m_tableLoader.GetMapInfoData(
                         WorldData.Instance.m_playerData.m_StageData.GetInfo(
-                            DungeonMode.Story).RecentIdx);
+                            DungeonMode.STORY_MODE).RecentIdx);
                     guideEventInfo.EventInfo.action_cnt += map.monsterAmount;
                     if (guideEventInfo.EventInfo.action_cnt >= guideEventInfo.tableData.TermsAmount)
                     {
@@ -301,7 +301,7 @@ public class DungeonManager_Story : DungeonManager
                 else if (eventData.Terms == Quest_ActionType.QUEST_TYPE_STORY_STAGE_CLEAR_NUMBER)
                 {
                     guideEventInfo.EventInfo.action_cnt = 
-                        WorldData.Instance.m_playerData.m_StageData.GetInfo(DungeonMode.Story).RecentIdx;
+                        WorldData.Instance.m_playerData.m_StageData.GetInfo(DungeonMode.STORY_MODE).RecentIdx;
                     if (guideEventInfo.EventInfo.action_cnt >= guideEventInfo.tableData.TermsAmount)
                     {
                         if (!WorldData.Instance.m_playerData.GuideInfo.isReward)
@@ -401,7 +401,7 @@ public class DungeonManager_Story : DungeonManager
         }
         // store event                
         WorldData.Instance.m_playerData.m_questData.UpdateCount(Quest_ActionType.QUEST_TYPE_STORY_STAGE_CLEAR, 1, false);
-        WorldData.Instance.m_playerData.m_questData.UpdateCount(Quest_ActionType.QUEST_TYPE_MONSTER_KILL, WorldData.Instance.m_playerData.m_StageData.GetInfo(DungeonMode.Story).RecentInfo.monsterAmount, false);
+        WorldData.Instance.m_playerData.m_questData.UpdateCount(Quest_ActionType.QUEST_TYPE_MONSTER_KILL, WorldData.Instance.m_playerData.m_StageData.GetInfo(DungeonMode.STORY_MODE).RecentInfo.monsterAmount, false);
 
         SetFreeze(false, null);
         MapInfoData mapInfo = MapManager.GetMapInfo();
@@ -411,7 +411,7 @@ public class DungeonManager_Story : DungeonManager
         }
 
         PlayerData pd = WorldData.Instance.m_playerData;
-        DungeonModeInfo di = pd.m_StageData.GetInfo(DungeonMode.Story);
+        DungeonModeInfo di = pd.m_StageData.GetInfo(DungeonMode.STORY_MODE);
 
         pd.m_StageData.AddClearStory(mapInfo.groupIndex, mapInfo.tableIndex, (int)StarCount);
         if (pd.Level < res.end_story_stage.act_level)
@@ -434,7 +434,7 @@ public class DungeonManager_Story : DungeonManager
                 }
             }
         }
-        pd.m_StageData.SetLastInfo(DungeonMode.Story, mapInfo.tableIndex);
+        pd.m_StageData.SetLastInfo(DungeonMode.STORY_MODE, mapInfo.tableIndex);
         Singleton<SDKManager>.Instance.LogAppEvent("fb_mobile_clearlevel", mapInfo.tableIndex.ToString());
         pd.Level = res.end_story_stage.act_level;
         pd.Exp = res.end_story_stage.act_exp;

@@ -14,7 +14,7 @@ public class DungeonManager_Tower : DungeonManager
         {
             DialogueManager.Instance.DestroyUI();
         }
-        int lastIdx = Singleton<WorldData>.Instance.m_playerData.m_StageData.GetInfo(DungeonMode.Tower).LastIdx;
+        int lastIdx = Singleton<WorldData>.Instance.m_playerData.m_StageData.GetInfo(DungeonMode.TOWER_MODE).LastIdx;
         lastIdx = lastIdx == 0 ? 4000 : lastIdx;
         int loadIdx = Singleton<WorldData>.Instance.m_playerData.m_StageData.GetCurModeInfo().RecentInfo.stageIndex;
         m_isFirst = loadIdx >= lastIdx;
@@ -60,11 +60,11 @@ public class DungeonManager_Tower : DungeonManager
         noblesse.Packet.EndTowerDungeon.Ack resContent = res.end_tower_dungeon;
         ProcessResultReward(resContent.reward_list);
 
-        int lastIdx = Singleton<WorldData>.Instance.m_playerData.m_StageData.GetInfo(DungeonMode.Tower).LastIdx;
+        int lastIdx = Singleton<WorldData>.Instance.m_playerData.m_StageData.GetInfo(DungeonMode.TOWER_MODE).LastIdx;
         int curIdx = MapManager.GetMapInfo().tableIndex;
         if (curIdx > lastIdx)
         {
-            Singleton<WorldData>.Instance.m_playerData.m_StageData.SetLastInfo(DungeonMode.Tower, curIdx);
+            Singleton<WorldData>.Instance.m_playerData.m_StageData.SetLastInfo(DungeonMode.TOWER_MODE, curIdx);
         }
 
         UIManager.ShowResultTower(m_isWin, resContent, resContent.SendPost);

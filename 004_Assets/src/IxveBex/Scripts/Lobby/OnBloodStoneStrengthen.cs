@@ -103,7 +103,7 @@ public class OnBloodStoneStrengthen : MonoBehaviour
     private void Draw(ItemData itemData)
     {
         LobbyUIManager.Instance.topMenu.SetMode(ITEM_TYPE.Point_PVP);
-        EventLobbyCharacter.Instance.DisEnableEquipCheckObjSetActive();
+        EventLobbyCharacter.Instance.DisEnableEquipCheckObjSetActive(null);
         EventLobbyCharacter.Instance.CloseStoneInfoBox();
         ClearEnchantList();
 

@@ -110,7 +110,7 @@ public class RealMoneyPackageGoodsList : MonoBehaviour
         {
             if(shopData.GoodsInfo.show_panel == 96)
             {
-                if(shopData.GoodsInfo.goods_type == noblesse.Define.GoodsType.ETC_GOODS_DESC2 || shopData.GoodsInfo.goods_type == noblesse.Define.GoodsType.ETC_GOODS_DESC1)
+                if(shopData.GoodsInfo.goods_type == noblesse.Define.GoodsType.GOODS_DAILY_DIFF || shopData.GoodsInfo.goods_type == noblesse.Define.GoodsType.GOODS_DAILY_SAME)
                 {
                     ShowDailyPackage();
                 }

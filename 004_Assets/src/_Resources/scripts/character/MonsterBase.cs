@@ -68,8 +68,8 @@ public class MonsterBase : CharacterBase
         Stat.MoveSpeed = (ObscuredFloat)((float)Stat.MoveSpeed * MonsterData.statRateList[CHAR_STAT_TYPE.MoveSpeed]);
         Stat.CoolTimeRate = (ObscuredFloat)((float)Stat.CoolTimeRate * MonsterData.statRateList[CHAR_STAT_TYPE.CoolTimeRate]);
 
-        if((DungeonMode.GUILD_RAID == dunManager.Mode && MONSTER_TYPE.BOSS == MonsterData.type)
-            || (DungeonMode.WORLD_BOSS == dunManager.Mode && MONSTER_TYPE.BOSS == MonsterData.type
+        if((DungeonMode.RAID_MODE == dunManager.Mode && MONSTER_TYPE.BOSS == MonsterData.type)
+            || (DungeonMode.WORLD_BOSS_MODE == dunManager.Mode && MONSTER_TYPE.BOSS == MonsterData.type
             && Singleton<WorldData>.Instance.m_playerData.m_WorldBossData.IsWorldBossMode()))
         {
             m_isGuildRaidBoss = true;
@@ -81,7 +81,7 @@ public class MonsterBase : CharacterBase
             SetMonsterSkill();    
         }
 
-        if (dunManager.Mode.Equals(DungeonMode.TOWER) && dunManager.IsCleared)
+        if (dunManager.Mode.Equals(DungeonMode.TOWER_MODE) && dunManager.IsCleared)
         {
             Stat.Atk = (ObscuredFloat)((float)Stat.Atk * Constant.CLEARED_TOWERMONSTER_STATRATE);
             Stat.MaxHp = (ObscuredDouble)((double)Stat.MaxHp * (double)Constant.CLEARED_TOWERMONSTER_STATRATE);

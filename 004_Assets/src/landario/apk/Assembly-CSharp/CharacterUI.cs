@@ -222,7 +222,7 @@ public class CharacterUI : MonoBehaviour
 		}
 	}
 	
-	public void	UpdateHP(bool showTransition)
+	public void	UpdateHP(bool showTransition = true)
 	{
 		m_hpTargetRate	= (float)m_charBase.Stat.HpRate;
 		

@@ -113,33 +113,33 @@ public class WindowDeckAndFrendSelect : WindowBase {
         string sEnterButtonText = LanguageManager.GetText("UiText_911");
 
         switch (m_CurMode) {
-            case DungeonMode.DungeonMode_Daily: {
+            case DungeonMode.DAILY_MODE: {
                     itemType = NobDefine.ITEM_TYPE.Stamina_Daily;
                     sTitle = LanguageManager.GetText("UiText_912");
                 }
                 break;
-            case DungeonMode.DungeonMode_Friend: {
+            case DungeonMode.PVP_MODE when Singleton<WorldData>.Instance.m_playerData.m_StageData.IsFriendBattle: {
                     itemType = NobDefine.ITEM_TYPE.Stamina_PVP;
                     sTitle = LanguageManager.GetText("UiText_913");
                     bStaminaBarActive = false;
                 }
                 break;
-            case DungeonMode.DungeonMode_Raid: {
+            case DungeonMode.RAID_MODE: {
                     itemType = NobDefine.ITEM_TYPE.Stamina_Raid;
                     sTitle = LanguageManager.GetText("UiText_914");
                 }
                 break;
-            case DungeonMode.DungeonMode_Pvp: {
+            case DungeonMode.PVP_MODE: {
                     itemType = NobDefine.ITEM_TYPE.Stamina_PVP;
                     sTitle = LanguageManager.GetText("UiText_915");
                 }
                 break;
-            case DungeonMode.DungeonMode_Secret: {
+            case DungeonMode.SECRET_MODE: {
                     itemType = NobDefine.ITEM_TYPE.Stamina_Secret;
                     sTitle = LanguageManager.GetText("UiText_916");
                 }
                 break;
-            case DungeonMode.DungeonMode_Story: {
+            case DungeonMode.STORY_MODE: {
                     itemType = NobDefine.ITEM_TYPE.Stamina_Story;
 
                     if (m_mapInfo != null) {
@@ -151,25 +151,25 @@ public class WindowDeckAndFrendSelect : WindowBase {
                     }
                 }
                 break;
-            case DungeonMode.DungeonMode_Tower: {
+            case DungeonMode.TOWER_MODE: {
                     itemType = NobDefine.ITEM_TYPE.Stamina_Tower;
 
                     sTitle = LanguageManager.GetText("UiText_919");
                 }
                 break;
-            case DungeonMode.DungeonMode_WaveDungeon: {
+            case DungeonMode.WAVE_MODE: {
                     itemType = NobDefine.ITEM_TYPE.Stamina_Wave;
 
                     sTitle = LanguageManager.GetText("UiText_920");
                 }
                 break;
-            case DungeonMode.DungeonMode_ChaosDungeon: {
+            case DungeonMode.CHAOS_MODE: {
                     itemType = NobDefine.ITEM_TYPE.Stamina_Chaos;
 
                     sTitle = LanguageManager.GetText("UiText_921");
                 }
                 break;
-            case DungeonMode.DungeonMode_Event: {
+            case DungeonMode.EVENT_MODE: {
                     itemType = NobDefine.ITEM_TYPE.Stamina_Story;
 
                     sTitle = LanguageManager.GetText("EventText_13");
@@ -189,7 +189,7 @@ public class WindowDeckAndFrendSelect : WindowBase {
             m_lbStageTitle.text = m_mapInfo.stageTitle;
             m_lbStageStory.text = m_mapInfo.stageStory.Replace("\\n", "\n");
 
-            if (m_CurMode.Equals(DungeonMode.DungeonMode_Tower) && Singleton<WorldData>.Instance.m_playerData.m_StageData.IsClearedStage(m_mapInfo)) {
+            if (m_CurMode.Equals(DungeonMode.TOWER_MODE) && Singleton<WorldData>.Instance.m_playerData.m_StageData.IsClearedStage(m_mapInfo)) {
                 string sbMessage = string.Format(LanguageManager.GetText("UiText_999"), ((1 - NobDefine.Constant.CLEARED_TOWERMONSTER_STATRATE) * 100).ToString("N0"));
                 m_lbClearedTower.text = sbMessage;
             }
@@ -203,9 +203,9 @@ public class WindowDeckAndFrendSelect : WindowBase {
         NGUITools.SetActive(m_showDialogueObj.gameObject, false);
         NGUITools.SetActive(m_showDialogueSpr.gameObject, false);
 
-        m_dark.SetActive(!m_CurMode.Equals(DungeonMode.DungeonMode_Story));
+        m_dark.SetActive(!m_CurMode.Equals(DungeonMode.STORY_MODE));
 
-        if (m_CurMode.Equals(DungeonMode.DungeonMode_Story) || m_CurMode.Equals(DungeonMode.DungeonMode_Tower)) {
+        if (m_CurMode.Equals(DungeonMode.STORY_MODE) || m_CurMode.Equals(DungeonMode.TOWER_MODE)) {
             if (m_mapInfo.tableIndex > Singleton<WorldData>.Instance.m_playerData.m_StageData.GetCurModeInfo().LastIdx) {
                 TweenColor.Begin(m_btnContiStart.gameObject, 0.01f, Color.gray);
                 m_btnContiStart.Set(false);
@@ -225,7 +225,7 @@ public class WindowDeckAndFrendSelect : WindowBase {
 
             m_btnContiStart.GetComponent<UIToggleChangeLabelColor>().invalidate();
         }
-        else if (m_CurMode.Equals(DungeonMode.DungeonMode_WaveDungeon)) {
+        else if (m_CurMode.Equals(DungeonMode.WAVE_MODE)) {
             TweenColor.Begin(m_btnContiStart.gameObject, 0.01f, Color.white);
             m_btnContiStart.enabled = true;
             m_btnContiStart.gameObject.SetActive(true);
@@ -378,7 +378,7 @@ public class WindowDeckAndFrendSelect : WindowBase {
         Singleton<WorldData>.Instance.m_playerData.m_StageData.IsFriendBattle = false;
         var cur_mode = Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode;
         switch (cur_mode) {
-            case DungeonMode.DungeonMode_Daily: {
+            case DungeonMode.DAILY_MODE: {
                     if (Singleton<WorldData>.Instance.m_playerData.m_ActionPointData.GetActionPointData(NobDefine.ITEM_TYPE.Stamina_Daily).curCount <= 0) {
                         LobbyUIManager.Instance.m_lobbyPopupBox.m_lack_goodsType = NobDefine.ITEM_TYPE.Stamina_Daily;
                         LobbyUIManager.Instance.m_lobbyPopupBox.Open(
@@ -447,10 +447,10 @@ public class WindowDeckAndFrendSelect : WindowBase {
                     packet.start_daily_dungeon.dungeon_id = m_mapInfo.tableIndex;
                     packet.start_daily_dungeon.buff_gold = nCost;
 
-                    Singleton<NetWork.NetworkManager>.Instance.Send(packet, OnReciveDaily, OnFailDaily, disableErrorMsg: true);
+                    Singleton<NetWork.NetworkManager>.Instance.Send(packet, OnReciveDaily, OnFailDaily);
                     break;
                 }
-            case DungeonMode.DungeonMode_Story: {
+            case DungeonMode.STORY_MODE: {
                     if (Singleton<WorldData>.Instance.m_playerData.m_ActionPointData.GetActionPointData(NobDefine.ITEM_TYPE.Stamina_Story).curCount < m_mapInfo.energyUse &&
                         !Singleton<WorldData>.Instance.m_playerData.HasAccountBuff(NobDefine.AccountBuffIndex.FreeActionPoint_Story)
                             ) {
@@ -583,12 +583,12 @@ public class WindowDeckAndFrendSelect : WindowBase {
                     Singleton<NetWork.NetworkManager>.Instance.Send(packet, OnReciveStory);
                     break;
                 }
-            case DungeonMode.DungeonMode_WaveDungeon: {
+            case DungeonMode.WAVE_MODE: {
                     IntoWave(nCost);
 
                     break;
                 }
-            case DungeonMode.DungeonMode_Tower: {
+            case DungeonMode.TOWER_MODE: {
                     if (Singleton<WorldData>.Instance.m_playerData.m_ActionPointData.GetActionPointData(NobDefine.ITEM_TYPE.Stamina_Tower).curCount < m_mapInfo.energyUse) {
 
                         if (isContinue) {
@@ -634,11 +634,11 @@ public class WindowDeckAndFrendSelect : WindowBase {
                     Singleton<NetWork.NetworkManager>.Instance.Send(packet, OnReciveTower);
                     break;
                 }
-            case DungeonMode.DungeonMode_Pvp: {
+            case DungeonMode.PVP_MODE: {
                     IntoPvp();
                     break;
                 }
-            case DungeonMode.DungeonMode_Event: {
+            case DungeonMode.EVENT_MODE: {
                     if (Singleton<WorldData>.Instance.m_playerData.GetCharCount() + NobDefine.Constant.MAX_REWARD_ITEM > Singleton<WorldData>.Instance.m_playerData.MaxCharCount) {
                         if (isContinue) {
                             LobbyUIManager.Instance.m_lobbyPopupBox.Open(
@@ -771,7 +771,7 @@ public class WindowDeckAndFrendSelect : WindowBase {
                         packet.event_stage_start.dungeon_id = m_mapInfo.tableIndex;
                         packet.event_stage_start.buff_gold = nCost;
 
-                        Singleton<NetWork.NetworkManager>.Instance.Send(packet, OnReciveEventMap, OnReciveEventMap, disableErrorMsg: true);
+                        Singleton<NetWork.NetworkManager>.Instance.Send(packet, OnReciveEventMap, OnReciveEventMap);
                     }
 
                     break;
@@ -786,7 +786,7 @@ public class WindowDeckAndFrendSelect : WindowBase {
     public void MoveTutorialDungeon(params int[] rewardBoxs) {
         Singleton<WorldData>.Instance.m_playerData.BuffCost = 0;
         Singleton<WorldData>.Instance.m_playerData.BuffFlag = NobDefine.Buff_Flag.None;
-        Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = DungeonMode.DungeonMode_Story;
+        Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = DungeonMode.STORY_MODE;
 
         Req packet = new Req();
         packet.protocol = noblesse.Protocol.name.TUTORIAL_STAGE_START;
@@ -864,7 +864,7 @@ public class WindowDeckAndFrendSelect : WindowBase {
         packet.start_wave_dungeon.buff_gold = cost;
         packet.start_wave_dungeon.is_cash = useRuby;
 
-        Singleton<NetWork.NetworkManager>.Instance.Send(packet, OnReciveWave, OnReciveWave, disableErrorMsg: true);
+        Singleton<NetWork.NetworkManager>.Instance.Send(packet, OnReciveWave, OnReciveWave);
     }
 
     void IntoPvp() {
@@ -914,7 +914,7 @@ public class WindowDeckAndFrendSelect : WindowBase {
 
         packet.start_pvp.cash_flag = useRuby;
 
-        Singleton<NetWork.NetworkManager>.Instance.Send(packet, OnReciveStartPvp, OnReciveStartPvp, disableErrorMsg: true);
+        Singleton<NetWork.NetworkManager>.Instance.Send(packet, OnReciveStartPvp, OnReciveStartPvp);
     }
 
     void OnReciveStartPvp(Ack res) {
@@ -1102,7 +1102,7 @@ public class WindowDeckAndFrendSelect : WindowBase {
     }
 
     void OnClickContiStart() {
-        if (!m_CurMode.Equals(DungeonMode.DungeonMode_WaveDungeon) && m_mapInfo.tableIndex > Singleton<WorldData>.Instance.m_playerData.m_StageData.GetCurModeInfo().LastIdx) {
+        if (!m_CurMode.Equals(DungeonMode.WAVE_MODE) && m_mapInfo.tableIndex > Singleton<WorldData>.Instance.m_playerData.m_StageData.GetCurModeInfo().LastIdx) {
             string str = LanguageManager.GetText("ToastMsg.0003");
             CommonMsgBox.ShowToastMessage(str);
 

@@ -137,7 +137,7 @@ public class AdventureMapItemRenderer : MonoBehaviour
         }
 
         int itemCnt = 0;
-        if (m_curData.adventure_flag == AdventureInfo.STATE.Disable)//시작 전이면 조건 표시
+        if (m_curData.adventure_flag == AdventureInfo.STATE.Enable)//시작 전이면 조건 표시
         {
             m_UsingGroup.gameObject.SetActive(false);
             m_ConditionGroup.gameObject.SetActive(true);
@@ -264,7 +264,7 @@ public class AdventureMapItemRenderer : MonoBehaviour
             else
             {
                 ItemData curData = new ItemData(curReward.itemIndex);
-                if (m_curData.adventure_flag != AdventureInfo.STATE.Disable)
+                if (m_curData.adventure_flag != AdventureInfo.STATE.Enable)
                 {
                     curData.amount = curReward.minAmount;
                 }

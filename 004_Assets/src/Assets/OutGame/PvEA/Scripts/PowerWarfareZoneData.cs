@@ -13,11 +13,11 @@ public class PowerWarfareZoneData {
     public PowerWarfareZoneData(PowerWarfareInfo.Ack.PowerWarfareZoneReport info) {
         m_zoneNumber = info.zone_number;
         m_firstOccupyPower = (PowerWarfareType)info.first_attack_uid;
-        m_powerWarfareScore.Add(PowerWarfareType.UNION,info.union_score);
-        m_powerWarfareScore.Add(PowerWarfareType.NOBLESSE,info.noblesse_score);
-        m_powerWarfareScore.Add(PowerWarfareType.WEREWOLF,info.werewolf_score);
+        m_powerWarfareScore.Add(PowerWarfareType.UNION_POWER_WARFARE,info.union_score);
+        m_powerWarfareScore.Add(PowerWarfareType.NOBLESSE_POWER_WARFARE,info.noblesse_score);
+        m_powerWarfareScore.Add(PowerWarfareType.WEREWOLF_POWER_WARFARE,info.werewolf_score);
         var e = m_powerWarfareScore.GetEnumerator();//우선순위 현재 영유 진영
-        m_curOccupyPower = PowerWarfareType.NONE;
+        m_curOccupyPower = PowerWarfareType.NO_POWER_WARFARE;
         long occupy = 0;
         while(e.MoveNext()) {
             if(e.Current.Value.Equals((long)0))
@@ -33,11 +33,11 @@ public class PowerWarfareZoneData {
     }
 
     public PowerWarfareZoneData(PowerWarfareZoneInfo.Ack info) {
-        m_powerWarfareScore.Add(PowerWarfareType.UNION,info.union_zone_score);
-        m_powerWarfareScore.Add(PowerWarfareType.NOBLESSE,info.noblesse_zone_score);
-        m_powerWarfareScore.Add(PowerWarfareType.WEREWOLF,info.werewolf_zone_score);
+        m_powerWarfareScore.Add(PowerWarfareType.UNION_POWER_WARFARE,info.union_zone_score);
+        m_powerWarfareScore.Add(PowerWarfareType.NOBLESSE_POWER_WARFARE,info.noblesse_zone_score);
+        m_powerWarfareScore.Add(PowerWarfareType.WEREWOLF_POWER_WARFARE,info.werewolf_zone_score);
         var e = m_powerWarfareScore.GetEnumerator();//우선순위 현재 영유 진영
-        m_curOccupyPower = PowerWarfareType.NONE;
+        m_curOccupyPower = PowerWarfareType.NO_POWER_WARFARE;
         long occupy = 0;
         while(e.MoveNext()) {
             if(e.Current.Value.Equals((long)0))

@@ -121,8 +121,8 @@ public class GarmunPVPTest : MonoBehaviour {
 			return;
 		}
 
-		refPlayerData.m_StageData.CurMode = (noblesse.Define.DungeonMode)noblesse.Define.DungeonMode.Garmun;
-		refPlayerData.m_StageData.SetRecentInfo((noblesse.Define.DungeonMode)noblesse.Define.DungeonMode.Garmun, mapData.tableIndex);		
+		refPlayerData.m_StageData.CurMode = (noblesse.Define.DungeonMode)noblesse.Define.DungeonMode.GUILD_BATTLE_MODE;
+		refPlayerData.m_StageData.SetRecentInfo((noblesse.Define.DungeonMode)noblesse.Define.DungeonMode.GUILD_BATTLE_MODE, mapData.tableIndex);		
 
 		WorldData.isDungeonTest = true;
 		StartCoroutine(Singleton<WorldData>.Instance.LoadScene(mapData.sceneName, true));

@@ -96,7 +96,7 @@ public class CharInvenData {
         return m_charDic.Count >= SlotCount ? true : false;
     }
 
-    public void AddItem(int dataIndex, CharData data, bool sendCollection) {
+    public void AddItem(int dataIndex, CharData data, bool sendCollection = true) {
 
         if(dataIndex <= 0 || data == null) {
             Debuger.Log("Is invalid pet info! (dataIndex : " + dataIndex + ")");

@@ -293,7 +293,7 @@ public class DungeonUIManager : MonoBehaviour
 			// pause button
 			m_BtnPause = FindBtnAndAddEvent(m_transform, "Camera/Panel_Base/CommonUI/Btn_Pause", "OnClickPauseMenuBtn");
 
-            m_pauseMenu.Find("RaidWarningText").gameObject.SetActive(m_dunManager.Mode.Equals(DungeonMode.GuildPVP));
+            m_pauseMenu.Find("RaidWarningText").gameObject.SetActive(m_dunManager.Mode.Equals(DungeonMode.GUILD_BATTLE_MODE));
 
 			// 일시정지 enable 후에 버튼관련 스크립트 사용하도록
             Transform pause = m_pauseMenu.transform;
@@ -308,10 +308,10 @@ public class DungeonUIManager : MonoBehaviour
 		// UI for DungeonMode
 		m_modeUIList = new Dictionary<DungeonMode, GameObject>();
 
-		if (m_dunManager.Mode.Equals(DungeonMode.Wave))
+		if (m_dunManager.Mode.Equals(DungeonMode.WAVE_MODE))
 		{
 			GameObject waveObj = ResourcesLoader.InstantiateAndReAssignShader("UI/Dungeon/WaveUI");
-			m_modeUIList.Add(DungeonMode.Wave, waveObj);
+			m_modeUIList.Add(DungeonMode.WAVE_MODE, waveObj);
 			waveObj.transform.parent = m_basePanel.transform;
 			waveObj.transform.localPosition = new Vector3(44.0f, 282.0f, 0.0f);
 			waveObj.transform.localScale = Vector3.one;
@@ -335,10 +335,10 @@ public class DungeonUIManager : MonoBehaviour
 			HideTimeBonusLabel();
 		}
 
-		if (m_dunManager.Mode.Equals(DungeonMode.Pvp))
+		if (m_dunManager.Mode.Equals(DungeonMode.PVP_MODE))
 		{
 			GameObject pvpStartObj = ResourcesLoader.InstantiateAndReAssignShader("UI/Dungeon/Panel_PVPStart");
-			m_modeUIList.Add(DungeonMode.Pvp, pvpStartObj);
+			m_modeUIList.Add(DungeonMode.PVP_MODE, pvpStartObj);
 			pvpStartObj.transform.parent = m_transform.Find("Camera");
 			pvpStartObj.transform.localPosition = Vector3.zero;
 			pvpStartObj.transform.localScale = Vector3.one;
@@ -351,10 +351,10 @@ public class DungeonUIManager : MonoBehaviour
 			LoadPVPCharacterSlots();
 		}
 
-		if (m_dunManager.Mode.Equals(DungeonMode.GuildRaid) || m_dunManager.Mode.Equals(DungeonMode.WorldRaid))
+		if (m_dunManager.Mode.Equals(DungeonMode.RAID_MODE) || m_dunManager.Mode.Equals(DungeonMode.WORLD_BOSS_MODE))
 		{
 			GameObject guildObj = ResourcesLoader.InstantiateAndReAssignShader("UI/Dungeon/GuildRaidUI");
-			m_modeUIList.Add(DungeonMode.GuildRaid, guildObj);
+			m_modeUIList.Add(DungeonMode.RAID_MODE, guildObj);
 			guildObj.transform.parent = m_basePanel.transform;
 			guildObj.transform.localPosition = new Vector3(44.0f, 282.0f, 0.0f);
 			guildObj.transform.localScale = Vector3.one;
@@ -364,27 +364,27 @@ public class DungeonUIManager : MonoBehaviour
 		}
 
         m_isUseSectorLabel = true;
-        if (m_dunManager.Mode.Equals(DungeonMode.WorldRaid))
+        if (m_dunManager.Mode.Equals(DungeonMode.WORLD_BOSS_MODE))
         {
-            if (WorldData.Instance.m_playerData.m_WorldBossData.m_DungeonType == WorldBossDungeonType.Defense)
+            if (WorldData.Instance.m_playerData.m_WorldBossData.m_DungeonType == NobDefine.WORLDBOSS_DUNGE0N_TYPE.WORLD_DUNGE0N_2_TIME_ENDURE)
                 m_isUseSectorLabel = false;
         }
 
-        if (m_dunManager.Mode.Equals(DungeonMode.Intensive))
+        if (m_dunManager.Mode.Equals(DungeonMode.CHAOS_MODE))
         {
 			// 격전 UI 생성				
 			GameObject FierceBattleObj = ResourcesLoader.InstantiateAndReAssignShader("UI/Dungeon/FierceBattleUI");
-			m_modeUIList.Add(DungeonMode.Intensive, FierceBattleObj);
+			m_modeUIList.Add(DungeonMode.CHAOS_MODE, FierceBattleObj);
 			FierceBattleObj.transform.parent = m_basePanel.transform;
 			FierceBattleObj.transform.localPosition = Vector3.zero;
 			FierceBattleObj.transform.localScale = Vector3.one;
 			FierceBattleObj.GetComponent<UIFierceBattle>().Init();
         }
 
-        if (m_dunManager.Mode.Equals(DungeonMode.GuildPVP))
+        if (m_dunManager.Mode.Equals(DungeonMode.GUILD_BATTLE_MODE))
         {
             GameObject guildGvgObj = ResourcesLoader.InstantiateAndReAssignShader("UI/Dungeon/GuildPVPUI");
-            m_modeUIList.Add(DungeonMode.GuildPVP, guildGvgObj);
+            m_modeUIList.Add(DungeonMode.GUILD_BATTLE_MODE, guildGvgObj);
             guildGvgObj.transform.parent = m_basePanel.transform;
             guildGvgObj.transform.localPosition = Vector3.zero;
             guildGvgObj.transform.localScale = Vector3.one;
@@ -477,11 +477,11 @@ public class DungeonUIManager : MonoBehaviour
 			NGUITools.SetActive(m_modeUIList[mode], b);
 		}
 
-		if (mode.Equals(DungeonMode.Wave))
+		if (mode.Equals(DungeonMode.WAVE_MODE))
 		{
 			m_buffGrid.transform.localPosition += new Vector3(0, -42.0f, 0);
 		}
-        else if (mode.Equals(DungeonMode.GuildRaid) || (mode.Equals(DungeonMode.WorldRaid) && WorldData.Instance.m_playerData.m_WorldBossData.IsWorldBossMode()))
+        else if (mode.Equals(DungeonMode.RAID_MODE) || (mode.Equals(DungeonMode.WORLD_BOSS_MODE) && WorldData.Instance.m_playerData.m_WorldBossData.IsWorldBossMode()))
         {
             m_focusBtn.gameObject.SetActive(false);
         }
@@ -508,7 +508,7 @@ public class DungeonUIManager : MonoBehaviour
 
 		int reserveSlotCount = 0;
 
-        bool isTrueDungeon = m_dunManager.Mode.Equals(DungeonMode.Trial);
+        bool isTrueDungeon = m_dunManager.Mode.Equals(DungeonMode.TRIAL_MODE);
         float areaScale = isTrueDungeon ? 1.3f : 1.6f;
         float basePositionX = isTrueDungeon ? 555.0f : 545.0f;
         float basePositionY = isTrueDungeon ? -260.0f : -249.0f;
@@ -597,32 +597,32 @@ public class DungeonUIManager : MonoBehaviour
 		List<CharacterBase> myCharacterList = m_dunManager.GetMyCharList();
 
 		m_cutSceneList = new Dictionary<int, UICutScene>();
-		if (m_dunManager.Mode.Equals(DungeonMode.Wave))
+		if (m_dunManager.Mode.Equals(DungeonMode.WAVE_MODE))
 		{
 			return;
 		}
 
-        if (m_dunManager.Mode.Equals(DungeonMode.GuildRaid))
+        if (m_dunManager.Mode.Equals(DungeonMode.RAID_MODE))
 		{
 			return;
 		}
 
-        if (m_dunManager.Mode.Equals(DungeonMode.WorldRaid) && WorldData.Instance.m_playerData.m_WorldBossData.IsWorldBossMode())
+        if (m_dunManager.Mode.Equals(DungeonMode.WORLD_BOSS_MODE) && WorldData.Instance.m_playerData.m_WorldBossData.IsWorldBossMode())
 		{
 			return;
 		}
 
-        if (m_dunManager.Mode.Equals(DungeonMode.GuildPVP))
+        if (m_dunManager.Mode.Equals(DungeonMode.GUILD_BATTLE_MODE))
         {
             return;
         }
 
-        if (m_dunManager.Mode.Equals(DungeonMode.Intensive))
+        if (m_dunManager.Mode.Equals(DungeonMode.CHAOS_MODE))
 		{
 			return;
 		}
 
-		if (m_dunManager.Mode.Equals(DungeonMode.Trial))
+		if (m_dunManager.Mode.Equals(DungeonMode.TRIAL_MODE))
 		{
 			return;
 		}
@@ -809,11 +809,11 @@ public class DungeonUIManager : MonoBehaviour
 		string message = LanguageManager.GetText("ToastMsg.0002");
 		string pvpModeKey = "00074";
 
-		if(m_dunManager.Mode.Equals(DungeonMode.Intensive))
+		if(m_dunManager.Mode.Equals(DungeonMode.CHAOS_MODE))
 		{
 			pvpModeKey = "00204";
 		}
-        else if (m_dunManager.Mode.Equals(DungeonMode.GuildPVP))
+        else if (m_dunManager.Mode.Equals(DungeonMode.GUILD_BATTLE_MODE))
 		{
 			pvpModeKey = "00205";
 		}
@@ -1004,7 +1004,7 @@ public class DungeonUIManager : MonoBehaviour
 	{
 		if (null == m_pvpStartUI)
 		{
-			m_pvpStartUI = m_modeUIList[DungeonMode.Pvp].GetComponent<UIPvpStart>();
+			m_pvpStartUI = m_modeUIList[DungeonMode.PVP_MODE].GetComponent<UIPvpStart>();
 			m_pvpStartUI.Init();
 		}
 
@@ -1073,19 +1073,19 @@ public class DungeonUIManager : MonoBehaviour
 	{
 		m_resultWindow.ShowResult(isWin, null, null, 0, 0);
 
-		if (WorldData.Instance.m_playerData.m_StageData.CurMode == DungeonMode.Pet)
+		if (WorldData.Instance.m_playerData.m_StageData.CurMode == DungeonMode.DAILY_MODE)
         {
 			m_resultWindow.ShowResultDaily(isWin, null);
         }
-		else if (WorldData.Instance.m_playerData.m_StageData.CurMode == DungeonMode.Secret)
+		else if (WorldData.Instance.m_playerData.m_StageData.CurMode == DungeonMode.SECRET_MODE)
 		{
 			m_resultWindow.ShowResultSecret(isWin, null);
 		}
-		else if (WorldData.Instance.m_playerData.m_StageData.CurMode == DungeonMode.Tower)
+		else if (WorldData.Instance.m_playerData.m_StageData.CurMode == DungeonMode.TOWER_MODE)
 		{
 			m_resultWindow.ShowResultTower(isWin, null, false);
         }
-		else if (WorldData.Instance.m_playerData.m_StageData.CurMode == DungeonMode.Event)
+		else if (WorldData.Instance.m_playerData.m_StageData.CurMode == DungeonMode.EVENT_MODE)
 		{
 			m_resultWindow.ShowResultEvnetMap(isWin, null);
 		}
@@ -1368,9 +1368,9 @@ public class DungeonUIManager : MonoBehaviour
 	{
 		string msg = LanguageManager.GetText("DunOutText.01");
 
-		if (m_dunManager.Mode != DungeonMode.Pvp)
+		if (m_dunManager.Mode != DungeonMode.PVP_MODE)
         {
-			if (m_dunManager.Mode.Equals(DungeonMode.GuildRaid))
+			if (m_dunManager.Mode.Equals(DungeonMode.RAID_MODE))
 			{
 				msg = Util.CombineString(msg, "\n", LanguageManager.GetText("DunOutText.03"));
 			}
@@ -1761,12 +1761,12 @@ public class DungeonUIManager : MonoBehaviour
 
     public UIGuildPVP GetGuildPVPUI()
     {
-        return m_modeUIList[DungeonMode.GuildPVP].GetComponent<UIGuildPVP>();
+        return m_modeUIList[DungeonMode.GUILD_BATTLE_MODE].GetComponent<UIGuildPVP>();
     }
 
 	public UIFierceBattle GetFierceBattleUI()
     {
-        return m_modeUIList[DungeonMode.Intensive].GetComponent<UIFierceBattle>();
+        return m_modeUIList[DungeonMode.CHAOS_MODE].GetComponent<UIFierceBattle>();
     }
 	public NoblessButton GetTutorialSkipButton()
 	{

@@ -87,7 +87,7 @@ public class SlotData : MonoBehaviour
 		set{ m_defaultColor = value; }
 	}
 
-	public void Init( bool useExternalFunction, GameObject target, string FunctionName, bool NobButtonColorChange = false)
+	public void Init( bool useExternalFunction = false, GameObject target = null, string FunctionName = "empty", bool NobButtonColorChange = false)
 	{
 		m_transform = transform;
 		m_slotList = new Dictionary<NobDefine.Slot_Type, Transform>();
@@ -431,7 +431,7 @@ public class SlotData : MonoBehaviour
 	
 	
 	// Item --------------------------------------------------------------------------------------------------------
-	public void SetItemData( ItemData data, bool isSet, bool showNewIcon = false, bool showItemAmount = true)
+	public void SetItemData( ItemData data, bool isSet = false, bool showNewIcon = false, bool showItemAmount = true)
 	{
 		SetActive( true );
 		m_itemSet.gameObject.SetActive( false );

@@ -155,26 +155,26 @@ public class UIDungeonResult : AnimationEventHandler
 
         // 던전별 보상창 등록
         dic_rewardUI = new Dictionary<DungeonMode, GameObject>();
-        dic_rewardUI.Add(noblesse.Define.DungeonMode.DAILY,       transform.Find("Reward/StoryInfo").gameObject);
-        dic_rewardUI.Add(noblesse.Define.DungeonMode.PVP,         transform.Find("Reward/PvpInfo").gameObject);
-        dic_rewardUI.Add(noblesse.Define.DungeonMode.SECRET,      transform.Find("Reward/StoryInfo").gameObject);
-        dic_rewardUI.Add(noblesse.Define.DungeonMode.STORY,       transform.Find("Reward/StoryInfo").gameObject);
-        dic_rewardUI.Add(noblesse.Define.DungeonMode.TOWER,       transform.Find("Reward/TowerInfo").gameObject);
-        dic_rewardUI.Add(noblesse.Define.DungeonMode.WAVE,        transform.Find("Reward/WaveInfo").gameObject);
-        dic_rewardUI.Add(noblesse.Define.DungeonMode.GUILDRAID,   transform.Find("Reward/GuildRaidInfo").gameObject);
-        dic_rewardUI.Add(noblesse.Define.DungeonMode.CHAOS,       transform.Find("Reward/ChaosInfo").gameObject);
-        dic_rewardUI.Add(noblesse.Define.DungeonMode.GUILDPVP,    transform.Find("Reward/GuildPVPInfo").gameObject);
-        dic_rewardUI.Add(noblesse.Define.DungeonMode.POWERWARFARE,transform.Find("Reward/PowerWarfareInfo").gameObject);
-        dic_rewardUI.Add(noblesse.Define.DungeonMode.EVENT_MAP,   transform.Find("Reward/StoryInfo").gameObject);
+        dic_rewardUI.Add(noblesse.Define.DungeonMode.DAILY_MODE,       transform.Find("Reward/StoryInfo").gameObject);
+        dic_rewardUI.Add(noblesse.Define.DungeonMode.PVP_MODE,         transform.Find("Reward/PvpInfo").gameObject);
+        dic_rewardUI.Add(noblesse.Define.DungeonMode.SECRET_MODE,      transform.Find("Reward/StoryInfo").gameObject);
+        dic_rewardUI.Add(noblesse.Define.DungeonMode.STORY_MODE,       transform.Find("Reward/StoryInfo").gameObject);
+        dic_rewardUI.Add(noblesse.Define.DungeonMode.TOWER_MODE,       transform.Find("Reward/TowerInfo").gameObject);
+        dic_rewardUI.Add(noblesse.Define.DungeonMode.WAVE_MODE,        transform.Find("Reward/WaveInfo").gameObject);
+        dic_rewardUI.Add(noblesse.Define.DungeonMode.RAID_MODE,   transform.Find("Reward/GuildRaidInfo").gameObject);
+        dic_rewardUI.Add(noblesse.Define.DungeonMode.CHAOS_MODE,       transform.Find("Reward/ChaosInfo").gameObject);
+        dic_rewardUI.Add(noblesse.Define.DungeonMode.GUILD_BATTLE_MODE,    transform.Find("Reward/GuildPVPInfo").gameObject);
+        dic_rewardUI.Add(noblesse.Define.DungeonMode.POWER_WARFARE_MODE,transform.Find("Reward/PowerWarfareInfo").gameObject);
+        dic_rewardUI.Add(noblesse.Define.DungeonMode.EVENT_MODE,   transform.Find("Reward/StoryInfo").gameObject);
 
         if (Singleton<WorldData>.Instance.m_playerData.m_WorldBossData.m_DungeonType == NobDefine.WORLDBOSS_DUNGE0N_TYPE.WORLD_BOSS)
         {
-            dic_rewardUI.Add(noblesse.Define.DungeonMode.WORLDBOSS,    transform.Find("Reward/WorldBossInfo").gameObject);
+            dic_rewardUI.Add(noblesse.Define.DungeonMode.WORLD_BOSS_MODE,    transform.Find("Reward/WorldBossInfo").gameObject);
             transform.Find("Reward/WorldDungeonInfo").gameObject.SetActive(false);
         }
         else
         {
-            dic_rewardUI.Add(noblesse.Define.DungeonMode.WORLDBOSS,    transform.Find("Reward/WorldDungeonInfo").gameObject);
+            dic_rewardUI.Add(noblesse.Define.DungeonMode.WORLD_BOSS_MODE,    transform.Find("Reward/WorldDungeonInfo").gameObject);
             transform.Find("Reward/WorldBossInfo").gameObject.SetActive(false);
         }
 
@@ -200,48 +200,48 @@ public class UIDungeonResult : AnimationEventHandler
 
         switch(mode)
         {
-        case noblesse.Define.DungeonMode.DAILY:
+        case noblesse.Define.DungeonMode.DAILY_MODE:
             strReward = "UiText_145";
             strTime   = "UiText_153";
             break;
-        case noblesse.Define.DungeonMode.PVP:
+        case noblesse.Define.DungeonMode.PVP_MODE:
             strReward = "UiText_146";
             strTime = "UiText_147";
             iconIndex = 3;
             break;
-        case noblesse.Define.DungeonMode.SECRET:
+        case noblesse.Define.DungeonMode.SECRET_MODE:
             strReward = "UiText_148";
             strTime   = "UiText_153";
             iconIndex = 14;
             break;
-        case DungeonMode.STORY:
+        case DungeonMode.STORY_MODE:
             strReward = "UiText_149";
             strTime = "UiText_153";
             iconIndex = 2;
             break;
-        case DungeonMode.TOWER:
+        case DungeonMode.TOWER_MODE:
             strReward = "UiText_150";
             strTime = "UiText_153";
             break;
-        case DungeonMode.WAVE:
+        case DungeonMode.WAVE_MODE:
             strReward = "UiText_151";
             strTime = "UiText_153";
             break;
-        case DungeonMode.GUILDRAID:
+        case DungeonMode.RAID_MODE:
             strReward = "UiText_152";
             strTime   = "UiText_153";
             break;
-        case DungeonMode.CHAOS:
+        case DungeonMode.CHAOS_MODE:
             strReward = "UiText_146";
             strTime   = "UiText_5529";
             iconIndex = 3;
             break;
-        case DungeonMode.POWERWARFARE:
+        case DungeonMode.POWER_WARFARE_MODE:
             strReward = "UiText_5449";
             strTime = "UiText_153";
             iconIndex = 1;
             break;
-        case DungeonMode.WORLDBOSS:
+        case DungeonMode.WORLD_BOSS_MODE:
             if (Singleton<WorldData>.Instance.m_playerData.m_WorldBossData.m_DungeonType == NobDefine.WORLDBOSS_DUNGE0N_TYPE.WORLD_BOSS)
             {
                 strReward = "UiText_152";
@@ -258,7 +258,7 @@ public class UIDungeonResult : AnimationEventHandler
             strTime = "UiText_153";
             iconIndex = 3;
             break;
-        case DungeonMode.EVENT_MAP:
+        case DungeonMode.EVENT_MODE:
             strReward = "EventText_13";
             strTime   = "UiText_153";
             break;
@@ -302,7 +302,7 @@ public class UIDungeonResult : AnimationEventHandler
 
     private void SetResultButton(DungeonMode mode, bool isWin)
     {
-        if (mode.Equals(DungeonMode.PVP) && Singleton<WorldData>.Instance.m_playerData.m_StageData.IsFriendBattle)
+        if (mode.Equals(DungeonMode.PVP_MODE) && Singleton<WorldData>.Instance.m_playerData.m_StageData.IsFriendBattle)
         {
             m_mainButton.transform.localPosition    = new Vector3(0f, -310f, 0f);
             m_restartButton.gameObject.SetActive(false);
@@ -312,7 +312,7 @@ public class UIDungeonResult : AnimationEventHandler
             return;
         }
 
-        if (mode == DungeonMode.STORY || mode == DungeonMode.TOWER)
+        if (mode == DungeonMode.STORY_MODE || mode == DungeonMode.TOWER_MODE)
         {
             if (!isWin)
             {
@@ -336,7 +336,7 @@ public class UIDungeonResult : AnimationEventHandler
                 m_nextButton.gameObject.SetActive(true);
             }
         }
-        else if (mode == DungeonMode.SECRET || mode == DungeonMode.GUILDPVP || mode == DungeonMode.CHAOS || mode == DungeonMode.POWERWARFARE)
+        else if (mode == DungeonMode.SECRET_MODE || mode == DungeonMode.GUILD_BATTLE_MODE || mode == DungeonMode.CHAOS_MODE || mode == DungeonMode.POWER_WARFARE_MODE)
         {
             m_selectButton.transform.localPosition = new Vector3(450, -325, 0f);
             m_mainButton.transform.localPosition = new Vector3(290, -325, 0f);
@@ -346,7 +346,7 @@ public class UIDungeonResult : AnimationEventHandler
             m_selectButton.gameObject.SetActive(true);
             m_nextButton.gameObject.SetActive(false);
         }
-        else if(mode == DungeonMode.GUILDRAID)
+        else if(mode == DungeonMode.RAID_MODE)
         {
             m_restartButton.transform.localPosition = new Vector3(450, -325, 0f);
             m_mainButton.transform.localPosition = new Vector3(290, -325, 0f);
@@ -356,7 +356,7 @@ public class UIDungeonResult : AnimationEventHandler
             m_restartButton.gameObject.SetActive(true);
             m_nextButton.gameObject.SetActive(false);
         }
-        else if(mode == DungeonMode.WORLDBOSS)
+        else if(mode == DungeonMode.WORLD_BOSS_MODE)
         {
 			if (Singleton<WorldData>.Instance.m_playerData.m_WorldBossData.IsWorldBossMode())
             {
@@ -379,7 +379,7 @@ public class UIDungeonResult : AnimationEventHandler
                 m_nextButton.gameObject.SetActive(false);
             }
         }
-        else if (mode == DungeonMode.EVENT_MAP)
+        else if (mode == DungeonMode.EVENT_MODE)
         {
             m_restartButton.transform.localPosition = new Vector3(450, -325, 0f);
             m_mainButton.transform.localPosition = new Vector3(290, -325, 0f);
@@ -404,12 +404,12 @@ public class UIDungeonResult : AnimationEventHandler
 
     public void SetWaveInfo(int wave, float time, int maxScore, int score, int honorPoint)
     {
-        SetDungeonRewardUI(DungeonMode.WAVE, true);
+        SetDungeonRewardUI(DungeonMode.WAVE_MODE, true);
 
         NGUITools.SetActive(m_loseObj.gameObject, false);
-        dic_rewardUI[noblesse.Define.DungeonMode.WAVE].transform.Find("Wave").GetComponent<UILabel>().text= string.Format(LanguageManager.GetText("UiText_155"), wave);
-        Singleton<WorldData>.Instance.StartCoroutine(GameOverScoreView(false, dic_rewardUI[noblesse.Define.DungeonMode.WAVE].transform.Find("NowScore").GetComponent<UILabel>(), 0, score, 2f));
-        dic_rewardUI[noblesse.Define.DungeonMode.WAVE].transform.Find("BG_Honor/Label").GetComponent<UILabel>().text    = string.Format(LanguageManager.GetText("UiText_156"), honorPoint.NumToCommaStr());
+        dic_rewardUI[noblesse.Define.DungeonMode.WAVE_MODE].transform.Find("Wave").GetComponent<UILabel>().text= string.Format(LanguageManager.GetText("UiText_155"), wave);
+        Singleton<WorldData>.Instance.StartCoroutine(GameOverScoreView(false, dic_rewardUI[noblesse.Define.DungeonMode.WAVE_MODE].transform.Find("NowScore").GetComponent<UILabel>(), 0, score, 2f));
+        dic_rewardUI[noblesse.Define.DungeonMode.WAVE_MODE].transform.Find("BG_Honor/Label").GetComponent<UILabel>().text    = string.Format(LanguageManager.GetText("UiText_156"), honorPoint.NumToCommaStr());
         m_goldRewardLabel.text    = maxScore.IntToStrBySpecificCulture();
         m_playTimeLabel.text      = time.GetTimeStringMMSSCC();
     }
@@ -431,20 +431,20 @@ public class UIDungeonResult : AnimationEventHandler
 
     public void SetPvpInfo(bool isWin, int totalRank, int resultRp, int honorPoint)
     {
-        SetDungeonRewardUI(DungeonMode.PVP, isWin);
+        SetDungeonRewardUI(DungeonMode.PVP_MODE, isWin);
         
         NGUITools.SetActive(m_starObj.gameObject, false);
         UISprite spriteResult = m_rewardObj.transform.Find("Sprite").GetComponent<UISprite>();
         UISprite spriteRibbon = m_rewardObj.transform.Find("Sprite/Result").GetComponent<UISprite>();
-        UISprite pvpGradeMarkSprite = dic_rewardUI[noblesse.Define.DungeonMode.PVP].transform.Find("League/Mark").GetComponent<UISprite>();
-        UILabel pvpGradeLabel = dic_rewardUI[noblesse.Define.DungeonMode.PVP].transform.Find("League/Text").GetComponent<UILabel>();
-        UILabel extraScore = dic_rewardUI[noblesse.Define.DungeonMode.PVP].transform.Find("GetScore").GetComponent<UILabel>();
-        UILabel prevRankLabel = dic_rewardUI[noblesse.Define.DungeonMode.PVP].transform.Find("CurScore").GetComponent<UILabel>();
-        UILabel enemyNameLabel = dic_rewardUI[noblesse.Define.DungeonMode.PVP].transform.Find("EnemyName").GetComponent<UILabel>();
-        UILabel enemyScoreLabel = dic_rewardUI[noblesse.Define.DungeonMode.PVP].transform.Find("EnemyScore").GetComponent<UILabel>();
+        UISprite pvpGradeMarkSprite = dic_rewardUI[noblesse.Define.DungeonMode.PVP_MODE].transform.Find("League/Mark").GetComponent<UISprite>();
+        UILabel pvpGradeLabel = dic_rewardUI[noblesse.Define.DungeonMode.PVP_MODE].transform.Find("League/Text").GetComponent<UILabel>();
+        UILabel extraScore = dic_rewardUI[noblesse.Define.DungeonMode.PVP_MODE].transform.Find("GetScore").GetComponent<UILabel>();
+        UILabel prevRankLabel = dic_rewardUI[noblesse.Define.DungeonMode.PVP_MODE].transform.Find("CurScore").GetComponent<UILabel>();
+        UILabel enemyNameLabel = dic_rewardUI[noblesse.Define.DungeonMode.PVP_MODE].transform.Find("EnemyName").GetComponent<UILabel>();
+        UILabel enemyScoreLabel = dic_rewardUI[noblesse.Define.DungeonMode.PVP_MODE].transform.Find("EnemyScore").GetComponent<UILabel>();
         
         //명예의 결투장 초대받아서 갔을 경우 UI 비활성화
-        dic_rewardUI[noblesse.Define.DungeonMode.PVP].gameObject.SetActive(Singleton<WorldData>.Instance.m_playerData.m_StageData.IsFriendBattle ? false : true);
+        dic_rewardUI[noblesse.Define.DungeonMode.PVP_MODE].gameObject.SetActive(Singleton<WorldData>.Instance.m_playerData.m_StageData.IsFriendBattle ? false : true);
 
         spriteResult.spriteName = (isWin) ? "Dun_Result_Win"     : "Dun_Result_Lose";
         spriteRibbon.spriteName = (isWin) ? "Text_Result_Win"    : "Text_Result_Lose";
@@ -488,15 +488,15 @@ public class UIDungeonResult : AnimationEventHandler
 
     public void SetFierceBattleInfo(bool isWin, int winCount, int loseCount, int honorPoint, int blasonPoint, int rank, int score)
     {
-        SetDungeonRewardUI(DungeonMode.CHAOS, isWin);
+        SetDungeonRewardUI(DungeonMode.CHAOS_MODE, isWin);
 
         NGUITools.SetActive(m_starObj.gameObject, false);
         UISprite spriteResult = m_rewardObj.transform.Find("Sprite").GetComponent<UISprite>();
         UISprite spriteRibbon = m_rewardObj.transform.Find("Sprite/Result").GetComponent<UISprite>();
-        UILabel score_     = dic_rewardUI[noblesse.Define.DungeonMode.CHAOS].transform.Find("UpRank").GetComponent<UILabel>();
-        UILabel prevRankLabel = dic_rewardUI[noblesse.Define.DungeonMode.CHAOS].transform.Find("CurRank").GetComponent<UILabel>();
-        UILabel enemyNameLabel = dic_rewardUI[noblesse.Define.DungeonMode.CHAOS].transform.Find("EnemyName").GetComponent<UILabel>();
-        UILabel enemyScoreLabel = dic_rewardUI[noblesse.Define.DungeonMode.CHAOS].transform.Find("EnemyRank").GetComponent<UILabel>();
+        UILabel score_     = dic_rewardUI[noblesse.Define.DungeonMode.CHAOS_MODE].transform.Find("UpRank").GetComponent<UILabel>();
+        UILabel prevRankLabel = dic_rewardUI[noblesse.Define.DungeonMode.CHAOS_MODE].transform.Find("CurRank").GetComponent<UILabel>();
+        UILabel enemyNameLabel = dic_rewardUI[noblesse.Define.DungeonMode.CHAOS_MODE].transform.Find("EnemyName").GetComponent<UILabel>();
+        UILabel enemyScoreLabel = dic_rewardUI[noblesse.Define.DungeonMode.CHAOS_MODE].transform.Find("EnemyRank").GetComponent<UILabel>();
 
         
         spriteResult.spriteName = (isWin) ? "Dun_Result_Win" : "Dun_Result_Lose";
@@ -544,7 +544,7 @@ public class UIDungeonResult : AnimationEventHandler
     }
     public void SetTowerInfo(bool isWin, EndTowerDungeon.Ack endData, bool isPost)
     {
-        SetDungeonRewardUI(DungeonMode.TOWER, isWin);
+        SetDungeonRewardUI(DungeonMode.TOWER_MODE, isWin);
 
         NGUITools.SetActive(m_starObj.gameObject, false);
 
@@ -554,17 +554,17 @@ public class UIDungeonResult : AnimationEventHandler
         spriteResult.spriteName = (isWin) ? "Dun_Result_Win" : "Dun_Result_Lose";
         spriteRibbon.spriteName = (isWin) ? "Text_Result_Win" : "Text_Result_Lose";
         
-        m_goldRewardLabel.text = string.Format(LanguageManager.GetText("UiText_386"), Singleton<WorldData>.Instance.m_playerData.m_StageData.GetInfo(DungeonMode.TOWER).LastIdx - 4000);
+        m_goldRewardLabel.text = string.Format(LanguageManager.GetText("UiText_386"), Singleton<WorldData>.Instance.m_playerData.m_StageData.GetInfo(DungeonMode.TOWER_MODE).LastIdx - 4000);
         m_playTimeLabel.text = Util.GetTimeStringHHMMSS((int)DungeonManager.Instance.GetPlayTime());
 
         if (isWin)
         {
             string sTowerOpend = (isPost)?"UiText_164":"UiText_165";            
-            dic_rewardUI[noblesse.Define.DungeonMode.TOWER].transform.Find("Label").GetComponent<UILabel>().text = LanguageManager.GetText(sTowerOpend);            
+            dic_rewardUI[noblesse.Define.DungeonMode.TOWER_MODE].transform.Find("Label").GetComponent<UILabel>().text = LanguageManager.GetText(sTowerOpend);            
         }
         else
         {
-            dic_rewardUI[noblesse.Define.DungeonMode.TOWER].transform.Find("Label").GetComponent<UILabel>().text = string.Empty;
+            dic_rewardUI[noblesse.Define.DungeonMode.TOWER_MODE].transform.Find("Label").GetComponent<UILabel>().text = string.Empty;
         }
 
         if (isPost)
@@ -611,7 +611,7 @@ public class UIDungeonResult : AnimationEventHandler
 
     public void SetDailyInfo(bool isWin, EndDailyDungeon.Ack endData)
     {
-        SetDungeonRewardUI(DungeonMode.DAILY, isWin);
+        SetDungeonRewardUI(DungeonMode.DAILY_MODE, isWin);
 
         UISprite spriteResult = m_rewardObj.transform.Find("Sprite").GetComponent<UISprite>();
         UISprite spriteRibbon = m_rewardObj.transform.Find("Sprite/Result").GetComponent<UISprite>();
@@ -671,7 +671,7 @@ public class UIDungeonResult : AnimationEventHandler
 
 	public void SetEvnetInfo(bool isWin, EventStageEnd.Ack endData)
 	{
-		SetDungeonRewardUI(DungeonMode.EVENT_MAP, isWin);
+		SetDungeonRewardUI(DungeonMode.EVENT_MODE, isWin);
 		
 		UISprite spriteResult = m_rewardObj.transform.Find("Sprite").GetComponent<UISprite>();
 		UISprite spriteRibbon = m_rewardObj.transform.Find("Sprite/Result").GetComponent<UISprite>();
@@ -731,7 +731,7 @@ public class UIDungeonResult : AnimationEventHandler
 
     public void SetSecretInfo(bool isWin, EndSecretDungeon.Ack endData)
     {
-        SetDungeonRewardUI(DungeonMode.SECRET, isWin);
+        SetDungeonRewardUI(DungeonMode.SECRET_MODE, isWin);
 
         UISprite spriteResult = m_rewardObj.transform.Find("Sprite").GetComponent<UISprite>();
         UISprite spriteRibbon = m_rewardObj.transform.Find("Sprite/Result").GetComponent<UISprite>();
@@ -766,16 +766,16 @@ public class UIDungeonResult : AnimationEventHandler
     public void SetGuildRaidInfo(bool isWin, int totalDamage, long stackDamage, int guildCoin)
     {
         Singleton<WorldData>.Instance.m_playerData.m_StageData.m_isRaidPractice = false;
-        SetDungeonRewardUI(DungeonMode.GUILDRAID, isWin);
+        SetDungeonRewardUI(DungeonMode.RAID_MODE, isWin);
 
         NGUITools.SetActive(m_starObj.gameObject, false);
 
         UISprite spriteResult = m_rewardObj.transform.Find("Sprite").GetComponent<UISprite>();
         UISprite spriteRibbon = m_rewardObj.transform.Find("Sprite/Result").GetComponent<UISprite>();
-        UILabel totalDamageLabel = dic_rewardUI[noblesse.Define.DungeonMode.GUILDRAID].transform.Find("Damage").GetComponent<UILabel>();
-        UILabel totalGuildCoinLabel = dic_rewardUI[noblesse.Define.DungeonMode.GUILDRAID].transform.Find("BG_GuildCoin/Count").GetComponent<UILabel>();
+        UILabel totalDamageLabel = dic_rewardUI[noblesse.Define.DungeonMode.RAID_MODE].transform.Find("Damage").GetComponent<UILabel>();
+        UILabel totalGuildCoinLabel = dic_rewardUI[noblesse.Define.DungeonMode.RAID_MODE].transform.Find("BG_GuildCoin/Count").GetComponent<UILabel>();
 
-        dic_rewardUI[noblesse.Define.DungeonMode.GUILDRAID].gameObject.SetActive(true);
+        dic_rewardUI[noblesse.Define.DungeonMode.RAID_MODE].gameObject.SetActive(true);
 
         spriteResult.spriteName = (isWin) ? "Dun_Result_Win" : "Dun_Result_Lose";
         spriteRibbon.spriteName = (isWin) ? "Text_Result_Win" : "Text_Result_Lose";
@@ -791,7 +791,7 @@ public class UIDungeonResult : AnimationEventHandler
 
     public void SetGuildPVPInfo(bool isWin, string colectScore, int totalScore, int beforeHP, int curHP)
     {
-        DungeonMode currnetMode = DungeonMode.GUILDPVP;
+        DungeonMode currnetMode = DungeonMode.GUILD_BATTLE_MODE;
         SetDungeonRewardUI(currnetMode, isWin);
 
         UISprite spriteResult = m_rewardObj.transform.Find("Sprite").GetComponent<UISprite>();
@@ -841,7 +841,7 @@ public class UIDungeonResult : AnimationEventHandler
     public void SetPowerWarfareInfo(bool isWin, float buffRate, int winPoint, int getPoint, int areaIdx, int areaPoint, long totalPoint, int rewardIndex_ruby, ulong rewardCount_ruby, int rewardIndex_Blason, ulong rewardCount_Blason)
     {
 
-        DungeonMode currnetMode = DungeonMode.POWERWARFARE;
+        DungeonMode currnetMode = DungeonMode.POWER_WARFARE_MODE;
         SetDungeonRewardUI(currnetMode, isWin);
        
         Transform parentObj = dic_rewardUI[currnetMode].transform;
@@ -907,16 +907,16 @@ public class UIDungeonResult : AnimationEventHandler
 
     public void SetWorldBossInfo(bool isWin, ulong totalDamage, long stackDamage, int worldBossCoin, bool isErr = false)
     {
-        SetDungeonRewardUI(DungeonMode.WORLDBOSS, isWin);
+        SetDungeonRewardUI(DungeonMode.WORLD_BOSS_MODE, isWin);
 
         NGUITools.SetActive(m_starObj.gameObject, false);
 
         UISprite spriteResult = m_rewardObj.transform.Find("Sprite").GetComponent<UISprite>();
         UISprite spriteRibbon = m_rewardObj.transform.Find("Sprite/Result").GetComponent<UISprite>();
-        UILabel totalDamageLabel = dic_rewardUI[noblesse.Define.DungeonMode.WORLDBOSS].transform.Find("Damage").GetComponent<UILabel>();
-        UILabel totalWorldBossCoinLabel = dic_rewardUI[noblesse.Define.DungeonMode.WORLDBOSS].transform.Find("BG_WorldBossCoin/Count").GetComponent<UILabel>();
+        UILabel totalDamageLabel = dic_rewardUI[noblesse.Define.DungeonMode.WORLD_BOSS_MODE].transform.Find("Damage").GetComponent<UILabel>();
+        UILabel totalWorldBossCoinLabel = dic_rewardUI[noblesse.Define.DungeonMode.WORLD_BOSS_MODE].transform.Find("BG_WorldBossCoin/Count").GetComponent<UILabel>();
 
-        dic_rewardUI[DungeonMode.WORLDBOSS].gameObject.SetActive(true);
+        dic_rewardUI[DungeonMode.WORLD_BOSS_MODE].gameObject.SetActive(true);
 
         spriteResult.spriteName = (isWin) ? "Dun_Result_Win" : "Dun_Result_Lose";
         spriteRibbon.spriteName = (isWin) ? "Text_Result_Win" : "Text_Result_Lose";
@@ -937,7 +937,7 @@ public class UIDungeonResult : AnimationEventHandler
 
     public void SetWorldDungeonInfo(bool isWin, int rewardCount, bool isErr = false)
     {
-        DungeonMode currnetMode = DungeonMode.WORLDBOSS;
+        DungeonMode currnetMode = DungeonMode.WORLD_BOSS_MODE;
         SetDungeonRewardUI(currnetMode, isWin);
 
         Transform parentObj         = dic_rewardUI[currnetMode].transform;
@@ -974,7 +974,7 @@ public class UIDungeonResult : AnimationEventHandler
 
         // 영역 보상
         float awardArea = 0f;
-        if (worldBossData.m_DungeonType == NobDefine.WORLDBOSS_DUNGE0N_TYPE.WORLD_DUNGE0N_1_FIXED_DAMAGE)
+        if (worldBossData.m_DungeonType == NobDefine.WORLDBOSS_DUNGE0N_TYPE.WORLD_DUNGE0N_1_DEAD_CNT)
         {
             labelAwardArea.text         = LanguageManager.GetText("WorldBoss_18");
             awardArea                   = worldBossData.m_WorldBossRecordInfo.worldDungeonScore[0];
@@ -1004,8 +1004,8 @@ public class UIDungeonResult : AnimationEventHandler
         DungeonMode currentMode = Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode;
         SetDungeonRewardUI(currentMode, isWin);
         
-        bool isPvp = currentMode.Equals(DungeonMode.PVP);
-        bool isStory = currentMode.Equals(DungeonMode.STORY);
+        bool isPvp = currentMode.Equals(DungeonMode.PVP_MODE);
+        bool isStory = currentMode.Equals(DungeonMode.STORY_MODE);
         if(isStory)
         {
             NGUITools.SetActive(m_expObj.gameObject, isWin);
@@ -1088,7 +1088,7 @@ public class UIDungeonResult : AnimationEventHandler
 
         if (isWin)
         {
-            if (Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode.Equals(DungeonMode.STORY))
+            if (Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode.Equals(DungeonMode.STORY_MODE))
             {
                 // 아이템 등록
                 SetRewardList();
@@ -1235,8 +1235,8 @@ public class UIDungeonResult : AnimationEventHandler
         // 에픽 연출
         if (starCount >= 3)
         {
-            if (Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode.Equals(DungeonMode.STORY) || 
-                Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode.Equals(DungeonMode.TOWER))
+            if (Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode.Equals(DungeonMode.STORY_MODE) || 
+                Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode.Equals(DungeonMode.TOWER_MODE))
             {
                 m_starBackEffect.gameObject.SetActive(true);
             }
@@ -1265,42 +1265,42 @@ public class UIDungeonResult : AnimationEventHandler
         switch (Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode)
         {
         // 스토리
-        case DungeonMode.STORY:
+        case DungeonMode.STORY_MODE:
             CheckReviewPopup();
 
             DungeonManager.Instance.UIManager.GoToMain(LOBBY_RESERVATION_UI_TYPE.DUNGEON_STORY_STAGE);
             break;
-        case DungeonMode.TOWER:
+        case DungeonMode.TOWER_MODE:
             DungeonManager.Instance.UIManager.GoToMain(LOBBY_RESERVATION_UI_TYPE.DUNGEON_TOWER_STAGE);
             break;
-        case DungeonMode.SECRET:
+        case DungeonMode.SECRET_MODE:
             DungeonManager.Instance.UIManager.GoToMain(LOBBY_RESERVATION_UI_TYPE.DUNGEON_SECRET_STAGE);
             break;
-        case DungeonMode.PVP:
+        case DungeonMode.PVP_MODE:
             DungeonManager.Instance.UIManager.GoToMain(LOBBY_RESERVATION_UI_TYPE.DUNGEON_PVP_STAGE);
             break;
-        case DungeonMode.DAILY:
+        case DungeonMode.DAILY_MODE:
             DungeonManager.Instance.UIManager.GoToMain(LOBBY_RESERVATION_UI_TYPE.DUNGEON_DAILY_STAGE);
             break;
-		case DungeonMode.EVENT_MAP:
+		case DungeonMode.EVENT_MODE:
 			DungeonManager.Instance.UIManager.GoToMain(LOBBY_RESERVATION_UI_TYPE.DUNGEON_EVENTMAP);
 			break;
-        case DungeonMode.WAVE:
+        case DungeonMode.WAVE_MODE:
             DungeonManager.Instance.UIManager.GoToMain(LOBBY_RESERVATION_UI_TYPE.DUNGEON_WAVE_STAGE);
             break;
-        case DungeonMode.GUILDRAID:
+        case DungeonMode.RAID_MODE:
             DungeonManager.Instance.UIManager.GoToMain(LOBBY_RESERVATION_UI_TYPE.DUNGEON_GUILDRAID_STAGE);
             break;
-        case DungeonMode.CHAOS:
+        case DungeonMode.CHAOS_MODE:
             DungeonManager.Instance.UIManager.GoToMain(LOBBY_RESERVATION_UI_TYPE.DUNGEON_CHAOS_STAGE);
             break;
-        case DungeonMode.GUILDPVP:
+        case DungeonMode.GUILD_BATTLE_MODE:
             DungeonManager.Instance.UIManager.GoToMain(LOBBY_RESERVATION_UI_TYPE.DUNGEON_GUILD_BATTLE_STAGE);
             break;
-        case DungeonMode.POWERWARFARE:
+        case DungeonMode.POWER_WARFARE_MODE:
             DungeonManager.Instance.UIManager.GoToMain(LOBBY_RESERVATION_UI_TYPE.DUNGEON_POWER_WARFARE);
             break;
-        case DungeonMode.WORLDBOSS:
+        case DungeonMode.WORLD_BOSS_MODE:
             DungeonManager.Instance.UIManager.GoToMain(LOBBY_RESERVATION_UI_TYPE.DUNGEON_WORLDBOSS_MAP);
             break;
         default:
@@ -1311,7 +1311,7 @@ public class UIDungeonResult : AnimationEventHandler
 
     private void CheckReviewPopup()
     {
-        if (!Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode.Equals(DungeonMode.STORY))
+        if (!Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode.Equals(DungeonMode.STORY_MODE))
             return;
 
         if (DungeonManager.Instance.MapManager.GetMapInfo().tableIndex < 40)
@@ -1332,7 +1332,7 @@ public class UIDungeonResult : AnimationEventHandler
 
     private void OnClickNext()
     {
-        if ( DungeonManager.Instance.Mode.Equals(DungeonMode.STORY) || DungeonManager.Instance.Mode.Equals(DungeonMode.TOWER) )
+        if ( DungeonManager.Instance.Mode.Equals(DungeonMode.STORY_MODE) || DungeonManager.Instance.Mode.Equals(DungeonMode.TOWER_MODE) )
         {
             int idx    = DungeonManager.Instance.MapManager.GetMapInfo().nextIndex;
             if (idx <= 0)
@@ -1362,12 +1362,12 @@ public class UIDungeonResult : AnimationEventHandler
     {
         bool isGotoStage = true;
 
-        if (mode.Equals(DungeonMode.PVP) && Singleton<WorldData>.Instance.m_playerData.m_StageData.IsFriendBattle)
+        if (mode.Equals(DungeonMode.PVP_MODE) && Singleton<WorldData>.Instance.m_playerData.m_StageData.IsFriendBattle)
         {
             OnClickFriendBattleMain();
             isGotoStage = false;
         }
-        else if(mode.Equals(noblesse.Define.DungeonMode.STORY))
+        else if(mode.Equals(noblesse.Define.DungeonMode.STORY_MODE))
         {
             if (null != m_statisticsWindow && m_statisticsWindow.gameObject.activeSelf)
             {

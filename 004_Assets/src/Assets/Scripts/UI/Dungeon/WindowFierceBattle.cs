@@ -261,7 +261,7 @@ public class WindowFierceBattle : WindowBase
     //팀편성을 하지 않았다는 메시지 처리
     public void ProcessTeamSettingNotice()
     {        
-        CommonMsgBox.ShowMsgBox(ButtonType.TWOBUTTON, LanguageManager.GetText("UiText_5578"), ImageIconType.DEFENCE_DECK, this.gameObject, "OnClickTeamSetting", this.gameObject, "OnClickTeamSettingCancel");        
+        CommonMsgBox.ShowMsgBox(ButtonType.TWOBUTTON, LanguageManager.GetText("UiText_5578"), 26, this.gameObject, "OnClickTeamSetting", this.gameObject, "OnClickTeamSettingCancel");        
     }
 
     //팀편성으로 진행

@@ -80,7 +80,7 @@ public class UIPvpStart : MonoBehaviour
 
         m_hideSprite.gameObject.SetActive(false);
 
-        if ( mode.Equals(Define.DungeonMode.CHALLENGE_FIERCE) )
+        if ( mode.Equals(Define.DungeonMode.CHAOS_MODE) )
         {
             myDeck = myData.GetDeck(NobDefine.DECK_NUM.DECK_FIERCEBATTLE_1);
             enemyDeck = enemyData.GetDeck(NobDefine.DECK_NUM.DECK_FIERCEBATTLE_1);

@@ -155,7 +155,7 @@ public class FriendVisit : WindowBase
         noblesse.Req req = new noblesse.Req();
         req.protocol = Protocol.name.FRIEND_COMMAND;
         req.friend_command = new noblesse.Packet.FriendCommand.Req();
-        req.friend_command.command = noblesse.Define.FriendCommand.FRIEND_REQUEST;
+        req.friend_command.command = noblesse.Define.FriendCommand.FRIEND_COMMAND_REQUEST;
         req.friend_command.target_uid = m_visitUserDataIndex;
 
         NetWork.NetworkManager.Instance.Send(req,
@@ -241,11 +241,11 @@ public class FriendVisit : WindowBase
         Singleton<WorldData>.Instance.m_enemyData.SetPlayerPvpData(friendInfo, resData);
         Singleton<WorldData>.Instance.m_enemyData.SetDeckNum(NobDefine.DECK_NUM.DECK_MAIN);
         StageData stageData = Singleton<WorldData>.Instance.m_playerData.m_StageData;
-        stageData.CurMode = DungeonMode.FRIENDSHIP;
-        stageData.SetLastInfo(DungeonMode.FRIENDSHIP, 2001);
-        stageData.SetRecentInfo(DungeonMode.FRIENDSHIP, 2001);
+        stageData.CurMode = DungeonMode.PVP_MODE;
+        stageData.SetLastInfo(DungeonMode.PVP_MODE, 2001);
+        stageData.SetRecentInfo(DungeonMode.PVP_MODE, 2001);
         stageData.IsFriendBattle = true;
-        string sceneName = stageData.GetInfo(DungeonMode.FRIENDSHIP).LastInfo.sceneName;
+        string sceneName = stageData.GetInfo(DungeonMode.PVP_MODE).LastInfo.sceneName;
         Singleton<WorldData>.Instance.StartCoroutine(Singleton<WorldData>.Instance.LoadScene(sceneName));
         
     }

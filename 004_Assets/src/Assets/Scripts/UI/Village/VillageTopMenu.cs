@@ -172,7 +172,7 @@ public class VillageTopMenu : MonoBehaviour
 
 	public void SetTitleLabel( NobDefine.UI_Type type, string str )
 	{
-		if( true == (type == NobDefine.UI_Type.Lobby) )
+		if( true == (type == NobDefine.UI_Type.None) )
 		{
 			m_profile.gameObject.SetActive(true);
 			m_Title.SetActive(false);
@@ -185,10 +185,10 @@ public class VillageTopMenu : MonoBehaviour
 			{
 				if( type == NobDefine.UI_Type.StageInfo )
 				{
-					if( Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode != noblesse.Define.DungeonMode.DUNGEON_NEW_SECRET &&
-						Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode != noblesse.Define.DungeonMode.DUNGEON_SECRET &&
-						Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode != noblesse.Define.DungeonMode.DUNGEON_RAID &&
-						Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode != noblesse.Define.DungeonMode.DUNGEON_CHAOS )
+					if( Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode != noblesse.Define.DungeonMode.SECRET_MODE &&
+						Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode != noblesse.Define.DungeonMode.SECRET_MODE &&
+						Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode != noblesse.Define.DungeonMode.RAID_MODE &&
+						Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode != noblesse.Define.DungeonMode.CHAOS_MODE )
 					{
 						m_lbTitle.text = str;
 					}

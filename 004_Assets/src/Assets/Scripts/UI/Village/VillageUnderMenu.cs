@@ -77,10 +77,10 @@ public class VillageUnderMenu : MonoBehaviour
 			m_lbChallengeState.text = LanguageManager.GetText("UiText_805");
 		}
 		
-		NobTableData.MapInfoData mapInfo = Singleton<WorldData>.Instance.m_tableLoader.GetMapInfoData(Singleton<WorldData>.Instance.m_playerData.m_StageData.GetInfo(noblesse.Define.DungeonMode.DUNGEON_STORY_HERO).LastIdx + 1);
+		NobTableData.MapInfoData mapInfo = Singleton<WorldData>.Instance.m_tableLoader.GetMapInfoData(Singleton<WorldData>.Instance.m_playerData.m_StageData.GetInfo(noblesse.Define.DungeonMode.STORY_MODE).LastIdx + 1);
 		if( null == mapInfo )
 		{
-			mapInfo = Singleton<WorldData>.Instance.m_tableLoader.GetMapInfoData(Singleton<WorldData>.Instance.m_playerData.m_StageData.GetInfo(noblesse.Define.DungeonMode.DUNGEON_STORY_HERO).LastIdx);
+			mapInfo = Singleton<WorldData>.Instance.m_tableLoader.GetMapInfoData(Singleton<WorldData>.Instance.m_playerData.m_StageData.GetInfo(noblesse.Define.DungeonMode.STORY_MODE).LastIdx);
 			m_lbStoryState.text = Util.CombineString(string.Format(LanguageManager.GetText("UiText_806"), mapInfo.groupIndex, mapInfo.stageIndex) );
 		}
 		else
@@ -141,7 +141,7 @@ public class VillageUnderMenu : MonoBehaviour
 				AdventureInfo info = AdventureInfo.Convert(res.adventure_info.adventure_data[i]);
 				Singleton<WorldData>.Instance.m_rankData.AddAdventure(info);
 
-				if( info.adventure_flag != AdventureInfo.STATE.Clear )
+				if( info.adventure_flag != AdventureInfo.STATE.Enable )
 				{
 					for( int j = 0; j < info.character_list.Count; ++j )
 					{

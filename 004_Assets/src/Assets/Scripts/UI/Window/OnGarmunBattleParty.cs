@@ -84,7 +84,7 @@ public class OnGarmunBattleParty : WindowBase
 			gameObject.transform.localScale = m_transform.Find("DeckInfo/deckPanel/default_" + i).transform.localScale;
 			string slotPath = global::Util.CombineString("DeckInfo/deckPanel/slot_deck", i.ToString());
 			SlotData slotData = m_transform.Find(slotPath).GetComponent<SlotData>();
-			slotData.Init(isShowLv: true, base.gameObject, "OnClickSlot");
+			slotData.Init(true, base.gameObject, "OnClickSlot");
 			m_slotList.Add(slotData);
 		}
 	}
@@ -99,14 +99,14 @@ public class OnGarmunBattleParty : WindowBase
 		}
 		else
 		{
-			m_charScrollView.UpdateMyCharSlotData(base.gameObject, "OnClickCharSlot", "OnPressCharSlot", isShowLeaderMark: false, isResetScroll: true);
+			m_charScrollView.UpdateMyCharSlotData(base.gameObject, "OnClickCharSlot", "OnPressCharSlot", false, true);
 		}
 		m_charScrollView.CharacterSlotCheckOFF();
 		m_charData = null;
 		if (null == OnGarmunBattlePlay.instance)
 		{
-			m_toggle_1.Set(b: true);
-			m_toggle_2.Set(b: false);
+			m_toggle_1.Set(true);
+			m_toggle_2.Set(false);
 			UpdateDeckInfo(NobDefine.DECK_NUM.GARMUN_DECK_1);
 		}
 		else
@@ -117,14 +117,14 @@ public class OnGarmunBattleParty : WindowBase
 			}
 			if (OnGarmunBattlePlay.instance.deckNum == NobDefine.DECK_NUM.GARMUN_DECK_1)
 			{
-				m_toggle_1.Set(b: true);
-				m_toggle_2.Set(b: false);
+				m_toggle_1.Set(true);
+				m_toggle_2.Set(false);
 				UpdateDeckInfo(OnGarmunBattlePlay.instance.deckNum);
 			}
 			else if (OnGarmunBattlePlay.instance.deckNum == NobDefine.DECK_NUM.GARMUN_DECK_2)
 			{
-				m_toggle_1.Set(b: false);
-				m_toggle_2.Set(b: true);
+				m_toggle_1.Set(false);
+				m_toggle_2.Set(true);
 				UpdateDeckInfo(OnGarmunBattlePlay.instance.deckNum);
 			}
 			else
@@ -164,7 +164,7 @@ public class OnGarmunBattleParty : WindowBase
 				if (!item.Value.Equals(0))
 				{
 					deck.DeckLeader = item.Value;
-					StartDeckLeader(TeamSettingType.CHAR_MODIFY, deckNum, item.Key, isUpdate: true);
+					StartDeckLeader(TeamSettingType.TEAM_SETTING_TYPE_LEADER_SELECT, deckNum, item.Key, isUpdate: true);
 					break;
 				}
 			}
@@ -174,11 +174,11 @@ public class OnGarmunBattleParty : WindowBase
 			int deckCharacter = Singleton<WorldData>.Instance.m_playerData.GetDeckCharacter(deckNum, (NobDefine.DECK_POS)(i + 1));
 			if (deckCharacter == 0)
 			{
-				m_slotList[i].SetCharData();
+				m_slotList[i].SetCharData(null);
 				continue;
 			}
 			CharData charData = Singleton<WorldData>.Instance.m_playerData.GetCharByDataIndex(deckCharacter);
-			System.Collections.Generic.Dictionary<NobDefine.CHAR_STAT_TYPE, float> baseStat = charData.GetBaseStat(applyBondus: false);
+			System.Collections.Generic.Dictionary<NobDefine.CHAR_STAT_TYPE, float> baseStat = charData.GetBaseStat(false);
 			System.Collections.Generic.Dictionary<NobDefine.CHAR_STAT_TYPE, float> addStat = charData.GetAddStat(baseStat);
 			bool isLeader = deck.DeckLeader.Equals(deckCharacter);
 			if (charData.tableData != null)
@@ -222,7 +222,7 @@ public class OnGarmunBattleParty : WindowBase
 				}
 				else
 				{
-					m_charScrollView.SetSlotClick(charData.dbIndex, isReset: true, isSelect: false);
+					m_charScrollView.SetSlotClick(charData.dbIndex, true, false);
 				}
 			}
 		}
@@ -237,7 +237,7 @@ public class OnGarmunBattleParty : WindowBase
 				}
 				else
 				{
-					m_charScrollView.SetSlotClick(charData2.dbIndex, isReset: true, isSelect: false);
+					m_charScrollView.SetSlotClick(charData2.dbIndex, true, false);
 				}
 			}
 		}
@@ -252,9 +252,9 @@ public class OnGarmunBattleParty : WindowBase
 		gameObject.transform.localScale = Vector3.one;
 		m_charScrollView = gameObject.GetComponent<SetCharScrollView>();
 		m_charScrollView.m_FilterNum = 0;
-		m_charScrollView.Init(4, allDisplay: false);
+		m_charScrollView.Init(4, false);
 		m_charScrollView.SetEmptyMessage(string.Empty);
-		m_charScrollView.UpdateMyCharSlotData(base.gameObject, "OnClickCharSlot", "OnPressCharSlot", isShowLeaderMark: false, isResetScroll: true);
+		m_charScrollView.UpdateMyCharSlotData(base.gameObject, "OnClickCharSlot", "OnPressCharSlot", false, true);
 	}
 
 	private void OnClickSlot(GameObject obj)
@@ -269,7 +269,7 @@ public class OnGarmunBattleParty : WindowBase
 			}
 			else
 			{
-				StartDeckLeader(TeamSettingType.CHAR_MODIFY, curDeckNum, Singleton<WorldData>.Instance.m_playerData.IsInDeckPos(curDeckNum, dBIndex), isUpdate: true);
+				StartDeckLeader(TeamSettingType.TEAM_SETTING_TYPE_LEADER_SELECT, curDeckNum, Singleton<WorldData>.Instance.m_playerData.IsInDeckPos(curDeckNum, dBIndex), isUpdate: true);
 				SetRegisterActive(b: false);
 			}
 		}
@@ -284,7 +284,7 @@ public class OnGarmunBattleParty : WindowBase
 				}
 				else
 				{
-					StartDeckSetting(TeamSettingType.CHAR_UI, curDeckNum, obj.GetComponent<SetDeckPosition>().m_deckPosition, m_charData.dbIndex);
+					StartDeckSetting(TeamSettingType.TEAM_SETTING_TYPE_ADD, curDeckNum, obj.GetComponent<SetDeckPosition>().m_deckPosition, m_charData.dbIndex);
 				}
 			}
 			else if (null != obj.GetComponent<SetDeckPosition>())
@@ -303,7 +303,7 @@ public class OnGarmunBattleParty : WindowBase
 				}
 				else
 				{
-					StartDeckSetting(TeamSettingType.CHAR_UI, curDeckNum, obj.GetComponent<SetDeckPosition>().m_deckPosition, m_charData.dbIndex);
+					StartDeckSetting(TeamSettingType.TEAM_SETTING_TYPE_ADD, curDeckNum, obj.GetComponent<SetDeckPosition>().m_deckPosition, m_charData.dbIndex);
 				}
 			}
 		}
@@ -383,7 +383,7 @@ public class OnGarmunBattleParty : WindowBase
 		NobDefine.DECK_POS deckPos = playerData.IsInDeckPos(deckNum, dataIndex);
 		if ((int)deckPos != 0)
 		{
-			StartDeckSetting(TeamSettingType.CHAR_REGIST, deckNum, deckPos, dataIndex);
+			StartDeckSetting(TeamSettingType.TEAM_SETTING_TYPE_DEL, deckNum, deckPos, dataIndex);
 		}
 	}
 
@@ -396,7 +396,7 @@ public class OnGarmunBattleParty : WindowBase
 		req.team_setting.team_idx = (int)deckNum;
 		req.team_setting.target_slot = (int)posNum;
 		req.team_setting.hero_uid = uid;
-		if (type == TeamSettingType.CHAR_UI)
+		if (type == TeamSettingType.TEAM_SETTING_TYPE_ADD)
 		{
 			if (m_registerDeckIndex != 0)
 			{
@@ -412,7 +412,7 @@ public class OnGarmunBattleParty : WindowBase
 			Singleton<SoundManager>.Instance.PlayUISound("ui_charequip");
 			Singleton<NetworkManager>.Instance.Send(req, OnDeckAdd, OnDeckAdd, true);
 		}
-		else if (type == TeamSettingType.CHAR_REGIST)
+		else if (type == TeamSettingType.TEAM_SETTING_TYPE_DEL)
 		{
 			Singleton<WorldData>.Instance.m_playerData.SetDeckEmpty(deckNum, posNum, false);
 			OnBackUp(deckNum, posNum, NobDefine.DECK_POS.NONE, uid);
@@ -436,11 +436,11 @@ public class OnGarmunBattleParty : WindowBase
 		{
 			if ((int)Singleton<WorldData>.Instance.m_playerData.GetSendDeckPos() != 0)
 			{
-				StartDeckLeader(TeamSettingType.CHAR_MODIFY, curDeckNum, Singleton<WorldData>.Instance.m_playerData.GetSendDeckPos());
+				StartDeckLeader(TeamSettingType.TEAM_SETTING_TYPE_LEADER_SELECT, curDeckNum, Singleton<WorldData>.Instance.m_playerData.GetSendDeckPos());
 			}
 			if (m_registerDeckIndex != 0 && Singleton<WorldData>.Instance.m_playerData.IsInDeckLeader(curDeckNum, m_registerDeckIndex))
 			{
-				StartDeckLeader(TeamSettingType.CHAR_MODIFY, curDeckNum, Singleton<WorldData>.Instance.m_playerData.IsInDeckPos(curDeckNum, m_registerDeckIndex));
+				StartDeckLeader(TeamSettingType.TEAM_SETTING_TYPE_LEADER_SELECT, curDeckNum, Singleton<WorldData>.Instance.m_playerData.IsInDeckPos(curDeckNum, m_registerDeckIndex));
 			}
 			SetRegisterActive(b: false);
 			m_registerDeckIndex = 0;
@@ -475,7 +475,7 @@ public class OnGarmunBattleParty : WindowBase
 			Singleton<WorldData>.Instance.m_playerData.SetDeckEmpty(deckNum, deckPos, false);
 			if ((int)Singleton<WorldData>.Instance.m_playerData.GetSendDeckPos() != 0)
 			{
-				StartDeckLeader(TeamSettingType.CHAR_MODIFY, curDeckNum, Singleton<WorldData>.Instance.m_playerData.GetSendDeckPos());
+				StartDeckLeader(TeamSettingType.TEAM_SETTING_TYPE_LEADER_SELECT, curDeckNum, Singleton<WorldData>.Instance.m_playerData.GetSendDeckPos());
 			}
 			UpdateDeckInfo(curDeckNum);
 		}
@@ -524,7 +524,7 @@ public class OnGarmunBattleParty : WindowBase
 			{
 				m_slotList[i].GetCharLeaderImage().SetActive(value: false);
 			}
-			StartDeckLeader(TeamSettingType.CHAR_MODIFY, curDeckNum, sendDeckPos);
+			StartDeckLeader(TeamSettingType.TEAM_SETTING_TYPE_LEADER_SELECT, curDeckNum, sendDeckPos);
 		}
 	}
 
@@ -556,7 +556,7 @@ public class OnGarmunBattleParty : WindowBase
 
 	public void UpdateCharSlot(bool IsScrollReset)
 	{
-		m_charScrollView.UpdateMyCharSlotData(base.gameObject, "OnClickCharSlot", "OnPressCharSlot", isShowLeaderMark: false, IsScrollReset);
+		m_charScrollView.UpdateMyCharSlotData(base.gameObject, "OnClickCharSlot", "OnPressCharSlot", false, IsScrollReset);
 	}
 
 	private void OnDarkClose()

@@ -216,7 +216,7 @@ public class WindowFriendList : WindowBase
 			if(!LobbyUIManager.Instance.IsRefreshFriend) {
                 if (recommendList.Count <= 0)
                 {
-				    GetData(GetFriendType.RECOMMEND);
+				    GetData(GetFriendType.GET_FRIEND_TYPE_RECOMMAND);
                 }
                 else
                 {
@@ -303,7 +303,7 @@ public class WindowFriendList : WindowBase
 						LobbyUIManager.Instance.m_lobbyPopupBox.Open(NobDefine.LOBBY_POPUP_TYPE.Friend_Delete, false,
 					                                             this.gameObject, "FriendCommand", string.Empty, string.Empty, null, "Close");
 						this.curCommand = new FriendCommandPack();
-						curCommand.command = noblesse.Define.FriendCommand.DEL;
+						curCommand.command = noblesse.Define.FriendCommand.FRIEND_COMMAND_DEL;
 						curCommand.info = info;
 						return;
 					}
@@ -317,7 +317,7 @@ public class WindowFriendList : WindowBase
 						LobbyUIManager.Instance.m_lobbyPopupBox.Open(NobDefine.LOBBY_POPUP_TYPE.Friend_Accept, false,
 					                                             this.gameObject, "FriendCommand", string.Empty, string.Empty, null, "Close");
 						this.curCommand = new FriendCommandPack();
-						curCommand.command = noblesse.Define.FriendCommand.ACCEPT;
+						curCommand.command = noblesse.Define.FriendCommand.FRIEND_COMMAND_ADD;
 						curCommand.info = info;
 						return;
 					case 2:
@@ -328,7 +328,7 @@ public class WindowFriendList : WindowBase
 						LobbyUIManager.Instance.m_lobbyPopupBox.Open(NobDefine.LOBBY_POPUP_TYPE.Friend_Reject, false,
 					                                             this.gameObject, "FriendCommand", string.Empty, string.Empty, null, "Close");
 						this.curCommand = new FriendCommandPack();
-						curCommand.command = noblesse.Define.FriendCommand.REJECT;
+						curCommand.command = noblesse.Define.FriendCommand.FRIEND_COMMAND_WAIT_DEL;
 						curCommand.info = info;
 						return;
 					}
@@ -339,7 +339,7 @@ public class WindowFriendList : WindowBase
 					switch (btnIdx) {
 					case 1:
 						this.curCommand = new FriendCommandPack();
-						curCommand.command = noblesse.Define.FriendCommand.CANCEL;
+						curCommand.command = noblesse.Define.FriendCommand.FRIEND_COMMAND_SEND_DEL;
 						curCommand.info = info;
 						
 						FriendCommand ();
@@ -358,7 +358,7 @@ public class WindowFriendList : WindowBase
 						LobbyUIManager.Instance.m_lobbyPopupBox.Open(NobDefine.LOBBY_POPUP_TYPE.Friend_Request, false,
 					                                             this.gameObject, "FriendCommand", string.Empty, string.Empty, null, "Close");
 						this.curCommand = new FriendCommandPack();
-						curCommand.command = noblesse.Define.FriendCommand.REQ;
+						curCommand.command = noblesse.Define.FriendCommand.FRIEND_COMMAND_REQUEST;
 						curCommand.info = info;
 						return;
 					case 2:
@@ -474,7 +474,7 @@ public class WindowFriendList : WindowBase
 		Req req = new Req ();
 		req.protocol = Protocol.name.GET_FRIEND_LIST;
 		req.get_friend_list = new noblesse.Packet.GetFriendList.Req ();
-		req.get_friend_list.type = GetFriendType.FRIEND_LIST;
+		req.get_friend_list.type = GetFriendType.GET_FRIEND_TYPE_NONE;
 		Singleton<NetWork.NetworkManager>.Instance.Send(req, OnRecivedMyFriendData);
     }
 
@@ -512,7 +512,7 @@ public class WindowFriendList : WindowBase
 
     void OnRecivedData(Ack res)
     {   
-		if ( res.get_friend_list.type == GetFriendType.RECOMMEND ) {
+		if ( res.get_friend_list.type == GetFriendType.GET_FRIEND_TYPE_RECOMMAND ) {
 			this.recommendList = res.get_friend_list.friend_list;
             if (!recommendList.Count.Equals(0))
             {
@@ -534,8 +534,8 @@ public class WindowFriendList : WindowBase
 	void FriendCommand () {
 		LobbyUIManager.Instance.m_lobbyPopupBox.Close ();
 
-		if ((curCommand.command == noblesse.Define.FriendCommand.ACCEPT
-		    || curCommand.command == noblesse.Define.FriendCommand.REQ) ) {
+		if ((curCommand.command == noblesse.Define.FriendCommand.FRIEND_COMMAND_ADD
+		    || curCommand.command == noblesse.Define.FriendCommand.FRIEND_COMMAND_REQUEST) ) {
 			if (Singleton<WorldData>.Instance.m_playerData.m_FriendData.GetMyFriendList().Count >= NobDefine.Constant.MAX_FRIEND_COUNT) {
 				CommonMsgBox.ShowToastMessage (LanguageManager.GetText ("UiText_941"));
 				return;
@@ -561,15 +561,15 @@ public class WindowFriendList : WindowBase
 			Singleton<WorldData>.Instance.m_playerData.CheckUpdate.friend_update = true;
 			FriendInfo resInfo = curCommand.info;
 			switch( curCommand.command ) {
-			case noblesse.Define.FriendCommand.ACCEPT:
+			case noblesse.Define.FriendCommand.FRIEND_COMMAND_ADD:
 				resInfo.state = 1;
 				Singleton<WorldData>.Instance.m_playerData.m_FriendData.Add( resInfo );
 				LobbyUIManager.Instance.underMenu.SetNewIconActive (NobDefine.LobbyNewIconType.Lobby_Friend, (Singleton<WorldData>.Instance.m_playerData.m_FriendData.GetWaitFriendListCount()>0));
 				break;
-			case noblesse.Define.FriendCommand.DEL:
+			case noblesse.Define.FriendCommand.FRIEND_COMMAND_DEL:
 				Singleton<WorldData>.Instance.m_playerData.m_FriendData.Del (resInfo);
 				break;
-			case noblesse.Define.FriendCommand.REQ:
+			case noblesse.Define.FriendCommand.FRIEND_COMMAND_REQUEST:
 				if(curFriendList.Count>1){
 					List<FriendInfo> list = new List<FriendInfo>();
 					for(int i=0;i<curFriendList.Count;i++){
@@ -582,9 +582,9 @@ public class WindowFriendList : WindowBase
 					return;
 				}
 				break;
-			case noblesse.Define.FriendCommand.CANCEL:
+			case noblesse.Define.FriendCommand.FRIEND_COMMAND_SEND_DEL:
 				break;
-			case noblesse.Define.FriendCommand.REJECT:
+			case noblesse.Define.FriendCommand.FRIEND_COMMAND_WAIT_DEL:
 				Singleton<WorldData>.Instance.m_playerData.m_FriendData.Del (resInfo);
 				LobbyUIManager.Instance.underMenu.SetNewIconActive (NobDefine.LobbyNewIconType.Lobby_Friend, (Singleton<WorldData>.Instance.m_playerData.m_FriendData.GetWaitFriendListCount()>0));
 				break;

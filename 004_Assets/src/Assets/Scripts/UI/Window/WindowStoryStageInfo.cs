@@ -139,7 +139,7 @@ public class WindowStoryStageInfo : WindowBase
         PlayerData playerData = worldData.m_playerData;
 
         // 마지막 클리어 한 Stage정보 가져옴
-        NobTableData.MapInfoData latestStoryStageInfo  = playerData.m_StageData.GetInfo(DungeonMode.Story).LastInfo;
+        NobTableData.MapInfoData latestStoryStageInfo  = playerData.m_StageData.GetInfo(DungeonMode.STORY_MODE).LastInfo;
         int maxStageIndex = latestStoryStageInfo == null ? 0 : latestStoryStageInfo.tableIndex;
         int maxActIndex = latestStoryStageInfo == null ? 0 : latestStoryStageInfo.groupIndex;
         
@@ -154,7 +154,7 @@ public class WindowStoryStageInfo : WindowBase
         //스테이지명 초기화
         m_lbStage.text = string.Empty;
 
-        List<NobTableData.MapInfoData> mapList = worldData.m_tableLoader.GetMapInfoList(DungeonMode.Story, curAct);
+        List<NobTableData.MapInfoData> mapList = worldData.m_tableLoader.GetMapInfoList(DungeonMode.STORY_MODE, curAct);
 
         ClearStageList cleardata = getData();
 
@@ -289,7 +289,7 @@ public class WindowStoryStageInfo : WindowBase
         if (obj == m_btnPrev.gameObject) index -= 1;
         else index += 1;
 
-        if (index < 0 || Singleton<WorldData>.Instance.m_tableLoader.GetMapInfoList(DungeonMode.Story, index).Count.Equals(0))
+        if (index < 0 || Singleton<WorldData>.Instance.m_tableLoader.GetMapInfoList(DungeonMode.STORY_MODE, index).Count.Equals(0))
         {
             return;
         }
@@ -338,7 +338,7 @@ public class WindowStoryStageInfo : WindowBase
 
         if (mapInfo != null)
         {
-            Singleton<WorldData>.Instance.m_playerData.m_StageData.SetRecentInfo(DungeonMode.Story, mapInfo.tableIndex);
+            Singleton<WorldData>.Instance.m_playerData.m_StageData.SetRecentInfo(DungeonMode.STORY_MODE, mapInfo.tableIndex);
         }
 
         LobbyUIManager.Instance.Open(NobDefine.UI_Type.DeckAndFriend);

@@ -45,8 +45,8 @@ public class WindowTowerDungeon : WindowBase
     {
 
         int recentPlayIndex = 0;
-        DungeonModeInfo data = Singleton<WorldData>.Instance.m_playerData.m_StageData.GetInfo(DungeonMode.Tower);
-        if (Singleton<WorldData>.Instance.m_currentUi.reservationType.Equals(NobDefine.UI_Reset_Reservation_Type.NONE))
+        DungeonModeInfo data = Singleton<WorldData>.Instance.m_playerData.m_StageData.GetInfo(DungeonMode.TOWER_MODE);
+        if (Singleton<WorldData>.Instance.m_currentUi.reservationType.Equals(NobDefine.LOBBY_RESERVATION_UI_TYPE.NONE))
         {
             recentPlayIndex = data.LastIdx != 0 ? data.LastIdx : 4000;
         }
@@ -82,7 +82,7 @@ public class WindowTowerDungeon : WindowBase
     
     void Init()
     {
-        LAST_TOWER_DUNGEON_INDEX = Singleton<WorldData>.Instance.m_tableLoader.GetDungeonModeLastIndex(DungeonMode.Tower);
+        LAST_TOWER_DUNGEON_INDEX = Singleton<WorldData>.Instance.m_tableLoader.GetDungeonModeLastIndex(DungeonMode.TOWER_MODE);
         MAX_PAGE = (LAST_TOWER_DUNGEON_INDEX - 4001 + 1) / MAX_STAGE_IN_PAGE;
 
         m_transform = transform;
@@ -168,7 +168,7 @@ public class WindowTowerDungeon : WindowBase
 
         int nextTowerIndex = 4000 + (page + 1) * MAX_STAGE_IN_PAGE;
 
-        if (Singleton<WorldData>.Instance.m_playerData.m_StageData.GetInfo(DungeonMode.Tower).LastIdx >= nextTowerIndex)
+        if (Singleton<WorldData>.Instance.m_playerData.m_StageData.GetInfo(DungeonMode.TOWER_MODE).LastIdx >= nextTowerIndex)
         {
             if (nextTowerIndex <= 4020)
             {
@@ -265,7 +265,7 @@ public class WindowTowerDungeon : WindowBase
     {
         List<NobTableData.RewardTableData> list = Singleton<WorldData>.Instance.m_tableLoader.GetRewardList(Singleton<WorldData>.Instance.m_tableLoader.GetMapInfoData(m_selectedMapIndex).rewardIndex);
 
-        int towerLastIndex = Singleton<WorldData>.Instance.m_playerData.m_StageData.GetInfo(DungeonMode.Tower).LastIdx;
+        int towerLastIndex = Singleton<WorldData>.Instance.m_playerData.m_StageData.GetInfo(DungeonMode.TOWER_MODE).LastIdx;
         towerLastIndex = towerLastIndex == 0 ? 4000 : towerLastIndex;
         m_getRewardCheck.SetActive(m_selectedMapIndex > towerLastIndex ? false : true);
 
@@ -305,7 +305,7 @@ public class WindowTowerDungeon : WindowBase
 
     void OnClickBtnReady()
     {
-        Singleton<WorldData>.Instance.m_playerData.m_StageData.SetRecentInfo(DungeonMode.Tower, m_selectedMapIndex);
+        Singleton<WorldData>.Instance.m_playerData.m_StageData.SetRecentInfo(DungeonMode.TOWER_MODE, m_selectedMapIndex);
     	LobbyUIManager.Instance.Open(NobDefine.UI_Type.DeckAndFriend);
     }
 

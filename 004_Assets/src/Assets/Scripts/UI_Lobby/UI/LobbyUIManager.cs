@@ -172,9 +172,9 @@ public class LobbyUIManager : MonoBehaviour
         m_popupAttendReward = HighUICamera.Find("Popup(AttendReward)").GetComponent<PopupAttendReward>();
         m_popupAttendReward.UiInit();
         m_windowSpecialAttend_1 = HighUICamera.Find("window(SpecialAttend)").GetComponent<WindowSpecialAttend>();
-        m_windowSpecialAttend_1.Init(AttendType.REWARD_EVENT_1);
+        m_windowSpecialAttend_1.Init(noblesse.Define.AttendType.ATTEND_TYPE_EVENT_1);
         m_windowSpecialAttend_2 = HighUICamera.Find("window(SpecialAttend2)").GetComponent<WindowSpecialAttend>();
-        m_windowSpecialAttend_2.Init(AttendType.REWARD_EVENT_2);
+        m_windowSpecialAttend_2.Init(noblesse.Define.AttendType.ATTEND_TYPE_EVENT_2);
 
         m_popupCupon = HighUICamera.Find("Popup(Cupon)").GetComponent<PopupCupon>();
         m_popupCupon.Init();
@@ -412,21 +412,21 @@ public class LobbyUIManager : MonoBehaviour
         if (LoadingManager.Instance.prevSceneName == "Login")
         {   
             //초기화 되지 않았다.
-            if (WorldData.Instance.m_playerData.GetAttendInfo(AttendType.REWARD_EVENT) == null)
+            if (WorldData.Instance.m_playerData.GetAttendInfo(noblesse.Define.AttendType.ATTEND_TYPE_DEFAULT) == null)
             {
                 Debuger.LogError("not found attend info, contact server part");
                 return;
             }
             //표시 설정시
-            if (!(WorldData.Instance.m_playerData.GetAttendInfo(AttendType.REWARD_EVENT).attend_reward))
+            if (!(WorldData.Instance.m_playerData.GetAttendInfo(noblesse.Define.AttendType.ATTEND_TYPE_DEFAULT).attend_reward))
             {
                 m_popAction.Enqueue(m_popupAttendReward.Show);
             }
-            if (!(WorldData.Instance.m_playerData.GetAttendInfo(AttendType.REWARD_EVENT_1).attend_reward) && m_windowSpecialAttend_1.IsOpenSpecialAttend(AttendType.REWARD_EVENT_1))
+            if (!(WorldData.Instance.m_playerData.GetAttendInfo(noblesse.Define.AttendType.ATTEND_TYPE_EVENT_1).attend_reward) && m_windowSpecialAttend_1.IsOpenSpecialAttend(noblesse.Define.AttendType.ATTEND_TYPE_EVENT_1))
             {
                 m_popAction.Enqueue(m_windowSpecialAttend_1.Show);
             }
-            if (!(WorldData.Instance.m_playerData.GetAttendInfo(AttendType.REWARD_EVENT_2).attend_reward) && m_windowSpecialAttend_2.IsOpenSpecialAttend(AttendType.REWARD_EVENT_2))
+            if (!(WorldData.Instance.m_playerData.GetAttendInfo(noblesse.Define.AttendType.ATTEND_TYPE_EVENT_2).attend_reward) && m_windowSpecialAttend_2.IsOpenSpecialAttend(noblesse.Define.AttendType.ATTEND_TYPE_EVENT_2))
             {
                 m_popAction.Enqueue(m_windowSpecialAttend_2.Show);
             }
@@ -490,12 +490,12 @@ public class LobbyUIManager : MonoBehaviour
         {
             m_popAction.Enqueue(m_popupAttendReward.Show);
         }
-        if (!(WorldData.Instance.m_playerData.GetAttendInfo(AttendType.REWARD_EVENT_1).attend_reward) && m_windowSpecialAttend_1.IsOpenSpecialAttend(AttendType.REWARD_EVENT_1))
+        if (!(WorldData.Instance.m_playerData.GetAttendInfo(noblesse.Define.AttendType.ATTEND_TYPE_EVENT_1).attend_reward) && m_windowSpecialAttend_1.IsOpenSpecialAttend(noblesse.Define.AttendType.ATTEND_TYPE_EVENT_1))
         {
             m_popAction.Enqueue(m_windowSpecialAttend_1.Show);
         }
 
-        if (!(WorldData.Instance.m_playerData.GetAttendInfo(AttendType.REWARD_EVENT_2).attend_reward) && m_windowSpecialAttend_2.IsOpenSpecialAttend(AttendType.REWARD_EVENT_2))
+        if (!(WorldData.Instance.m_playerData.GetAttendInfo(noblesse.Define.AttendType.ATTEND_TYPE_EVENT_2).attend_reward) && m_windowSpecialAttend_2.IsOpenSpecialAttend(noblesse.Define.AttendType.ATTEND_TYPE_EVENT_2))
         {
             m_popAction.Enqueue(m_windowSpecialAttend_2.Show);
         }
@@ -503,7 +503,7 @@ public class LobbyUIManager : MonoBehaviour
         m_popAction.Enqueue(WindowSpecialPackage.instance.ShowByLobby);   
         underMenu.SetEventBubbleData();
 
-        if (WorldData.curAccountType == AccountType.GUEST)
+        if (WorldData.curAccountType == noblesse.Define.AccountType.ACCOUNT_TYPE_GUEST)
         {
             m_popAction.Enqueue(CheckLinkAccount);
         }
@@ -931,7 +931,7 @@ public class LobbyUIManager : MonoBehaviour
                 }
             }
 
-            WorldData.Instance.m_playerData.GetAttendInfo(AttendType.REWARD_EVENT).attend_reward = res.check_update.attend_reward;
+            WorldData.Instance.m_playerData.GetAttendInfo(noblesse.Define.AttendType.ATTEND_TYPE_DEFAULT).attend_reward = res.check_update.attend_reward;
             if (!res.check_update.attend_reward)
             {
                 if (m_popupAttendReward != null)
@@ -1021,13 +1021,13 @@ public class LobbyUIManager : MonoBehaviour
             WorldData.Instance.m_playerData.m_ActionPointData.SetActionPointData(ITEM_TYPE.Stamina_WorldBoss, NobDefine.Constant.MAX_WORLDBOSS_TICKET, 0);
         }
         
-        if (WorldData.Instance.m_playerData.GetAttendInfo(AttendType.REWARD_EVENT_1) != null)
+        if (WorldData.Instance.m_playerData.GetAttendInfo(noblesse.Define.AttendType.ATTEND_TYPE_EVENT_1) != null)
         {
-            WorldData.Instance.m_playerData.GetAttendInfo(AttendType.REWARD_EVENT_1).attend_reward = false;
+            WorldData.Instance.m_playerData.GetAttendInfo(noblesse.Define.AttendType.ATTEND_TYPE_EVENT_1).attend_reward = false;
         }
-        if (WorldData.Instance.m_playerData.GetAttendInfo(AttendType.REWARD_EVENT) != null)
+        if (WorldData.Instance.m_playerData.GetAttendInfo(noblesse.Define.AttendType.ATTEND_TYPE_DEFAULT) != null)
         {
-            WorldData.Instance.m_playerData.GetAttendInfo(AttendType.REWARD_EVENT).attend_reward = false;
+            WorldData.Instance.m_playerData.GetAttendInfo(noblesse.Define.AttendType.ATTEND_TYPE_DEFAULT).attend_reward = false;
         }
 
         NobTableData.AccessEventTableData rewardItem = WorldData.Instance.m_tableLoader.GetAccessEventTableData(1);
@@ -1046,11 +1046,11 @@ public class LobbyUIManager : MonoBehaviour
         {
             m_popAction.Enqueue(m_popupAttendReward.Show);
             
-            if (!(WorldData.Instance.m_playerData.GetAttendInfo(AttendType.REWARD_EVENT_1).attend_reward) && m_windowSpecialAttend_1.IsOpenSpecialAttend(AttendType.REWARD_EVENT_1))
+            if (!(WorldData.Instance.m_playerData.GetAttendInfo(noblesse.Define.AttendType.ATTEND_TYPE_EVENT_1).attend_reward) && m_windowSpecialAttend_1.IsOpenSpecialAttend(noblesse.Define.AttendType.ATTEND_TYPE_EVENT_1))
             {
                 m_popAction.Enqueue(m_windowSpecialAttend_1.Show);
             }
-            if (!(WorldData.Instance.m_playerData.GetAttendInfo(AttendType.REWARD_EVENT_2).attend_reward) && m_windowSpecialAttend_2.IsOpenSpecialAttend(AttendType.REWARD_EVENT_2))
+            if (!(WorldData.Instance.m_playerData.GetAttendInfo(noblesse.Define.AttendType.ATTEND_TYPE_EVENT_2).attend_reward) && m_windowSpecialAttend_2.IsOpenSpecialAttend(noblesse.Define.AttendType.ATTEND_TYPE_EVENT_2))
             {
                 m_popAction.Enqueue(m_windowSpecialAttend_2.Show);
             }
@@ -1098,7 +1098,7 @@ public class LobbyUIManager : MonoBehaviour
         Req req = new Req();
         req.protocol = Protocol.name.GET_FRIEND_LIST;
         req.get_friend_list = new Packet.GetFriendList.Req();
-        req.get_friend_list.type = GetFriendType.FRIEND_LIST;
+        req.get_friend_list.type = noblesse.Define.GetFriendType.GET_FRIEND_TYPE_NONE;
 
         NetworkManager.Instance.Send(req,
             new Action<Ack>(OnRecivedMyFriendData));
@@ -1772,7 +1772,7 @@ public class LobbyUIManager : MonoBehaviour
             if (newUI.type == NobDefine.UI_Type.SubWeaponEquip)
             {
                 WindowSubWeaponEquip subWeapon = (WindowSubWeaponEquip)newUI.m_windowBase;
-                if (subWeapon.PopupType != WindowSubWeaponEquip.ePopupType.None)
+                if (subWeapon.PopupType != WindowSubWeaponEquip.POPUP_TYPE.info)
                 {
                     subWeapon.OnClickClosePopup(null);
                     return;
@@ -1817,7 +1817,7 @@ public class LobbyUIManager : MonoBehaviour
         }
         else
         {
-            if (EventLobbyCharacter.Instance != null && (WorldData.Instance.m_playerData.GetSendDeckPos() != DeckData.DECK_POSITION.NONE))
+            if (EventLobbyCharacter.Instance != null && (WorldData.Instance.m_playerData.GetSendDeckPos() != NobDefine.DECK_POS.NONE))
             {
                 EventLobbyCharacter.Instance.SendDeckLeader();
             }
@@ -2070,7 +2070,7 @@ public class LobbyUIManager : MonoBehaviour
 
     public void OpenEventMap()
     {
-        WorldData.Instance.m_playerData.m_StageData.CurMode = noblesse.Define.DungeonMode.EVENT;
+        WorldData.Instance.m_playerData.m_StageData.CurMode = noblesse.Define.DungeonMode.EVENT_MODE;
         Instance.Open(UI_Type.StageInfo);
     }
 

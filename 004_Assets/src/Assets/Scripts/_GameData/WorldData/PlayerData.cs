@@ -188,7 +188,7 @@ public class PlayerData
 
     public int secret_dungeon_id;
     public int adventure_map_id;
-    public WindowSpecialPackage.type m_SpecialPackageType = WindowSpecialPackage.type.NONE;
+    public WindowSpecialPackage.type m_SpecialPackageType = WindowSpecialPackage.type.None;
 
     QuestData _questData;
     public QuestData m_questData
@@ -326,34 +326,34 @@ public class PlayerData
         MaxItemCount = userInfo.equip_max;
         MaxSubItemCount = userInfo.soul_weapon_max;
 
-        m_StageData.SetLastInfo(DungeonMode.Story, userInfo.profile_info.last_stage_id);
+        m_StageData.SetLastInfo(DungeonMode.STORY_MODE, userInfo.profile_info.last_stage_id);
 
-        if (m_StageData.GetInfo(DungeonMode.Story).RecentIdx > userInfo.profile_info.last_stage_id)
+        if (m_StageData.GetInfo(DungeonMode.STORY_MODE).RecentIdx > userInfo.profile_info.last_stage_id)
         {
-            m_StageData.SetRecentInfo(DungeonMode.Story, userInfo.profile_info.last_stage_id);
+            m_StageData.SetRecentInfo(DungeonMode.STORY_MODE, userInfo.profile_info.last_stage_id);
             Debuger.LogError("last stage id miss match");
         }
 
-        m_StageData.SetLastInfo(DungeonMode.Wave, userInfo.profile_info.last_tower_id);
+        m_StageData.SetLastInfo(DungeonMode.WAVE_MODE, userInfo.profile_info.last_tower_id);
 
         nowWaveDungeonData = new MyWaveDungeonInfo();
         nowWaveDungeonData.cur_info = new noblesse.Common.WaveInfo();
         nowWaveDungeonData.cur_info.wave_score = userInfo.profile_info.wave_info.wave_score;
         nowWaveDungeonData.cur_info.wave_stage = userInfo.profile_info.wave_info.wave_stage;
 
-        m_StageData.SetRecentInfo(DungeonMode.Story, BetterPlayerPrefs.GetInt(PlayerPrefsDefine.prefNamePlayStoryDunIndex));
-        m_StageData.SetRecentInfo(DungeonMode.DailyDungeon, BetterPlayerPrefs.GetInt(PlayerPrefsDefine.recentDailyDifficult));
+        m_StageData.SetRecentInfo(DungeonMode.STORY_MODE, BetterPlayerPrefs.GetInt(PlayerPrefsDefine.prefNamePlayStoryDunIndex));
+        m_StageData.SetRecentInfo(DungeonMode.DAILY_MODE, BetterPlayerPrefs.GetInt(PlayerPrefsDefine.recentDailyDifficult));
 
-        if (m_StageData.GetInfo(DungeonMode.Story).RecentInfo != null)
+        if (m_StageData.GetInfo(DungeonMode.STORY_MODE).RecentInfo != null)
         {
-            m_StageData.CurStoryActPage = m_StageData.GetInfo(DungeonMode.Story).RecentInfo.groupIndex;
+            m_StageData.CurStoryActPage = m_StageData.GetInfo(DungeonMode.STORY_MODE).RecentInfo.groupIndex;
         }
         else
         {
             int groupIndex = 1;
             if (userInfo.profile_info.last_stage_id != 0)
             {
-                groupIndex = m_StageData.GetInfo(DungeonMode.Story).LastInfo.groupIndex;
+                groupIndex = m_StageData.GetInfo(DungeonMode.STORY_MODE).LastInfo.groupIndex;
             }
             m_StageData.CurStoryActPage = groupIndex;
         }
@@ -540,7 +540,7 @@ public class PlayerData
         m_playerSkillData_PVP.SetPlayerSkillData(info.target_skill_list);
     }
 
-    public void SetPlayerPvpData(FriendInfo friendInfo, noblesse.Packet.FriendShipFight.Ack battleInfo, bool sendCollection)
+    public void SetPlayerPvpData(FriendInfo friendInfo, noblesse.Packet.FriendShipFight.Ack battleInfo, bool sendCollection = true)
     {
         NickName = friendInfo.nick_name;
         Level = friendInfo.lv;
@@ -833,7 +833,7 @@ public class PlayerData
         m_deckData.ResetLeaderInfo();
     }
 
-    public void SetDeckData(NobDefine.DECK_NUM deckNum, NobDefine.DECK_POS posNum, int dataIndex, bool leader, bool checkLeader)
+    public void SetDeckData(NobDefine.DECK_NUM deckNum, NobDefine.DECK_POS posNum, int dataIndex, bool leader = false, bool checkLeader = true)
     {
         m_deckData.SetDeckData(deckNum, posNum, dataIndex, leader, checkLeader);
     }
@@ -858,7 +858,7 @@ public class PlayerData
         return m_deckData.GetDeckEmpty(deckNum);
     }
 
-    public void SetDeckEmpty(NobDefine.DECK_NUM deckNum, NobDefine.DECK_POS posNum, bool isChange)
+    public void SetDeckEmpty(NobDefine.DECK_NUM deckNum, NobDefine.DECK_POS posNum, bool isChange = false)
     {
         m_deckData.SetDeckEmpty(deckNum, posNum, isChange);
     }

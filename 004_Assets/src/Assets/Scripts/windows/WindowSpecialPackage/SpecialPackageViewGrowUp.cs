@@ -55,7 +55,7 @@ public class SpecialPackageViewGrowUp : SpecialPackageViewBase
         int itemCount = int.Parse(condition.delivery_value1);
         AddSlot(itemCount);
 
-        if (condition.goods_type == noblesse.Define.GoodsType.LevelUpPackage)
+        if (condition.goods_type == noblesse.Define.GoodsType.GOODS_ATTAIN_STACK)
         {
             for (int i = 0; i < itemCount; i++)
             {

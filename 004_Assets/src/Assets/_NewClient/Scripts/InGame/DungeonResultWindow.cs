@@ -186,7 +186,7 @@ public class DungeonResultWindow : MonoBehaviour
         AllClose();
         gameObject.SetActive(true);
 
-        if (DungeonMode.PVP.Equals(DungeonManager.Instance.Mode) && Singleton<WorldData>.Instance.m_playerData.m_StageData.IsFriendBattle.Equals(true))
+        if (DungeonMode.PVP_MODE.Equals(DungeonManager.Instance.Mode) && Singleton<WorldData>.Instance.m_playerData.m_StageData.IsFriendBattle.Equals(true))
         {
             ShowPopup();
         }

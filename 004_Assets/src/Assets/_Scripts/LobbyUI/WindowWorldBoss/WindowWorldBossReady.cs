@@ -150,7 +150,7 @@ public class WindowWorldBossReady : WindowBase
     void SetMapInfo()
     {
         int idx = dungeon_Start_Idx[(int)m_WorldBossData.m_DungeonType] + m_WorldBossData.m_DungueonLevel;
-        Singleton<WorldData>.Instance.m_playerData.m_StageData.SetRecentInfo(DungeonMode.WORLD_BOSS, idx);
+        Singleton<WorldData>.Instance.m_playerData.m_StageData.SetRecentInfo(DungeonMode.WORLD_BOSS_MODE, idx);
         mapInfoTableData = Singleton<WorldData>.Instance.m_playerData.m_StageData.GetCurModeInfo().RecentInfo;
     }
 
@@ -332,7 +332,7 @@ public class WindowWorldBossReady : WindowBase
             Singleton<WorldData>.Instance.m_playerData.BuffFlag = NobDefine.Buff_Flag.None;
 
             noblesse.Packet.WorldBossCombatStart.Ack ack = res.worldboss_combat_start;
-            if(ack.world_boss_type == WorldBossType.world_boss)
+            if(ack.world_boss_type == WorldBossType.WORLD_BOSS)
             {
                 m_WorldBossData.m_WorldBossResultInfo.worldBossHP = ack.hp;
             }

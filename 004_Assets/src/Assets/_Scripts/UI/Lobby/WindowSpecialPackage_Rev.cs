@@ -150,7 +150,7 @@ public class SpecialPackageViewBase : MonoBehaviour
 
 	protected virtual void OnClickBuy(GameObject go)
 	{
-		if (WorldData.curAccountType == (noblesse.Define.AccountType)NobDefine.AccountType.GUEST) {
+		if (WorldData.curAccountType == (noblesse.Define.AccountType)noblesse.Define.AccountType.ACCOUNT_TYPE_GUEST) {
 			string str = LanguageManager.GetText("UiText_788");
 			LobbyUIManager.Instance.m_lobbyPopupBox.Open (NobDefine.LOBBY_POPUP_TYPE.Common_Msg, false, this.gameObject, "showLinkAccount", str, string.Empty, this.gameObject, "PurchaseItemRequest");
 			return;

@@ -39,7 +39,7 @@ public class DungeonManager_Wave : DungeonManager
         { Singleton<DialogueManager>.Instance.DestroyUI(); }
 
         base.Init();
-        UIManager.SetActiveModeUI(DungeonMode.WAVE, true);
+        UIManager.SetActiveModeUI(DungeonMode.WAVE_MODE, true);
         UIManager.LoadWaveLoadingUI();
 
         m_score = 0;
@@ -469,7 +469,7 @@ public class DungeonManager_Wave : DungeonManager
     /// </summary>
     public override void EndBossAppearEffect()
     {
-        SetSkillEventDark(false);
+        SetSkillEventDark(false, null, null);
 
         CamManager.SetState(DUNGEON_CAM_STATE.FOLLOW);
 

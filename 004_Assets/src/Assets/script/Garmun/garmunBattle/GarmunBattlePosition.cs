@@ -121,7 +121,7 @@ public class GarmunBattlePosition :MonoBehaviour
 					// values
 					for (int j = 0; j < emptyBuffList[i].dataGroup.Count; j++)
 					{
-						if (emptyBuffList[i].dataGroup[j].type != JOB.NONE)
+						if (emptyBuffList[i].dataGroup[j].type != CHAR_STAT_TYPE.None)
 						{
 							attackStateAdd = emptyBuffList[i].dataGroup[j].value;
 							break;
@@ -159,7 +159,7 @@ public class GarmunBattlePosition :MonoBehaviour
 					// values
 					for (int j = 0; j < garmunBuffList[i].dataGroup.Count; j++)
 					{
-						if (garmunBuffList[i].dataGroup[j].type != JOB.NONE)
+						if (garmunBuffList[i].dataGroup[j].type != CHAR_STAT_TYPE.None)
 						{
 							attackStateAdd = garmunBuffList[i].dataGroup[j].value;
 							break;

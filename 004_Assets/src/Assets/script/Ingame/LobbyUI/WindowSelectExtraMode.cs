@@ -158,36 +158,36 @@ public class WindowSelectExtraMode : WindowBase
 		switch(type)
 		{
 		case NobDefine.EXTRA_STAGE_TYPE.PVP:
-			curMode = DungeonMode.PVP;
+			curMode = DungeonMode.PVP_MODE;
 			LobbyUIManager.Instance.topMenu.SetMode(NobDefine.ITEM_TYPE.Stamina_PVP);
 			break;
 		case NobDefine.EXTRA_STAGE_TYPE.Daily:
-			curMode = DungeonMode.DailyDungeon;
+			curMode = DungeonMode.DAILY_MODE;
 			LobbyUIManager.Instance.topMenu.SetMode(NobDefine.ITEM_TYPE.Stamina_Daily);
 			break;
 		case NobDefine.EXTRA_STAGE_TYPE.cleanDungeon:
-			curMode = DungeonMode.CleanDungeon;
+			curMode = DungeonMode.TOWER_MODE;
 			LobbyUIManager.Instance.topMenu.SetMode(NobDefine.ITEM_TYPE.Stamina_Tower);
 			break;
 		case NobDefine.EXTRA_STAGE_TYPE.WaveDungon:
-			curMode = DungeonMode.WaveDungeon;
+			curMode = DungeonMode.WAVE_MODE;
 			LobbyUIManager.Instance.topMenu.SetMode(NobDefine.ITEM_TYPE.Stamina_Wave);
 			break;
 		case NobDefine.EXTRA_STAGE_TYPE.SecretDungeon:
-			curMode = DungeonMode.SecretDungeon;
+			curMode = DungeonMode.SECRET_MODE;
 			LobbyUIManager.Instance.topMenu.SetMode(NobDefine.ITEM_TYPE.Stamina_Secret);
 			break;
 		case NobDefine.EXTRA_STAGE_TYPE.ChaosDungeon:
-			curMode = DungeonMode.FierceBattle;
+			curMode = DungeonMode.CHAOS_MODE;
 			LobbyUIManager.Instance.topMenu.SetMode(NobDefine.ITEM_TYPE.Stamina_Chaos);
 			break;
 		case NobDefine.EXTRA_STAGE_TYPE.PowerWarfare:
-			curMode = DungeonMode.PowerWarfare;
+			curMode = DungeonMode.POWER_WARFARE_MODE;
 			LobbyUIManager.Instance.topMenu.SetMode(NobDefine.ITEM_TYPE.Stamina_PowerWarfare);
 			break;
 		case NobDefine.EXTRA_STAGE_TYPE.WorldBoss:
 			Singleton<WorldData>.Instance.m_playerData.m_WorldBossData.ResetData();
-			curMode = DungeonMode.WorldBoss;
+			curMode = DungeonMode.WORLD_BOSS_MODE;
 			LobbyUIManager.Instance.topMenu.SetMode(NobDefine.ITEM_TYPE.Stamina_WorldBoss);
 			break;
 		default:
@@ -220,7 +220,7 @@ public class WindowSelectExtraMode : WindowBase
 			{
                 Singleton<TutorialManager>.Instance.CheckContentTutorial(TUTORIAL_CONTENT.PVPDUNGEON);
 
-				Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = DungeonMode.PVP;
+				Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = DungeonMode.PVP_MODE;
 
 				Singleton<WorldData>.Instance.m_playerData.m_StageData.GetCurModeInfo().RecentIdx = 2001;
                 Singleton<WorldData>.Instance.m_playerData.m_StageData.GetCurModeInfo().LastIdx = 2001;

@@ -27,7 +27,7 @@ public class CharInfoPopup : MonoBehaviour
 
     bool IsCloseCharModeling = false;
 
-	public virtual void Init(bool isHeadPosition)
+	public virtual void Init(bool isHeadPosition = false)
 	{
         m_isHeadPosition = isHeadPosition;
 

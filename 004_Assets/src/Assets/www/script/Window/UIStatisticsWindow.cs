@@ -245,12 +245,12 @@ public class UIStatisticsWindow : MonoBehaviour
     {
         noblesse.Define.DungeonMode mode = DungeonManager.Instance.Mode;
 
-        bool isBoss = mode.Equals(noblesse.Define.DungeonMode.Boss);
+        bool isBoss = mode.Equals(noblesse.Define.DungeonMode.WORLD_BOSS_MODE);
         if (isBoss)
         {
             m_transform.localPosition = Vector3.zero;
         }
-        else if (mode.Equals(noblesse.Define.DungeonMode.Arena) && Singleton<WorldData>.Instance.m_playerData.m_StageData.IsFriendBattle)
+        else if (mode.Equals(noblesse.Define.DungeonMode.PVP_MODE) && Singleton<WorldData>.Instance.m_playerData.m_StageData.IsFriendBattle)
         {
             m_transform.localPosition = new Vector3(0.0f, -50.0f, 0.0f);
         }

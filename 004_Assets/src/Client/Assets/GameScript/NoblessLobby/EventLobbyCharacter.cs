@@ -1384,7 +1384,7 @@ public class EventLobbyCharacter : WindowBase {
             return;
         }
 
-        StartDeckLeader(noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_LEADER, Singleton<WorldData>.Instance.m_playerData.CurDeckNum(), Singleton<WorldData>.Instance.m_playerData.IsInCurDeckPos(charData.dbIndex));
+        StartDeckLeader(noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_LEADER_SELECT, Singleton<WorldData>.Instance.m_playerData.CurDeckNum(), Singleton<WorldData>.Instance.m_playerData.IsInCurDeckPos(charData.dbIndex));
         LobbyUIManager.Instance.setDarkData(gameObject, panel.depth - 1);
     }
 
@@ -1680,7 +1680,7 @@ public class EventLobbyCharacter : WindowBase {
             Singleton<SoundManager>.Instance.PlayUISound("ui_charreleasae");
             Singleton<NetWork.NetworkManager>.Instance.Send(req, OnDeckDel, OnDeckDel);
         }
-        else if (type == noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_MOVE)
+        else if (type == noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_CHANGE)
         {
             Singleton<SoundManager>.Instance.PlayUISound("ui_charequip");
             Singleton<NetWork.NetworkManager>.Instance.Send(req, OnDeckChange);
@@ -1696,7 +1696,7 @@ public class EventLobbyCharacter : WindowBase {
                 if (Singleton<WorldData>.Instance.m_playerData.IsInCurDeckLeader(m_registerDeckIndex))
                 {
                     Singleton<WorldData>.Instance.m_playerData.GetCurDeck().DeckLeader = res.team_setting.hero_uid;
-                    StartDeckLeader(noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_LEADER, Singleton<WorldData>.Instance.m_playerData.CurDeckNum(), Singleton<WorldData>.Instance.m_playerData.IsInCurDeckPos(m_registerDeckIndex));
+                    StartDeckLeader(noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_LEADER_SELECT, Singleton<WorldData>.Instance.m_playerData.CurDeckNum(), Singleton<WorldData>.Instance.m_playerData.IsInCurDeckPos(m_registerDeckIndex));
                 }
                 m_charScrollUI.SetCharSlotDataUpdate(m_registerDeckIndex, false);
                 m_charScrollUI.SetSlotClick(m_registerDeckIndex, false, false);
@@ -1923,7 +1923,7 @@ public class EventLobbyCharacter : WindowBase {
         if (pos != NobDefine.DECK_POS.NONE && !playerData.GetCurDeckEmpty())
         {
             m_setDeckInfo.RemoveLeaderImage();
-            StartDeckLeader(noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_LEADER, playerData.CurDeckNum(), pos);
+            StartDeckLeader(noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_LEADER_SELECT, playerData.CurDeckNum(), pos);
         }
     }
 
@@ -3544,7 +3544,7 @@ public class EventLobbyCharacter : WindowBase {
         LayerManager.ChangeLayers(m_ItemScrollList.gameObject, layerName);
     }
 
-    public void StartStrengthenProcess(List<SlotData> list, Transform target, int cnt, NobDefine.INVENTORY_TYPE type, int resultEnchant, System.Action acFinish)
+    public void StartStrengthenProcess(List<SlotData> list, Transform target, int cnt, NobDefine.INVENTORY_TYPE type, int resultEnchant, System.Action acFinish = null)
     {
         m_strengthenProcess.GoAni(list, target, cnt, type, resultEnchant, acFinish);
     }

@@ -80,6 +80,14 @@ public class OnSellProcess : MonoBehaviour
         Refresh();
     }
 
+    void OnDisable()
+    {
+        if (m_isCharMode == false && EventLobbyCharacter.Instance != null && EventLobbyCharacter.Instance.Type_ItemAction == ItemActionType.SELL)
+        {
+            EventLobbyCharacter.Instance.Type_ItemAction = ItemActionType.INVEN;
+        }
+    }
+
     public bool IsContainChar(CharData charData)
     {
         return charData != null && m_sellCharDic.ContainsKey(charData.dbIndex);

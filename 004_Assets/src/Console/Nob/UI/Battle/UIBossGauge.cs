@@ -98,7 +98,7 @@ public class UIBossGauge : MonoBehaviour {
         if (null != m_bossChar) {
 
             //공격대 축가 후 보스 체력 표시 수정
-            if (DungeonManager.Instance.Mode.Equals(noblesse.Define.DungeonMode.RAID) && m_bossChar.Stat.Hp <= 0.0f) {
+            if (DungeonManager.Instance.Mode.Equals(noblesse.Define.DungeonMode.RAID_MODE) && m_bossChar.Stat.Hp <= 0.0f) {
                 
                 m_bossHPLabel.text = LanguageManager.GetText ("UiText_175");
                 m_bossHPLabel.color = Color.red;
@@ -216,7 +216,7 @@ public class UIBossGauge : MonoBehaviour {
             if (buffList[i].DurationType.Equals(NobDefine.SKILL_DURATION_TYPE.BUFF_INFINITE))
                 continue;
 
-            if (buffList[i].ConditionType < SKILL_CONDITION_TYPE.DECREASE_STATUS_DURATION) {
+            if (buffList[i].ConditionType < NobDefine.SKILL_CONDITION_TYPE.DECREASE_STATUS_DURATION) {
                 if (realBuffList.Count < MAX_SHOW_BUFF_COUNT) {
                     realBuffList.Add(buffList[i]);
                 }

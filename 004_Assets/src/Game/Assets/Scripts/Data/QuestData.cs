@@ -134,7 +134,7 @@ public class QuestData
         }
     }
 
-    public void UpdateCount(NobDefine.Quest_ActionType actionType, int count, bool b = false)
+    public void UpdateCount(NobDefine.Quest_ActionType actionType, int count = 1, bool b = false)
     {
         if (actionType == NobDefine.Quest_ActionType.QUEST_TYPE_STORY_STAGE_CLEAR_NUMBER || actionType == NobDefine.Quest_ActionType.QUEST_TYPE_ACCOUNT_LV_UP)
         {

@@ -69,13 +69,13 @@ public class RankData
 
         //PVP
         m_pvpRankInfo = new Dictionary<PvpListType, List<PVPListInfo>>();
-        m_pvpRankInfo.Add(PvpListType.MY_RANK_IS_100, new List<PVPListInfo>());
-        m_pvpRankInfo.Add(PvpListType.MY_RANK_IS_30, new List<PVPListInfo>());
-        m_pvpRankInfo.Add(PvpListType.MY_RANK_IS_10, new List<PVPListInfo>());
+        m_pvpRankInfo.Add(PvpListType.PVP_LIST_TYPE_TOTAL_RANK, new List<PVPListInfo>());
+        m_pvpRankInfo.Add(PvpListType.PVP_LIST_TYPE_FRIEND_RANK, new List<PVPListInfo>());
+        m_pvpRankInfo.Add(PvpListType.PVP_LIST_TYPE_DEFENSE_LIST, new List<PVPListInfo>());
         m_pvpLastRefreshTime = new Dictionary<PvpListType, DateTime>();
-        m_pvpLastRefreshTime.Add(PvpListType.MY_RANK_IS_100, DateTime.Now.AddMinutes(-1));
-        m_pvpLastRefreshTime.Add(PvpListType.MY_RANK_IS_30, DateTime.Now.AddMinutes(-1));
-        m_pvpLastRefreshTime.Add(PvpListType.MY_RANK_IS_10, DateTime.Now.AddMinutes(-1));
+        m_pvpLastRefreshTime.Add(PvpListType.PVP_LIST_TYPE_TOTAL_RANK, DateTime.Now.AddMinutes(-1));
+        m_pvpLastRefreshTime.Add(PvpListType.PVP_LIST_TYPE_FRIEND_RANK, DateTime.Now.AddMinutes(-1));
+        m_pvpLastRefreshTime.Add(PvpListType.PVP_LIST_TYPE_DEFENSE_LIST, DateTime.Now.AddMinutes(-1));
 
         //COLOSSEUM
         m_HOFInfo = new Dictionary<hallOfFameType.TYPE, List<RankInfo>>();
@@ -127,7 +127,7 @@ public class RankData
         m_pvpLastRefreshTime[type] = DateTime.Now;
 
         // 내 위, 밑 랭킹 순서 변경
-        if (type.Equals(PvpListType.MY_RANK_IS_10))
+        if (type.Equals(PvpListType.PVP_LIST_TYPE_DEFENSE_LIST))
         {
             m_pvpRankInfo[type].Reverse();
         }

@@ -318,7 +318,7 @@ public class DungeonSkillManager : MonoBehaviour
                 if (null == lowCharacter)
                     continue;
 
-                float needHp = lowCharacter.Stat.MaxHp - lowCharacter.Stat.Hp;
+                float needHp = (float)(lowCharacter.Stat.MaxHp - lowCharacter.Stat.Hp);
                 return lowCharacter.CalculateCharDamage(skillData.owner, 1f, skillData.skillData.enchant, skillOptionTableData).resultDamage * 0.5f <= needHp ||
                     lowCharacter.Stat.MaxHp * 0.3f <= needHp;
             }

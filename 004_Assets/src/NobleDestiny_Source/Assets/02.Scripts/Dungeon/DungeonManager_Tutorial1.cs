@@ -22,8 +22,8 @@ public class DungeonManager_Tutorial1 : DungeonManager
 		this.m_tutorialUI = Singleton<TutorialManager>.Instance.GetTutorialUI();
 		Singleton<TutorialManager>.Instance.EndStep(null);
 		this.m_tutorialUI.SetActiveBlack(false);
-		base.SetAcceleration(DungeonManager.ACCEL_TYPE.FIRST);
-		base.SetAutoType(DungeonManager.AUTO_TYPE.NONE);
+		base.SetAcceleration(ACCEL_TYPE.FIRST);
+		base.SetAutoType(AUTO_TYPE.NONE);
 		UIManager.SetLockAccelBtn(true);
 		UIManager.SetLockAutoBtn(true);
 		UIManager.SetLockFocusBtn(true);
@@ -196,7 +196,7 @@ public class DungeonManager_Tutorial1 : DungeonManager
 	private void CallbackReward(Ack res)
 	{
 		this.m_tutoRewardList = res.set_tutorial_lv.reward_list;
-		if (base.Mode != Define.DungeonMode.STORY)
+		if (base.Mode != Define.DungeonMode.STORY_MODE)
 		{
 			Debuger.LogError("is not storymode");
 			return;
@@ -206,19 +206,19 @@ public class DungeonManager_Tutorial1 : DungeonManager
 		req.tutorial_stage_end = new Packet.TutorialStageEnd.Req();
 		req.tutorial_stage_end.star_cnt = (int)base.StarCount;
 		req.tutorial_stage_end.team_index = (int)Singleton<WorldData>.Instance.m_playerData.CurDeckNum();
-		req.tutorial_stage_end.stage_id = (int)Singleton<WorldData>.Instance.m_playerData.m_StageData.GetInfo(Define.DungeonMode.STORY).RecentIdx;
+		req.tutorial_stage_end.stage_id = (int)Singleton<WorldData>.Instance.m_playerData.m_StageData.GetInfo(Define.DungeonMode.STORY_MODE).RecentIdx;
 		Singleton<NetworkManager>.Instance.Send(req, new Action<Ack>(this.OnReciveEnd), new Action<Ack>(this.OnFailedEnd), true);
 	}
 
 	protected override void OnReciveEnd(Ack res)
 	{
 		base.OnReciveEnd(res);
-		Singleton<WorldData>.Instance.m_playerData.m_questData.UpdateCount(NobDefine.Quest_ActionType.QUEST_TYPE_MONSTER_KILL, Singleton<WorldData>.Instance.m_playerData.m_StageData.GetInfo(Define.DungeonMode.STORY).RecentInfo.monsterAmount, false);
+		Singleton<WorldData>.Instance.m_playerData.m_questData.UpdateCount(NobDefine.Quest_ActionType.QUEST_TYPE_MONSTER_KILL, Singleton<WorldData>.Instance.m_playerData.m_StageData.GetInfo(Define.DungeonMode.STORY_MODE).RecentInfo.monsterAmount, false);
 		base.SetFreeze(false, null);
 		MapInfoData mapInfo = base.MapManager.GetMapInfo();
 		PlayerData playerData = Singleton<WorldData>.Instance.m_playerData;
 		playerData.m_StageData.AddClearStory(mapInfo.groupIndex, mapInfo.tableIndex, (int)base.StarCount);
-		playerData.m_StageData.SetLastInfo(Define.DungeonMode.STORY, mapInfo.tableIndex);
+		playerData.m_StageData.SetLastInfo(Define.DungeonMode.STORY_MODE, mapInfo.tableIndex);
 		int act_level = res.tutorial_stage_end.act_level;
 		if (playerData.Level < act_level)
 		{

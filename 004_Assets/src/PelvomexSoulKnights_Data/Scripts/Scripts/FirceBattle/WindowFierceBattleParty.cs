@@ -187,11 +187,11 @@ public class WindowFierceBattleParty : WindowBase
 
                 if (deckType == NobDefine.FIERCE_DEFFENCE_DECK_TYPE.RESERVE_DECK && m_Char_Scroll_Type == CHAR_SCROLL_TYPE.MainScroll)
                 { 
-                    RequestRenewalDeckSetting(deckType, noblesse.Define.TeamSettingType.DEL_HERO, deckPos, cd.dbIndex);
+                    RequestRenewalDeckSetting(deckType, noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_DEL, deckPos, cd.dbIndex);
                 }
                 else if (deckType == NobDefine.FIERCE_DEFFENCE_DECK_TYPE.BAN_DECK && m_Char_Scroll_Type == CHAR_SCROLL_TYPE.BanScorll)
                 {
-                    RequestRenewalDeckSetting(deckType, noblesse.Define.TeamSettingType.DEL_HERO, deckPos, cd.tableData.groupIndex);
+                    RequestRenewalDeckSetting(deckType, noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_DEL, deckPos, cd.tableData.groupIndex);
 
                 }
             }
@@ -210,7 +210,7 @@ public class WindowFierceBattleParty : WindowBase
                     }
                     else
                     {
-                        RequestRenewalDeckSetting(deckType, noblesse.Define.TeamSettingType.ADD_HERO, deckPos, m_selectedCharData.dbIndex);
+                        RequestRenewalDeckSetting(deckType, noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_ADD, deckPos, m_selectedCharData.dbIndex);
                     }
                 }
                 else if (deckType == NobDefine.FIERCE_DEFFENCE_DECK_TYPE.BAN_DECK && m_Char_Scroll_Type == CHAR_SCROLL_TYPE.BanScorll)
@@ -223,7 +223,7 @@ public class WindowFierceBattleParty : WindowBase
                     }
                     else
                     {
-                        RequestRenewalDeckSetting(deckType, noblesse.Define.TeamSettingType.ADD_HERO, deckPos, m_selectedCharData.tableData.groupIndex);
+                        RequestRenewalDeckSetting(deckType, noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_ADD, deckPos, m_selectedCharData.tableData.groupIndex);
                     }
                 }
             }
@@ -242,18 +242,18 @@ public class WindowFierceBattleParty : WindowBase
             noblesse.Req req = new noblesse.Req();
             req.protocol = noblesse.Protocol.name.SPARE_CHAR_SETTING;
             req.spare_char_setting = new noblesse.Packet.SpareCharSetting.Req();
-            req.spare_char_setting.mode = noblesse.Define.DungeonMode.FIERCE_BATTLE;
+            req.spare_char_setting.mode = noblesse.Define.DungeonMode.CHAOS_MODE;
             req.spare_char_setting.hero_uid = idx;
             req.spare_char_setting.source_slot = (int)posNum;
 
 
-            if (type.Equals(noblesse.Define.TeamSettingType.DEL_HERO))
+            if (type.Equals(noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_DEL))
             {
                 req.spare_char_setting.type = 2;
                 Singleton<SoundManager>.Instance.PlayUISound("ui_charequip");
                 Singleton<NetworkManager>.Instance.Send(req, OnRenewalReserveDeckDel);
             }
-            else if (type.Equals(noblesse.Define.TeamSettingType.ADD_HERO))
+            else if (type.Equals(noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_ADD))
             {
                 req.spare_char_setting.type = 1;
                 Singleton<SoundManager>.Instance.PlayUISound("ui_charequip");
@@ -265,18 +265,18 @@ public class WindowFierceBattleParty : WindowBase
             noblesse.Req req = new noblesse.Req();
             req.protocol = noblesse.Protocol.name.DENIED_CHAR_SETTING;
             req.denied_char_setting = new noblesse.Packet.DeniedCharSetting.Req();
-            req.denied_char_setting.mode = noblesse.Define.DungeonMode.FIERCE_BATTLE;
+            req.denied_char_setting.mode = noblesse.Define.DungeonMode.CHAOS_MODE;
             req.denied_char_setting.hero_idx = Singleton<WorldData>.Instance.m_tableLoader.GetCharGroupData(idx).tableIndex;
             req.denied_char_setting.group_idx = idx;
             req.denied_char_setting.source_slot = (int)posNum;
 
-            if (type.Equals(noblesse.Define.TeamSettingType.DEL_HERO))
+            if (type.Equals(noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_DEL))
             {
                 Singleton<SoundManager>.Instance.PlayUISound("ui_charreleasae");
                 req.denied_char_setting.type = 2;
                 Singleton<NetworkManager>.Instance.Send(req, OnRenewalBanDeckDel);
             }
-            else if (type.Equals(noblesse.Define.TeamSettingType.ADD_HERO))
+            else if (type.Equals(noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_ADD))
             {
                 Singleton<SoundManager>.Instance.PlayUISound("ui_charreleasae");
                 req.denied_char_setting.type = 1;
@@ -565,7 +565,7 @@ public class WindowFierceBattleParty : WindowBase
                     count++;
                 }
 
-                RequestDeckSetting(noblesse.Define.TeamSettingType.DEL_HERO, deckNum, deckPos, cd.dbIndex);
+                RequestDeckSetting(noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_DEL, deckNum, deckPos, cd.dbIndex);
             }
         }
         else if (m_curState.Equals(PARTY_STATE.REGISTER))
@@ -579,7 +579,7 @@ public class WindowFierceBattleParty : WindowBase
                 }
                 else
                 {
-                    RequestDeckSetting(noblesse.Define.TeamSettingType.ADD_HERO, deckNum, deckPos, m_selectedCharData.dbIndex);
+                    RequestDeckSetting(noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_ADD, deckNum, deckPos, m_selectedCharData.dbIndex);
                 }
             }
 
@@ -591,7 +591,7 @@ public class WindowFierceBattleParty : WindowBase
             CharData cd = slotData.GetCharData();
             if (cd != null)
             {
-                RequestDeckSetting(noblesse.Define.TeamSettingType.SET_LEADER, deckNum, deckPos, cd.dbIndex);
+                RequestDeckSetting(noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_LEADER_SELECT, deckNum, deckPos, cd.dbIndex);
             }
 
             SetPartySettingState(PARTY_STATE.NONE);
@@ -769,18 +769,18 @@ public class WindowFierceBattleParty : WindowBase
         req.team_setting.target_slot = (int)posNum;
         req.team_setting.hero_uid = uid;
 
-        if (type.Equals(noblesse.Define.TeamSettingType.ADD_HERO))
+        if (type.Equals(noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_ADD))
         {
             Singleton<SoundManager>.Instance.PlayUISound("ui_charequip");
             Singleton<NetworkManager>.Instance.Send(req, OnDeckAdd);
         }
-        else if (type.Equals(noblesse.Define.TeamSettingType.DEL_HERO))
+        else if (type.Equals(noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_DEL))
         {
             Singleton<SoundManager>.Instance.PlayUISound("ui_charreleasae");
             Singleton<NetworkManager>.Instance.Send(req, OnDeckDel);
         }
             
-        else if (type.Equals(noblesse.Define.TeamSettingType.SET_LEADER))
+        else if (type.Equals(noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_LEADER_SELECT))
         {
             Singleton<NetworkManager>.Instance.Send(req, OnDeckLeader);
         }
@@ -853,7 +853,7 @@ public class WindowFierceBattleParty : WindowBase
             {
                 if (iter_charlist.Current.Value > 0)
                 {
-                    RequestDeckSetting(noblesse.Define.TeamSettingType.SET_LEADER, deckNum, iter_charlist.Current.Key, iter_charlist.Current.Value);
+                    RequestDeckSetting(noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_LEADER_SELECT, deckNum, iter_charlist.Current.Key, iter_charlist.Current.Value);
                     break;
                 }
             }
@@ -885,7 +885,7 @@ public class WindowFierceBattleParty : WindowBase
         noblesse.Req req = new noblesse.Req();
         req.protocol = noblesse.Protocol.name.TEAM_SETTING;
         req.team_setting = new noblesse.Packet.TeamSetting.Req();
-        req.team_setting.type = noblesse.Define.TeamSettingType.SWAP_PLACE;
+        req.team_setting.type = noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_TEAM_CHANGE;
         req.team_setting.team_idx = (int)NobDefine.DECK_NUM.DECK_FIERCEBATTLE_1 + order1;
         req.team_setting.target_team_idx = (int)NobDefine.DECK_NUM.DECK_FIERCEBATTLE_1 + order2;
         Singleton<NetworkManager>.Instance.Send(req, ResponeSwapFierceBattleDeck);

@@ -190,8 +190,7 @@ public class Garmun_Raid : MonoBehaviour
 
         NetWork.NetworkManager.Instance.Send(req
             , ReceiveGuildRaidInfo
-            , ReceiveGuildRaidInfo
-            , isDelayed: true);
+            , ReceiveGuildRaidInfo);
     }
 
     void ReceiveGuildRaidInfo(noblesse.Ack res)
@@ -344,7 +343,7 @@ public class Garmun_Raid : MonoBehaviour
             WorldData.Instance.m_playerData.m_guildData.ClearGarmunMemberRaidInfo();
             for (int i = 0; i < res.guild_member_raid_info.raid_member_list.Count; i++)
             {
-                var memberData = new GarmunMemberRaidData(res.guild_member_raid_info.raid_member_list[i]);
+                var memberData = new GarmunMemberRaidData(res.guild_member_raid_info.raid_member_list[i], false);
                 WorldData.Instance.m_playerData.m_guildData.AddGarmunMemberRaidInfo(memberData);
             }
 

@@ -44,7 +44,7 @@ public class DailyPackageChildRender : MonoBehaviour
 				UISprite spIcon = childs[i].transform.Find("Sprite").GetComponent<UISprite>();
 				UILabel lbName = childs[i].transform.Find("Label").GetComponent<UILabel>();
 
-				if (RewardList[i].item_category == (int)Define.ITEM_CATEGORY.ITEM_CATEGORY_CHAR)
+				if (RewardList[i].item_category == (int)Define.ItemCategoryType.ITEM_CATEGORY_HERO)
 				{
 					NobTableData.CharTableData charData = Singleton<WorldData>.Instance.m_tableLoader.GetCharData(RewardList[i].item_idx);
 					if (charData != null)

@@ -39,7 +39,7 @@ public class DailyPackageRender : MonoBehaviour
 
 			foreach (var item in GoodsInfo.item_list)
 			{
-				if (GoodsInfo.goods_type == noblesse.Define.GoodsType.GoodsType_Package)
+				if (GoodsInfo.goods_type == noblesse.Define.GoodsType.GOODS_DAILY_SAME)
 				{
 					if (i == 0)
 					{

@@ -41,7 +41,7 @@ public class NormalPackageRender : MonoBehaviour
 
 			var item = shopData.GoodsInfo.item_list[i];
 
-			if (item.item_category == (int)Define.ITEM_CATEGORY.ITEM_CATEGORY_CHAR)
+			if (item.item_category == (int)Define.ItemCategoryType.ITEM_CATEGORY_HERO)
 			{
 				NobTableData.CharTableData charData = Singleton<WorldData>.Instance.m_tableLoader.GetCharData(item.item_idx);
 				if (charData != null)
@@ -52,7 +52,7 @@ public class NormalPackageRender : MonoBehaviour
 					lbCnt.text = Util.CombineString("x", item.item_count.ToString());
 				}
 			}
-			else if( item.item_category == (int)Define.ITEM_CATEGORY.ITEM_CATEGORY_COSTUME)
+			else if( item.item_category == (int)Define.ItemCategoryType.ITEM_CATEGORY_COSTUME)
 			{
 				//1.당장보여줄만한 코스튬데이터가 없음.
 			}

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System.Collections;
+using NetWork;
 
 /// <summary>
 /// 맹시결전 매칭화면
@@ -108,7 +109,7 @@ public class WindowFierceBattleMatching : WindowBase
 			obj.transform.localScale = Vector3.one;
 			m_charScrollView = obj.GetComponent<SetCharScrollView>();
 			m_charScrollView.m_FilterNum = 0; //캐릭터 슬롯 위치변경 , 캐릭터 슬롯 정렬 최초1회 실행
-			m_charScrollView.Init(WorldData.ListPosType.FierceBattleMatching, false);
+			m_charScrollView.Init(4, false);
 			m_charScrollView.SetEmptyMessage(string.Empty);
 
 			m_charScrollView.SetDepth(10);
@@ -297,7 +298,7 @@ public class WindowFierceBattleMatching : WindowBase
 			}
 		}
 
-		m_charScrollView.UpdateSlotData(charList, WorldData.ListPosType.FierceBattleMatching, this.gameObject, "OnClickCharSlot", string.Empty, false, true, true );
+		m_charScrollView.UpdateSlotData(charList, 4, this.gameObject, "OnClickCharSlot", string.Empty, false, true, true );
 	}
 
 	// 밴 픽된 애들이랑 데이터가 같은애들을 체크
@@ -355,7 +356,7 @@ public class WindowFierceBattleMatching : WindowBase
 			}
 		}
 
-		m_charScrollView.UpdateSlotData(charList, WorldData.ListPosType.FierceBattleMatching, this.gameObject, "OnClickCharSlot", "OnPressCharSlot", false, true );
+		m_charScrollView.UpdateSlotData(charList, 4, this.gameObject, "OnClickCharSlot", "OnPressCharSlot", false, true );
 	}
 
 	private void CallBackBanPickPopUp()
@@ -1041,11 +1042,11 @@ public class WindowFierceBattleMatching : WindowBase
 			{
 				if ((int)deckType == (int)NobDefine.FIERCE_ATTACK_DECK_TYPE.BAN)
 				{
-					RequestDeckSetting(noblesse.Define.TeamSettingType.DEL, deckType, deckNum, deckPos, data.tableData.groupIndex);
+					RequestDeckSetting(noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_DEL, deckType, deckNum, deckPos, data.tableData.groupIndex);
 				}
 				else
 				{
-					RequestDeckSetting(noblesse.Define.TeamSettingType.DEL, deckType, deckNum, deckPos, data.dbIndex);
+					RequestDeckSetting(noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_DEL, deckType, deckNum, deckPos, data.dbIndex);
 				}
 			}
 		}
@@ -1061,11 +1062,11 @@ public class WindowFierceBattleMatching : WindowBase
 
 				if ((int)deckType == (int)NobDefine.FIERCE_ATTACK_DECK_TYPE.BAN)
 				{
-					RequestDeckSetting(noblesse.Define.TeamSettingType.ADD, deckType, deckNum, deckPos, m_selectedCharData.tableData.groupIndex);
+					RequestDeckSetting(noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_ADD, deckType, deckNum, deckPos, m_selectedCharData.tableData.groupIndex);
 				}
 				else
 				{
-					RequestDeckSetting(noblesse.Define.TeamSettingType.ADD, deckType, deckNum, deckPos, m_selectedCharData.dbIndex);
+					RequestDeckSetting(noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_ADD, deckType, deckNum, deckPos, m_selectedCharData.dbIndex);
 				}
 			}
 
@@ -1076,7 +1077,7 @@ public class WindowFierceBattleMatching : WindowBase
 			CharData data = slotData.GetCharData();
 			if (data != null)
 			{
-				RequestDeckSetting(noblesse.Define.TeamSettingType.DECK_LEADER_CHANGE, deckType, deckNum, deckPos, data.dbIndex);
+				RequestDeckSetting(noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_LEADER_SELECT, deckType, deckNum, deckPos, data.dbIndex);
 			}
 		}
 
@@ -1131,17 +1132,17 @@ public class WindowFierceBattleMatching : WindowBase
 	//덱 세팅 적용
 	private void RequestDeckSetting(noblesse.Define.TeamSettingType type, NobDefine.FIERCE_ATTACK_DECK_TYPE deckType, NobDefine.DECK_NUM duckNum, NobDefine.DECK_POS deckPos, int idx)
 	{
-		if (type.Equals(noblesse.Define.TeamSettingType.DEL))
+		if (type.Equals(noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_DEL))
 		{
 			SoundManager.Instance.PlayUISound("ui_charequip", 0f, 1f);
 			OnResponseDeckDel(deckType, duckNum, deckPos, idx);
 		}
-		else if (type.Equals(noblesse.Define.TeamSettingType.ADD))
+		else if (type.Equals(noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_ADD))
 		{
 			SoundManager.Instance.PlayUISound("ui_charreleasae", 0f, 1f);
 			OnResponseDeckAdd(deckType, duckNum, deckPos, idx);
 		}
-		else if (type.Equals(noblesse.Define.TeamSettingType.DECK_LEADER_CHANGE))
+		else if (type.Equals(noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_LEADER_SELECT))
 		{
 			OnResponseDeckLeader(deckType, duckNum, deckPos, idx);
 		}
@@ -1242,7 +1243,7 @@ public class WindowFierceBattleMatching : WindowBase
 			{
 				if (enumer.Current.Value > 0)
 				{
-					RequestDeckSetting(noblesse.Define.TeamSettingType.DECK_LEADER_CHANGE, NobDefine.FIERCE_ATTACK_DECK_TYPE.ATTACK, deckNum, enumer.Current.Key, enumer.Current.Value);
+					RequestDeckSetting(noblesse.Define.TeamSettingType.TEAM_SETTING_TYPE_LEADER_SELECT, NobDefine.FIERCE_ATTACK_DECK_TYPE.ATTACK, deckNum, enumer.Current.Key, enumer.Current.Value);
 					break;
 				}
 			}
@@ -1256,7 +1257,7 @@ public class WindowFierceBattleMatching : WindowBase
 		// 밴 체크
 		foreach (var data in m_myDeck.m_BanChars)
 		{
-			m_charScrollView.SetSlotClickByGroupID(data.Value);
+			m_charScrollView.SetSlotClickByGroupID(data.Value, true);
 		}
 		
 
@@ -1441,8 +1442,8 @@ public class WindowFierceBattleMatching : WindowBase
 
 				int battleLogIndex = WorldData.Instance.m_playerData.m_fierceBattleData.fierceBattle_Info.battle_log.Count;
 
-				WorldData.Instance.m_playerData.m_StageData.SetLastInfo(noblesse.Define.DungeonMode.FIERCE_BLASON, 8001 + battleLogIndex);
-				WorldData.Instance.m_playerData.m_StageData.SetRecentInfo(noblesse.Define.DungeonMode.FIERCE_BLASON, 8001 + battleLogIndex);
+				WorldData.Instance.m_playerData.m_StageData.SetLastInfo(noblesse.Define.DungeonMode.CHAOS_MODE, 8001 + battleLogIndex);
+				WorldData.Instance.m_playerData.m_StageData.SetRecentInfo(noblesse.Define.DungeonMode.CHAOS_MODE, 8001 + battleLogIndex);
 
 				string sceneName = WorldData.Instance.m_playerData.m_StageData.GetCurModeInfo().LastInfo.sceneName;
 

@@ -64,7 +64,7 @@ public class WindowSecretReady : WindowBase
 			{
 				if (current.Value.uid == this.m_friend.m_selectedItem.uid)
 				{
-					CommonMsgBox.ShowToastMessageByStringKey("ToastMsg_1001", new object[0]);
+					CommonMsgBox.ShowToastMessageByStringKey("ToastMsg_1001");
 					flag = false;
 					break;
 				}
@@ -99,7 +99,7 @@ public class WindowSecretReady : WindowBase
 				}
 				else
 				{
-					CommonMsgBox.ShowToastMessageByStringKey("ToastMsg_1003", new object[0]);
+					CommonMsgBox.ShowToastMessageByStringKey("ToastMsg_1003");
 				}
 			}
 			else
@@ -183,7 +183,7 @@ public class WindowSecretReady : WindowBase
 	{
 		if (Singleton<WorldData>.Instance.m_playerData.GetCurDeckEmpty())
 		{
-			CommonMsgBox.ShowToastMessageByStringKey("UiText_923", new object[0]);
+			CommonMsgBox.ShowToastMessageByStringKey("UiText_923");
 		}
 		else
 		{
@@ -218,7 +218,7 @@ public class WindowSecretReady : WindowBase
 			Singleton<WorldData>.Instance.m_playerData.m_questData.UpdateCount(NobDefine.Quest_ActionType.QUEST_TYPE_SECRET_DUNGEON_IN, 1, false);
 			Singleton<WorldData>.Instance.m_playerData.BuffFlag = NobDefine.Buff_Flag.None;
 			Singleton<WorldData>.Instance.m_playerData.BuffCost = 0;
-			Singleton<WorldData>.Instance.m_playerData.m_CurrencyData.UpdateCurrencyMinus(NobDefine.ITEM_TYPE.Gold, Singleton<WorldData>.Instance.m_playerData.BuffCost, null);
+			Singleton<WorldData>.Instance.m_playerData.m_CurrencyData.UpdateCurrencyMinus(NobDefine.ITEM_TYPE.Gold, Singleton<WorldData>.Instance.m_playerData.BuffCost);
 			Singleton<WorldData>.Instance.m_playerData.m_ActionPointData.UpdateActionPointData(NobDefine.ITEM_TYPE.Stamina_Secret, -res.start_secret_dungeon.use_ticket);
 			Singleton<WorldData>.Instance.m_playerData.m_FriendData.ClearHelpData();
 			NobDefine.DECK_NUM deck_NUM = Singleton<WorldData>.Instance.m_playerData.CurDeckNum();

@@ -12,7 +12,7 @@ public class TeamSelectComponent : MonoBehaviour
 	Transform slotGrid;
 	SlotData[] slotArr;
 	
-	public DungeonMode curDungeonMode = DungeonMode.MailBox;
+	public DungeonMode curDungeonMode = DungeonMode.NONE_MODE;
 
 	// 리더 효과 text
 	UILabel 	m_lbLeaderEff = null;
@@ -79,7 +79,7 @@ public class TeamSelectComponent : MonoBehaviour
 		Init();
 
 		curDungeonMode = type;
-		if(type == DungeonMode.Promotion){
+		if(type == DungeonMode.PROMOTION_MODE){
 			Singleton<WorldData>.Instance.m_playerData.SetDeckNum(NobDefine.DECK_NUM.DECK_MAIN, true);
 		}
 

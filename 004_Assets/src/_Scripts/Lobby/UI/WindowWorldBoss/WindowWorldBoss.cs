@@ -186,7 +186,7 @@ public class WindowWorldBoss : WindowBase
             if (m_WorldBossData.m_DungueonLevel != tmp_worldBossCheckLevel)
             {
                 StartCoroutine(StartEffctCo());
-                BetterPlayerPrefs.SetInt(NobDefine.PlayerPrefsDefine.prefixWorldLevel, m_WorldBossData.m_DungueonLevel);
+                BetterPlayerPrefs.SetInt(PlayerPrefsDefine.prefixWorldLevel, m_WorldBossData.m_DungueonLevel);
             }
         }
         isUsedEff = true;

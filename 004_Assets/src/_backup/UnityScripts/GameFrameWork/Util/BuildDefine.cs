@@ -17,4 +17,8 @@ public static class BuildDefine
 	public static readonly int BundleVersionNumber = 100;
 
 	public static readonly string BuildTime = "2019-05-17 17:00";
+
+	public static string LocalServer = System.Environment.GetEnvironmentVariable("NOBLESSE_SERVER");
+
+	public static string LocalChatServer = System.Environment.GetEnvironmentVariable("NOBLESSE_CHAT_SERVER");
 }

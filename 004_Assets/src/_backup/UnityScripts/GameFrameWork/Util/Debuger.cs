@@ -7,6 +7,11 @@ public static class Debuger
 		Debug.Log(message);
 	}
 
+	public static void Log(object message, Object context)
+	{
+		Debug.Log(message, context);
+	}
+
 	public static void LogWarning(object message)
 	{
 		Debug.LogWarning(message);
@@ -20,5 +25,10 @@ public static class Debuger
 	public static void FixMe(object message)
 	{
 		Debug.LogWarning("FixMe : " + message);
+	}
+
+	public static void FixMe(object message, Object context)
+	{
+		Debug.LogWarning("FixMe : " + message, context);
 	}
 }

@@ -38,6 +38,9 @@ public static class GetURLFromTargetServer
 	{
 		string url						= "http://203.0.113.11:6001/";
 
+		if(!string.IsNullOrEmpty(BuildDefine.LocalServer))
+			return BuildDefine.LocalServer;
+
 		if(BuildDefine.isCDNTestFTP)
 		{
 			url				= "http://192.168.1.64/";
@@ -75,6 +78,9 @@ public static class GetURLFromTargetServer
 
 		string url					= string.Empty;
 
+		if(!string.IsNullOrEmpty(BuildDefine.LocalServer))
+			return BuildDefine.LocalServer + "noblesse/login/";
+
 		switch (target)
 		{
 		case NobDefine.TargetServer.DEV:
@@ -99,6 +105,9 @@ public static class GetURLFromTargetServer
 	public static string GameServer()
 	{
 		string url					= string.Empty;
+
+		if(!string.IsNullOrEmpty(BuildDefine.LocalServer))
+			return BuildDefine.LocalServer + "noblesse/";
 		
 		switch (BuildDefine.TargetServer)
 		{
@@ -123,6 +132,9 @@ public static class GetURLFromTargetServer
 	public static string ChatServer()
 	{
 		string url					= string.Empty;
+
+		if(!string.IsNullOrEmpty(BuildDefine.LocalChatServer))
+			return BuildDefine.LocalChatServer;
 		
 		switch (BuildDefine.TargetServer)
 		{

@@ -395,20 +395,22 @@ public static class Util
 
 	public static string GetCharacterCapaIconName(NobTableData.CharTableData data)
 	{
-		switch (data.mainType)
-		{
-			case NobDefine.CHAR_TYPE.OFFENSE:
-				return "icon_capa_attack";
-			case NobDefine.CHAR_TYPE.DEFENSE:
-				return "icon_capa_defense";
-			default:
-				return "icon_capa_support";
-		}
+		return GetCharacterCapaIconName(data.subType);
+	}
+
+	public static string GetCharacterCapaIconName(NobDefine.CHAR_SUB_TYPE subType)
+	{
+		return CombineString("icon_capa_", ((int)subType).ToString());
 	}
 
 	public static Color GetCharacterCapaBackgroundColor(NobTableData.CharTableData data)
 	{
-		switch (data.mainType)
+		return GetCharacterCapaBackgroundColor(data.mainType);
+	}
+
+	public static Color GetCharacterCapaBackgroundColor(NobDefine.CHAR_TYPE mainType)
+	{
+		switch (mainType)
 		{
 			case NobDefine.CHAR_TYPE.OFFENSE:
 				return new Color(0.85f, 0.25f, 0.25f);
@@ -421,7 +423,7 @@ public static class Util
 
 	public static string GetCharacterCapaToName(NobTableData.CharTableData data)
 	{
-		return LanguageManager.GetText(CombineString("CharType.", ((int)data.mainType).ToString()));
+		return LanguageManager.GetText(CombineString("CharSubType.", ((int)data.subType).ToString()));
 	}
 
 	public static Color GetColorCharGrade(NobTableData.CharTableData data)
@@ -448,7 +450,7 @@ public static class Util
 		}
 	}
 
-	public static NobDefine.PVP_League_Grade GetPVPLeagueGrade(uint score, int rank)
+	public static NobDefine.PVP_League_Grade GetPVPLeagueGrade(long score, int rank)
 	{
 		if (rank <= 0)
 			return NobDefine.PVP_League_Grade.None;
@@ -626,6 +628,11 @@ public static class Util
 			default:
 				return NobDefine.PRESENT_TYPE.Item;
 		}
+	}
+
+	public static void CafeLinkHelp(CAFELINK_CATEGORY category, CAFELINK_DETAIL_CATEGORY detail)
+	{
+		CafeLinkHelp((int)category, (int)detail);
 	}
 
 	public static void CafeLinkHelp(int category, int detail)

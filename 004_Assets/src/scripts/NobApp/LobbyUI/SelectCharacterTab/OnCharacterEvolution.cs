@@ -303,7 +303,7 @@ public class OnCharacterEvolution : MonoBehaviour
 
             foreach (KeyValuePair<NobDefine.SKILL_TYPE, int> skillData in charData.tableData.skillDic)
             {
-                SkillData skill = new SkillData(skillData.Value);
+                SkillData skill = new SkillData(skillData.Value, 0);
 
                 if (skill.tableData != null && !charData.skillDic.ContainsKey(skill.tableData.type))
                 {

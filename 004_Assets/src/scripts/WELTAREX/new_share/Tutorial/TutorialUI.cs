@@ -174,7 +174,7 @@ public class TutorialUI : MonoBehaviour {
 
 
 	// 월드 카메라 클릭.
-	public void SetActiveIndicatorWithTargetPosition(bool b, Camera clickCam, Vector3 clickPos, System.Action callback)
+	public void SetActiveIndicatorWithTargetPosition(bool b, Camera clickCam, Vector3 clickPos, System.Action callback = null)
 	{
 		m_indicator.enabled = b;
 

@@ -448,7 +448,7 @@ public class DungeonManager_Tutorial0 : DungeonManager
     {
         CancelInvoke("OnFinishSectorStartEffect");
 
-        m_state = DUNGEON_STATE.RESULT;
+        wy = DUNGEON_STATE.RESULT;
 
         SetFreeze(true, null);
         CamManager.SetState(DUNGEON_CAM_STATE.APPEAR);

@@ -128,11 +128,11 @@ public class DungeonSector
 		m_wayPos = new List<Vector3>();
 		m_collider = m_transform.GetComponent<BoxCollider>();
 		m_colRect = GetColliderWorldRect(m_collider);
-		if (Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode.Equals(noblesse.Define.DungeonMode.Wave))
+		if (Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode.Equals(noblesse.Define.DungeonMode.WAVE_MODE))
 		{
 			LoadWaveSectorData();
 		}
-		else if (Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode.Equals(noblesse.Define.DungeonMode.PvP) || Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode.Equals(noblesse.Define.DungeonMode.Trial_Glaciesss) || Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode.Equals(noblesse.Define.DungeonMode.Challenge) || Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode.Equals(noblesse.Define.DungeonMode.ChallengeBattle))
+		else if (Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode.Equals(noblesse.Define.DungeonMode.PVP_MODE) || Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode.Equals(noblesse.Define.DungeonMode.TRIAL_GLACIESSS_MODE) || Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode.Equals(noblesse.Define.DungeonMode.CHAOS_MODE) || Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode.Equals(noblesse.Define.DungeonMode.GUILD_BATTLE_MODE))
 		{
 			LoadPvpSectorData();
 		}

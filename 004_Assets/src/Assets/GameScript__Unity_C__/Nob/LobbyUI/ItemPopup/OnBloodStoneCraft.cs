@@ -105,7 +105,7 @@ public class OnBloodStoneCraft : MonoBehaviour
 	
 	void Draw(ItemData itemData)
 	{
-		this.selectCraftType = Define.OptionChangeType.None;
+		this.selectCraftType = Define.OptionChangeType.OPTION_CHANGE_TYPE_NONE;
 
 		SetButtonChange(-1);
 
@@ -158,8 +158,8 @@ public class OnBloodStoneCraft : MonoBehaviour
 		LobbyUIManager.Instance.topMenu.SetMode(NobDefine.ITEM_TYPE.Gold);
 		SetButtonChange(0);
 		
-		if(m_craftItemData.equipedCharDbIndex == 0) this.selectCraftType = Define.OptionChangeType.Title_NoEquip;
-		else this.selectCraftType = Define.OptionChangeType.Title_Equip;
+		if(m_craftItemData.equipedCharDbIndex == 0) this.selectCraftType = Define.OptionChangeType.OPTION_RANDOM_ALL_INVEN;
+		else this.selectCraftType = Define.OptionChangeType.OPTION_RANDOM_ALL_HERO;
 
 		UpdateOption();
 
@@ -177,8 +177,8 @@ public class OnBloodStoneCraft : MonoBehaviour
 		LobbyUIManager.Instance.topMenu.SetMode(NobDefine.ITEM_TYPE.Point_PVP);
 		SetButtonChange(1);
 		
-		if(m_craftItemData.equipedCharDbIndex == 0) this.selectCraftType = Define.OptionChangeType.Value_NoEquip;
-		else this.selectCraftType = Define.OptionChangeType.Value_Equip;
+		if(m_craftItemData.equipedCharDbIndex == 0) this.selectCraftType = Define.OptionChangeType.OPTION_RANDOM_VALUE_INVEN;
+		else this.selectCraftType = Define.OptionChangeType.OPTION_RANDOM_VALUE_HERO;
 
 		UpdateOption();
 
@@ -202,8 +202,8 @@ public class OnBloodStoneCraft : MonoBehaviour
 		LobbyUIManager.Instance.topMenu.SetMode(NobDefine.ITEM_TYPE.Gold);
 		SetButtonChange(2);
 		
-		if(m_craftItemData.equipedCharDbIndex == 0) this.selectCraftType = Define.OptionChangeType.StealTitle_NoEquip;
-		else this.selectCraftType = Define.OptionChangeType.StealTitle_Equip;
+		if(m_craftItemData.equipedCharDbIndex == 0) this.selectCraftType = Define.OptionChangeType.OPTION_CHANGE_HIDDEN_INVEN;
+		else this.selectCraftType = Define.OptionChangeType.OPTION_CHANGE_HIDDEN_HERO;
 
 		UpdateOption();
 
@@ -237,8 +237,8 @@ public class OnBloodStoneCraft : MonoBehaviour
 		LobbyUIManager.Instance.topMenu.SetMode(NobDefine.ITEM_TYPE.Point_PVP);
 		SetButtonChange(3);
 		
-		if(m_craftItemData.equipedCharDbIndex == 0) this.selectCraftType = Define.OptionChangeType.StealValue_NoEquip;
-		else this.selectCraftType = Define.OptionChangeType.StealValue_Equip;
+		if(m_craftItemData.equipedCharDbIndex == 0) this.selectCraftType = Define.OptionChangeType.OPTION_VALUE_HIDDEN_INVEN;
+		else this.selectCraftType = Define.OptionChangeType.OPTION_VALUE_HIDDEN_HERO;
 
 		UpdateOption();
 
@@ -279,10 +279,10 @@ public class OnBloodStoneCraft : MonoBehaviour
 	
 	private void OnClickBloodStoneCraft()
 	{
-		if(selectCraftType.Equals(Define.OptionChangeType.StealTitle_NoEquip) || 
-		   selectCraftType.Equals(Define.OptionChangeType.StealTitle_Equip) || 
-		   selectCraftType.Equals(Define.OptionChangeType.StealValue_NoEquip) || 
-		   selectCraftType.Equals(Define.OptionChangeType.StealValue_Equip))
+		if(selectCraftType.Equals(Define.OptionChangeType.OPTION_CHANGE_HIDDEN_INVEN) || 
+		   selectCraftType.Equals(Define.OptionChangeType.OPTION_CHANGE_HIDDEN_HERO) || 
+		   selectCraftType.Equals(Define.OptionChangeType.OPTION_VALUE_HIDDEN_INVEN) || 
+		   selectCraftType.Equals(Define.OptionChangeType.OPTION_VALUE_HIDDEN_HERO))
 		{
 			if(m_craftItemData.tableData.grade != NobDefine.ITEM_GRADE.SS)
 			{
@@ -291,7 +291,7 @@ public class OnBloodStoneCraft : MonoBehaviour
 			}
 		}
 
-		if(this.selectCraftType == Define.OptionChangeType.None)
+		if(this.selectCraftType == Define.OptionChangeType.OPTION_CHANGE_TYPE_NONE)
 		{
 			CommonMsgBox.ShowToastMessageByStringKey("systemTxt.004");
 			return;
@@ -302,26 +302,26 @@ public class OnBloodStoneCraft : MonoBehaviour
 
 		Vector3 BestOptionLabelChangeVec = Vector3.zero;
 
-		if(selectCraftType == Define.OptionChangeType.Title_Equip || selectCraftType == Define.OptionChangeType.Title_NoEquip)
+		if(selectCraftType == Define.OptionChangeType.OPTION_RANDOM_ALL_HERO || selectCraftType == Define.OptionChangeType.OPTION_RANDOM_ALL_INVEN)
 		{
 			messageKey = LanguageManager.GetText("systemTxt.008");
 			methodString = "OnTitleBestOption";
 			BestOptionLabelChangeVec = Vector3.zero;
 			
 		}
-		else if(selectCraftType == Define.OptionChangeType.Value_Equip || selectCraftType == Define.OptionChangeType.Value_NoEquip)
+		else if(selectCraftType == Define.OptionChangeType.OPTION_RANDOM_VALUE_HERO || selectCraftType == Define.OptionChangeType.OPTION_RANDOM_VALUE_INVEN)
 		{
 			messageKey = LanguageManager.GetText("systemTxt.007");
 			methodString = "OnValueBestOption";
 			BestOptionLabelChangeVec = new Vector3(0.0f, 12.0f, 0.0f);
 		}
-		else if(selectCraftType == Define.OptionChangeType.StealTitle_Equip || selectCraftType == Define.OptionChangeType.StealTitle_NoEquip)
+		else if(selectCraftType == Define.OptionChangeType.OPTION_CHANGE_HIDDEN_HERO || selectCraftType == Define.OptionChangeType.OPTION_CHANGE_HIDDEN_INVEN)
 		{
 			messageKey = LanguageManager.GetText("systemTxt.010");
 			methodString = "OnHiddenTitleBestOption";
 			BestOptionLabelChangeVec = Vector3.zero;
 		}
-		else if(selectCraftType == Define.OptionChangeType.StealValue_Equip || selectCraftType == Define.OptionChangeType.StealValue_NoEquip)
+		else if(selectCraftType == Define.OptionChangeType.OPTION_VALUE_HIDDEN_HERO || selectCraftType == Define.OptionChangeType.OPTION_VALUE_HIDDEN_INVEN)
 		{
 			
 			messageKey = LanguageManager.GetText("systemTxt.009");
@@ -562,17 +562,17 @@ public class OnBloodStoneCraft : MonoBehaviour
 			
 			switch(change_type)
 			{
-			case Define.OptionChangeType.Title_NoEquip :
-			case Define.OptionChangeType.Title_Equip :
-			case Define.OptionChangeType.StealTitle_NoEquip :
-			case Define.OptionChangeType.StealTitle_Equip :
+			case Define.OptionChangeType.OPTION_RANDOM_ALL_INVEN :
+			case Define.OptionChangeType.OPTION_RANDOM_ALL_HERO :
+			case Define.OptionChangeType.OPTION_CHANGE_HIDDEN_INVEN :
+			case Define.OptionChangeType.OPTION_CHANGE_HIDDEN_HERO :
 				WorldData.Instance.m_playerData.m_CurrencyData.UpdateCurrencyMinus(NobDefine.ITEM_TYPE.Gold, NobDefine.PriceConstant.ITEM_OPTION_TITLE_CRAFT);
 				break;
 
-			case Define.OptionChangeType.Value_NoEquip :
-			case Define.OptionChangeType.Value_Equip :
-			case Define.OptionChangeType.StealValue_NoEquip :
-			case Define.OptionChangeType.StealValue_Equip :
+			case Define.OptionChangeType.OPTION_RANDOM_VALUE_INVEN :
+			case Define.OptionChangeType.OPTION_RANDOM_VALUE_HERO :
+			case Define.OptionChangeType.OPTION_VALUE_HIDDEN_INVEN :
+			case Define.OptionChangeType.OPTION_VALUE_HIDDEN_HERO :
 				
 				WorldData.Instance.m_playerData.m_CurrencyData.UpdateCurrencyMinus(NobDefine.ITEM_TYPE.Point_PVP, NobDefine.PriceConstant.ITEM_OPTION_VALUE_CRAFT);
 				break;
@@ -582,7 +582,7 @@ public class OnBloodStoneCraft : MonoBehaviour
 				break;
 			}
 
-			if(change_type.Equals(Define.OptionChangeType.Title_Equip) || change_type.Equals(Define.OptionChangeType.Value_Equip))
+			if(change_type.Equals(Define.OptionChangeType.OPTION_RANDOM_ALL_HERO) || change_type.Equals(Define.OptionChangeType.OPTION_RANDOM_VALUE_HERO))
 			{
 				CharData selectCharData = WorldData.Instance.m_playerData.GetCharByDataIndex(m_craftItemData.equipedCharDbIndex);
 				
@@ -612,7 +612,7 @@ public class OnBloodStoneCraft : MonoBehaviour
 					}
 				}
 			}
-			else if(change_type.Equals(Define.OptionChangeType.StealTitle_Equip) || change_type.Equals(Define.OptionChangeType.StealValue_Equip))
+			else if(change_type.Equals(Define.OptionChangeType.OPTION_CHANGE_HIDDEN_HERO) || change_type.Equals(Define.OptionChangeType.OPTION_VALUE_HIDDEN_HERO))
 			{
 				CharData selectCharData = WorldData.Instance.m_playerData.GetCharByDataIndex(m_craftItemData.equipedCharDbIndex);
 				
@@ -634,7 +634,7 @@ public class OnBloodStoneCraft : MonoBehaviour
 					}
 				}
 			}
-			else if(change_type.Equals(Define.OptionChangeType.Title_NoEquip) || change_type.Equals(Define.OptionChangeType.Value_NoEquip))
+			else if(change_type.Equals(Define.OptionChangeType.OPTION_RANDOM_ALL_INVEN) || change_type.Equals(Define.OptionChangeType.OPTION_RANDOM_VALUE_INVEN))
 			{
 				m_craftItemData.optionList.Clear();
 				NobTableData.ItemOptionTableData defaultData = new NobTableData.ItemOptionTableData();
@@ -657,7 +657,7 @@ public class OnBloodStoneCraft : MonoBehaviour
 
 				EventLobbyCharacter.Instance.OnClickItemSlot( EventLobbyCharacter.Instance.m_ItemScrollList.GetSlotByDataInex(m_craftItemData.dataIndex).gameObject );
 			}
-			else if(change_type.Equals(Define.OptionChangeType.StealTitle_NoEquip) || change_type.Equals(Define.OptionChangeType.StealValue_NoEquip))
+			else if(change_type.Equals(Define.OptionChangeType.OPTION_CHANGE_HIDDEN_INVEN) || change_type.Equals(Define.OptionChangeType.OPTION_VALUE_HIDDEN_INVEN))
 			{
 				
 				m_craftItemData.optionList.RemoveAt(m_craftItemData.optionList.Count -1);

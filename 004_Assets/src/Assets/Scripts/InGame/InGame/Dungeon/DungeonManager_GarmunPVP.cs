@@ -53,8 +53,8 @@ public class DungeonManager_GarmunPVP : DungeonManager {
 		m_enemySkillManager = base.gameObject.AddComponent<DungeonSkillManager>();
 		m_enemySkillManager.Init(this, TEAM_TYPE.ENEMY);
 		SetAutoType(AUTO_TYPE.MOVE_SKILL);
-		UIManager.SetActiveModeUI(noblesse.Define.DungeonMode.GARMUN, true);
-		UIManager.SetActiveModeUI(noblesse.Define.DungeonMode.GARMUN_PVP, true);
+		UIManager.SetActiveModeUI(noblesse.Define.DungeonMode.GUILD_BATTLE_MODE, true);
+		UIManager.SetActiveModeUI(noblesse.Define.DungeonMode.GUILD_BATTLE_MODE, true);
 		UIManager.LoadWaveLoadingUI();
 
 		UIManager.GetGuildPVPUI().SetMainGroup(TEAM_TYPE.ENEMY, m_enemyList);

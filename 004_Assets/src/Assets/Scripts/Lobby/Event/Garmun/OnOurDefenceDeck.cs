@@ -88,7 +88,7 @@ public class OnOurDefenceDeck : MonoBehaviour {
             if (guildWarBuffList[i].team == TEAM_TYPE.ENEMY && guildWarBuffList[i].area == MemberInfo.AreaPosition) {
                 float buffValue = 0.0f;
                 for (int j = 0; j < guildWarBuffList[i].dataGroup.Count; ++j) {
-                    if (guildWarBuffList[i].dataGroup[j].type != TEAM_BUFF_TYPE.NONE) {
+                    if (guildWarBuffList[i].dataGroup[j].type != NobDefine.CHAR_STAT_TYPE.None) {
                         buffValue = guildWarBuffList[i].dataGroup[j].value;
                         break;
                     }

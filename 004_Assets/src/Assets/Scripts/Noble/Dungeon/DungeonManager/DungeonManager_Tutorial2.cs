@@ -476,7 +476,7 @@ public class DungeonManager_Tutorial2 : DungeonManager
 	{
 		m_tutoRewardList = res.set_tutorial_lv.reward_list;
 
-		if (Mode != noblesse.Define.DungeonMode.STORY)
+		if (Mode != noblesse.Define.DungeonMode.STORY_MODE)
 		{
 			Debuger.LogError("is not storymode");
 			return;
@@ -488,7 +488,7 @@ public class DungeonManager_Tutorial2 : DungeonManager
 		req.tutorial_stage_end = new noblesse.Packet.TutorialStageEnd.Req();
 		req.tutorial_stage_end.star_cnt = (int)StarCount;
 		req.tutorial_stage_end.team_index = (int)WorldData.Instance.m_playerData.CurDeckNum();
-		req.tutorial_stage_end.stage_id = WorldData.Instance.m_playerData.m_StageData.GetInfo(noblesse.Define.DungeonMode.STORY).RecentIdx;
+		req.tutorial_stage_end.stage_id = WorldData.Instance.m_playerData.m_StageData.GetInfo(noblesse.Define.DungeonMode.STORY_MODE).RecentIdx;
 
 		NetworkManager.Instance.Send(req, OnReciveEnd, OnFailedEnd);
 	}
@@ -499,14 +499,14 @@ public class DungeonManager_Tutorial2 : DungeonManager
 		base.OnReciveEnd(res);
 
 		// 퀘스트 이벤트 처리
-		WorldData.Instance.m_playerData.m_questData.UpdateCount(NobDefine.Quest_ActionType.QUEST_TYPE_MONSTER_KILL, WorldData.Instance.m_playerData.m_StageData.GetInfo(noblesse.Define.DungeonMode.STORY).RecentInfo.monsterAmount, false);
+		WorldData.Instance.m_playerData.m_questData.UpdateCount(NobDefine.Quest_ActionType.QUEST_TYPE_MONSTER_KILL, WorldData.Instance.m_playerData.m_StageData.GetInfo(noblesse.Define.DungeonMode.STORY_MODE).RecentInfo.monsterAmount, false);
 		SetFreeze(false);
 
 		MapInfoData mapInfo = MapManager.GetMapInfo();
 
 		PlayerData playerData = WorldData.Instance.m_playerData;
 		playerData.m_StageData.AddClearStory(mapInfo.groupIndex, mapInfo.tableIndex, (int)StarCount);
-		playerData.m_StageData.SetLastInfo(noblesse.Define.DungeonMode.STORY, mapInfo.tableIndex);
+		playerData.m_StageData.SetLastInfo(noblesse.Define.DungeonMode.STORY_MODE, mapInfo.tableIndex);
 
 		// 레벨이 올랐으면 최대 스테미나 갱신해주고
 		int levelBefore = res.tutorial_stage_end.act_level;

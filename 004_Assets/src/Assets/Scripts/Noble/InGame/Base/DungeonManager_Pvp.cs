@@ -26,7 +26,7 @@ public class DungeonManager_Pvp : DungeonManager
         m_enemySkillManager.Init(this, TEAM_TYPE.ENEMY);
 
         SetAutoType(AUTO_TYPE.MOVE_SKILL);
-        UIManager.SetActiveModeUI(DungeonMode.Pvp, true);
+        UIManager.SetActiveModeUI(noblesse.Define.DungeonMode.PVP_MODE, true);
 
         m_timeOverStep = 0;
     }
@@ -382,7 +382,7 @@ public class DungeonManager_Pvp : DungeonManager
     protected override void SendEnd()
     {
         Req msgBody = new Req();
-        msgBody.protocol = (Protocol.name)EndPVP.ID;
+        msgBody.protocol = Protocol.name.END_PVP;
         msgBody.end_pvp = new noblesse.Packet.EndPVP.Req();
         msgBody.end_pvp.event_info = new Common.EventQuestAction();
 
@@ -404,7 +404,7 @@ public class DungeonManager_Pvp : DungeonManager
     void SendCancel()
     {
         Req msgBody = new Req();
-        msgBody.protocol = (Protocol.name)EndPVP.ID;
+        msgBody.protocol = Protocol.name.END_PVP;
         msgBody.end_pvp = new noblesse.Packet.EndPVP.Req();
         msgBody.end_pvp.win_flag = false;
         msgBody.end_pvp.keep_win = false;

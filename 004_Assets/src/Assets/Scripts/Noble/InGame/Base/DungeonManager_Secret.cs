@@ -104,7 +104,7 @@ public class DungeonManager_Secret : DungeonManager
         int dungeonId = Singleton<WorldData>.Instance.m_playerData.m_StageData.GetCurModeInfo().RecentIdx;
 
         Req msgBody = new Req();
-        msgBody.protocol = (Protocol.name)EndSecretDungeon.ID;
+        msgBody.protocol = Protocol.name.END_SECRET_DUNGEON;
         msgBody.end_secret_dungeon = new noblesse.Packet.EndSecretDungeon.Req();
         msgBody.end_secret_dungeon.event_info = new Common.EventQuestAction();
 

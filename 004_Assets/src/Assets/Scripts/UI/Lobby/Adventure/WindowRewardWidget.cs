@@ -71,7 +71,7 @@ public class RewardWidget : MonoBehaviour
             return;
         }
 
-        if (mapData.mode == DungeonMode.Prologue)
+        if (mapData.mode == DungeonMode.STORY_MODE)
         {
             AddSlot(4);
             for (int i = 0; i < 4; i++)
@@ -113,7 +113,7 @@ public class RewardWidget : MonoBehaviour
             }
         }
         // 모드가 PVP인 경우
-        else if (mapData.mode == DungeonMode.Pvp)
+        else if (mapData.mode == DungeonMode.PVP_MODE)
         {
             NobTableData.MapInfoData table = Singleton<WorldData>.Instance.m_tableLoader.GetMapInfoData(mapData.tableIndex);
 
@@ -147,7 +147,7 @@ public class RewardWidget : MonoBehaviour
             m_scrollView.SetDragAmount(0f, 0f, false);
         }
         // 모드가 지옥맵인 경우
-        else if (mapData.mode == DungeonMode.Hell)
+        else if (mapData.mode == DungeonMode.HELL_MODE)
         {
             AddSlot(5);
 
@@ -219,7 +219,7 @@ public class RewardWidget : MonoBehaviour
         {
             List<NobTableData.RewardTableData> rewardLst = Singleton<WorldData>.Instance.m_tableLoader.GetRewardList(mapData.rewardIndex);
 
-            if (mapData.mode == DungeonMode.Daily)
+            if (mapData.mode == DungeonMode.DAILY_MODE)
             {
                 rewardLst.Add(new NobTableData.RewardTableData()
                 {

@@ -41,7 +41,7 @@ public class TowerStageButton : MonoBehaviour
         NobTableData.MonsterData monData = Singleton<WorldData>.Instance.m_tableLoader.GetMonsterData(m_mapData.BossIndex);
         string boss_sprite_name = (monData == null) ? string.Empty : Singleton<WorldData>.Instance.m_tableLoader.GetCharData(monData.charIndex).basePath;
 
-        int lastStageIndex = Singleton<WorldData>.Instance.m_playerData.m_StageData.GetInfo(DungeonMode.Tower).LastIdx == 0 ? 4001 : Singleton<WorldData>.Instance.m_playerData.m_StageData.GetInfo(DungeonMode.Tower).LastIdx + 1;
+        int lastStageIndex = Singleton<WorldData>.Instance.m_playerData.m_StageData.GetInfo(DungeonMode.TOWER_MODE).LastIdx == 0 ? 4001 : Singleton<WorldData>.Instance.m_playerData.m_StageData.GetInfo(DungeonMode.TOWER_MODE).LastIdx + 1;
         if (lastStageIndex > 4100)
         {
             lastStageIndex = 4100;
@@ -62,9 +62,9 @@ public class TowerStageButton : MonoBehaviour
             m_windowTowerdungeon.SetRewardTitle(m_mapData.tableIndex - 4000);
         }
 
-        if (Singleton<WorldData>.Instance.m_playerData.m_StageData.GetInfo(DungeonMode.Tower).LastIdx != 0)
+        if (Singleton<WorldData>.Instance.m_playerData.m_StageData.GetInfo(DungeonMode.TOWER_MODE).LastIdx != 0)
         {
-            lastStageIndex = Singleton<WorldData>.Instance.m_playerData.m_StageData.GetInfo(DungeonMode.Tower).LastIdx;
+            lastStageIndex = Singleton<WorldData>.Instance.m_playerData.m_StageData.GetInfo(DungeonMode.TOWER_MODE).LastIdx;
             m_clearSpr.gameObject.SetActive(lastStageIndex < m_mapData.tableIndex ? false : true);
 
             int cur_localLevel = lastStageIndex < m_mapData.tableIndex ? 0 : m_mapData.tableIndex;

@@ -164,7 +164,7 @@ public class PopupSubItemMix : PopupSubItemBase
 
         req.compose_soul_weapon = new noblesse.Packet.ComposeSoulWeapon.Req()
         {
-            type = m_data.equipedCharDbIndex == 0 ? NobDefine.CompoSoulWeaponType.SubItemUpgrade : NobDefine.CompoSoulWeaponType.SubItemUpgradeToUid,
+            type = (int)(m_data.equipedCharDbIndex == 0 ? NobDefine.CompoSoulWeaponType.SubItemUpgrade : NobDefine.CompoSoulWeaponType.SubItemUpgradeToUid),
             target_uid = m_data.equipedCharDbIndex == 0 ? m_data.dataIndex : m_data.equipedCharDbIndex,
             slot = 7
         };

@@ -89,7 +89,7 @@ public class DailyModeWidget : MonoBehaviour
         noblesse.Req req = new noblesse.Req();
         req.protocol = noblesse.Protocol.name.CLEAR_STAGE_LIST;
         req.clear_stage_list = new noblesse.Packet.ClearStageList.Req();
-        req.clear_stage_list.stage_type = (int)noblesse.Define.DungeonMode.daily;
+        req.clear_stage_list.stage_type = (int)noblesse.Define.DungeonMode.DAILY_MODE;
 
         Singleton<NetWork.NetworkManager>.Instance.Send(req, OnReciveDailyInfo);
 
@@ -162,7 +162,7 @@ public class DailyModeWidget : MonoBehaviour
 
         if (WindowStageInfo.instace)
         {
-            NobTableData.MapInfoData mapInfo = Singleton<WorldData>.Instance.m_tableLoader.GetMapInfoData(noblesse.Define.DungeonMode.daily, typeIdx, diffIdx);
+            NobTableData.MapInfoData mapInfo = Singleton<WorldData>.Instance.m_tableLoader.GetMapInfoData(noblesse.Define.DungeonMode.DAILY_MODE, typeIdx, diffIdx);
             if (mapInfo != null)
             {
                 WindowStageInfo.instace.SetRewardWidget(mapInfo);

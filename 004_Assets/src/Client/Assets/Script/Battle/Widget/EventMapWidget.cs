@@ -163,7 +163,7 @@ public class EventMapWidget : MonoBehaviour
 
         if (WindowStageInfo.instace)
         {
-            NobTableData.MapInfoData mapInfo = Singleton<WorldData>.Instance.m_tableLoader.GetMapInfoData(noblesse.Define.DungeonMode.event1, typeIdx, diffIdx);
+            NobTableData.MapInfoData mapInfo = Singleton<WorldData>.Instance.m_tableLoader.GetMapInfoData(noblesse.Define.DungeonMode.EVENT_MODE, typeIdx, diffIdx);
             if (mapInfo != null)
             {
                 WindowStageInfo.instace.SetRewardWidget(mapInfo);

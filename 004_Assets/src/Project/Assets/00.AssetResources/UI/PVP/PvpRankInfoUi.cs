@@ -33,7 +33,7 @@ public class PvpRankInfoUi : MonoBehaviour
 		}
 		
 		m_transform = transform;
-		m_curType = Define.PvpListType.DEFENSE;
+		m_curType = Define.PvpListType.PVP_LIST_TYPE_DEFENSE_LIST;
 
 		m_scrollView = m_transform.Find("Scroll View").GetComponent<UIScrollView>();
 		m_grid = m_scrollView.transform.Find("Grid").GetComponent<UIGrid>();
@@ -103,7 +103,7 @@ public class PvpRankInfoUi : MonoBehaviour
 		msg.get_pvp_list = new noblesse.Packet.GetPvpList.Req();
 		msg.get_pvp_list.type = m_curType;
 
-		if(m_curType == Define.PvpListType.FRIEND)
+		if(m_curType == Define.PvpListType.PVP_LIST_TYPE_FRIEND_RANK)
 		{
 			Singleton<NetworkManager>.Instance.Send(msg, OnReceiveFriendGetData);	
 		}
@@ -211,7 +211,7 @@ public class PvpRankInfoUi : MonoBehaviour
 			isToggleSound = true;
 		}
 
-		SetRankList(Define.PvpListType.TOTAL);
+		SetRankList(Define.PvpListType.PVP_LIST_TYPE_TOTAL_RANK);
 	}
 
 	private void OnClickFriendBtn(GameObject obj)
@@ -231,7 +231,7 @@ public class PvpRankInfoUi : MonoBehaviour
 			isToggleSound = true;
 		}
 
-		SetRankList(Define.PvpListType.FRIEND);
+		SetRankList(Define.PvpListType.PVP_LIST_TYPE_FRIEND_RANK);
 	}
 
 	private void OnClickDefenseBtn(GameObject obj)
@@ -251,7 +251,7 @@ public class PvpRankInfoUi : MonoBehaviour
 			isToggleSound = true;
 		}
 
-		SetRankList(Define.PvpListType.DEFENSE);
+		SetRankList(Define.PvpListType.PVP_LIST_TYPE_DEFENSE_LIST);
 	}
 	
 	private void SetRankList(Define.PvpListType type)

@@ -84,7 +84,7 @@ public class PvpRankSlot : MonoBehaviour
 	
 	private void SetRankLabel(Define.PvpListType type)
 	{
-		if(m_type.Equals(Define.PvpListType.DEFENSE))
+		if(m_type.Equals(Define.PvpListType.PVP_LIST_TYPE_DEFENSE_LIST))
 		{
 			if(m_info.win_flag)
 			{
@@ -99,7 +99,7 @@ public class PvpRankSlot : MonoBehaviour
 		}
 		else
 		{
-			if(type == Define.PvpListType.FRIEND)
+			if(type == Define.PvpListType.PVP_LIST_TYPE_FRIEND_RANK)
 			{
 				m_rankLabel.text = (m_info.pvp_point <= BASE_PVP_SCORE ) ? "-" : string.Format(LanguageManager.GetText("UiText_159"), m_info.rank);
 			}
@@ -115,7 +115,7 @@ public class PvpRankSlot : MonoBehaviour
 	{
 		UISprite sprite = m_visitBtn.GetComponent<UISprite>();
 
-		if(m_type.Equals(Define.PvpListType.DEFENSE))
+		if(m_type.Equals(Define.PvpListType.PVP_LIST_TYPE_DEFENSE_LIST))
 		{
 			if(m_info.win_flag)
 			{

@@ -34,19 +34,19 @@ public class PowerAreaInfoData : MonoBehaviour
 
 	private void SetTileImage(Define.PowerWarfareType type)
 	{
-		if(type == Define.PowerWarfareType.NONE)
+		if(type == Define.PowerWarfareType.NO_POWER_WARFARE)
 		{
 			m_spTile.spriteName = string.Empty;
 		}
-		else if(type == Define.PowerWarfareType.SIN_WOLF)
+		else if(type == Define.PowerWarfareType.NOBLESSE_POWER_WARFARE)
 		{
 			m_spTile.spriteName = "Tile_Nobless";
 		}
-		else if(type == Define.PowerWarfareType.SURI_IN_CHEONDOONG)
+		else if(type == Define.PowerWarfareType.WEREWOLF_POWER_WARFARE)
 		{
 			m_spTile.spriteName = "Tile_Wolf";
 		}
-		else if(type == Define.PowerWarfareType.RICH_MAN)
+		else if(type == Define.PowerWarfareType.UNION_POWER_WARFARE)
 		{
 			m_spTile.spriteName = "Tile_Union";
 		}

@@ -480,7 +480,7 @@ public class DungeonCamManager : MonoBehaviour
 		float heightOffset = 1.4f;
 		
 		Vector3 bossLookPos = boss.Position + new Vector3( 0.0f, heightOffset, 0.0f);
-		if(m_dungeonManager.Mode == DungeonMode.ASYNC_WORLD_BOSS && Singleton<WorldData>.Instance.m_playerData.m_WorldBossData.IsWorldBossMode() == true)
+		if(m_dungeonManager.Mode == DungeonMode.WORLD_BOSS_MODE && Singleton<WorldData>.Instance.m_playerData.m_WorldBossData.IsWorldBossMode() == true)
 		{
 			bossLookPos = boss.Position + new Vector3( 0.0f, 1.9f, 0.0f);
 		}
@@ -774,7 +774,7 @@ public class DungeonCamManager : MonoBehaviour
 		}
 	}
 	
-	public void SetDark( bool b, float alpha, CharacterBase skillChar)
+	public void SetDark( bool b, float alpha, CharacterBase skillChar = null)
 	{
 		if( b)
 		{

@@ -274,7 +274,7 @@ public class CharacterBase : MonoBehaviour
     public virtual void Init(CharData charData, // 캐릭터(몬스터) 초기화
         TEAM_TYPE teamType, // 캐릭터가 소속될 팀 종류
         DungeonManager dunManager, // 캐릭터가 소속될 던전 매니저
-        bool isMonster) // 몬스터 여부
+        bool isMonster = false) // 몬스터 여부
     {
         if (charData == null)
         {
@@ -375,7 +375,7 @@ public class CharacterBase : MonoBehaviour
     // 캐릭터(몬스터)를 전투에 활성화시키거나 비활성화. 
     // applyCameraTarget false면 카메라 흔들림 등 카메라 링크를 걸린 캐릭터가 특정 조건으로 원래 포지션으로 돌아가지 않거나 원하지않은 연출이 나오게되므로,
     // 그런경우에는 false로 처리해서 카메라 타겟으로 설정되는 것을 막음.
-    public void SetActive(bool b, bool applyCameraTarget)
+    public void SetActive(bool b, bool applyCameraTarget = false)
     {
         Transform.gameObject.SetActive(b);
 
@@ -459,8 +459,8 @@ public class CharacterBase : MonoBehaviour
         }
 
         // 내부 개발팀 요청, 일정기간동안 종족침공 테스트 하는데 보스의 피격상태는 무시해야함.
-        if ((DungeonMode.RAID == m_dungeonManager.Mode ||
-            (DungeonMode.TOTEMPIRATE == m_dungeonManager.Mode && Singleton<WorldData>.Instance.m_playerData.m_WorldBossData.IsWorldBossMode())) &&
+        if ((DungeonMode.RAID_MODE == m_dungeonManager.Mode ||
+            (DungeonMode.WORLD_BOSS_MODE == m_dungeonManager.Mode && Singleton<WorldData>.Instance.m_playerData.m_WorldBossData.IsWorldBossMode())) &&
             IsMonster == true && state.Equals(CHAR_STATE.HITTED) &&
             ((MonsterBase)this).MonsterData.type == MONSTER_TYPE.BOSS)
             return;
@@ -1205,7 +1205,7 @@ public class CharacterBase : MonoBehaviour
         }
         else
         {
-            Renderer.SetWhiteColorDuringTime();
+            Renderer.SetWhiteColorDuringTime(0.05f);
             Stat.AddHP(sendTrap, di);
 
             if (!di.isMiss && !IsDead())

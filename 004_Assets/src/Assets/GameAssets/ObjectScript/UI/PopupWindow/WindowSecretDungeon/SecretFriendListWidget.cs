@@ -39,7 +39,7 @@ public class SecretFriendListWidget : MonoBehaviour
         // 요청 중인 사람은 삭제
         for (int i = 0; i < data.Count; i++)
         {
-            if (data[i].state.Equals(NobDefine.InviteState.Accept) == false)
+            if (data[i].state.Equals(FriendInfo.RELATION.Confirm) == false)
                 continue;
 
             tData.Add(data[i]);

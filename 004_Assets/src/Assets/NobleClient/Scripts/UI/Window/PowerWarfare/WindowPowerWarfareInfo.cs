@@ -147,7 +147,7 @@ public class WindowPowerWarfareInfo : WindowBase
 			// 시즌 변경 체크
 
 			int beforeSeason = BetterPlayerPrefs.GetInt(PlayerPrefsDefine.prefixPowerWarfareSeason, 0);
-			if (curSeason != beforeSeason && curPowerWarfareType != noblesse.Define.PowerWarfareType.UNKNOWN) {
+			if (curSeason != beforeSeason && curPowerWarfareType != noblesse.Define.PowerWarfareType.NO_POWER_WARFARE) {
 				BetterPlayerPrefs.SetInt(PlayerPrefsDefine.prefixPowerWarfareSeason, res.power_warfare_info.power_warfare_season);
 				CommonMsgBox.ShowMsgBox(string.Format(LanguageManager.GetText("UiText_5719"), FindPowerWarfareName(curPowerWarfareType)), null, "CloseWindow", UIWidget.Pivot.Center);
 			}
@@ -193,7 +193,7 @@ public class WindowPowerWarfareInfo : WindowBase
 	// 출전하기
 	private void OnClickPowerWarfareEnter()
 	{
-		if (curPowerWarfareType == noblesse.Define.PowerWarfareType.UNKNOWN) {
+		if (curPowerWarfareType == noblesse.Define.PowerWarfareType.NO_POWER_WARFARE) {
 			return;
 		}
 
@@ -221,10 +221,10 @@ public class WindowPowerWarfareInfo : WindowBase
 
 		m_btnPowerWarfareEnter.GetComponent<UISprite>().spriteName = "BTN_002";
 		m_lbSelectBattleArea.text = string.Format(LanguageManager.GetText("AreaWarTxt_17"), Singleton<WorldData>.Instance.m_playerData.m_powerWarfareData.m_selectZoneData.m_zoneNumber);
-		m_lbUnionOccupy.text = string.Format(LanguageManager.GetText("UiText_357"), Singleton<WorldData>.Instance.m_playerData.m_powerWarfareData.m_selectZoneData.m_powerWarfareScore[noblesse.Define.PowerWarfareType.KNIGHTS]);
-		m_lbNoblessOccupy.text = string.Format(LanguageManager.GetText("UiText_357"), Singleton<WorldData>.Instance.m_playerData.m_powerWarfareData.m_selectZoneData.m_powerWarfareScore[noblesse.Define.PowerWarfareType.NOBLESSE]);
-		m_lbWerewolfOccupy.text = string.Format(LanguageManager.GetText("UiText_357"), Singleton<WorldData>.Instance.m_playerData.m_powerWarfareData.m_selectZoneData.m_powerWarfareScore[noblesse.Define.PowerWarfareType.WERWOLF]);
-		if (!m_powerWarfareMap.IsBattleAble(Singleton<WorldData>.Instance.m_playerData.m_powerWarfareData.m_selectZoneData.m_zoneNumber) || curPowerWarfareType.Equals(noblesse.Define.PowerWarfareType.UNKNOWN)) {
+		m_lbUnionOccupy.text = string.Format(LanguageManager.GetText("UiText_357"), Singleton<WorldData>.Instance.m_playerData.m_powerWarfareData.m_selectZoneData.m_powerWarfareScore[noblesse.Define.PowerWarfareType.UNION_POWER_WARFARE]);
+		m_lbNoblessOccupy.text = string.Format(LanguageManager.GetText("UiText_357"), Singleton<WorldData>.Instance.m_playerData.m_powerWarfareData.m_selectZoneData.m_powerWarfareScore[noblesse.Define.PowerWarfareType.NOBLESSE_POWER_WARFARE]);
+		m_lbWerewolfOccupy.text = string.Format(LanguageManager.GetText("UiText_357"), Singleton<WorldData>.Instance.m_playerData.m_powerWarfareData.m_selectZoneData.m_powerWarfareScore[noblesse.Define.PowerWarfareType.WEREWOLF_POWER_WARFARE]);
+		if (!m_powerWarfareMap.IsBattleAble(Singleton<WorldData>.Instance.m_playerData.m_powerWarfareData.m_selectZoneData.m_zoneNumber) || curPowerWarfareType.Equals(noblesse.Define.PowerWarfareType.NO_POWER_WARFARE)) {
 			m_btnPowerWarfareEnter.GetComponent<UISprite>().spriteName = "BTN_004";
 		}
 		else {
@@ -248,7 +248,7 @@ public class WindowPowerWarfareInfo : WindowBase
 		for (int i=0; i<infoList.Count; i++) {
 			noblesse.Define.PowerWarfareType type = (noblesse.Define.PowerWarfareType)infoList[i].power_warfare_uid;
 			switch (type) {
-			case noblesse.Define.PowerWarfareType.NOBLESSE:
+			case noblesse.Define.PowerWarfareType.NOBLESSE_POWER_WARFARE:
 				{
 					if (Singleton<WorldData>.Instance.m_playerData.m_powerWarfareData.m_powerWarfareType == type) {
 						m_spPowerWarfareTypeIcon.spriteName = "IC_Nobless";
@@ -257,7 +257,7 @@ public class WindowPowerWarfareInfo : WindowBase
 					m_lbNoblessOccupy.text = string.Format(LanguageManager.GetText("AreaWarTxt_60"), infoList[i].power_warfare_occupy);
 				}
 				break;
-			case noblesse.Define.PowerWarfareType.WERWOLF:
+			case noblesse.Define.PowerWarfareType.WEREWOLF_POWER_WARFARE:
 				{
 					if (Singleton<WorldData>.Instance.m_playerData.m_powerWarfareData.m_powerWarfareType == type) {
 						m_spPowerWarfareTypeIcon.spriteName = "IC_Werewolf";
@@ -266,7 +266,7 @@ public class WindowPowerWarfareInfo : WindowBase
 					m_lbWerewolfOccupy.text = string.Format(LanguageManager.GetText("AreaWarTxt_60"), infoList[i].power_warfare_occupy);
 				}
 				break;
-			case noblesse.Define.PowerWarfareType.KNIGHTS:
+			case noblesse.Define.PowerWarfareType.UNION_POWER_WARFARE:
 				{
 					if (Singleton<WorldData>.Instance.m_playerData.m_powerWarfareData.m_powerWarfareType == type) {
 						m_spPowerWarfareTypeIcon.spriteName = "IC_Union";
@@ -283,13 +283,13 @@ public class WindowPowerWarfareInfo : WindowBase
 	{
 		string name = string.Empty;
 		switch (type) {
-		case noblesse.Define.PowerWarfareType.KNIGHTS:
+		case noblesse.Define.PowerWarfareType.UNION_POWER_WARFARE:
 			name = LanguageManager.GetText("AreaWarTxt_05");
 			break;
-		case noblesse.Define.PowerWarfareType.NOBLESSE:
+		case noblesse.Define.PowerWarfareType.NOBLESSE_POWER_WARFARE:
 			name = LanguageManager.GetText("AreaWarTxt_06");
 			break;
-		case noblesse.Define.PowerWarfareType.WERWOLF:
+		case noblesse.Define.PowerWarfareType.WEREWOLF_POWER_WARFARE:
 			name = LanguageManager.GetText("AreaWarTxt_07");
 			break;
 		}

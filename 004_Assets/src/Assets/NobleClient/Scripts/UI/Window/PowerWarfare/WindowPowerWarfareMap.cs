@@ -57,23 +57,23 @@ public class WindowPowerWarfareMap : MonoBehaviour
 	public bool IsBattleAble(int areaIndex)
 	{
 		noblesse.Define.PowerWarfareType curType = Singleton<WorldData>.Instance.m_playerData.m_powerWarfareData.m_powerWarfareType;
-		if (curType == noblesse.Define.PowerWarfareType.UNKNOWN) {
+		if (curType == noblesse.Define.PowerWarfareType.NO_POWER_WARFARE) {
 			return false;
 		}
 
 		// 초기 진영 지역은 항상 출전 가능
 		switch (curType) {
-		case noblesse.Define.PowerWarfareType.KNIGHTS:
+		case noblesse.Define.PowerWarfareType.UNION_POWER_WARFARE:
 			if (areaIndex.Equals(1) || areaIndex.Equals(2)) {
 				return true;
 			}
 			break;
-		case noblesse.Define.PowerWarfareType.NOBLESSE:
+		case noblesse.Define.PowerWarfareType.NOBLESSE_POWER_WARFARE:
 			if (areaIndex.Equals(28) || areaIndex.Equals(36)) {
 				return true;
 			}
 			break;
-		case noblesse.Define.PowerWarfareType.WERWOLF:
+		case noblesse.Define.PowerWarfareType.WEREWOLF_POWER_WARFARE:
 			if (areaIndex.Equals(35) || areaIndex.Equals(42)) {
 				return true;
 			}

@@ -187,21 +187,21 @@ public class WindowPowerWarfarePlay : WindowBase
         m_lbSelectAreaInfo.text = string.Format(LanguageManager.GetText("AreaWarTxt_43"), zoneNumber);
 
         m_lbMyScore.text = string.Format(LanguageManager.GetText("UiText_357"), powerWarfareZoneData.m_zoneMyScore);
-        m_lbUnionScore.text = string.Format(LanguageManager.GetText("UiText_357"), powerWarfareZoneData.m_powerWarfareScore[noblesse.Define.PowerWarfareType.DIVINE_ORDER]);
-        m_lbNoblessScore.text = string.Format(LanguageManager.GetText("UiText_357"), powerWarfareZoneData.m_powerWarfareScore[noblesse.Define.PowerWarfareType.NOBLESSE]);
-        m_lbWerewolfScore.text = string.Format(LanguageManager.GetText("UiText_357"), powerWarfareZoneData.m_powerWarfareScore[noblesse.Define.PowerWarfareType.VAMPIRE]);
+        m_lbUnionScore.text = string.Format(LanguageManager.GetText("UiText_357"), powerWarfareZoneData.m_powerWarfareScore[noblesse.Define.PowerWarfareType.UNION_POWER_WARFARE]);
+        m_lbNoblessScore.text = string.Format(LanguageManager.GetText("UiText_357"), powerWarfareZoneData.m_powerWarfareScore[noblesse.Define.PowerWarfareType.NOBLESSE_POWER_WARFARE]);
+        m_lbWerewolfScore.text = string.Format(LanguageManager.GetText("UiText_357"), powerWarfareZoneData.m_powerWarfareScore[noblesse.Define.PowerWarfareType.WEREWOLF_POWER_WARFARE]);
 
         float markPos = 0f;
 
         switch (powerWarfareZoneData.m_curOccupyPower)
         {
-            case noblesse.Define.PowerWarfareType.DIVINE_ORDER:
+            case noblesse.Define.PowerWarfareType.UNION_POWER_WARFARE:
                 markPos = m_lbUnionScore.transform.localPosition.y;
                 break;
-            case noblesse.Define.PowerWarfareType.NOBLESSE:
+            case noblesse.Define.PowerWarfareType.NOBLESSE_POWER_WARFARE:
                 markPos = m_lbNoblessScore.transform.localPosition.y;
                 break;
-            case noblesse.Define.PowerWarfareType.VAMPIRE:
+            case noblesse.Define.PowerWarfareType.WEREWOLF_POWER_WARFARE:
                 markPos = m_lbWerewolfScore.transform.localPosition.y;
                 break;
         }
@@ -224,7 +224,7 @@ public class WindowPowerWarfarePlay : WindowBase
     private string GetDifficultyPoint(int difficulty)
     {
         string pointValue = string.Empty;
-        int basePoint = Singleton<WorldData>.Instance.m_tableLoader.GetMapInfoData(noblesse.Define.DungeonMode.POWERWARFARE,
+        int basePoint = Singleton<WorldData>.Instance.m_tableLoader.GetMapInfoData(noblesse.Define.DungeonMode.POWER_WARFARE_MODE,
             Singleton<WorldData>.Instance.m_playerData.m_powerWarfareData.m_selectZoneData.m_zoneNumber,
             difficulty).point;
         pointValue = Util.CombineString("[FFC70A]", basePoint.ToString(), "[-]");
@@ -235,7 +235,7 @@ public class WindowPowerWarfarePlay : WindowBase
     {
         TableLoader tableLoader = Singleton<WorldData>.Instance.m_tableLoader;
 
-        MapInfoData mapInfoData = tableLoader.GetMapInfoData(noblesse.Define.DungeonMode.POWERWARFARE, Singleton<WorldData>.Instance.m_playerData.m_powerWarfareData.m_selectZoneData.m_zoneNumber, difficulty);
+        MapInfoData mapInfoData = tableLoader.GetMapInfoData(noblesse.Define.DungeonMode.POWER_WARFARE_MODE, Singleton<WorldData>.Instance.m_playerData.m_powerWarfareData.m_selectZoneData.m_zoneNumber, difficulty);
         List<RewardTableData> rewardTable = tableLoader.GetRewardList(mapInfoData.rewardIndex);
 
         if (dic_InfoSlots.ContainsKey((DIFFICULT_LEVEL)difficulty))
@@ -378,7 +378,7 @@ public class WindowPowerWarfarePlay : WindowBase
 
     private void SetDifficultyUIChange()
     {
-        mapInfoTableData = Singleton<WorldData>.Instance.m_tableLoader.GetMapInfoData(noblesse.Define.DungeonMode.POWERWARFARE,
+        mapInfoTableData = Singleton<WorldData>.Instance.m_tableLoader.GetMapInfoData(noblesse.Define.DungeonMode.POWER_WARFARE_MODE,
             Singleton<WorldData>.Instance.m_playerData.m_powerWarfareData.m_selectZoneData.m_zoneNumber,
             m_selectDifficulty);
 
@@ -461,7 +461,7 @@ public class WindowPowerWarfarePlay : WindowBase
 
             PlayerData playerData = Singleton<WorldData>.Instance.m_playerData;
 
-            playerData.m_StageData.CurMode = noblesse.Define.DungeonMode.POWERWARFARE;
+            playerData.m_StageData.CurMode = noblesse.Define.DungeonMode.POWER_WARFARE_MODE;
 
             BetterPlayerPrefs.SetInt(PlayerPrefsDefine.prefixPowerWarfareDifficulty, m_selectDifficulty);
 
@@ -470,8 +470,8 @@ public class WindowPowerWarfarePlay : WindowBase
 
             playerData.m_ActionPointData.SetActionPointData(NobDefine.ITEM_TYPE.Stamina_PowerWarfare, res.power_warfare_combat_start.total_ticket, res.power_warfare_combat_start.ticket_time);
 
-            playerData.m_StageData.SetLastInfo(noblesse.Define.DungeonMode.POWERWARFARE, mapInfoTableData.tableIndex);
-            playerData.m_StageData.SetRecentInfo(noblesse.Define.DungeonMode.POWERWARFARE, mapInfoTableData.tableIndex);
+            playerData.m_StageData.SetLastInfo(noblesse.Define.DungeonMode.POWER_WARFARE_MODE, mapInfoTableData.tableIndex);
+            playerData.m_StageData.SetRecentInfo(noblesse.Define.DungeonMode.POWER_WARFARE_MODE, mapInfoTableData.tableIndex);
 
             Singleton<IndicatorManager>.Instance.show(false);
             StartCoroutine(Singleton<WorldData>.Instance.LoadScene(mapInfoTableData.sceneName, true));

@@ -88,7 +88,7 @@ public class TopMenuActionPoint : MonoBehaviour
                 {
                     LobbyUIManager.Instance.ClearUI();
 
-                    WorldData.Instance.m_playerData.m_StageData.CurMode = DungeonMode.DAILY;
+                    WorldData.Instance.m_playerData.m_StageData.CurMode = DungeonMode.DAILY_MODE;
                     LobbyUIManager.Instance.OpenWithoutDark(NobDefine.UI_Type.SelectExtraMode);
                     LobbyUIManager.Instance.Open(NobDefine.UI_Type.StageInfo);
                 }
@@ -106,7 +106,7 @@ public class TopMenuActionPoint : MonoBehaviour
                 {
                     LobbyUIManager.Instance.ClearUI();
 
-                    WorldData.Instance.m_playerData.m_StageData.CurMode = DungeonMode.PVP;
+                    WorldData.Instance.m_playerData.m_StageData.CurMode = DungeonMode.PVP_MODE;
                     LobbyUIManager.Instance.OpenWithoutDark(NobDefine.UI_Type.SelectExtraMode);
                     LobbyUIManager.Instance.Open(NobDefine.UI_Type.PVP);
                 }
@@ -139,7 +139,7 @@ public class TopMenuActionPoint : MonoBehaviour
             case NobDefine.ITEM_TYPE.Stamina_Secret:
                     LobbyUIManager.Instance.ClearUI();
 
-                    WorldData.Instance.m_playerData.m_StageData.CurMode = DungeonMode.SECRET;
+                    WorldData.Instance.m_playerData.m_StageData.CurMode = DungeonMode.SECRET_MODE;
                     LobbyUIManager.Instance.OpenWithoutDark(NobDefine.UI_Type.SelectExtraMode);
                     LobbyUIManager.Instance.Open(NobDefine.UI_Type.StageInfo);
                 break;
@@ -147,7 +147,7 @@ public class TopMenuActionPoint : MonoBehaviour
             case NobDefine.ITEM_TYPE.Stamina_Story:
                 LobbyUIManager.Instance.ClearUI();
 
-                WorldData.Instance.m_playerData.m_StageData.CurMode = DungeonMode.STORY;
+                WorldData.Instance.m_playerData.m_StageData.CurMode = DungeonMode.STORY_MODE;
                 LobbyUIManager.Instance.OpenWithoutDark(NobDefine.UI_Type.SelectAct);
                 LobbyUIManager.Instance.Open(NobDefine.UI_Type.StoryStageInfo);
                 break;
@@ -158,7 +158,7 @@ public class TopMenuActionPoint : MonoBehaviour
                 {
                     LobbyUIManager.Instance.ClearUI();
 
-                    WorldData.Instance.m_playerData.m_StageData.CurMode = DungeonMode.WAVE;
+                    WorldData.Instance.m_playerData.m_StageData.CurMode = DungeonMode.WAVE_MODE;
                     LobbyUIManager.Instance.OpenWithoutDark(NobDefine.UI_Type.SelectExtraMode);
                     LobbyUIManager.Instance.Open(NobDefine.UI_Type.StageInfo);
                 }
@@ -176,7 +176,7 @@ public class TopMenuActionPoint : MonoBehaviour
                 {
                     LobbyUIManager.Instance.ClearUI();
 
-                    WorldData.Instance.m_playerData.m_StageData.CurMode = DungeonMode.TOWER;
+                    WorldData.Instance.m_playerData.m_StageData.CurMode = DungeonMode.TOWER_MODE;
                     LobbyUIManager.Instance.OpenWithoutDark(NobDefine.UI_Type.SelectExtraMode);
                     LobbyUIManager.Instance.Open(NobDefine.UI_Type.TowerDungeonInfo);
                 }
@@ -195,7 +195,7 @@ public class TopMenuActionPoint : MonoBehaviour
                     {
                         LobbyUIManager.Instance.ClearUI();
 
-                        Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = DungeonMode.FIERCE_BATTLE;
+                        Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = DungeonMode.CHAOS_MODE;
                         LobbyUIManager.Instance.OpenWithoutDark(NobDefine.UI_Type.SelectExtraMode);
                         LobbyUIManager.Instance.Open(NobDefine.UI_Type.FierceBattle);
                     }
@@ -255,7 +255,7 @@ public class TopMenuActionPoint : MonoBehaviour
                     {
                         LobbyUIManager.Instance.ClearUI();
 
-                        Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = DungeonMode.WORLD_BOSS;
+                        Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = DungeonMode.WORLD_BOSS_MODE;
                         LobbyUIManager.Instance.OpenWithoutDark(NobDefine.UI_Type.SelectExtraMode);
 
                         Singleton<WorldData>.Instance.m_playerData.m_WorldBossData.ResetData();

@@ -120,16 +120,16 @@ public class WindowPowerWarfareDetailInfo : WindowBase
         m_btnInfo.GetComponent<UISprite>().spriteName = "Tab_100";
         m_btnRank.GetComponent<UISprite>().spriteName = "Tab_101";
 
-        noblesse.Packet.PowerWarfareInfo.Ack.PowerWarfareReport data = Singleton<WorldData>.Instance.m_playerData.m_powerWarfareData.GetPowerWarfareInfo(noblesse.Define.PowerWarfareType.UNION);
+        noblesse.Packet.PowerWarfareInfo.Ack.PowerWarfareReport data = Singleton<WorldData>.Instance.m_playerData.m_powerWarfareData.GetPowerWarfareInfo(noblesse.Define.PowerWarfareType.UNION_POWER_WARFARE);
         m_lbUnionOccupyCount.text = string.Format(LanguageManager.GetText("AreaWarTxt_60"), data.power_warfare_occupy);
         m_lbUnionPointScore.text = Util.NumToCommaStr(data.power_warfare_score);
 
 
-        data = Singleton<WorldData>.Instance.m_playerData.m_powerWarfareData.GetPowerWarfareInfo(noblesse.Define.PowerWarfareType.NOBLESSE);
+        data = Singleton<WorldData>.Instance.m_playerData.m_powerWarfareData.GetPowerWarfareInfo(noblesse.Define.PowerWarfareType.NOBLESSE_POWER_WARFARE);
         m_lbNoblessOccupyCount.text = string.Format(LanguageManager.GetText("AreaWarTxt_60"), data.power_warfare_occupy);
         m_lbNoblessPointScore.text = Util.NumToCommaStr(data.power_warfare_score);
 
-        data = Singleton<WorldData>.Instance.m_playerData.m_powerWarfareData.GetPowerWarfareInfo(noblesse.Define.PowerWarfareType.WEREWOLF);
+        data = Singleton<WorldData>.Instance.m_playerData.m_powerWarfareData.GetPowerWarfareInfo(noblesse.Define.PowerWarfareType.WEREWOLF_POWER_WARFARE);
         m_lbWerewolfOccupyCount.text = string.Format(LanguageManager.GetText("AreaWarTxt_60"), data.power_warfare_occupy);
         m_lbWerewolfPointScore.text = Util.NumToCommaStr(data.power_warfare_score);
 

@@ -44,7 +44,7 @@ public class GachaViewerChar1 : GachaViewer
 		ShopData shopData = null;
 		if(EventLobbyShop.Instance != null)
 		{
-			if(EventLobbyShop.Instance.GetShopData().tableData.goodsBuyType == eGOODS_TYPE.GACHA1_FREE)
+			if(EventLobbyShop.Instance.GetShopData().tableData.goodsBuyType == NobDefine.ITEM_TYPE.NONE)
 			{
 				shopData = new ShopData(EventLobbyShop.Instance.GetShopData().tableData.freeIndex);
 			}

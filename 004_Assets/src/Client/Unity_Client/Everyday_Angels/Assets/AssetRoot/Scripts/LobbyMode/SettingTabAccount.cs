@@ -44,7 +44,7 @@ public class SettingTabAccount : SettingTabBase
 
     void OnClickPPLogin( GameObject obj )
     {
-		bool isGuestLogin = WorldData.curAccountType.Equals(noblesse.Define.AccountType._NULL);
+		bool isGuestLogin = WorldData.curAccountType.Equals(noblesse.Define.AccountType.ACCOUNT_TYPE_GUEST);
 		isGuestLogin = isGuestLogin || WorldData.isEditor;
 		if(!isGuestLogin)
         {
@@ -62,13 +62,13 @@ public class SettingTabAccount : SettingTabBase
 		string spriteName = "empty";
 		switch (WorldData.curAccountType)
 		{
-			case noblesse.Define.AccountType.NAVER:
+			case noblesse.Define.AccountType.ACCOUNT_TYPE_NAVER:
 				spriteName = "login_icon_naver";
 				break;
-			case noblesse.Define.AccountType.FACBOOK:
+			case noblesse.Define.AccountType.ACCOUNT_TYPE_FACE_BOOK:
 				spriteName = "login_icon_facebook";
 				break;
-			case noblesse.Define.AccountType.GOOGLE:
+			case noblesse.Define.AccountType.ACCOUNT_TYPE_GOOGLE:
 				spriteName = "login_icon_google";
 				break;
 			default:
@@ -76,17 +76,17 @@ public class SettingTabAccount : SettingTabBase
 				break;
 		}
 
-		bool isGuestLogin = WorldData.curAccountType.Equals(noblesse.Define.AccountType._NULL);
+		bool isGuestLogin = WorldData.curAccountType.Equals(noblesse.Define.AccountType.ACCOUNT_TYPE_GUEST);
 		isGuestLogin = isGuestLogin || WorldData.isEditor;
 
 		m_warringMsg.gameObject.SetActive(isGuestLogin ? true : false);
 
 		m_naverButton.GetComponent<UISprite>().color = isGuestLogin ? Color.white : Color.gray;
-		m_naverButton.GetComponentInChildren<UILabel>().text = WorldData.curAccountType.Equals(noblesse.Define.AccountType.NAVER)	? LanguageManager.GetText("UiText_760") : LanguageManager.GetText("UiText_763");
+		m_naverButton.GetComponentInChildren<UILabel>().text = WorldData.curAccountType.Equals(noblesse.Define.AccountType.ACCOUNT_TYPE_NAVER)	? LanguageManager.GetText("UiText_760") : LanguageManager.GetText("UiText_763");
 		m_googleButton.GetComponent<UISprite>().color = isGuestLogin ? Color.white : Color.gray;
-		m_googleButton.GetComponentInChildren<UILabel>().text = WorldData.curAccountType.Equals(noblesse.Define.AccountType.GOOGLE)	? LanguageManager.GetText("UiText_761") : LanguageManager.GetText("UiText_763");
+		m_googleButton.GetComponentInChildren<UILabel>().text = WorldData.curAccountType.Equals(noblesse.Define.AccountType.ACCOUNT_TYPE_GOOGLE)	? LanguageManager.GetText("UiText_761") : LanguageManager.GetText("UiText_763");
 		m_facebookButton.GetComponent<UISprite>().color = isGuestLogin ? Color.white : Color.gray;
-		m_facebookButton.GetComponentInChildren<UILabel>().text = WorldData.curAccountType.Equals(noblesse.Define.AccountType.FACBOOK)	? LanguageManager.GetText("UiText_762") : LanguageManager.GetText("UiText_763");
+		m_facebookButton.GetComponentInChildren<UILabel>().text = WorldData.curAccountType.Equals(noblesse.Define.AccountType.ACCOUNT_TYPE_FACE_BOOK)	? LanguageManager.GetText("UiText_762") : LanguageManager.GetText("UiText_763");
 
 		m_spCurType.spriteName = spriteName;
 		m_spCurType.MakePixelPerfect();
@@ -106,7 +106,7 @@ public class SettingTabAccount : SettingTabBase
 
 	void OnClickLogout()
 	{
-		if(WorldData.curAccountType == noblesse.Define.AccountType._NULL)
+		if(WorldData.curAccountType == noblesse.Define.AccountType.ACCOUNT_TYPE_GUEST)
 		{
 			if(BuildDefine.isDebugMode)
 			{
@@ -130,7 +130,7 @@ public class SettingTabAccount : SettingTabBase
 	{
 		LobbyUIManager.Instance.m_lobbyPopupBox.Close();
 		
-		if(WorldData.curAccountType == noblesse.Define.AccountType._NULL || WorldData.isEditor)
+		if(WorldData.curAccountType == noblesse.Define.AccountType.ACCOUNT_TYPE_GUEST || WorldData.isEditor)
         {
 			resetEnvirement();
 			NativeManager.sharedInstance().ShowPopup("Logout", LanguageManager.GetText("UiText_766"), resetEnvirement);
@@ -165,7 +165,7 @@ public class SettingTabAccount : SettingTabBase
 
 	void OnClickWithdraw()
     {
-		if(WorldData.curAccountType == noblesse.Define.AccountType._NULL)
+		if(WorldData.curAccountType == noblesse.Define.AccountType.ACCOUNT_TYPE_GUEST)
         {
 			CommonMsgBox.ShowMsgBox(LanguageManager.GetText("UiText_768"), null, "CloseWindow", UIWidget.Pivot.Center);
 

@@ -23,7 +23,7 @@ namespace NobTableData
         [SerializeField] [HideInInspector] public int materialAmount2;
         [SerializeField] [HideInInspector] public string iconName;
         [SerializeField] [HideInInspector] public string improveName;
-        [SerializeField] [HideInInspector] public int growType;
+        [SerializeField] [HideInInspector] public CHAR_IMPROVE_GROW_TYPE growType;
         [SerializeField] [HideInInspector] public int exchangeAmount1;
         [SerializeField] [HideInInspector] public int exchangeAmount2;
     }

@@ -249,7 +249,7 @@ public class WindowCharCodex : WindowBase
 
 		if (LobbyUIManager.Instance != null)
 		{
-			LobbyUIManager.Instance.characterObjectManager.LoadCharacter(m_curCharData.tableData, pos, new Vector3(2, 2, 2));
+			LobbyUIManager.Instance.characterObjectManager.LoadCharacter(m_curCharData.tableData, pos, new Vector3(2, 2, 2), m_curCharData.costumeIndex);
 			LayerManager.ChangeLayers(highui.transform.Find("CharInfoPopup/Base").gameObject, "HighUI");
 			LobbyUIManager.Instance.characterObjectManager.SetActive(true);
 		}

@@ -1,0 +1,192 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+namespace NoblessePlayer
+{
+	// Marks a blank stand-in for a scene object or prefab that this source does not hold: it grows the children and components the code looks up.
+	public class BlankPlaceholder : MonoBehaviour
+	{
+	}
+
+	public static class GamePlayer
+	{
+		public static void Start(string server, string chatServer)
+		{
+			BuildDefine.LocalServer = server;
+			BuildDefine.LocalChatServer = chatServer;
+			Engine.missingChild = (parent, name) => IsBlank(parent.gameObject) ? Blank(name, parent).transform : null;
+			Engine.missingComponent = (go, type) => IsBlank(go) && !type.IsAbstract && typeof(Component).IsAssignableFrom(type) ? go.AddComponent(type) : null;
+			Engine.componentCreated = component =>
+			{
+				if (!(component is BlankPlaceholder) && IsBlank(component.gameObject) && s_filling < 3)
+					FillFields(component);
+			};
+			Resources.missingAsset = (path, type) =>
+			{
+				GameObject prefab = Resources.Placeholder(path, type) as GameObject;
+				if (prefab != null)
+					prefab.AddComponent<BlankPlaceholder>();
+				return prefab;
+			};
+			SceneManager.sceneBuilders["Intro"] = () => Blank("Intro", null).AddComponent<IntroManager>();
+			SceneManager.sceneBuilders["Patch"] = () => Blank("Patch", null).AddComponent<AssetBundleDownloaderViewModel>();
+			SceneManager.sceneBuilders["Login"] = () => Blank("Login", null).AddComponent<LoginManager>();
+			SceneManager.sceneBuilders["EmptyLoading"] = () => { };
+			SceneManager.sceneBuilders["Lobby"] = () => Blank("UI Root", null).AddComponent<LobbyUIManager>();
+			SceneManager.LoadScene("Intro");
+		}
+
+		static int s_filling;
+
+		// What a scene would wire into a script's serialized fields: a blank object of the field's type.
+		static void FillFields(Component component)
+		{
+			s_filling++;
+			for (Type type = component.GetType(); type != null && type != typeof(MonoBehaviour); type = type.BaseType)
+			{
+				foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					if (!field.IsPublic && field.GetCustomAttributes(typeof(SerializeField), true).Length == 0)
+						continue;
+					Type fieldType = field.FieldType;
+					if (field.GetValue(component) != null || fieldType.IsAbstract || !(fieldType == typeof(GameObject) || typeof(Component).IsAssignableFrom(fieldType)))
+						continue;
+					GameObject blank = Blank(field.Name, component.transform);
+					field.SetValue(component, fieldType == typeof(GameObject) ? blank : fieldType == typeof(Transform) ? blank.transform : (object)blank.AddComponent(fieldType));
+				}
+			}
+			s_filling--;
+		}
+
+		static bool IsBlank(GameObject go)
+		{
+			return go.GetComponents<BlankPlaceholder>().Length > 0;
+		}
+
+		static GameObject Blank(string name, Transform parent)
+		{
+			GameObject go = new GameObject(name);
+			if (parent != null)
+				go.transform.SetParent(parent, false);
+			go.AddComponent<BlankPlaceholder>();
+			return go;
+		}
+
+		public static string Scene { get { return SceneManager.GetActiveScene().name; } }
+
+		public static void Wait(float seconds)
+		{
+			DateTime end = DateTime.UtcNow.AddSeconds(seconds);
+			while (DateTime.UtcNow < end && !Engine.hasQuit)
+			{
+				Engine.Step();
+				Thread.Sleep((int)(Engine.frameTime * 1000));
+			}
+		}
+
+		public static bool WaitUntil(Func<bool> condition, float seconds)
+		{
+			DateTime end = DateTime.UtcNow.AddSeconds(seconds);
+			while (!condition())
+			{
+				if (DateTime.UtcNow >= end || Engine.hasQuit)
+					return false;
+				Wait(Engine.frameTime);
+			}
+			return true;
+		}
+
+		static IEnumerable<Transform> All()
+		{
+			Stack<Transform> open = new Stack<Transform>(Engine.rootObjects.Select(go => go.transform).Reverse());
+			while (open.Count > 0)
+			{
+				Transform t = open.Pop();
+				if (!t.gameObject.activeInHierarchy)
+					continue;
+				yield return t;
+				for (int i = t.childCount - 1; i >= 0; i--)
+					open.Push(t.GetChild(i));
+			}
+		}
+
+		static string PathOf(Transform t)
+		{
+			return t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
+		}
+
+		public static GameObject Find(string path)
+		{
+			Transform found = All().FirstOrDefault(t => PathOf(t) == path || PathOf(t).EndsWith("/" + path));
+			return found == null ? null : found.gameObject;
+		}
+
+		public static bool Click(string path)
+		{
+			return UIButton.Click(Find(path));
+		}
+
+		public static bool Type(string path, string text)
+		{
+			return UIInput.Type(Find(path), text);
+		}
+
+		public static List<string> Labels()
+		{
+			return All().SelectMany(t => t.GetComponents<UILabel>()).Where(l => !string.IsNullOrEmpty(l.text)).Select(l => PathOf(l.transform) + ": " + l.text).ToList();
+		}
+
+		public static string Show()
+		{
+			StringBuilder sb = new StringBuilder();
+			sb.AppendLine("scene: " + Scene);
+			foreach (Transform t in All())
+			{
+				foreach (MonoBehaviour b in t.GetComponents<MonoBehaviour>())
+				{
+					string type = b.GetType().Name;
+					if (type.IndexOf("window", StringComparison.OrdinalIgnoreCase) >= 0 || type.IndexOf("popup", StringComparison.OrdinalIgnoreCase) >= 0 || type.IndexOf("MsgBox", StringComparison.Ordinal) >= 0)
+						sb.AppendLine("open: " + type + " (" + PathOf(t) + ")");
+				}
+			}
+			foreach (string label in Labels())
+				sb.AppendLine("label " + label);
+			return sb.ToString();
+		}
+
+		public static bool Command(string line, TextWriter output)
+		{
+			string[] words = line.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+			if (words.Length == 0)
+				return true;
+			switch (words[0])
+			{
+				case "click":
+					output.WriteLine(words.Length > 1 && Click(words[1]) ? "clicked " + words[1] : "nothing to click: " + line);
+					break;
+				case "type":
+					output.WriteLine(words.Length > 1 && Type(words[1], words.Length > 2 ? words[2] : string.Empty) ? "typed into " + words[1] : "nothing to type into: " + line);
+					break;
+				case "wait":
+					Wait(words.Length > 1 ? float.Parse(words[1], System.Globalization.CultureInfo.InvariantCulture) : 1f);
+					break;
+				case "show":
+					output.Write(Show());
+					break;
+				case "quit":
+					return false;
+				default:
+					output.WriteLine("commands: click PATH | type PATH TEXT | wait SECONDS | show | quit");
+					break;
+			}
+			return true;
+		}
+	}
+}

@@ -1,0 +1,221 @@
+// Stands in for the game's servers: the game server (noblesse.Req in, noblesse.Ack out, the same protocol and serial) for the start's calls.
+using System;
+using System.IO;
+using noblesse;
+
+namespace Noblesse.Servers
+{
+	public sealed class GameServer
+	{
+		private static readonly noblesse_serializer serializer = new noblesse_serializer();
+
+		private readonly Accounts m_accounts;
+
+		// check_version's current_version the server speaks (LoginManager sends 2019051717)
+		public int ProtocolVersion = 2019051717;
+
+		public GameServer(Accounts accounts)
+		{
+			m_accounts = accounts;
+		}
+
+		public byte[] Handle(byte[] body)
+		{
+			return Encode(Answer(Decode(body)));
+		}
+
+		public static Req Decode(byte[] bytes)
+		{
+			using (MemoryStream ms = new MemoryStream(bytes))
+				return (Req)serializer.Deserialize(ms, new Req(), typeof(Req));
+		}
+
+		public static byte[] Encode(Ack ack)
+		{
+			using (MemoryStream ms = new MemoryStream())
+			{
+				serializer.Serialize(ms, ack);
+				return ms.ToArray();
+			}
+		}
+
+		public Ack Answer(Req req)
+		{
+			Ack ack = new Ack();
+			ack.protocol = req.protocol;
+			ack.serial = req.serial;
+			lock (m_accounts.Lock)
+				ack.result = Dispatch(req, ack);
+			return ack;
+		}
+
+		private Result.tag Dispatch(Req req, Ack ack)
+		{
+			switch (req.protocol)
+			{
+			case Protocol.name.CHECK_VERSION:
+				return CheckVersion(req, ack);
+			case Protocol.name.REGISTER_USER:
+				return RegisterUser(req, ack);
+			case Protocol.name.LOGIN_USER:
+				return LoginUser(req, ack);
+			}
+
+			UserAccount user = m_accounts.FindBySession(req.session_id);
+			if (user == null)
+				return Result.tag.SESSION_EXPIRED;
+
+			switch (req.protocol)
+			{
+			case Protocol.name.GET_USER_INFO:
+				ack.get_user_info = UserInfo(user);
+				return Result.tag.SUCCESS;
+			case Protocol.name.COLLECTION_LIST:
+				ack.collection_list = new Packet.CollectionList.Ack();
+				return Result.tag.SUCCESS;
+			case Protocol.name.COSTUME_INFO:
+				ack.costume_info = new Packet.CostumeInfo.Ack();
+				return Result.tag.SUCCESS;
+			case Protocol.name.DATA_BLOODSTONE:
+				ack.data_bloodstone = new Packet.DataBloodstone.Ack();
+				return Result.tag.SUCCESS;
+			case Protocol.name.DATA_SOULWEAPON:
+				ack.data_soulweapon = new Packet.DataSoulweapon.Ack();
+				return Result.tag.SUCCESS;
+			case Protocol.name.DATA_HERO:
+				ack.data_hero = new Packet.DataHero.Ack();
+				return Result.tag.SUCCESS;
+			case Protocol.name.GET_TEAM_LIST:
+				ack.get_team_list = new Packet.GetTeamList.Ack();
+				return Result.tag.SUCCESS;
+			case Protocol.name.GET_PACKAGE_INFO:
+				ack.get_package_info = new Packet.GetPackageInfo.Ack();
+				return Result.tag.SUCCESS;
+			case Protocol.name.GET_GUILD_INFO:
+				return GuildInfo(user, ack);
+			case Protocol.name.GET_FRIEND_LIST:
+				return FriendList(user, req, ack);
+			case Protocol.name.EVENT_QUEST_LIST:
+				ack.event_quest_list = new Packet.EventQuestList.Ack();
+				return Result.tag.SUCCESS;
+			case Protocol.name.DATA_PLAYERSKILL:
+				ack.data_playerskill = new Packet.DataPlayerskill.Ack();
+				return Result.tag.SUCCESS;
+			case Protocol.name.PURCHASE_LIST:
+				ack.purchase_list = new Packet.PurchaseList.Ack();
+				return Result.tag.SUCCESS;
+			}
+			return Result.tag.FAILURE;
+		}
+
+		private Result.tag CheckVersion(Req req, Ack ack)
+		{
+			if (req.check_version == null)
+				return Result.tag.FIELD_MISSING;
+			if (req.check_version.current_version < ProtocolVersion)
+				return Result.tag.VERSION_CHECK_FAIL;
+			ack.check_version = new Packet.CheckVersion.Ack();
+			ack.check_version.seed = req.check_version.require_seed ? Guid.NewGuid().ToString("N") : string.Empty;
+			return Result.tag.SUCCESS;
+		}
+
+		private Result.tag RegisterUser(Req req, Ack ack)
+		{
+			Packet.RegisterUser.Req register = req.register_user;
+			if (register == null || string.IsNullOrEmpty(register.user_token) || string.IsNullOrEmpty(register.nickname))
+				return Result.tag.FIELD_MISSING;
+			UserAccount user = m_accounts.Add(register.user_token, register.nickname);
+			if (user == null)
+				return Result.tag.EXIST_NICKNAME_TOKEN;
+			ack.register_user = new Packet.RegisterUser.Ack();
+			ack.register_user.session_id = m_accounts.NewSession(user.Token);
+			return Result.tag.SUCCESS;
+		}
+
+		private Result.tag LoginUser(Req req, Ack ack)
+		{
+			ack.login_user = new Packet.LoginUser.Ack();
+			if (req.login_user == null || string.IsNullOrEmpty(req.login_user.user_token))
+				return Result.tag.FIELD_MISSING;
+			UserAccount user = m_accounts.Find(req.login_user.user_token);
+			if (user == null)
+				return Result.tag.USER_NOT_FOUND;
+			if (m_accounts.TokenOfSession(req.session_id) != user.Token)
+				return Result.tag.SESSION_EXPIRED;
+			user.LastLogin = DateTime.UtcNow;
+			ack.login_user.nickname = user.Nickname;
+			ack.login_user.res_check_login = string.IsNullOrEmpty(req.login_user.ne_ch) ? "1" : "0";
+			return Result.tag.SUCCESS;
+		}
+
+		private static Packet.GetUserInfo.Ack UserInfo(UserAccount user)
+		{
+			Packet.GetUserInfo.Ack info = new Packet.GetUserInfo.Ack();
+			info.level = user.Level;
+			info.exp = user.Exp;
+			info.cash = user.Ruby;
+			info.money = user.Gold;
+			info.tutorial_lv = user.TutorialLevel;
+			info.equip_max = user.EquipMax;
+			info.hero_max = user.HeroMax;
+			info.soul_weapon_max = user.SoulWeaponMax;
+			info.energy_max = user.StaminaMax;
+			info.energy = user.Stamina;
+			info.energy_time = user.Stamina < user.StaminaMax ? 8 * 60 : 0;
+			info.friend_point = user.FriendPoint;
+			info.guild_uid = user.GuildUid;
+			info.profile_info = new Common.Profile();
+			info.profile_info.wave_info = new Common.WaveInfo();
+			info.profile_info.memo = string.Empty;
+			info.profile_info.guild_name = user.GuildName;
+			return info;
+		}
+
+		private Result.tag GuildInfo(UserAccount user, Ack ack)
+		{
+			if (user.GuildUid == 0)
+				return Result.tag.DB_EMPTY_GUILD;
+			ack.get_guild_info = new Packet.GetGuildInfo.Ack();
+			Common.GuildInfo guild = new Common.GuildInfo();
+			guild.guild_uid = user.GuildUid;
+			guild.guild_name = user.GuildName;
+			guild.level = 1;
+			string master;
+			guild.member_cnt = m_accounts.GuildMemberCount(user.GuildUid, out master);
+			guild.master_nick = master;
+			guild.msg = string.Empty;
+			guild.notify = string.Empty;
+			ack.get_guild_info.guild_info = guild;
+			ack.get_guild_info.battle_guild_name = string.Empty;
+			return Result.tag.SUCCESS;
+		}
+
+		private Result.tag FriendList(UserAccount user, Req req, Ack ack)
+		{
+			ack.get_friend_list = new Packet.GetFriendList.Ack();
+			if (req.get_friend_list == null)
+				return Result.tag.FIELD_MISSING;
+			ack.get_friend_list.type = req.get_friend_list.type;
+			switch (req.get_friend_list.type)
+			{
+			case Define.GetFriendType.GET_FRIEND_TYPE_OK_WAIT:
+			case Define.GetFriendType.GET_FRIEND_TYPE_SEND:
+			case Define.GetFriendType.GET_FRIEND_TYPE_RECOMMAND:
+				return Result.tag.SUCCESS;
+			}
+			foreach (string token in user.FriendTokens)
+			{
+				UserAccount friend = m_accounts.Find(token);
+				if (friend == null)
+					continue;
+				Common.FriendInfo info = new Common.FriendInfo();
+				info.friend_uid = friend.Uid;
+				info.nick_name = friend.Nickname;
+				info.lv = friend.Level;
+				info.last_login = (int)(friend.LastLogin - DateTime.UnixEpoch).TotalSeconds;
+				ack.get_friend_list.friend_list.Add(info);
+			}
+			return Result.tag.SUCCESS;
+		}
+	}
+}
