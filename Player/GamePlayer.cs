@@ -19,6 +19,13 @@ namespace NoblessePlayer
 	{
 		public static void Start(string server, string chatServer)
 		{
+			Setup(server, chatServer);
+			SceneManager.LoadScene("Intro");
+		}
+
+		// The player's side of the engine: the address setting, blank scene objects and prefabs, and the scenes' start objects.
+		public static void Setup(string server, string chatServer)
+		{
 			BuildDefine.LocalServer = server;
 			BuildDefine.LocalChatServer = chatServer;
 			Engine.missingChild = (parent, name) => IsBlank(parent.gameObject) ? Blank(name, parent).transform : null;
@@ -37,10 +44,13 @@ namespace NoblessePlayer
 			};
 			SceneManager.sceneBuilders["Intro"] = () => Blank("Intro", null).AddComponent<IntroManager>();
 			SceneManager.sceneBuilders["Patch"] = () => Blank("Patch", null).AddComponent<AssetBundleDownloaderViewModel>();
-			SceneManager.sceneBuilders["Login"] = () => Blank("Login", null).AddComponent<LoginManager>();
+			SceneManager.sceneBuilders["Login"] = () =>
+			{
+				Blank("UI Root", null).transform.Find("Camera/window(CommonBox)").gameObject.AddComponent<CommonMsgBox>();
+				Blank("Login", null).AddComponent<LoginManager>();
+			};
 			SceneManager.sceneBuilders["EmptyLoading"] = () => { };
-			SceneManager.sceneBuilders["Lobby"] = () => Blank("UI Root", null).AddComponent<LobbyUIManager>();
-			SceneManager.LoadScene("Intro");
+			SceneManager.sceneBuilders["Lobby"] = () => Blank("LobbyUIManager", Blank("UI Root", null).transform).AddComponent<LobbyUIManager>();
 		}
 
 		static int s_filling;

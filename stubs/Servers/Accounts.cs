@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
+using noblesse;
 
 namespace Noblesse.Servers
 {
@@ -25,6 +26,55 @@ namespace Noblesse.Servers
 		public string GuildName = string.Empty;
 		public DateTime LastLogin = DateTime.UtcNow;
 		public readonly List<string> FriendTokens = new List<string>();
+		public int NextUid = 1;
+		public readonly List<Common.HeroInfo> Heroes = new List<Common.HeroInfo>();
+		public readonly Dictionary<int, Common.MyTeamInfo> Teams = new Dictionary<int, Common.MyTeamInfo>();
+		public readonly Dictionary<Define.AttendType, int> AttendCount = new Dictionary<Define.AttendType, int>();
+		public readonly Dictionary<Define.AttendType, DateTime> AttendDay = new Dictionary<Define.AttendType, DateTime>();
+		public readonly List<Common.AdventureReport> Adventures = new List<Common.AdventureReport>();
+		public readonly List<int> CollectedGroups = new List<int>();
+		public readonly List<int> MaxLevelGroups = new List<int>();
+
+		public Common.HeroInfo AddHero(int heroIndex)
+		{
+			Common.HeroInfo hero = new Common.HeroInfo();
+			hero.uid = NextUid++;
+			hero.hero_index = heroIndex;
+			hero.level = 1;
+			Heroes.Add(hero);
+			return hero;
+		}
+
+		// the game's day the attendance counts in (the client reckons server time as UTC+8)
+		public static DateTime ServerDay(DateTime utc)
+		{
+			return utc.AddHours(8).Date;
+		}
+
+		public bool AttendedToday(Define.AttendType type)
+		{
+			DateTime day;
+			return AttendDay.TryGetValue(type, out day) && day == ServerDay(DateTime.UtcNow);
+		}
+
+		public Common.AttendInfo Attendance(Define.AttendType type)
+		{
+			int count;
+			Common.AttendInfo info = new Common.AttendInfo();
+			info.attend_type = type;
+			info.attend_cnt = AttendCount.TryGetValue(type, out count) ? count : 0;
+			info.attend_reward = AttendedToday(type);
+			return info;
+		}
+
+		public int Attend(Define.AttendType type)
+		{
+			int count;
+			AttendCount.TryGetValue(type, out count);
+			AttendCount[type] = ++count;
+			AttendDay[type] = ServerDay(DateTime.UtcNow);
+			return count;
+		}
 	}
 
 	public sealed class Accounts
@@ -37,6 +87,11 @@ namespace Noblesse.Servers
 
 		// tutorial_lv a new account starts at (TUTORIAL_STEP.EntryComplete = 35 goes straight to the Lobby; 0 starts the tutorial)
 		public int NewUserTutorialLevel = 35;
+
+		// the heroes (CharTableData indexes of the client's table data) a new account starts with; the first leads the main team (DECK_NUM.DECK_MAIN = 1, four places)
+		public int[] NewUserHeroes = { 10001 };
+		public const int MainTeam = 1;
+		public const int TeamSize = 4;
 
 		public UserAccount Find(string token)
 		{
@@ -71,6 +126,19 @@ namespace Noblesse.Servers
 				user.Token = token;
 				user.Nickname = nickname;
 				user.TutorialLevel = NewUserTutorialLevel;
+				Common.MyTeamInfo team = new Common.MyTeamInfo();
+				team.team_idx = MainTeam;
+				foreach (int heroIndex in NewUserHeroes)
+				{
+					Common.HeroInfo hero = user.AddHero(heroIndex);
+					if (team.hero_list.Count < TeamSize)
+						team.hero_list.Add(hero.uid);
+				}
+				if (team.hero_list.Count > 0)
+					team.leader_uid = team.hero_list[0];
+				while (team.hero_list.Count < TeamSize)
+					team.hero_list.Add(0);
+				user.Teams[team.team_idx] = team;
 				m_byToken.Add(token, user);
 				return user;
 			}

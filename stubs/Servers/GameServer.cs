@@ -1,5 +1,6 @@
 // Stands in for the game's servers: the game server (noblesse.Req in, noblesse.Ack out, the same protocol and serial) for the start's calls.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using noblesse;
 
@@ -72,7 +73,11 @@ namespace Noblesse.Servers
 				return Result.tag.SUCCESS;
 			case Protocol.name.COLLECTION_LIST:
 				ack.collection_list = new Packet.CollectionList.Ack();
+				ack.collection_list.collect_group_list.AddRange(user.CollectedGroups);
+				ack.collection_list.collect_maxlv_list.AddRange(user.MaxLevelGroups);
 				return Result.tag.SUCCESS;
+			case Protocol.name.SET_COLLECTION:
+				return SetCollection(user, req, ack);
 			case Protocol.name.COSTUME_INFO:
 				ack.costume_info = new Packet.CostumeInfo.Ack();
 				return Result.tag.SUCCESS;
@@ -84,9 +89,11 @@ namespace Noblesse.Servers
 				return Result.tag.SUCCESS;
 			case Protocol.name.DATA_HERO:
 				ack.data_hero = new Packet.DataHero.Ack();
+				ack.data_hero.hero_list.AddRange(user.Heroes);
 				return Result.tag.SUCCESS;
 			case Protocol.name.GET_TEAM_LIST:
 				ack.get_team_list = new Packet.GetTeamList.Ack();
+				ack.get_team_list.TeamInfo.AddRange(user.Teams.Values);
 				return Result.tag.SUCCESS;
 			case Protocol.name.GET_PACKAGE_INFO:
 				ack.get_package_info = new Packet.GetPackageInfo.Ack();
@@ -103,6 +110,20 @@ namespace Noblesse.Servers
 				return Result.tag.SUCCESS;
 			case Protocol.name.PURCHASE_LIST:
 				ack.purchase_list = new Packet.PurchaseList.Ack();
+				return Result.tag.SUCCESS;
+			case Protocol.name.CHECK_UPDATE:
+				ack.check_update = new Packet.CheckUpdate.Ack();
+				ack.check_update.attend_reward = user.AttendedToday(Define.AttendType.ATTEND_TYPE_DEFAULT);
+				return Result.tag.SUCCESS;
+			case Protocol.name.ADVENTURE_INFO:
+				ack.adventure_info = new Packet.AdventureInfo.Ack();
+				ack.adventure_info.adventure_data.AddRange(user.Adventures);
+				return Result.tag.SUCCESS;
+			case Protocol.name.ATTEND_REWARD:
+				if (user.AttendedToday(Define.AttendType.ATTEND_TYPE_DEFAULT))
+					return Result.tag.DUPLICATION_REWARD;
+				ack.attend_reward = new Packet.AttendReward.Ack();
+				ack.attend_reward.attend_cnt = user.Attend(Define.AttendType.ATTEND_TYPE_DEFAULT);
 				return Result.tag.SUCCESS;
 			}
 			return Result.tag.FAILURE;
@@ -168,7 +189,26 @@ namespace Noblesse.Servers
 			info.profile_info.wave_info = new Common.WaveInfo();
 			info.profile_info.memo = string.Empty;
 			info.profile_info.guild_name = user.GuildName;
+			foreach (Define.AttendType type in Enum.GetValues(typeof(Define.AttendType)))
+				info.attend_list.Add(user.Attendance(type));
 			return info;
+		}
+
+		private Result.tag SetCollection(UserAccount user, Req req, Ack ack)
+		{
+			if (req.set_collection == null)
+				return Result.tag.FIELD_MISSING;
+			List<int> groups = req.set_collection.collect_type == 1 ? user.CollectedGroups : req.set_collection.collect_type == 2 ? user.MaxLevelGroups : null;
+			if (groups == null)
+				return Result.tag.FAILURE;
+			ack.set_collection = new Packet.SetCollection.Ack();
+			foreach (int group in req.set_collection.hero_group)
+			{
+				if (!groups.Contains(group))
+					groups.Add(group);
+				ack.set_collection.hero_group.Add(group);
+			}
+			return Result.tag.SUCCESS;
 		}
 
 		private Result.tag GuildInfo(UserAccount user, Ack ack)
