@@ -54,10 +54,6 @@ public enum MONSTER_TYPE
 	BOSS	= 2 ,
 }
 
-public enum JOB
-{
-	NONE	= 0 ,
-}
 
 public enum DUNGEON_STATE
 {
@@ -179,10 +175,6 @@ public enum BUFFLABEL_COLOR_TYPE
 	RED ,
 }
 
-public enum TEAM_BUFF_TYPE
-{
-	NONE	= 0 ,
-}
 
 public enum WAVE_STONE_TYPE
 {
@@ -200,10 +192,6 @@ public enum WaveListType
 	Friend	= 2 ,
 }
 
-public enum WorldBossDungeonType
-{
-	Defense	= 0 ,
-}
 
 public enum TUTORIAL_CONTENT
 {
@@ -317,19 +305,10 @@ public enum TUTORIAL_STEP
 	TutorialEnd ,
 }
 
-public enum ImageIconType
-{
-	DEFENCE_DECK	= 0 ,
-}
 
 public enum GameLayerType
 {
 	DEFAULT		= 0 ,
-}
-
-public enum EUITOGGLETYPE
-{
-	FRIEND	= 0 ,
 }
 
 public enum CharInvenFilter

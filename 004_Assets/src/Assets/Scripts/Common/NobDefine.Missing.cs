@@ -678,10 +678,6 @@ namespace NobDefine
 		SpecialEvent ,
 	}
 
-	public enum UI_Reset_Reservation_Type
-	{
-		NONE	= 0 ,
-	}
 
 	public enum CharInven_Type
 	{
@@ -861,15 +857,7 @@ namespace NobDefine
 		NonFreeJoin	= 2 ,
 	}
 
-	public enum PopupButton
-	{
-		OkCancel	= 0 ,
-	}
 
-	public enum InviteState
-	{
-		Accept	= 0 ,
-	}
 
 	public enum DungeonStartIdx
 	{

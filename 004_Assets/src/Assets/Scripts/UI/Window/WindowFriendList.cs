@@ -128,7 +128,7 @@ public class WindowFriendList : WindowBase
 			}
 		}
 
-		GameObject toggleGo = UIToggleAddOn.GetSelectToggle (EUITOGGLETYPE.FRIEND);
+		GameObject toggleGo = UIToggleAddOn.GetSelectToggle (NobDefine.UI_TOGGLE_GROUP.FriendList_Tab);
 		if (toggleGo != null && toggleGo.GetComponent<TweenAlpha>() != null) {
 			toggleGo.GetComponent<TweenAlpha>().PlayForward();
 		}
@@ -177,7 +177,7 @@ public class WindowFriendList : WindowBase
 		int waitCount = Singleton<WorldData>.Instance.m_playerData.m_FriendData.GetWaitFriendListCount();
 		m_spNewIcon.gameObject.SetActive(waitCount>0?true:false);
 
-		int selectIdx = (int)UIToggleAddOn.GetSelectIdx (EUITOGGLETYPE.FRIEND);
+		int selectIdx = (int)UIToggleAddOn.GetSelectIdx (NobDefine.UI_TOGGLE_GROUP.FriendList_Tab);
 		if (selectIdx < 0) {
 			selectIdx = (int)WindowFriendList.TAB_MODE.myList;
             btnMyList.value = true;
