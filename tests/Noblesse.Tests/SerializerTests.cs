@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Noblesse.Tests
 {
-	// The precompiled noblesse_serializer against protobuf-net's own reading of the model's attributes.
+	// The precompiled serializers (noblesse_serializer, login_serializer) against protobuf-net's own reading of the models' attributes.
 	public class SerializerTests
 	{
 		static readonly RuntimeTypeModel runtime = RuntimeTypeModel.Create();
@@ -62,9 +62,9 @@ namespace Noblesse.Tests
 		static byte[] Bytes(TypeModel model, object o) { var ms = new MemoryStream(); model.Serialize(ms, o); return ms.ToArray(); }
 		static object Read(TypeModel model, byte[] b, Type t) { return model.Deserialize(new MemoryStream(b), null, t); }
 
-		static IEnumerable<Type> KnownTypes()
+		static IEnumerable<Type> KnownTypes(Type model)
 		{
-			var known = (Dictionary<Type, int>)typeof(noblesse_serializer).GetField("knownTypes", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+			var known = (Dictionary<Type, int>)model.GetField("knownTypes", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
 			return known.OrderBy(k => k.Value).Select(k => k.Key);
 		}
 
@@ -90,11 +90,14 @@ namespace Noblesse.Tests
 			Assert.Equal(new[] { 5, 6 }, res.hero_remodeling.use_item.Select(i => i.item_uid));
 		}
 
-		[Fact]
-		public void EveryKnownMessageWritesAndReadsAsTheModelSays()
+		[Theory]
+		[InlineData(typeof(noblesse_serializer))]
+		[InlineData(typeof(login_serializer))]
+		public void EveryKnownMessageWritesAndReadsAsTheModelSays(Type model)
 		{
+			var serializer = (TypeModel)Activator.CreateInstance(model);
 			var bad = new List<string>();
-			foreach (var t in KnownTypes().Where(t => !t.IsEnum))
+			foreach (var t in KnownTypes(model).Where(t => !t.IsEnum))
 			{
 				var o = Activator.CreateInstance(t);
 				Fill(o, 1);
@@ -107,11 +110,14 @@ namespace Noblesse.Tests
 			Assert.Empty(bad);
 		}
 
-		[Fact]
-		public void EveryEnumValueCrossesTheWireInEveryField()
+		[Theory]
+		[InlineData(typeof(noblesse_serializer))]
+		[InlineData(typeof(login_serializer))]
+		public void EveryEnumValueCrossesTheWireInEveryField(Type model)
 		{
+			var serializer = (TypeModel)Activator.CreateInstance(model);
 			var bad = new List<string>();
-			foreach (var t in KnownTypes().Where(t => !t.IsEnum))
+			foreach (var t in KnownTypes(model).Where(t => !t.IsEnum))
 			{
 				foreach (var f in runtime.Add(t, true).GetFields())
 				{
