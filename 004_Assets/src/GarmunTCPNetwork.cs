@@ -344,6 +344,11 @@ public class GarmunTCPNetwork : Singleton<GarmunTCPNetwork>
 	{
         Log("#Chat  TCPNetwork ReceiveCallback");
         int recvBytes = m_socket.EndReceive(ar);
+        if (recvBytes <= 0)
+        {
+            Disconnect();
+            return;
+        }
         if (recvBytes > 0)
         {
             m_recv_buf.m_offset += recvBytes;
