@@ -38,8 +38,11 @@ namespace NoblessePlayer
 			Resources.missingAsset = (path, type) =>
 			{
 				GameObject prefab = Resources.Placeholder(path, type) as GameObject;
+				Type script;
 				if (prefab != null)
 					prefab.AddComponent<BlankPlaceholder>();
+				if (prefab != null && s_prefabScripts.TryGetValue(path, out script))
+					prefab.AddComponent(script);
 				return prefab;
 			};
 			SceneManager.sceneBuilders["Intro"] = () => Blank("Intro", null).AddComponent<IntroManager>();
@@ -50,8 +53,20 @@ namespace NoblessePlayer
 				Blank("Login", null).AddComponent<LoginManager>();
 			};
 			SceneManager.sceneBuilders["EmptyLoading"] = () => { };
-			SceneManager.sceneBuilders["Lobby"] = () => Blank("LobbyUIManager", Blank("UI Root", null).transform).AddComponent<LobbyUIManager>();
+			SceneManager.sceneBuilders["Lobby"] = () =>
+			{
+				GameObject manager = new GameObject("LobbyUIManager");
+				manager.transform.SetParent(Blank("UI Root", null).transform, false);
+				manager.AddComponent<LobbyUIManager>();
+			};
 		}
+
+		static readonly Dictionary<string, Type> s_prefabScripts = new Dictionary<string, Type>
+		{
+			{ "UI/Shop/window(shop)", typeof(EventLobbyShop) },
+			{ "UI/Present/window(present)", typeof(EventLobbyPresent) },
+			{ "UI/Lobby/window(EventUI)", typeof(windowNoblessEvent) },
+		};
 
 		static int s_filling;
 

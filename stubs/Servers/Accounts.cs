@@ -34,6 +34,8 @@ namespace Noblesse.Servers
 		public readonly List<Common.AdventureReport> Adventures = new List<Common.AdventureReport>();
 		public readonly List<int> CollectedGroups = new List<int>();
 		public readonly List<int> MaxLevelGroups = new List<int>();
+		public readonly List<Packet.GetPostList.Ack.PostInfo> Posts = new List<Packet.GetPostList.Ack.PostInfo>();
+		public readonly List<Packet.PurchaseInfo.Ack.InfoPurchase> UnfinishedPurchases = new List<Packet.PurchaseInfo.Ack.InfoPurchase>();
 
 		public Common.HeroInfo AddHero(int heroIndex)
 		{
@@ -45,7 +47,6 @@ namespace Noblesse.Servers
 			return hero;
 		}
 
-		// the game's day the attendance counts in (the client reckons server time as UTC+8)
 		public static DateTime ServerDay(DateTime utc)
 		{
 			return utc.AddHours(8).Date;
@@ -88,7 +89,6 @@ namespace Noblesse.Servers
 		// tutorial_lv a new account starts at (TUTORIAL_STEP.EntryComplete = 35 goes straight to the Lobby; 0 starts the tutorial)
 		public int NewUserTutorialLevel = 35;
 
-		// the heroes (CharTableData indexes of the client's table data) a new account starts with; the first leads the main team (DECK_NUM.DECK_MAIN = 1, four places)
 		public int[] NewUserHeroes = { 10001 };
 		public const int MainTeam = 1;
 		public const int TeamSize = 4;

@@ -15,6 +15,8 @@ namespace Noblesse.Servers
 		// check_version's current_version the server speaks (LoginManager sends 2019051717)
 		public int ProtocolVersion = 2019051717;
 
+		public readonly List<Common.EventList> Events = new List<Common.EventList>();
+
 		public GameServer(Accounts accounts)
 		{
 			m_accounts = accounts;
@@ -114,10 +116,23 @@ namespace Noblesse.Servers
 			case Protocol.name.CHECK_UPDATE:
 				ack.check_update = new Packet.CheckUpdate.Ack();
 				ack.check_update.attend_reward = user.AttendedToday(Define.AttendType.ATTEND_TYPE_DEFAULT);
+				ack.check_update.post_update = user.Posts.Count > 0;
 				return Result.tag.SUCCESS;
 			case Protocol.name.ADVENTURE_INFO:
 				ack.adventure_info = new Packet.AdventureInfo.Ack();
 				ack.adventure_info.adventure_data.AddRange(user.Adventures);
+				return Result.tag.SUCCESS;
+			case Protocol.name.GET_POST_LIST:
+				ack.get_post_list = new Packet.GetPostList.Ack();
+				ack.get_post_list.post_info.AddRange(user.Posts);
+				return Result.tag.SUCCESS;
+			case Protocol.name.PURCHASE_INFO:
+				ack.purchase_info = new Packet.PurchaseInfo.Ack();
+				ack.purchase_info.purchase_list.AddRange(user.UnfinishedPurchases);
+				return Result.tag.SUCCESS;
+			case Protocol.name.GET_EVENT_LIST:
+				ack.get_event_list = new Packet.GetEventList.Ack();
+				ack.get_event_list.event_list.AddRange(Events);
 				return Result.tag.SUCCESS;
 			case Protocol.name.ATTEND_REWARD:
 				if (user.AttendedToday(Define.AttendType.ATTEND_TYPE_DEFAULT))
