@@ -86,8 +86,8 @@ namespace Noblesse.Servers
 
 		public readonly object Lock = new object();
 
-		// tutorial_lv a new account starts at (TUTORIAL_STEP.EntryComplete = 35 goes straight to the Lobby; 0 starts the tutorial)
-		public int NewUserTutorialLevel = 35;
+		// tutorial_lv a new account starts at (2700, what the client sends when the tutorial ends, goes straight to the Lobby; 0 starts the tutorial)
+		public int NewUserTutorialLevel = 2700;
 
 		public int[] NewUserHeroes = { 10001 };
 		public const int MainTeam = 1;

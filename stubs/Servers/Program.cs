@@ -7,11 +7,11 @@ namespace Noblesse.Servers
 	public static class Program
 	{
 		private const string Usage = "usage: Noblesse.Servers [--http PORT(20080)] [--chat PORT(29901)] [--patch DIR] [--client-version N(100)]\n"
-			+ "       [--tutorial-level N(35)] [--idle SECONDS] [--timeout SECONDS] [--no-stdin]   (PORT 0 = a free port)";
+			+ "       [--tutorial-level N(2700)] [--idle SECONDS] [--timeout SECONDS] [--no-stdin]   (PORT 0 = a free port)";
 
 		public static int Main(string[] args)
 		{
-			int httpPort = 20080, chatPort = 29901, clientVersion = 100, tutorialLevel = 35;
+			int httpPort = 20080, chatPort = 29901, clientVersion = 100, tutorialLevel = 2700;
 			double idle = 0, timeout = 0;
 			string patchDir = null;
 			bool watchStdin = true;
