@@ -6,7 +6,7 @@ using noblesse;
 
 namespace Noblesse.Servers
 {
-	public sealed class GameServer
+	public sealed partial class GameServer
 	{
 		private static readonly noblesse_serializer serializer = new noblesse_serializer();
 

@@ -49,7 +49,7 @@ namespace NobDefine
 		public const int PRESENT_REFRESH_TIME			= 300;
 		public const int EVENT_BUFF_ITEM_REFRESH_TIME	= 3600;
 		public const int MAX_ATTEND_COUNT				= 28;
-		public const int ReturnAttendIndex				= 7;
+		public const int ReturnAttendIndex				= 100;
 		public const int MAX_COLLECT_GROUP_COUNT		= 5;
 		public const int MAX_STEP						= 7;
 
