@@ -46,5 +46,15 @@ namespace Noblesse.Tests
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Labels().Any(l => l.EndsWith(": token is null")), 10));
 			Assert.Equal("Login", GamePlayer.Scene);
 		}
+
+		[Fact]
+		public void AClientOlderThanTheServersVersionStopsAtTheUpdatePopup()
+		{
+			host.Login.ClientVersion = BuildDefine.BundleVersionNumber + 1;
+			GamePlayer.Start(host.BaseUrl, host.ChatAddress);
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("NativeManager/NativePopup") != null, 20));
+			GamePlayer.Wait(1);
+			Assert.Equal("Patch", GamePlayer.Scene);
+		}
 	}
 }
