@@ -34,15 +34,26 @@ namespace NoblessePlayer
 			{
 				if (!(component is BlankPlaceholder) && IsBlank(component.gameObject) && s_filling < 3)
 					FillFields(component);
+				if (component is Renderer && IsBlank(component.gameObject))
+					((Renderer)component).sharedMaterial = new Material(Shader.Find("Standard"));
 			};
 			Resources.missingAsset = (path, type) =>
 			{
+				if (path.StartsWith("Animation/") && s_clipEvents.ContainsKey(path.Substring(10)))
+					return Clip(path.Substring(10));
 				GameObject prefab = Resources.Placeholder(path, type) as GameObject;
 				Type script;
 				if (prefab != null)
 					prefab.AddComponent<BlankPlaceholder>();
 				if (prefab != null && s_prefabScripts.TryGetValue(path, out script))
 					prefab.AddComponent(script);
+				if (prefab != null && path.StartsWith("Character/"))
+					prefab.AddComponent<Animator>().runtimeAnimatorController = s_characterController;
+				if (prefab != null && path == "Dungeon/UI Root")
+				{
+					prefab.transform.Find("Camera/Panel_Base/CommonUI/SkillDescPanel/Background").gameObject.AddComponent<UISprite>();
+					prefab.transform.Find("Camera/Panel_BossAppear").gameObject.AddComponent<Animation>().clip = Clip("Dungeon_UI_BossAppear");
+				}
 				return prefab;
 			};
 			SceneManager.sceneBuilders["Intro"] = () => Blank("Intro", null).AddComponent<IntroManager>();
@@ -57,8 +68,15 @@ namespace NoblessePlayer
 			{
 				GameObject manager = new GameObject("LobbyUIManager");
 				manager.transform.SetParent(Blank("UI Root", null).transform, false);
+				manager.transform.parent.Find("Camera/LeftPanel/Group_L").gameObject.AddComponent<TweenPosition>();
+				manager.transform.parent.Find("Camera/LeftPanel/Group_R").gameObject.AddComponent<TweenPosition>();
 				manager.AddComponent<LobbyUIManager>();
 			};
+			SceneManager.missingBuilder = name => !name.StartsWith("Theme_") ? null : (Action)(() =>
+			{
+				foreach (NobTableData.MapInfoData map in Singleton<WorldData>.Instance.m_tableLoader.MapInfoDataDic.Values.Where(map => map.sceneName == name && GameObject.Find(map.mapPath) == null))
+					Blank(map.mapPath, null);
+			});
 		}
 
 		static readonly Dictionary<string, Type> s_prefabScripts = new Dictionary<string, Type>
@@ -66,11 +84,53 @@ namespace NoblessePlayer
 			{ "UI/Shop/window(shop)", typeof(EventLobbyShop) },
 			{ "UI/Present/window(present)", typeof(EventLobbyPresent) },
 			{ "UI/Lobby/window(EventUI)", typeof(windowNoblessEvent) },
+			{ "UI/Dungeon/window(DeckAndFrendSelect)", typeof(WindowDeckAndFrendSelect) },
+		};
+
+		// The functions an animation clip calls when it ends.
+		static readonly Dictionary<string, string[]> s_clipEvents = new Dictionary<string, string[]>
+		{
+			{ "Dungeon_UI_SectorStart", new[] { "ShowSequence" } },
+			{ "Dungeon_UI_BossAppear", new[] { "OnFinishEffect" } },
+		};
+
+		static AnimationClip Clip(string name)
+		{
+			AnimationClip clip = new AnimationClip();
+			clip.name = name;
+			clip.events = s_clipEvents[name].Select(function => new AnimationEvent { functionName = function, time = clip.length }).ToArray();
+			return clip;
+		}
+
+		// The character animator's states and the behaviours that drive them.
+		static readonly RuntimeAnimatorController s_characterController = new RuntimeAnimatorController
+		{
+			stateBehaviours = new Dictionary<string, StateMachineBehaviour[]>
+			{
+				{ "Idle", new StateMachineBehaviour[] { new StateIdle() } },
+				{ "Run", new StateMachineBehaviour[] { new StateRun() } },
+				{ "Fly", new StateMachineBehaviour[] { new StateFly() } },
+				{ "Attack1", new StateMachineBehaviour[] { new StateAttack1() } },
+				{ "Attack2", new StateMachineBehaviour[] { new StateAttack2() } },
+				{ "Hit", new StateMachineBehaviour[] { new StateHitted() } },
+				{ "Die", new StateMachineBehaviour[] { new StateDie() } },
+				{ "Sk1", new StateMachineBehaviour[] { new StateSkill() } },
+				{ "Sk2", new StateMachineBehaviour[] { new StateSkill() } },
+				{ "Sk3", new StateMachineBehaviour[] { new StateSkill() } },
+				{ "Sk4", new StateMachineBehaviour[] { new StateSkill() } },
+				{ "ExSkill", new StateMachineBehaviour[] { new StateSkill() } },
+				{ "Stun", new StateMachineBehaviour[] { new StateStun() } },
+				{ "Win", new StateMachineBehaviour[] { new StateWin() } },
+				{ "KnockDown", new StateMachineBehaviour[] { new StateKnockdown() } },
+				{ "Revive", new StateMachineBehaviour[] { new StateRevive() } },
+				{ "SkillWait", new StateMachineBehaviour[] { new StateSkillWait() } },
+				{ "BossAppear", new StateMachineBehaviour[] { new StateBossAppear() } },
+			}
 		};
 
 		static int s_filling;
 
-		// What a scene would wire into a script's serialized fields: a blank object of the field's type.
+		// What a scene would wire into a script's serialized fields: a blank object of the field's type, an empty array.
 		static void FillFields(Component component)
 		{
 			s_filling++;
@@ -81,6 +141,8 @@ namespace NoblessePlayer
 					if (!field.IsPublic && field.GetCustomAttributes(typeof(SerializeField), true).Length == 0)
 						continue;
 					Type fieldType = field.FieldType;
+					if (fieldType.IsArray && field.GetValue(component) == null)
+						field.SetValue(component, Array.CreateInstance(fieldType.GetElementType(), 0));
 					if (field.GetValue(component) != null || fieldType.IsAbstract || !(fieldType == typeof(GameObject) || typeof(Component).IsAssignableFrom(fieldType)))
 						continue;
 					GameObject blank = Blank(field.Name, component.transform);

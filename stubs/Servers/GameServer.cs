@@ -111,8 +111,17 @@ namespace Noblesse.Servers
 				ack.data_playerskill = new Packet.DataPlayerskill.Ack();
 				return Result.tag.SUCCESS;
 			case Protocol.name.PURCHASE_LIST:
-				ack.purchase_list = new Packet.PurchaseList.Ack();
-				return Result.tag.SUCCESS;
+				return PurchaseList(ack);
+			case Protocol.name.BUY_SHOP:
+				return BuyShop(user, req, ack);
+			case Protocol.name.PURCHASE_MAKE:
+				return PurchaseMake(user, req, ack);
+			case Protocol.name.PURCHASE_TAKE:
+				return PurchaseTake(user, req, ack);
+			case Protocol.name.PACKAGE_TAKE_LIST:
+				return PackageTakeList(ack);
+			case Protocol.name.PACKAGE_SHOP_LIST:
+				return PackageShopList(ack);
 			case Protocol.name.CHECK_UPDATE:
 				ack.check_update = new Packet.CheckUpdate.Ack();
 				ack.check_update.attend_reward = user.AttendedToday(Define.AttendType.ATTEND_TYPE_DEFAULT);
@@ -134,6 +143,12 @@ namespace Noblesse.Servers
 				ack.get_event_list = new Packet.GetEventList.Ack();
 				ack.get_event_list.event_list.AddRange(Events);
 				return Result.tag.SUCCESS;
+			case Protocol.name.START_STORY_STAGE:
+				return StartStoryStage(user, req, ack);
+			case Protocol.name.END_STORY_STAGE:
+				return EndStoryStage(user, req, ack);
+			case Protocol.name.CLEAR_STAGE_LIST:
+				return ClearStageList(user, req, ack);
 			case Protocol.name.ATTEND_REWARD:
 				if (user.AttendedToday(Define.AttendType.ATTEND_TYPE_DEFAULT))
 					return Result.tag.DUPLICATION_REWARD;

@@ -1,4 +1,4 @@
-// Stands in for the Unity engine (Animator, AnimatorStateInfo, StateMachineBehaviour, Animation, AnimationClip): states and clips that run on the clock; nothing is posed.
+// Stands in for the Unity engine (Animator, AnimatorStateInfo, StateMachineBehaviour, Animation, AnimationClip, AnimationEvent): states and clips that run on the clock, calling their state behaviours and clip events; nothing is posed.
 using System;
 using System.Collections.Generic;
 
@@ -8,6 +8,13 @@ namespace UnityEngine
 	{
 		public float length { get; set; } = 1f;
 		public float frameRate { get; set; } = 60f;
+		public AnimationEvent[] events { get; set; } = new AnimationEvent[0];
+	}
+
+	public class AnimationEvent
+	{
+		public string functionName { get; set; }
+		public float time { get; set; }
 	}
 
 	public struct AnimatorStateInfo
@@ -27,6 +34,7 @@ namespace UnityEngine
 	public class RuntimeAnimatorController : Object
 	{
 		public AnimationClip[] animationClips { get; set; } = new AnimationClip[0];
+		public Dictionary<string, StateMachineBehaviour[]> stateBehaviours = new Dictionary<string, StateMachineBehaviour[]>();
 	}
 
 	public class Animator : Behaviour
@@ -37,6 +45,10 @@ namespace UnityEngine
 		float m_StateTime;
 		float m_Stamp;
 		float m_Speed = 1f;
+		bool m_Entering;
+		float m_EnterTime;
+		readonly Dictionary<string, StateMachineBehaviour[]> m_Behaviours = new Dictionary<string, StateMachineBehaviour[]>();
+		static List<Animator> s_Playing = new List<Animator>();
 
 		public float stateLength = 1f;
 
@@ -63,6 +75,53 @@ namespace UnityEngine
 			m_State = stateName;
 			m_StateTime = float.IsNegativeInfinity(normalizedTime) ? 0f : normalizedTime;
 			m_Stamp = Time.time;
+			m_Entering = true;
+			m_EnterTime = m_StateTime;
+			if (!s_Playing.Contains(this)) s_Playing.Add(this);
+		}
+
+		internal static void ResetStates() { s_Playing.Clear(); }
+
+		internal static void UpdateStates()
+		{
+			s_Playing.RemoveAll(animator => !animator.IsAlive());
+			foreach (Animator animator in s_Playing.ToArray())
+			{
+				if (animator.isActiveAndEnabled) animator.UpdateState();
+			}
+		}
+
+		void UpdateState()
+		{
+			string state = m_State;
+			StateMachineBehaviour[] behaviours;
+			if (!m_Behaviours.TryGetValue(state, out behaviours))
+			{
+				StateMachineBehaviour[] templates;
+				if (runtimeAnimatorController == null || !runtimeAnimatorController.stateBehaviours.TryGetValue(state, out templates)) return;
+				m_Behaviours[state] = behaviours = Array.ConvertAll(templates, template => (StateMachineBehaviour)Activator.CreateInstance(template.GetType()));
+			}
+			try
+			{
+				if (m_Entering)
+				{
+					m_Entering = false;
+					AnimatorStateInfo enter = GetCurrentAnimatorStateInfo(0);
+					enter.m_NormalizedTime = m_EnterTime;
+					foreach (StateMachineBehaviour behaviour in behaviours)
+					{
+						if (m_State == state && !m_Entering) behaviour.OnStateEnter(this, enter, 0);
+					}
+				}
+				foreach (StateMachineBehaviour behaviour in behaviours)
+				{
+					if (m_State == state && !m_Entering) behaviour.OnStateUpdate(this, GetCurrentAnimatorStateInfo(0), 0);
+				}
+			}
+			catch (Exception e)
+			{
+				Debug.LogException(e);
+			}
 		}
 
 		public void Play(int stateNameHash) { Play(stateNameHash, -1, float.NegativeInfinity); }
@@ -180,11 +239,19 @@ namespace UnityEngine
 		public bool Play(string animation)
 		{
 			AnimationState state;
+			if (!m_States.TryGetValue(animation, out state) && clip != null && clip.name == animation) AddClip(clip, animation);
 			if (!m_States.TryGetValue(animation, out state)) return false;
 			if (m_Playing != null) m_Playing.m_Running = false;
 			state.time = 0f;
 			state.m_Running = true;
 			m_Playing = state;
+			foreach (AnimationEvent animationEvent in state.m_Clip != null ? state.m_Clip.events : new AnimationEvent[0])
+			{
+				foreach (MonoBehaviour behaviour in GetComponents<MonoBehaviour>())
+				{
+					if (Engine.HasMethod(behaviour, animationEvent.functionName)) Engine.AddInvoke(behaviour, animationEvent.functionName, animationEvent.time / state.speed, 0f);
+				}
+			}
 			return true;
 		}
 

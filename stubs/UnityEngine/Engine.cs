@@ -83,6 +83,7 @@ namespace UnityEngine
 				}
 				if (fixedSteps == 10) s_FixedAccumulator = 0f;
 				SendToLive("Update", true);
+				Animator.UpdateStates();
 				RunInvokes();
 				RunCoroutines(false);
 				SendToLive("LateUpdate", true);
@@ -154,11 +155,15 @@ namespace UnityEngine
 
 		public static void Reset()
 		{
-			foreach (GameObject go in s_Roots.ToArray()) DestroyNow(go);
+			for (int round = 0; round < 4 && s_Roots.Count > 0; round++)
+			{
+				foreach (GameObject go in s_Roots.ToArray()) DestroyNow(go);
+			}
 			s_Roots.Clear();
 			s_Behaviours.Clear();
 			s_Coroutines.Clear();
 			s_Invokes.Clear();
+			Animator.ResetStates();
 			s_PendingDestroys.Clear();
 			s_QuitRequested = false;
 			s_FixedAccumulator = 0f;

@@ -141,12 +141,19 @@ namespace UnityEngine
 		public Component GetComponentInChildren(Type type) { return GetComponentInChildren(type, false); }
 		public Component GetComponentInChildren(Type type, bool includeInactive)
 		{
+			Component found = FindComponentInChildren(type, includeInactive);
+			if (ReferenceEquals(found, null) && Engine.missingComponent != null && !m_Destroyed) found = Engine.missingComponent(this, type);
+			return found;
+		}
+
+		Component FindComponentInChildren(Type type, bool includeInactive)
+		{
 			if (!includeInactive && !activeInHierarchy) return null;
 			Component own = FindComponent(type);
 			if (own != null) return own;
 			foreach (Transform child in m_Transform.m_Children)
 			{
-				Component found = child.m_GameObject.GetComponentInChildren(type, includeInactive);
+				Component found = child.m_GameObject.FindComponentInChildren(type, includeInactive);
 				if (found != null) return found;
 			}
 			return null;

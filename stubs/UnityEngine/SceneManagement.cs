@@ -22,6 +22,7 @@ namespace UnityEngine.SceneManagement
 	public static class SceneManager
 	{
 		public static Dictionary<string, Action> sceneBuilders = new Dictionary<string, Action>();
+		public static Func<string, Action> missingBuilder;
 		public static List<string> scenesInBuild = new List<string>();
 
 		static Scene s_ActiveScene = new Scene { m_Name = "", m_BuildIndex = -1 };
@@ -84,7 +85,7 @@ namespace UnityEngine.SceneManagement
 			int buildIndex = scenesInBuild.IndexOf(sceneName);
 			s_ActiveScene = new Scene { m_Name = sceneName, m_BuildIndex = buildIndex };
 			Action builder;
-			if (sceneBuilders.TryGetValue(sceneName, out builder))
+			if (sceneBuilders.TryGetValue(sceneName, out builder) || (missingBuilder != null && (builder = missingBuilder(sceneName)) != null))
 			{
 				try
 				{

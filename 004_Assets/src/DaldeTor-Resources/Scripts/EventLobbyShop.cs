@@ -1038,7 +1038,7 @@ public class EventLobbyShop : WindowBase
         req.purchase_make.goods_pid = product_id;
         req.purchase_make.ne_ch = string.Empty;
         req.purchase_make.ne_ch_sub = 0;
-        if (!WorldData.isEditor)
+        if (!WorldData.isEditor && Singleton<WorldData>.Instance.m_NEOnlineUser != null)
         {
             req.purchase_make.ne_ch = Singleton<WorldData>.Instance.m_NEOnlineUser.getChannelId();
             req.purchase_make.ne_ch_sub = Singleton<WorldData>.Instance.m_NEOnlineUser.getSubChannelId();

@@ -1,0 +1,96 @@
+using System.Linq;
+using Noblesse.Servers;
+using NoblessePlayer;
+using UnityEngine;
+using Xunit;
+
+namespace Noblesse.Tests
+{
+	// Buying in the Lobby's shop as the Player does: ruby buys gold at the server (the top labels follow), a buy the server finds unaffordable, and a real-money package whose billing answers unpaid.
+	public class ShopTests : ClientTest
+	{
+		const string Shop = "window(shop)(Clone)/";
+		const string Popup = "LobbyPopupBox/";
+		const string Cash = "UI Root/Camera/TopArea/TOP_Cash/Text";
+		const string Goods = "UI Root/Camera/TopArea/TOP_Goods/Text";
+
+		static string Label(string path)
+		{
+			return GamePlayer.Labels().Where(l => l.StartsWith(path + ": ") || l.Contains("/" + path + ": ")).Select(l => l.Substring(l.IndexOf(path + ": ") + path.Length + 2)).FirstOrDefault();
+		}
+
+		void OpenShopInLobby(string token)
+		{
+			GamePlayer.Start(host.BaseUrl, host.ChatAddress);
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("Login_Panel/InputField") != null, 20));
+			Assert.True(GamePlayer.Type("Login_Panel/InputField", token));
+			Assert.True(GamePlayer.Click("Login_Panel/Button"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("window(SelectServer)/ScrollView/grid/child") != null, 10));
+			Assert.True(GamePlayer.Click("window(SelectServer)/ScrollView/grid/child"));
+			Assert.True(GamePlayer.Click("window(SelectServer)/btn_enter"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("RegisterUser/InputField") != null, 10));
+			Assert.True(GamePlayer.Type("RegisterUser/InputField", "Buyer"));
+			Assert.True(GamePlayer.Click("RegisterUser/Button"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Scene == "Lobby" && Label(Cash) != null, 30));
+			LobbyUIManager.Instance.Open(NobDefine.UI_Type.Shop);
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Shop + "Menu/Tap_Gold") != null, 10));
+		}
+
+		[Fact]
+		public void RubyBuysGoldAtTheServerAndAnUnpaidPackageGrantsNothing()
+		{
+			Assert.False(NeOnlineHelperWrapper.PurchasesPaid);
+			OpenShopInLobby("token-shop");
+			UserAccount user = host.Accounts.Find("token-shop");
+			ShopGoods gold = host.Game.Shop[1001];
+			int ruby = user.Ruby;
+			ulong goldBefore = user.Gold;
+
+			Assert.True(GamePlayer.Click(Shop + "Menu/Tap_Gold"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Shop + "List/Grid/child(Clone)") != null, 10));
+			Assert.True(GamePlayer.Click(Shop + "List/Grid/child(Clone)"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Popup + "Widget/Widget_Type6") != null, 10));
+			Assert.True(GamePlayer.Click(Popup + "BG_Round_100/Btn_Right"));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Cash) == (ruby - gold.Price).ToString("N0") && GamePlayer.Find("LobbyPopupBox") == null, 10));
+			Assert.Equal(ruby - gold.Price, user.Ruby);
+			Assert.Equal(goldBefore + (ulong)gold.RewardCount, user.Gold);
+			Assert.Equal(user.Gold.ToString("N0"), Label(Goods));
+
+			lock (host.Accounts.Lock)
+				user.Ruby = gold.Price - 1;
+			Assert.True(GamePlayer.Click(Shop + "List/Grid/child(Clone)"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Popup + "Widget/Widget_Type6") != null, 10));
+			Assert.True(GamePlayer.Click(Popup + "BG_Round_100/Btn_Right"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Popup + "Widget/Widget_Type9") != null, 10));
+			Assert.Equal(gold.Price - 1, user.Ruby);
+			Assert.Equal(goldBefore + (ulong)gold.RewardCount, user.Gold);
+			Assert.True(GamePlayer.Click(Popup + "BG_Round_100/Btn_Left"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("LobbyPopupBox") == null, 10));
+
+			string cashShown = Label(Cash);
+			string package = host.Game.Goods[0].nusdk_unit_name;
+			RuntimePlatform platform = Application.platform;
+			Application.platform = RuntimePlatform.Android;
+			try
+			{
+				Assert.True(GamePlayer.Click(Shop + "Menu/Tap_Package"));
+				Assert.True(GamePlayer.WaitUntil(() => Label(Shop + "List/Grid/child(Clone)/ItemName") == package, 10));
+				Assert.True(GamePlayer.Click(Shop + "List/Grid/child(Clone)"));
+				Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Popup + "Widget/Widget_Type5") != null, 10));
+				Assert.True(GamePlayer.Click(Popup + "BG_Round_100/Btn_Left"));
+				Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Shop + "RealMoneyPackagePopup/btn_purchase") != null, 10));
+				Assert.True(GamePlayer.Click(Shop + "RealMoneyPackagePopup/btn_purchase"));
+				Assert.True(GamePlayer.WaitUntil(() => Label("window(CommonBox)/MessagingPanel/MessagingArea/Text") == LanguageManager.GetText("UiText_884"), 10));
+			}
+			finally
+			{
+				Application.platform = platform;
+			}
+			Assert.Single(host.Game.Orders);
+			Assert.Equal(host.Game.Goods[0].goods_idx, host.Game.Orders[0].GoodsIdx);
+			Assert.Empty(user.UnfinishedPurchases);
+			Assert.Equal(gold.Price - 1, user.Ruby);
+			Assert.Equal(cashShown, Label(Cash));
+		}
+	}
+}
