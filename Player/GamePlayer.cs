@@ -49,6 +49,13 @@ namespace NoblessePlayer
 					prefab.AddComponent(script);
 				if (prefab != null && path.StartsWith("Character/"))
 					prefab.AddComponent<Animator>().runtimeAnimatorController = s_characterController;
+				if (prefab != null && path == "UI/Garmun/window(garmun)")
+				{
+					prefab.GetComponent<EventLobbyGarmun>().m_garmunBattleUI = prefab.transform.Find("RegisterUI/GarmunBattle").GetComponent<OnGarmunBattle>();
+					prefab.GetComponent<EventLobbyGarmun>().m_garmunBattleUI.gameObject.SetActive(false);
+					prefab.transform.Find("NonRegisterUI/CreateGarmunTab/RegisterModeToggle/Toggle_Free").gameObject.AddComponent<NoblessToggle>().group = 1;
+					prefab.transform.Find("NonRegisterUI/CreateGarmunTab/RegisterModeToggle/Toggle_NonFree").gameObject.AddComponent<NoblessToggle>().group = 1;
+				}
 				if (prefab != null && path == "Dungeon/UI Root")
 				{
 					prefab.transform.Find("Camera/Panel_Base/CommonUI/SkillDescPanel/Background").gameObject.AddComponent<UISprite>();
@@ -85,6 +92,7 @@ namespace NoblessePlayer
 			{ "UI/Present/window(present)", typeof(EventLobbyPresent) },
 			{ "UI/Lobby/window(EventUI)", typeof(windowNoblessEvent) },
 			{ "UI/Dungeon/window(DeckAndFrendSelect)", typeof(WindowDeckAndFrendSelect) },
+			{ "UI/Garmun/window(garmun)", typeof(EventLobbyGarmun) },
 		};
 
 		// The functions an animation clip calls when it ends.

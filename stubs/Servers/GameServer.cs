@@ -102,6 +102,20 @@ namespace Noblesse.Servers
 				return Result.tag.SUCCESS;
 			case Protocol.name.GET_GUILD_INFO:
 				return GuildInfo(user, ack);
+			case Protocol.name.CHECK_JOIN_GUILD:
+				return CheckJoinGuild(user, ack);
+			case Protocol.name.GUILD_NAME_CHECK:
+				return GuildNameCheck(req);
+			case Protocol.name.CREATE_GUILD:
+				return CreateGuild(user, req, ack);
+			case Protocol.name.GUILD_LIST:
+				return GuildList(ack);
+			case Protocol.name.GET_GUILD_MEMBER:
+				return GuildMembers(user, ack);
+			case Protocol.name.GUILD_JOIN:
+				return GuildJoin(user, req, ack);
+			case Protocol.name.GUILD_ACCEPT:
+				return GuildAccept(user, req, ack);
 			case Protocol.name.GET_FRIEND_LIST:
 				return FriendList(user, req, ack);
 			case Protocol.name.EVENT_QUEST_LIST:
@@ -135,6 +149,8 @@ namespace Noblesse.Servers
 				ack.get_post_list = new Packet.GetPostList.Ack();
 				ack.get_post_list.post_info.AddRange(user.Posts);
 				return Result.tag.SUCCESS;
+			case Protocol.name.GET_POST_ITEM:
+				return GetPostItem(user, req, ack);
 			case Protocol.name.PURCHASE_INFO:
 				ack.purchase_info = new Packet.PurchaseInfo.Ack();
 				ack.purchase_info.purchase_list.AddRange(user.UnfinishedPurchases);

@@ -1,0 +1,70 @@
+using System.Linq;
+using Noblesse.Servers;
+using NoblessePlayer;
+using Xunit;
+
+namespace Noblesse.Tests
+{
+	// The Lobby's mailbox: mail the server holds for the account is listed in the present window; taking one and then taking all grant their currency at the server, remove the mail, and the top labels follow.
+	public class MailboxTests : ClientTest
+	{
+		const string Present = "window(present)(Clone)/";
+		const string Cash = "UI Root/Camera/TopArea/TOP_Cash/Text";
+		const string Goods = "UI Root/Camera/TopArea/TOP_Goods/Text";
+		const string Popup = "LobbyPopupBox/";
+
+		static string Label(string path)
+		{
+			return GamePlayer.Labels().Where(l => l.StartsWith(path + ": ") || l.Contains("/" + path + ": ")).Select(l => l.Substring(l.IndexOf(path + ": ") + path.Length + 2)).FirstOrDefault();
+		}
+
+		[Fact]
+		public void TakingMailGrantsItsCurrencyAndRemovesIt()
+		{
+			GamePlayer.Start(host.BaseUrl, host.ChatAddress);
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("Login_Panel/InputField") != null, 20));
+			Assert.True(GamePlayer.Type("Login_Panel/InputField", "token-mail"));
+			Assert.True(GamePlayer.Click("Login_Panel/Button"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("window(SelectServer)/ScrollView/grid/child") != null, 10));
+			Assert.True(GamePlayer.Click("window(SelectServer)/ScrollView/grid/child"));
+			Assert.True(GamePlayer.Click("window(SelectServer)/btn_enter"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("RegisterUser/InputField") != null, 10));
+			Assert.True(GamePlayer.Type("RegisterUser/InputField", "Mailer"));
+			Assert.True(GamePlayer.Click("RegisterUser/Button"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Scene == "Lobby" && Label(Cash) != null, 30));
+
+			UserAccount user = host.Accounts.Find("token-mail");
+			int ruby = user.Ruby;
+			ulong gold = user.Gold;
+			host.Game.PlacePost(user, GameServer.RubyItem, 30, "GM", "ruby", 3600);
+			host.Game.PlacePost(user, GameServer.GoldItem, 700, "GM", "gold", 7200);
+			host.Game.PlacePost(user, GameServer.GoldItem, 800, "GM", "gold", 9000);
+
+			LobbyUIManager.Instance.Open(NobDefine.UI_Type.Present);
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Present + "Menu/Toggle_Goods") != null, 10));
+			Assert.True(GamePlayer.Click(Present + "Menu/Toggle_Goods"));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Present + "BG_Count/PresentCount") == "3/" + NobDefine.Constant.MAX_PRESENT_SHOW_COUNT, 10));
+			Assert.Equal("30", Label(Present + "ScrollView/Grid/PresentChild(Clone)/BG_Reward/Text"));
+
+			Assert.True(GamePlayer.Click(Present + "ScrollView/Grid/PresentChild(Clone)/ButtonReceive"));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Cash) == (ruby + 30).ToString("N0"), 10));
+			Assert.Equal(ruby + 30, user.Ruby);
+			Assert.Equal(2, user.Posts.Count);
+			Assert.True(GamePlayer.WaitUntil(() => Label(Present + "BG_Count/PresentCount") == "2/" + NobDefine.Constant.MAX_PRESENT_SHOW_COUNT, 10));
+			Assert.Equal(gold, user.Gold);
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Popup + "Widget/Widget_Type9") != null, 10));
+			Assert.True(GamePlayer.Click(Popup + "BG_Round_100/Btn_Center"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("LobbyPopupBox") == null, 10));
+
+			Assert.True(GamePlayer.Click(Present + "Button_AllReceive"));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Goods) == (gold + 1500).ToString("N0") && Label(Present + "BG_Count/PresentCount") == "0/" + NobDefine.Constant.MAX_PRESENT_SHOW_COUNT, 10));
+			Assert.Equal(gold + 1500, user.Gold);
+			Assert.Equal(ruby + 30, user.Ruby);
+			Assert.Empty(user.Posts);
+			Assert.Null(GamePlayer.Find(Present + "ScrollView/Grid/PresentChild(Clone)"));
+			Assert.Equal(2, GamePlayer.Labels().Count(l => l.Contains(Popup + "Widget/Widget_Type8/ScrollView/Grid/Goods")));
+			Assert.True(GamePlayer.Click(Popup + "BG_Round_100/Btn_Center"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("LobbyPopupBox") == null, 10));
+		}
+	}
+}
