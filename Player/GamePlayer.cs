@@ -56,6 +56,8 @@ namespace NoblessePlayer
 					prefab.transform.Find("NonRegisterUI/CreateGarmunTab/RegisterModeToggle/Toggle_Free").gameObject.AddComponent<NoblessToggle>().group = 1;
 					prefab.transform.Find("NonRegisterUI/CreateGarmunTab/RegisterModeToggle/Toggle_NonFree").gameObject.AddComponent<NoblessToggle>().group = 1;
 				}
+				if (prefab != null && path == "UI/Friend/window(FriendList)")
+					FriendListPrefab(prefab);
 				if (prefab != null && path == "Dungeon/UI Root")
 				{
 					prefab.transform.Find("Camera/Panel_Base/CommonUI/SkillDescPanel/Background").gameObject.AddComponent<UISprite>();
@@ -93,7 +95,21 @@ namespace NoblessePlayer
 			{ "UI/Lobby/window(EventUI)", typeof(windowNoblessEvent) },
 			{ "UI/Dungeon/window(DeckAndFrendSelect)", typeof(WindowDeckAndFrendSelect) },
 			{ "UI/Garmun/window(garmun)", typeof(EventLobbyGarmun) },
+			{ "UI/Friend/window(FriendList)", typeof(WindowFriendList) },
 		};
+
+		// The friend window's tabs (one toggle group, indexed as WindowFriendList.TAB_MODE) and its list's first row, whose buttons carry their index.
+		static void FriendListPrefab(GameObject prefab)
+		{
+			for (int i = 1; i <= 4; i++)
+			{
+				NoblessToggle tab = prefab.transform.Find("btn (" + i + ")").gameObject.AddComponent<NoblessToggle>();
+				tab.group = (int)NobDefine.UI_TOGGLE_GROUP.FriendList_Tab;
+				tab.gameObject.AddComponent<UIToggleAddOn>().m_Index = i;
+				prefab.transform.Find("Scroll View/Grid/child/btn (" + i + ")").gameObject.AddComponent<UIToggleAddOn>().m_Index = i;
+			}
+			prefab.transform.Find("Scroll View/Grid/child").gameObject.AddComponent<FriendListItemRenderer>();
+		}
 
 		// The functions an animation clip calls when it ends.
 		static readonly Dictionary<string, string[]> s_clipEvents = new Dictionary<string, string[]>

@@ -12,6 +12,7 @@ public class UIToggle : MonoBehaviour
 
 	bool mIsActive;
 	bool mWasSet;
+	bool mStarted;
 
 	public bool value
 	{
@@ -32,8 +33,11 @@ public class UIToggle : MonoBehaviour
 
 	void Start()
 	{
-		if (mWasSet == false)
-			mIsActive = startsActive;
+		bool state = mWasSet ? mIsActive : startsActive;
+		mIsActive = false;
+		mStarted = true;
+		if (state)
+			Set(true);
 	}
 
 	public void OnClick()
@@ -52,6 +56,7 @@ public class UIToggle : MonoBehaviour
 			list.Add(this);
 		if (mIsActive == state)
 			return;
+		mIsActive = state;
 		if (state && group != 0)
 		{
 			UIToggle[] others = list.ToArray();
@@ -62,7 +67,7 @@ public class UIToggle : MonoBehaviour
 					other.Set(false);
 			}
 		}
-		mIsActive = state;
-		EventDelegate.Execute(onChange);
+		if (mStarted)
+			EventDelegate.Execute(onChange);
 	}
 }

@@ -26,6 +26,8 @@ namespace Noblesse.Servers
 		public string GuildName = string.Empty;
 		public DateTime LastLogin = DateTime.UtcNow;
 		public readonly List<string> FriendTokens = new List<string>();
+		public readonly List<string> FriendRequestTokens = new List<string>();
+		public readonly Dictionary<int, DateTime> FriendPointSent = new Dictionary<int, DateTime>();
 		public int NextUid = 1;
 		public readonly List<Common.HeroInfo> Heroes = new List<Common.HeroInfo>();
 		public readonly Dictionary<int, Common.MyTeamInfo> Teams = new Dictionary<int, Common.MyTeamInfo>();
@@ -100,6 +102,12 @@ namespace Noblesse.Servers
 				UserAccount user;
 				return token != null && m_byToken.TryGetValue(token, out user) ? user : null;
 			}
+		}
+
+		public List<UserAccount> All()
+		{
+			lock (Lock)
+				return new List<UserAccount>(m_byToken.Values);
 		}
 
 		public UserAccount FindByNickname(string nickname)

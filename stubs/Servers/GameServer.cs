@@ -118,6 +118,14 @@ namespace Noblesse.Servers
 				return GuildAccept(user, req, ack);
 			case Protocol.name.GET_FRIEND_LIST:
 				return FriendList(user, req, ack);
+			case Protocol.name.FRIEND_COMMAND:
+				return FriendCommand(user, req);
+			case Protocol.name.SEND_FRIEND_POINT:
+				return SendFriendPoint(user, req, ack);
+			case Protocol.name.GET_LAST_LOGIN_UPDATE:
+				return LastLoginUpdate(req, ack);
+			case Protocol.name.FIND_FRIEND_NAME:
+				return FindFriendName(user, req, ack);
 			case Protocol.name.EVENT_QUEST_LIST:
 				ack.event_quest_list = new Packet.EventQuestList.Ack();
 				return Result.tag.SUCCESS;
@@ -273,34 +281,6 @@ namespace Noblesse.Servers
 			guild.notify = string.Empty;
 			ack.get_guild_info.guild_info = guild;
 			ack.get_guild_info.battle_guild_name = string.Empty;
-			return Result.tag.SUCCESS;
-		}
-
-		private Result.tag FriendList(UserAccount user, Req req, Ack ack)
-		{
-			ack.get_friend_list = new Packet.GetFriendList.Ack();
-			if (req.get_friend_list == null)
-				return Result.tag.FIELD_MISSING;
-			ack.get_friend_list.type = req.get_friend_list.type;
-			switch (req.get_friend_list.type)
-			{
-			case Define.GetFriendType.GET_FRIEND_TYPE_OK_WAIT:
-			case Define.GetFriendType.GET_FRIEND_TYPE_SEND:
-			case Define.GetFriendType.GET_FRIEND_TYPE_RECOMMAND:
-				return Result.tag.SUCCESS;
-			}
-			foreach (string token in user.FriendTokens)
-			{
-				UserAccount friend = m_accounts.Find(token);
-				if (friend == null)
-					continue;
-				Common.FriendInfo info = new Common.FriendInfo();
-				info.friend_uid = friend.Uid;
-				info.nick_name = friend.Nickname;
-				info.lv = friend.Level;
-				info.last_login = (int)(friend.LastLogin - DateTime.UnixEpoch).TotalSeconds;
-				ack.get_friend_list.friend_list.Add(info);
-			}
 			return Result.tag.SUCCESS;
 		}
 	}

@@ -1,0 +1,69 @@
+using System.Linq;
+using noblesse;
+using Noblesse.Servers;
+using NoblessePlayer;
+using UnityEngine;
+using Xunit;
+
+namespace Noblesse.Tests
+{
+	// The Lobby's friend window between two accounts: the game sends a request from the recommended list, the other account accepts it at the server, the game's list then shows the friend, and a friend point sent reaches the server.
+	public class FriendTests : ClientTest
+	{
+		const string Window = "window(FriendList)(Clone)/";
+		const string Row = Window + "Scroll View/Grid/child/";
+
+		static string Label(string path)
+		{
+			return GamePlayer.Labels().Where(l => l.Contains("/" + path + ": ")).Select(l => l.Substring(l.IndexOf(path + ": ") + path.Length + 2)).FirstOrDefault();
+		}
+
+		[Fact]
+		public void ARequestAcceptedAtTheServerShowsTheFriendAndAFriendPointReachesIt()
+		{
+			UserAccount other = host.Accounts.Add("token-other", "Other");
+			GamePlayer.Start(host.BaseUrl, host.ChatAddress);
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("Login_Panel/InputField") != null, 20));
+			Assert.True(GamePlayer.Type("Login_Panel/InputField", "token-friends"));
+			Assert.True(GamePlayer.Click("Login_Panel/Button"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("window(SelectServer)/ScrollView/grid/child") != null, 10));
+			Assert.True(GamePlayer.Click("window(SelectServer)/ScrollView/grid/child"));
+			Assert.True(GamePlayer.Click("window(SelectServer)/btn_enter"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("RegisterUser/InputField") != null, 10));
+			Assert.True(GamePlayer.Type("RegisterUser/InputField", "Sender"));
+			Assert.True(GamePlayer.Click("RegisterUser/Button"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Scene == "Lobby" && LobbyUIManager.Instance != null, 30));
+			UserAccount user = host.Accounts.Find("token-friends");
+			LobbyUIManager.Instance.Open(NobDefine.UI_Type.Friend);
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Window + "btn (4)") != null, 10));
+			int frame = Time.frameCount;
+			Assert.True(GamePlayer.WaitUntil(() => Time.frameCount > frame + 1, 10));
+
+			Assert.True(GamePlayer.Click(Window + "btn (4)"));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Row + "LabelName") == "Other", 10));
+			Assert.True(GamePlayer.Click(Row + "btn (1)"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("LobbyPopupBox/BG_Round_100/Btn_Right") != null, 10));
+			Assert.True(GamePlayer.Click("LobbyPopupBox/BG_Round_100/Btn_Right"));
+			Assert.True(GamePlayer.WaitUntil(() => { lock (host.Accounts.Lock) return other.FriendRequestTokens.Contains(user.Token); }, 10));
+			Assert.Empty(user.FriendTokens);
+
+			Req accept = new Req();
+			accept.protocol = Protocol.name.FRIEND_COMMAND;
+			accept.session_id = host.Accounts.NewSession(other.Token);
+			accept.friend_command = new Packet.FriendCommand.Req();
+			accept.friend_command.command = Define.FriendCommand.FRIEND_COMMAND_ADD;
+			accept.friend_command.target_uid = user.Uid;
+			Assert.Equal(Result.tag.SUCCESS, host.Game.Answer(accept).result);
+
+			Assert.True(GamePlayer.Click(Window + "btn (1)"));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Row + "LabelName") == "Other" && Label(Window + "Title/LabelCnt") == "1[FFBB00]/50", 10));
+			Assert.Equal(0, other.FriendPoint);
+			Assert.True(GamePlayer.Click(Row + "btn (1)"));
+			Assert.True(GamePlayer.WaitUntil(() => { lock (host.Accounts.Lock) return other.FriendPoint == 1; }, 10));
+			Assert.Equal(1, user.FriendPoint);
+			Assert.True(GamePlayer.WaitUntil(() => !GamePlayer.Find(Row + "btn (1)").GetComponent<BoxCollider>().enabled, 10));
+			Assert.False(GamePlayer.Click(Row + "btn (1)"));
+			Assert.Equal(1, other.FriendPoint);
+		}
+	}
+}
