@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using Noblesse.Servers;
 using NoblessePlayer;
@@ -29,6 +30,37 @@ namespace Noblesse.Tests
 			Resources.AddRootsUnder(Path.Combine(RepoRoot(), "004_Assets"));
 			host = ServerHost.Start();
 			GamePlayer.Setup(host.BaseUrl, host.ChatAddress);
+		}
+
+		// The text of the active label whose path is, or ends with, the given path.
+		protected static string Label(string path)
+		{
+			return GamePlayer.Labels().Where(l => l.StartsWith(path + ": ") || l.Contains("/" + path + ": ")).Select(l => l.Substring(l.IndexOf(path + ": ") + path.Length + 2)).FirstOrDefault();
+		}
+
+		// The start as a player types it: Intro and Patch run, then the token and the first server.
+		protected void ChooseServerWithToken(string token)
+		{
+			GamePlayer.Start(host.BaseUrl, host.ChatAddress);
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("Login_Panel/InputField") != null, 20));
+			Assert.True(GamePlayer.Type("Login_Panel/InputField", token));
+			Assert.True(GamePlayer.Click("Login_Panel/Button"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("window(SelectServer)/ScrollView/grid/child") != null, 10));
+			Assert.True(GamePlayer.Click("window(SelectServer)/ScrollView/grid/child"));
+			Assert.True(GamePlayer.Click("window(SelectServer)/btn_enter"));
+		}
+
+		// Then a new token registers the nickname (null for an account the server holds), and the Lobby shows the server's values.
+		protected void ReachTheLobby(string token, string nickname)
+		{
+			ChooseServerWithToken(token);
+			if (nickname != null)
+			{
+				Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("RegisterUser/InputField") != null, 10));
+				Assert.True(GamePlayer.Type("RegisterUser/InputField", nickname));
+				Assert.True(GamePlayer.Click("RegisterUser/Button"));
+			}
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Scene == "Lobby" && Label("UI Root/Camera/TopArea/TOP_Cash/Text") != null, 30));
 		}
 
 		static string RepoRoot([CallerFilePath] string file = "")

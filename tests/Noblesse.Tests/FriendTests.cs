@@ -13,26 +13,12 @@ namespace Noblesse.Tests
 		const string Window = "window(FriendList)(Clone)/";
 		const string Row = Window + "Scroll View/Grid/child/";
 
-		static string Label(string path)
-		{
-			return GamePlayer.Labels().Where(l => l.Contains("/" + path + ": ")).Select(l => l.Substring(l.IndexOf(path + ": ") + path.Length + 2)).FirstOrDefault();
-		}
 
 		[Fact]
 		public void ARequestAcceptedAtTheServerShowsTheFriendAndAFriendPointReachesIt()
 		{
 			UserAccount other = host.Accounts.Add("token-other", "Other");
-			GamePlayer.Start(host.BaseUrl, host.ChatAddress);
-			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("Login_Panel/InputField") != null, 20));
-			Assert.True(GamePlayer.Type("Login_Panel/InputField", "token-friends"));
-			Assert.True(GamePlayer.Click("Login_Panel/Button"));
-			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("window(SelectServer)/ScrollView/grid/child") != null, 10));
-			Assert.True(GamePlayer.Click("window(SelectServer)/ScrollView/grid/child"));
-			Assert.True(GamePlayer.Click("window(SelectServer)/btn_enter"));
-			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("RegisterUser/InputField") != null, 10));
-			Assert.True(GamePlayer.Type("RegisterUser/InputField", "Sender"));
-			Assert.True(GamePlayer.Click("RegisterUser/Button"));
-			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Scene == "Lobby" && LobbyUIManager.Instance != null, 30));
+			ReachTheLobby("token-friends", "Sender");
 			UserAccount user = host.Accounts.Find("token-friends");
 			LobbyUIManager.Instance.Open(NobDefine.UI_Type.Friend);
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Window + "btn (4)") != null, 10));

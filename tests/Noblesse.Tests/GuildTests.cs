@@ -15,24 +15,13 @@ namespace Noblesse.Tests
 		const string Popup = "LobbyPopupBox/";
 		const string Goods = "UI Root/Camera/TopArea/TOP_Goods/Text";
 
-		static string Label(string path)
-		{
-			return GamePlayer.Labels().Where(l => l.StartsWith(path + ": ") || l.Contains("/" + path + ": ")).Select(l => l.Substring(l.IndexOf(path + ": ") + path.Length + 2)).FirstOrDefault();
-		}
 
 		[Fact]
 		public void AGuildlessPlayerFoundsAGuildAndAcceptsAnotherAccountsRequest()
 		{
 			UserAccount user = host.Accounts.Add("token-guild", "Founder");
 			user.Gold = 150000;
-			GamePlayer.Start(host.BaseUrl, host.ChatAddress);
-			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("Login_Panel/InputField") != null, 20));
-			Assert.True(GamePlayer.Type("Login_Panel/InputField", "token-guild"));
-			Assert.True(GamePlayer.Click("Login_Panel/Button"));
-			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("window(SelectServer)/ScrollView/grid/child") != null, 10));
-			Assert.True(GamePlayer.Click("window(SelectServer)/ScrollView/grid/child"));
-			Assert.True(GamePlayer.Click("window(SelectServer)/btn_enter"));
-			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Scene == "Lobby" && Label(Goods) != null, 30));
+			ReachTheLobby("token-guild", null);
 			Assert.Equal("150,000", Label(Goods));
 
 			LobbyUIManager.Instance.Open(NobDefine.UI_Type.Garmun);

@@ -13,25 +13,11 @@ namespace Noblesse.Tests
 		const string Goods = "UI Root/Camera/TopArea/TOP_Goods/Text";
 		const string Popup = "LobbyPopupBox/";
 
-		static string Label(string path)
-		{
-			return GamePlayer.Labels().Where(l => l.StartsWith(path + ": ") || l.Contains("/" + path + ": ")).Select(l => l.Substring(l.IndexOf(path + ": ") + path.Length + 2)).FirstOrDefault();
-		}
 
 		[Fact]
 		public void TakingMailGrantsItsCurrencyAndRemovesIt()
 		{
-			GamePlayer.Start(host.BaseUrl, host.ChatAddress);
-			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("Login_Panel/InputField") != null, 20));
-			Assert.True(GamePlayer.Type("Login_Panel/InputField", "token-mail"));
-			Assert.True(GamePlayer.Click("Login_Panel/Button"));
-			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("window(SelectServer)/ScrollView/grid/child") != null, 10));
-			Assert.True(GamePlayer.Click("window(SelectServer)/ScrollView/grid/child"));
-			Assert.True(GamePlayer.Click("window(SelectServer)/btn_enter"));
-			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("RegisterUser/InputField") != null, 10));
-			Assert.True(GamePlayer.Type("RegisterUser/InputField", "Mailer"));
-			Assert.True(GamePlayer.Click("RegisterUser/Button"));
-			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Scene == "Lobby" && Label(Cash) != null, 30));
+			ReachTheLobby("token-mail", "Mailer");
 
 			UserAccount user = host.Accounts.Find("token-mail");
 			int ruby = user.Ruby;

@@ -14,24 +14,10 @@ namespace Noblesse.Tests
 		const string Cash = "UI Root/Camera/TopArea/TOP_Cash/Text";
 		const string Goods = "UI Root/Camera/TopArea/TOP_Goods/Text";
 
-		static string Label(string path)
-		{
-			return GamePlayer.Labels().Where(l => l.StartsWith(path + ": ") || l.Contains("/" + path + ": ")).Select(l => l.Substring(l.IndexOf(path + ": ") + path.Length + 2)).FirstOrDefault();
-		}
 
 		void OpenShopInLobby(string token)
 		{
-			GamePlayer.Start(host.BaseUrl, host.ChatAddress);
-			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("Login_Panel/InputField") != null, 20));
-			Assert.True(GamePlayer.Type("Login_Panel/InputField", token));
-			Assert.True(GamePlayer.Click("Login_Panel/Button"));
-			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("window(SelectServer)/ScrollView/grid/child") != null, 10));
-			Assert.True(GamePlayer.Click("window(SelectServer)/ScrollView/grid/child"));
-			Assert.True(GamePlayer.Click("window(SelectServer)/btn_enter"));
-			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("RegisterUser/InputField") != null, 10));
-			Assert.True(GamePlayer.Type("RegisterUser/InputField", "Buyer"));
-			Assert.True(GamePlayer.Click("RegisterUser/Button"));
-			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Scene == "Lobby" && Label(Cash) != null, 30));
+			ReachTheLobby(token, "Buyer");
 			LobbyUIManager.Instance.Open(NobDefine.UI_Type.Shop);
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Shop + "Menu/Tap_Gold") != null, 10));
 		}
