@@ -96,6 +96,9 @@ namespace NoblessePlayer
 			{ "UI/Dungeon/window(DeckAndFrendSelect)", typeof(WindowDeckAndFrendSelect) },
 			{ "UI/Garmun/window(garmun)", typeof(EventLobbyGarmun) },
 			{ "UI/Friend/window(FriendList)", typeof(WindowFriendList) },
+			{ "UI/PVP/Window(PVPInfo)", typeof(WindowPVPInfo) },
+			{ "UI/Quest/window(quest)", typeof(WindowQuest) },
+			{ "UI/Quest/QuestChild", typeof(InQuestInfoData) },
 		};
 
 		// The friend window's tabs (one toggle group, indexed as WindowFriendList.TAB_MODE) and its list's first row, whose buttons carry their index.

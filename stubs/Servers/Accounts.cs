@@ -38,6 +38,7 @@ namespace Noblesse.Servers
 		public readonly List<int> MaxLevelGroups = new List<int>();
 		public readonly List<Packet.GetPostList.Ack.PostInfo> Posts = new List<Packet.GetPostList.Ack.PostInfo>();
 		public readonly List<Packet.PurchaseInfo.Ack.InfoPurchase> UnfinishedPurchases = new List<Packet.PurchaseInfo.Ack.InfoPurchase>();
+		public readonly Dictionary<int, List<Common.ActionInfo>> QuestActions = new Dictionary<int, List<Common.ActionInfo>>();
 
 		public Common.HeroInfo AddHero(int heroIndex)
 		{

@@ -72,6 +72,7 @@ namespace Noblesse.Servers
 			{
 			case Protocol.name.GET_USER_INFO:
 				ack.get_user_info = UserInfo(user);
+				ack.get_user_info.ticket_list.Add(PvpTicket(PvpRecordOf(user)));
 				return Result.tag.SUCCESS;
 			case Protocol.name.COLLECTION_LIST:
 				ack.collection_list = new Packet.CollectionList.Ack();
@@ -171,8 +172,20 @@ namespace Noblesse.Servers
 				return StartStoryStage(user, req, ack);
 			case Protocol.name.END_STORY_STAGE:
 				return EndStoryStage(user, req, ack);
+			case Protocol.name.GET_PVP_INFO:
+				return PvpInfo(user, ack);
+			case Protocol.name.GET_PVP_LIST:
+				return PvpList(user, req, ack);
+			case Protocol.name.START_PVP:
+				return StartPvp(user, req, ack);
+			case Protocol.name.END_PVP:
+				return EndPvp(user, req, ack);
 			case Protocol.name.CLEAR_STAGE_LIST:
 				return ClearStageList(user, req, ack);
+			case Protocol.name.GET_QUEST_LIST:
+				return GetQuestList(user, req, ack);
+			case Protocol.name.QUEST_REWARD:
+				return QuestReward(user, req, ack);
 			case Protocol.name.ATTEND_REWARD:
 				if (user.AttendedToday(Define.AttendType.ATTEND_TYPE_DEFAULT))
 					return Result.tag.DUPLICATION_REWARD;

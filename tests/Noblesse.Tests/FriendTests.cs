@@ -13,7 +13,6 @@ namespace Noblesse.Tests
 		const string Window = "window(FriendList)(Clone)/";
 		const string Row = Window + "Scroll View/Grid/child/";
 
-
 		[Fact]
 		public void ARequestAcceptedAtTheServerShowsTheFriendAndAFriendPointReachesIt()
 		{

@@ -15,7 +15,6 @@ namespace Noblesse.Tests
 		const string Popup = "LobbyPopupBox/";
 		const string Goods = "UI Root/Camera/TopArea/TOP_Goods/Text";
 
-
 		[Fact]
 		public void AGuildlessPlayerFoundsAGuildAndAcceptsAnotherAccountsRequest()
 		{

@@ -13,7 +13,6 @@ namespace Noblesse.Tests
 		const string Goods = "UI Root/Camera/TopArea/TOP_Goods/Text";
 		const string Popup = "LobbyPopupBox/";
 
-
 		[Fact]
 		public void TakingMailGrantsItsCurrencyAndRemovesIt()
 		{

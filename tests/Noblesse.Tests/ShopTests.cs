@@ -14,7 +14,6 @@ namespace Noblesse.Tests
 		const string Cash = "UI Root/Camera/TopArea/TOP_Cash/Text";
 		const string Goods = "UI Root/Camera/TopArea/TOP_Goods/Text";
 
-
 		void OpenShopInLobby(string token)
 		{
 			ReachTheLobby(token, "Buyer");

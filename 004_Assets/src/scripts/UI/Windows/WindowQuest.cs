@@ -212,11 +212,11 @@ public class WindowQuest : WindowBase
 		}
 		else if(qType == NobDefine.Quest_Type.Quest_Weekly)
 		{
-			Singleton<NetworkManager>.Instance.Send(baseReq, OnReceiveQuestList2);
+			Singleton<NetworkManager>.Instance.Send(baseReq, OnReceiveQuestList2, null, false);
 		}
 		else if(qType == NobDefine.Quest_Type.Quest_Achievement)
 		{
-			Singleton<NetworkManager>.Instance.Send(baseReq, OnReceiveQuestList3);
+			Singleton<NetworkManager>.Instance.Send(baseReq, OnReceiveQuestList3, null, false);
 		}
 	}
 	

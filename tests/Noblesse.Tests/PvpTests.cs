@@ -1,0 +1,58 @@
+using System.Linq;
+using Noblesse.Servers;
+using NoblessePlayer;
+using noblesse;
+using Xunit;
+
+namespace Noblesse.Tests
+{
+	// The arena from the Lobby: the PvP window shows the record GET_PVP_INFO reads from the server, its enter button leads to the deck window whose enter button sends START_PVP; the server picks another account's main team, the game loads the PvP scene with both teams, the battle plays out to END_PVP, the server scores it and the result window shows the new score.
+	public class PvpTests : ClientTest
+	{
+		[Fact]
+		public void TheArenaMatchesAnotherAccountsTeamAndTheEndIsScored()
+		{
+			UserAccount rival = host.Accounts.Add("token-rival", "Rival");
+			lock (host.Accounts.Lock)
+			{
+				host.Game.PvpRecordOf(rival).Score = 1100;
+			}
+			ReachTheLobby("token-pvp", "Hero");
+			UserAccount user = host.Accounts.Find("token-pvp");
+
+			// what the extra-mode window's PvP button sets before it opens the PvP window
+			Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = Define.DungeonMode.PVP_MODE;
+			LobbyUIManager.Instance.Open(NobDefine.UI_Type.PVP);
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("Window(PVPInfo)(Clone)/btnInto") != null && Singleton<WorldData>.Instance.m_playerData.m_pvpInfo.curLeagueData != null, 10));
+			Assert.Equal("0胜 0负", Label("Window(PVPInfo)(Clone)/myInfo/LabelWinLose"));
+			Assert.Equal("1000分", Label("Window(PVPInfo)(Clone)/myInfo/LabelScore"));
+
+			Assert.True(GamePlayer.Click("Window(PVPInfo)(Clone)/btnInto"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("window(DeckAndFrendSelect)(Clone)/Deck/btnEnterStage") != null, 10));
+			Assert.True(GamePlayer.Click("window(DeckAndFrendSelect)(Clone)/Deck/btnEnterStage"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Scene == "Theme_Pvp" && GamePlayer.Find("DungeonManager") != null, 20));
+			DungeonManager_Pvp dungeon = GamePlayer.Find("DungeonManager").GetComponent<DungeonManager_Pvp>();
+			Assert.NotNull(dungeon);
+			Assert.True(GamePlayer.WaitUntil(() => dungeon.GetMyCharList() != null && dungeon.GetMyCharList().Count == 1 && dungeon.GetEnemyCharList() != null && dungeon.GetEnemyCharList().Count == 1, 20));
+			Assert.Equal("Rival", Singleton<WorldData>.Instance.m_enemyData.NickName);
+			lock (host.Accounts.Lock)
+			{
+				Assert.Equal(4, host.Game.PvpRecordOf(user).Tickets);
+			}
+
+			PVPInfo shown = Singleton<WorldData>.Instance.m_playerData.m_pvpInfo;
+			Assert.True(GamePlayer.WaitUntil(() => shown.winCnt + shown.loseCnt == 1, 120));
+			lock (host.Accounts.Lock)
+			{
+				PvpRecord record = host.Game.PvpRecordOf(user);
+				Assert.Equal(shown.winCnt, record.WinCount);
+				Assert.Equal(shown.loseCnt, record.LoseCount);
+				Assert.Equal(record.WinCount == 1 ? 1000 + host.Game.PvpWinPoint : 1000 - host.Game.PvpLosePoint, record.Score);
+				Assert.Equal((uint)record.Score, shown.score);
+			}
+			// the result window counts its score up to the new one
+			Assert.True(GamePlayer.WaitUntil(() => Label("ResultWindow/Window/Reward/PvpInfo/CurScore") != null && new string(Label("ResultWindow/Window/Reward/PvpInfo/CurScore").Where(char.IsDigit).ToArray()) == shown.score.ToString(), 10));
+			Assert.Equal("Lv.1  Rival", Label("ResultWindow/Window/Reward/PvpInfo/EnemyName"));
+		}
+	}
+}
