@@ -29,11 +29,13 @@ namespace NoblessePlayer
 			BuildDefine.LocalServer = server;
 			BuildDefine.LocalChatServer = chatServer;
 			Engine.missingChild = (parent, name) => IsBlank(parent.gameObject) ? Blank(name, parent).transform : null;
-			Engine.missingComponent = (go, type) => IsBlank(go) && !type.IsAbstract && typeof(Component).IsAssignableFrom(type) ? go.AddComponent(type) : null;
+			Engine.missingComponent = (go, type) => IsBlank(go) && !type.IsAbstract && typeof(Component).IsAssignableFrom(type) && !(type == typeof(Collider2D) && go.GetComponents<Collider>().Length > 0) ? go.AddComponent(type) : null;
 			Engine.componentCreated = component =>
 			{
 				if (!(component is BlankPlaceholder) && IsBlank(component.gameObject) && s_filling < 3)
 					FillFields(component);
+				if (component is UIPopupList && IsBlank(component.gameObject))
+					((UIPopupList)component).items.AddRange(Enum.GetNames(typeof(NobDefine.ItemFilterType)));
 				if (component is Renderer && IsBlank(component.gameObject))
 					((Renderer)component).sharedMaterial = new Material(Shader.Find("Standard"));
 			};
@@ -55,6 +57,11 @@ namespace NoblessePlayer
 					prefab.GetComponent<EventLobbyGarmun>().m_garmunBattleUI.gameObject.SetActive(false);
 					prefab.transform.Find("NonRegisterUI/CreateGarmunTab/RegisterModeToggle/Toggle_Free").gameObject.AddComponent<NoblessToggle>().group = 1;
 					prefab.transform.Find("NonRegisterUI/CreateGarmunTab/RegisterModeToggle/Toggle_NonFree").gameObject.AddComponent<NoblessToggle>().group = 1;
+				}
+				if (prefab != null && path == "UI/ExtraMode/window(SelectExtraMode)")
+				{
+					for (NobDefine.EXTRA_STAGE_TYPE stage = NobDefine.EXTRA_STAGE_TYPE.Daily; stage < NobDefine.EXTRA_STAGE_TYPE.Max; stage++)
+						Blank(stage.ToString(), prefab.transform).AddComponent<ExtraStageItem>().m_Type = stage;
 				}
 				if (prefab != null && path == "UI/Friend/window(FriendList)")
 					FriendListPrefab(prefab);
@@ -79,7 +86,7 @@ namespace NoblessePlayer
 				manager.transform.SetParent(Blank("UI Root", null).transform, false);
 				manager.transform.parent.Find("Camera/LeftPanel/Group_L").gameObject.AddComponent<TweenPosition>();
 				manager.transform.parent.Find("Camera/LeftPanel/Group_R").gameObject.AddComponent<TweenPosition>();
-				manager.AddComponent<LobbyUIManager>();
+				LobbyMenu(manager.AddComponent<LobbyUIManager>());
 			};
 			SceneManager.missingBuilder = name => !name.StartsWith("Theme_") ? null : (Action)(() =>
 			{
@@ -88,18 +95,84 @@ namespace NoblessePlayer
 			});
 		}
 
+		// The Lobby scene's menu: a button per window that LobbyUIManager registers, named by its UI_Type, whose click hands the button to LobbyUIManager.Open(GameObject), and the back button that calls CloseWindow.
+		static void LobbyMenu(LobbyUIManager manager)
+		{
+			GameObject menu = new GameObject("Menu");
+			IDictionary<NobDefine.UI_Type, newUIStruct> windows = (IDictionary<NobDefine.UI_Type, newUIStruct>)typeof(LobbyUIManager).GetField("m_uiDic", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(manager);
+			foreach (NobDefine.UI_Type type in windows.Keys)
+			{
+				GameObject button = new GameObject(type.ToString());
+				button.transform.SetParent(menu.transform, false);
+				button.AddComponent<SetUIType>().type = type;
+				EventDelegate open = new EventDelegate(manager, "Open");
+				open.parameters[0].obj = button;
+				button.AddComponent<UIButton>().onClick.Add(open);
+			}
+			GameObject back = new GameObject("Back");
+			back.transform.SetParent(menu.transform, false);
+			back.AddComponent<UIButton>().onClick.Add(new EventDelegate(manager, "CloseWindow"));
+		}
+
 		static readonly Dictionary<string, Type> s_prefabScripts = new Dictionary<string, Type>
 		{
-			{ "UI/Shop/window(shop)", typeof(EventLobbyShop) },
 			{ "UI/Present/window(present)", typeof(EventLobbyPresent) },
-			{ "UI/Lobby/window(EventUI)", typeof(windowNoblessEvent) },
+			{ "UI/Option/window(setting)", typeof(EventLobbySetting) },
+			{ "UI/Shop/window(shop)", typeof(EventLobbyShop) },
+			{ "UI/Profile/window(profile)", typeof(EventLobbyProfile) },
+			{ "UI/Character/window(character)", typeof(EventLobbyCharacter) },
+			{ "UI/Dungeon/window(SelectAct)", typeof(WindowSelectAct) },
+			{ "UI/Dungeon/window(StageInfo)", typeof(WindowStageInfo) },
 			{ "UI/Dungeon/window(DeckAndFrendSelect)", typeof(WindowDeckAndFrendSelect) },
-			{ "UI/Garmun/window(garmun)", typeof(EventLobbyGarmun) },
+			{ "UI/ExtraMode/window(SelectExtraMode)", typeof(WindowSelectExtraMode) },
 			{ "UI/Friend/window(FriendList)", typeof(WindowFriendList) },
+			{ "UI/Friend/window(visit)", typeof(FriendVisit) },
+			{ "UI/Codex/Panel(CharCodex)", typeof(WindowCharCodex) },
 			{ "UI/PVP/Window(PVPInfo)", typeof(WindowPVPInfo) },
+			{ "UI/Dungeon/window(StoryStageInfo)", typeof(WindowStoryStageInfo) },
+			{ "UI/Chatting/window(chat)", typeof(WindowChatting) },
 			{ "UI/Quest/window(quest)", typeof(WindowQuest) },
 			{ "UI/Quest/QuestChild", typeof(InQuestInfoData) },
+			{ "UI/Collection/window(collection)", typeof(WindowCollection) },
+			{ "UI/Lobby/Window(PopupGacha)", typeof(PopupGacha) },
+			{ "UI/Lobby/window(EventUI)", typeof(windowNoblessEvent) },
+			{ "UI/Garmun/window(garmunRaid)", typeof(GarmunRaidReady) },
+			{ "UI/Combination/window(combination)", typeof(WindowCombination) },
+			{ "UI/Dungeon/Window(SecretParty)", typeof(WindowSecretReady) },
+			{ "UI/Lobby/SecretRewardOpenPopup", typeof(SecretRewardOpenPopup) },
+			{ "UI/Dungeon/Window(HallOfFame)", typeof(WindowHallOfFame) },
+			{ "UI/Lobby/window(SpecialEvent)", typeof(WindowSpecialEvent) },
+			{ "UI/Character/window(SoulweaponChoice)", typeof(WindowSoulweaponChoice) },
+			{ "UI/Garmun/window(garmun)", typeof(EventLobbyGarmun) },
+			{ "UI/PVP/Window(PVPAddInfo)", typeof(WindowPVPAddInfo) },
+			{ "UI/Dungeon/window(WaveDungeonAddInfo)", typeof(WaveDungeonAddInfo) },
+			{ "UI/PlayerSkill/window(PlayerSkill)", typeof(WindowPlayerSkill) },
+			{ "UI/Dungeon/window(TowerDungeon)", typeof(WindowTowerDungeon) },
+			{ "UI/Dungeon/window(FierceBattle)", typeof(WindowFierceBattle) },
+			{ "UI/Dungeon/window(FierceBattleParty)", typeof(WindowFierceBattleParty) },
+			{ "UI/Garmun/window(GarmunBattleParty)", typeof(OnGarmunBattleParty) },
+			{ "UI/Garmun/window(battleMap)", typeof(windowGarmunBattleMap) },
+			{ "UI/Garmun/window(garmunBattlePlay)", typeof(OnGarmunBattlePlay) },
+			{ "UI/Improve/window(improve)", typeof(WindowImprove) },
+			{ "UI/Dungeon/window(FierceBattleRewardInfo)", typeof(WindowFierceBattleRewardInfo) },
+			{ "UI/Dungeon/window(FierceBattleMatching)", typeof(WindowFierceBattleMatching) },
+			{ "UI/Dungeon/window(FierceBattleRank)", typeof(WindowFierceBattleRank) },
+			{ "UI/Adventure/window(AdventureDeck)", typeof(WindowAdventureDeck) },
+			{ "UI/Adventure/window(AdventureMap)", typeof(WindowAdventureMap) },
+			{ "UI/Character/window(SubWeaponEquip)", typeof(WindowBase).Assembly.GetType("WindowSubWeaponEquip") },
+			{ "UI/PowerWarfare/Window(PowerWarfareDeck)", typeof(WindowPowerWarfareDeck) },
+			{ "UI/PowerWarfare/Window(PowerWarfareInfo)", typeof(WindowPowerWarfareInfo) },
+			{ "UI/PowerWarfare/Window(PowerWarfarePlay)", typeof(WindowPowerWarfarePlay) },
+			{ "UI/PowerWarfare/Window(PowerWarfareRank)", typeof(WindowPowerWarfareDetailInfo) },
+			{ "UI/PowerWarfare/Window(PowerWarfareReward)", typeof(WindowPowerWarfareReward) },
+			{ "UI/Costume/window(costume)", typeof(WindowCostume) },
+			{ "UI/WorldBoss/Window(WorldBoss)", typeof(WindowWorldBoss) },
+			{ "UI/WorldBoss/Window(WorldBossReady)", typeof(WindowWorldBossReady) },
+			{ "UI/WorldBoss/Window(WorldBossDeck)", typeof(WindowWorldBossDeck) },
+			{ "UI/WorldBoss/Window(WorldBossRewardInfo)", typeof(WindowWorldBossRewardInfo) },
+			{ "UI/WorldBoss/Window(WorldBossRank)", typeof(WindowWorldBossRank) },
 		};
+
 
 		// The friend window's tabs (one toggle group, indexed as WindowFriendList.TAB_MODE) and its list's first row, whose buttons carry their index.
 		static void FriendListPrefab(GameObject prefab)
@@ -238,12 +311,14 @@ namespace NoblessePlayer
 
 		public static GameObject Find(string path)
 		{
-			Transform found = All().FirstOrDefault(t => PathOf(t) == path || PathOf(t).EndsWith("/" + path));
+			Transform found = All().FirstOrDefault(t => PathOf(t) == path) ?? All().FirstOrDefault(t => PathOf(t).EndsWith("/" + path));
 			return found == null ? null : found.gameObject;
 		}
 
+		// A user waits while the game's network indicator covers the screen.
 		public static bool Click(string path)
 		{
+			WaitUntil(() => !Engine.rootObjects.Any(go => go.name == "Indicator" && go.activeInHierarchy), 30);
 			return UIButton.Click(Find(path));
 		}
 

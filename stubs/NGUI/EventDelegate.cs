@@ -70,11 +70,8 @@ public class EventDelegate
 			{
 				foreach (MethodInfo method in type.GetMethods(flags))
 				{
-					if (method.Name == methodName)
-					{
+					if (method.Name == methodName && (mMethod == null || System.Array.TrueForAll(method.GetParameters(), p => typeof(Object).IsAssignableFrom(p.ParameterType))))
 						mMethod = method;
-						break;
-					}
 				}
 			}
 		}

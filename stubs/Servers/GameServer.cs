@@ -12,6 +12,8 @@ namespace Noblesse.Servers
 
 		private readonly Accounts m_accounts;
 
+		public readonly Tables Tables = Tables.Shipped();
+
 		// check_version's current_version the server speaks (LoginManager sends 2019051717)
 		public int ProtocolVersion = 2019051717;
 
@@ -236,7 +238,7 @@ namespace Noblesse.Servers
 			return Result.tag.SUCCESS;
 		}
 
-		private static Packet.GetUserInfo.Ack UserInfo(UserAccount user)
+		private Packet.GetUserInfo.Ack UserInfo(UserAccount user)
 		{
 			Packet.GetUserInfo.Ack info = new Packet.GetUserInfo.Ack();
 			info.level = user.Level;
@@ -256,6 +258,8 @@ namespace Noblesse.Servers
 			info.profile_info.wave_info = new Common.WaveInfo();
 			info.profile_info.memo = string.Empty;
 			info.profile_info.guild_name = user.GuildName;
+			foreach (int stage in ClearedStoryStagesOf(user).Keys)
+				info.profile_info.last_stage_id = Math.Max(info.profile_info.last_stage_id, stage);
 			foreach (Define.AttendType type in Enum.GetValues(typeof(Define.AttendType)))
 				info.attend_list.Add(user.Attendance(type));
 			return info;

@@ -19,7 +19,7 @@ namespace Noblesse.Tests
 			UserAccount other = host.Accounts.Add("token-other", "Other");
 			ReachTheLobby("token-friends", "Sender");
 			UserAccount user = host.Accounts.Find("token-friends");
-			LobbyUIManager.Instance.Open(NobDefine.UI_Type.Friend);
+			Assert.True(GamePlayer.Click("Menu/Friend"));
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Window + "btn (4)") != null, 10));
 			int frame = Time.frameCount;
 			Assert.True(GamePlayer.WaitUntil(() => Time.frameCount > frame + 1, 10));

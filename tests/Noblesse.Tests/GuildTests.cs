@@ -23,7 +23,7 @@ namespace Noblesse.Tests
 			ReachTheLobby("token-guild", null);
 			Assert.Equal("150,000", Label(Goods));
 
-			LobbyUIManager.Instance.Open(NobDefine.UI_Type.Garmun);
+			Assert.True(GamePlayer.Click("Menu/Garmun"));
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Window + "NonRegisterUI/Toggle_NonRegister/toggle_create") != null, 10));
 			Assert.True(GamePlayer.Click(Window + "NonRegisterUI/Toggle_NonRegister/toggle_create"));
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Create + "Btn_GarmunName") != null, 10));

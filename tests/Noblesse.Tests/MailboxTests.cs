@@ -25,7 +25,7 @@ namespace Noblesse.Tests
 			host.Game.PlacePost(user, GameServer.GoldItem, 700, "GM", "gold", 7200);
 			host.Game.PlacePost(user, GameServer.GoldItem, 800, "GM", "gold", 9000);
 
-			LobbyUIManager.Instance.Open(NobDefine.UI_Type.Present);
+			Assert.True(GamePlayer.Click("Menu/Present"));
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Present + "Menu/Toggle_Goods") != null, 10));
 			Assert.True(GamePlayer.Click(Present + "Menu/Toggle_Goods"));
 			Assert.True(GamePlayer.WaitUntil(() => Label(Present + "BG_Count/PresentCount") == "3/" + NobDefine.Constant.MAX_PRESENT_SHOW_COUNT, 10));

@@ -17,12 +17,14 @@ namespace Noblesse.Tests
 			{
 				host.Game.PvpRecordOf(rival).Score = 1100;
 			}
-			ReachTheLobby("token-pvp", "Hero");
-			UserAccount user = host.Accounts.Find("token-pvp");
+			UserAccount user = host.Accounts.Add("token-pvp", "Hero");
+			lock (host.Accounts.Lock)
+				host.Game.ClearedStoryStagesOf(user)[NobDefine.CONTENT_LEVEL.DUNGEON_PVP] = 3;
+			ReachTheLobby("token-pvp", null);
 
-			// what the extra-mode window's PvP button sets before it opens the PvP window
-			Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = Define.DungeonMode.PVP_MODE;
-			LobbyUIManager.Instance.Open(NobDefine.UI_Type.PVP);
+			Assert.True(GamePlayer.Click("Menu/SelectExtraMode"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("window(SelectExtraMode)(Clone)/PVP/icon") != null && GamePlayer.Find("window(SelectExtraMode)(Clone)/PVP/LabelLimit") == null, 10));
+			Assert.True(GamePlayer.Click("window(SelectExtraMode)(Clone)/PVP/icon"));
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("Window(PVPInfo)(Clone)/btnInto") != null && Singleton<WorldData>.Instance.m_playerData.m_pvpInfo.curLeagueData != null, 10));
 			Assert.Equal("0胜 0负", Label("Window(PVPInfo)(Clone)/myInfo/LabelWinLose"));
 			Assert.Equal("1000分", Label("Window(PVPInfo)(Clone)/myInfo/LabelScore"));
@@ -53,6 +55,8 @@ namespace Noblesse.Tests
 			// the result window counts its score up to the new one
 			Assert.True(GamePlayer.WaitUntil(() => Label("ResultWindow/Window/Reward/PvpInfo/CurScore") != null && new string(Label("ResultWindow/Window/Reward/PvpInfo/CurScore").Where(char.IsDigit).ToArray()) == shown.score.ToString(), 10));
 			Assert.Equal("Lv.1  Rival", Label("ResultWindow/Window/Reward/PvpInfo/EnemyName"));
+			Assert.True(GamePlayer.Click("ResultWindow/Window/BtnMain"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Scene == "Lobby" && Label("UI Root/Camera/TopArea/TOP_Cash/Text") != null, 30));
 		}
 	}
 }

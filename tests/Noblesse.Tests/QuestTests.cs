@@ -20,7 +20,7 @@ namespace Noblesse.Tests
 			UserAccount user = host.Accounts.Find("token-quest");
 			host.Game.CountQuestAction(user, GameServer.QuestActionSendFriendPoint, 2);
 
-			LobbyUIManager.Instance.Open(NobDefine.UI_Type.Quest);
+			Assert.True(GamePlayer.Click("Menu/Quest"));
 			Assert.True(GamePlayer.WaitUntil(() => Label(Child + "slider/lb_IngCount") == "67% (2/3)", 10));
 			Assert.Equal("( 0 / 1 )", Label(Quest + "Background/TermChild/slider/lb_IngCount"));
 			Assert.Null(GamePlayer.Find(Child + "sp_IsClear"));
@@ -28,7 +28,7 @@ namespace Noblesse.Tests
 
 			host.Game.CountQuestAction(user, GameServer.QuestActionSendFriendPoint, 1);
 			Assert.True(GamePlayer.Click(Quest + "btnClose"));
-			LobbyUIManager.Instance.Open(NobDefine.UI_Type.Quest);
+			Assert.True(GamePlayer.Click("Menu/Quest"));
 			Assert.True(GamePlayer.WaitUntil(() => Label(Child + "slider/lb_IngCount") == "100% (3/3)", 10));
 			Assert.True(GamePlayer.Click(Child + "Btn_Complete"));
 			Assert.True(GamePlayer.WaitUntil(() => Label(Quest + "Background/TermChild/slider/lb_IngCount") == "( 1 / 1 )", 10));

@@ -17,7 +17,7 @@ namespace Noblesse.Tests
 		void OpenShopInLobby(string token)
 		{
 			ReachTheLobby(token, "Buyer");
-			LobbyUIManager.Instance.Open(NobDefine.UI_Type.Shop);
+			Assert.True(GamePlayer.Click("Menu/Shop"));
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Shop + "Menu/Tap_Gold") != null, 10));
 		}
 
