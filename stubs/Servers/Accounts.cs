@@ -6,7 +6,7 @@ using noblesse;
 
 namespace Noblesse.Servers
 {
-	public sealed class UserAccount
+	public sealed partial class UserAccount
 	{
 		public int Uid;
 		public string Token;

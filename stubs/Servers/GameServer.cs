@@ -2,10 +2,23 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using noblesse;
 
 namespace Noblesse.Servers
 {
+	// Marks a GameServer method (UserAccount, Req, Ack) -> Result.tag as the answer to a protocol the Dispatch switch does not name.
+	[AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
+	public sealed class AnswersAttribute : Attribute
+	{
+		public readonly Protocol.name Protocol;
+
+		public AnswersAttribute(Protocol.name protocol)
+		{
+			Protocol = protocol;
+		}
+	}
+
 	public sealed partial class GameServer
 	{
 		private static readonly noblesse_serializer serializer = new noblesse_serializer();
@@ -19,9 +32,16 @@ namespace Noblesse.Servers
 
 		public readonly List<Common.EventList> Events = new List<Common.EventList>();
 
+		private readonly Dictionary<Protocol.name, Func<UserAccount, Req, Ack, Result.tag>> m_answers = new Dictionary<Protocol.name, Func<UserAccount, Req, Ack, Result.tag>>();
+
 		public GameServer(Accounts accounts)
 		{
 			m_accounts = accounts;
+			foreach (MethodInfo method in typeof(GameServer).GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+			{
+				foreach (AnswersAttribute answers in method.GetCustomAttributes<AnswersAttribute>())
+					m_answers.Add(answers.Protocol, (Func<UserAccount, Req, Ack, Result.tag>)method.CreateDelegate(typeof(Func<UserAccount, Req, Ack, Result.tag>), this));
+			}
 		}
 
 		public byte[] Handle(byte[] body)
@@ -195,7 +215,8 @@ namespace Noblesse.Servers
 				ack.attend_reward.attend_cnt = user.Attend(Define.AttendType.ATTEND_TYPE_DEFAULT);
 				return Result.tag.SUCCESS;
 			}
-			return Result.tag.FAILURE;
+			Func<UserAccount, Req, Ack, Result.tag> answer;
+			return m_answers.TryGetValue(req.protocol, out answer) ? answer(user, req, ack) : Result.tag.FAILURE;
 		}
 
 		private Result.tag CheckVersion(Req req, Ack ack)
