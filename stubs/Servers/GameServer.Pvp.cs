@@ -188,6 +188,7 @@ namespace Noblesse.Servers
 			ack.end_pvp = new Packet.EndPVP.Ack();
 			ack.end_pvp.result_rp = change;
 			ack.end_pvp.honor_point = PvpHonorPoint;
+			user.HonorPoint += PvpHonorPoint;
 			ack.end_pvp.total_rank = PvpRanking().IndexOf(user) + 1;
 			return Result.tag.SUCCESS;
 		}

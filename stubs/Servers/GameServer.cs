@@ -106,12 +106,6 @@ namespace Noblesse.Servers
 			case Protocol.name.COSTUME_INFO:
 				ack.costume_info = new Packet.CostumeInfo.Ack();
 				return Result.tag.SUCCESS;
-			case Protocol.name.DATA_BLOODSTONE:
-				ack.data_bloodstone = new Packet.DataBloodstone.Ack();
-				return Result.tag.SUCCESS;
-			case Protocol.name.DATA_SOULWEAPON:
-				ack.data_soulweapon = new Packet.DataSoulweapon.Ack();
-				return Result.tag.SUCCESS;
 			case Protocol.name.DATA_HERO:
 				ack.data_hero = new Packet.DataHero.Ack();
 				ack.data_hero.hero_list.AddRange(user.Heroes);
@@ -274,6 +268,7 @@ namespace Noblesse.Servers
 			info.energy = user.Stamina;
 			info.energy_time = user.Stamina < user.StaminaMax ? 8 * 60 : 0;
 			info.friend_point = user.FriendPoint;
+			info.honor_point = user.HonorPoint;
 			info.guild_uid = user.GuildUid;
 			info.profile_info = new Common.Profile();
 			info.profile_info.wave_info = new Common.WaveInfo();
