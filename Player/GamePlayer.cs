@@ -65,6 +65,8 @@ namespace NoblessePlayer
 				}
 				if (prefab != null && path == "UI/Friend/window(FriendList)")
 					FriendListPrefab(prefab);
+				if (prefab != null)
+					ItemWindowsPrefab(path, prefab);
 				if (prefab != null && path == "Dungeon/UI Root")
 				{
 					prefab.transform.Find("Camera/Panel_Base/CommonUI/SkillDescPanel/Background").gameObject.AddComponent<UISprite>();
@@ -185,6 +187,31 @@ namespace NoblessePlayer
 				prefab.transform.Find("Scroll View/Grid/child/btn (" + i + ")").gameObject.AddComponent<UIToggleAddOn>().m_Index = i;
 			}
 			prefab.transform.Find("Scroll View/Grid/child").gameObject.AddComponent<FriendListItemRenderer>();
+		}
+
+		// The character window's lock button label; the viewer that shows an item got (a blood stone evolved, a soul weapon upgraded) with one item's renderer; the soul weapon window's tabs: the slots and label groups each finds among its children (the strengthen tab's before and after slots ahead of its SlotGroup of materials, the sell tab's sold ones).
+		static void ItemWindowsPrefab(string path, GameObject prefab)
+		{
+			if (path == "UI/Character/window(character)")
+				prefab.transform.Find("Menu/OnCharacterInfo/HighUI/ButtonGroup/LockButton/Label").gameObject.AddComponent<UILabel>();
+			if (path == "UI/Gacha/itemGet")
+				prefab.AddComponent<GachaViewerItem1>();
+			if (path != "UI/Character/window(SubWeaponEquip)")
+				return;
+			Transform tabs = prefab.transform.Find("TabPanel");
+			foreach (string tab in new[] { "info", "Strengthen", "upgrade", "mix", "Sell" })
+			{
+				int slots = tab == "info" ? 1 : tab == "Sell" ? 10 : 2;
+				for (int i = 1; i <= slots; i++)
+					Blank("Slot (" + i + ")", tabs.Find(tab)).AddComponent<LightWeightSlot>();
+				if (tab == "upgrade" || tab == "mix")
+				{
+					for (int i = 1; i <= 2; i++)
+						Blank("TextGroup (" + i + ")", tabs.Find(tab)).AddComponent<SubweaponItemInfoLabelGroup>();
+				}
+			}
+			for (int i = 1; i <= 5; i++)
+				Blank("Slot (" + i + ")", tabs.Find("Strengthen/SlotGroup")).AddComponent<LightWeightSlot>();
 		}
 
 		// The functions an animation clip calls when it ends.
