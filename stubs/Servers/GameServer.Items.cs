@@ -261,7 +261,7 @@ namespace Noblesse.Servers
 			return Result.tag.SUCCESS;
 		}
 
-		// the experience that takes an item from enchant level 0 to the given one (ItemEnchantTable by grade, ItemMainEnchantTable for the main option, SoulweaponEnchantTable by grade)
+		// the experience an enchant level takes (ItemEnchantTable by grade, ItemMainEnchantTable for the main option, SoulweaponEnchantTable by grade)
 		private int EnchantExpMax(string table, int grade, int level)
 		{
 			foreach (JsonElement row in Tables.Rows(table))
@@ -430,12 +430,12 @@ namespace Noblesse.Servers
 				return spent;
 			ack.equip_option_change = new Packet.EquipOptionChange.Ack();
 			ack.equip_option_change.change_type = change.change_type;
+			List<int> before = new List<int>(item.option_list);
 			for (int i = first; i < last; i++)
 			{
-				int old = item.option_list[i];
-				JsonElement? oldRow = Tables.Row("ItemOptionDataDic", old);
+				JsonElement? oldRow = Tables.Row("ItemOptionDataDic", item.option_list[i]);
 				int stat = oldRow == null ? 0 : Field(oldRow.Value, "statType");
-				int drawn = RandomOption(row => Field(row, "tableIndex") != old && !item.option_list.Contains(Field(row, "tableIndex")) && (kind || Field(row, "statType") == stat));
+				int drawn = RandomOption(row => !before.Contains(Field(row, "tableIndex")) && !item.option_list.Contains(Field(row, "tableIndex")) && (kind || Field(row, "statType") == stat));
 				if (drawn != 0)
 					item.option_list[i] = drawn;
 			}
