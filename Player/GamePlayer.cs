@@ -17,6 +17,9 @@ namespace NoblessePlayer
 
 	public static class GamePlayer
 	{
+		// WorldData.IsContentOpen as a scene would set it: the game's switch for the contents it holds back (costume, combination, blason, special enchant, fierce battle, power warfare, world boss); off as in the code.
+		public static bool ContentOpen;
+
 		public static void Start(string server, string chatServer)
 		{
 			Setup(server, chatServer);
@@ -32,6 +35,8 @@ namespace NoblessePlayer
 			Engine.missingComponent = (go, type) => IsBlank(go) && !type.IsAbstract && typeof(Component).IsAssignableFrom(type) && !(type == typeof(Collider2D) && go.GetComponents<Collider>().Length > 0) ? go.AddComponent(type) : null;
 			Engine.componentCreated = component =>
 			{
+				if (component is WorldData)
+					((WorldData)component).IsContentOpen = ContentOpen;
 				if (!(component is BlankPlaceholder) && IsBlank(component.gameObject) && s_filling < 3)
 					FillFields(component);
 				if (component is UIPopupList && IsBlank(component.gameObject))

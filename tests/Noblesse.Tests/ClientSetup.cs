@@ -28,6 +28,7 @@ namespace Noblesse.Tests
 			Application.persistentDataPath = Directory.CreateTempSubdirectory("noblesse-test").FullName;
 			Resources.roots.Clear();
 			Resources.AddRootsUnder(Path.Combine(RepoRoot(), "004_Assets"));
+			GamePlayer.ContentOpen = false;
 			host = ServerHost.Start();
 			GamePlayer.Setup(host.BaseUrl, host.ChatAddress);
 		}
