@@ -10,7 +10,7 @@ namespace NobDefine
 			SDK			= 1 ,
 		}
 
-		public const int MAX_DECK_COUNT					= 4;
+		public const int MAX_DECK_COUNT					= 8;
 		public const int MY_DECK_COUNT					= 4;
 		public const int USE_DECK_KIND					= 5;
 		public const int MAX_DECK_KIND					= 17;

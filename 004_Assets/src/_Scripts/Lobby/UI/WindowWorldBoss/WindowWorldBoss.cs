@@ -129,6 +129,7 @@ public class WindowWorldBoss : WindowBase
         LobbyUIManager.Instance.topMenu.SetMode(ITEM_TYPE.Stamina_WorldBoss);
         m_btn_Enter.transform.Find("Label").GetComponent<UILabel>().text = LanguageManager.GetText("AreaWarTxt_16");
         RequestBossWorldInfo();
+        RequestBossWorldUseTImeInfo();
     }
 
     void AfterServerDraw()
@@ -279,7 +280,7 @@ public class WindowWorldBoss : WindowBase
             m_WorldBossData.m_DungueonLevel = info.level;
 
             // 월드보스 진행상황 정보
-            for (int i = 0; i < (int)WORLDBOSS_DUNGE0N_TYPE.NONE; i++)
+            for (int i = 0; i < (int)WORLDBOSS_DUNGE0N_TYPE.END; i++)
             {
                 Debuger.Log("-------------------------------------------------------------");
                 Debuger.Log("월드보스 던전 : " + ((WORLDBOSS_DUNGE0N_TYPE)i));

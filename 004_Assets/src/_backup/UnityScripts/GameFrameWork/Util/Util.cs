@@ -671,6 +671,7 @@ public static class Util
 		obj.transform.parent = parent;
 		obj.transform.localPosition = Vector3.zero;
 		obj.transform.localScale = Vector3.one;
+		obj.SetActive(true);
 		return obj.GetComponent<T>();
 	}
 

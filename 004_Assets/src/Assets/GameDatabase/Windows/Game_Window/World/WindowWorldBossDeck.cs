@@ -49,6 +49,7 @@ public class WindowWorldBossDeck : WindowBase
 			m_charScrollView.m_FilterNum = 1;
 			m_charScrollView.Init(4, false);
 			m_charScrollView.SetEmptyMessage(string.Empty);
+			m_charScrollView.isBenChar = true;
 		}
 
 		this.m_lbTeamAttack = m_transform.Find("TeamStatus/Attack/value").GetComponent<UILabel>();
