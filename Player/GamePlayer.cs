@@ -65,6 +65,8 @@ namespace NoblessePlayer
 				}
 				if (prefab != null && path == "UI/Friend/window(FriendList)")
 					FriendListPrefab(prefab);
+				if (prefab != null && path == "UI/WorldBoss/WorldBossMap")
+					WorldBossPrefab(prefab);
 				if (prefab != null && path == "Dungeon/UI Root")
 				{
 					prefab.transform.Find("Camera/Panel_Base/CommonUI/SkillDescPanel/Background").gameObject.AddComponent<UISprite>();
@@ -185,6 +187,12 @@ namespace NoblessePlayer
 				prefab.transform.Find("Scroll View/Grid/child/btn (" + i + ")").gameObject.AddComponent<UIToggleAddOn>().m_Index = i;
 			}
 			prefab.transform.Find("Scroll View/Grid/child").gameObject.AddComponent<FriendListItemRenderer>();
+		}
+
+		static void WorldBossPrefab(GameObject prefab)
+		{
+			for (NobDefine.WORLDBOSS_DUNGE0N_TYPE type = NobDefine.WORLDBOSS_DUNGE0N_TYPE.WORLD_DUNGE0N_1_DEAD_CNT; type < NobDefine.WORLDBOSS_DUNGE0N_TYPE.END; type++)
+				prefab.transform.Find("WorldBossDungeon_" + (int)type + "/WorldBossDungeonIcon_" + (int)type).gameObject.AddComponent<WorldBossMapDungeonIcon>().DungeonType = type;
 		}
 
 		// The functions an animation clip calls when it ends.
