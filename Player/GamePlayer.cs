@@ -72,6 +72,8 @@ namespace NoblessePlayer
 					FriendListPrefab(prefab);
 				if (prefab != null)
 					ItemWindowsPrefab(path, prefab);
+				if (prefab != null && path == "UI/WorldBoss/WorldBossMap")
+					WorldBossPrefab(prefab);
 				if (prefab != null && path == "Dungeon/UI Root")
 				{
 					prefab.transform.Find("Camera/Panel_Base/CommonUI/SkillDescPanel/Background").gameObject.AddComponent<UISprite>();
@@ -219,6 +221,12 @@ namespace NoblessePlayer
 				Blank("Slot (" + i + ")", tabs.Find("Strengthen/SlotGroup")).AddComponent<LightWeightSlot>();
 		}
 
+		static void WorldBossPrefab(GameObject prefab)
+		{
+			for (NobDefine.WORLDBOSS_DUNGE0N_TYPE type = NobDefine.WORLDBOSS_DUNGE0N_TYPE.WORLD_DUNGE0N_1_DEAD_CNT; type < NobDefine.WORLDBOSS_DUNGE0N_TYPE.END; type++)
+				prefab.transform.Find("WorldBossDungeon_" + (int)type + "/WorldBossDungeonIcon_" + (int)type).gameObject.AddComponent<WorldBossMapDungeonIcon>().DungeonType = type;
+		}
+
 		// The functions an animation clip calls when it ends.
 		static readonly Dictionary<string, string[]> s_clipEvents = new Dictionary<string, string[]>
 		{
@@ -347,10 +355,10 @@ namespace NoblessePlayer
 			return found == null ? null : found.gameObject;
 		}
 
-		// A user waits while the game's network indicator covers the screen.
+		// A user waits while the game's network indicator or the Lobby's dark transition covers the screen.
 		public static bool Click(string path)
 		{
-			WaitUntil(() => !Engine.rootObjects.Any(go => go.name == "Indicator" && go.activeInHierarchy), 30);
+			WaitUntil(() => !Engine.rootObjects.Any(go => go.name == "Indicator" && go.activeInHierarchy) && Find("LobbyDark(Clone)") == null, 30);
 			return UIButton.Click(Find(path));
 		}
 
