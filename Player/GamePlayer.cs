@@ -65,6 +65,8 @@ namespace NoblessePlayer
 				}
 				if (prefab != null && path == "UI/Friend/window(FriendList)")
 					FriendListPrefab(prefab);
+				if (prefab != null && path.StartsWith("UI/Gacha/"))
+					GachaViewerPrefab(prefab, path.Substring(9));
 				if (prefab != null && path == "Dungeon/UI Root")
 				{
 					prefab.transform.Find("Camera/Panel_Base/CommonUI/SkillDescPanel/Background").gameObject.AddComponent<UISprite>();
@@ -185,6 +187,14 @@ namespace NoblessePlayer
 				prefab.transform.Find("Scroll View/Grid/child/btn (" + i + ")").gameObject.AddComponent<UIToggleAddOn>().m_Index = i;
 			}
 			prefab.transform.Find("Scroll View/Grid/child").gameObject.AddComponent<FriendListItemRenderer>();
+		}
+
+		// A gacha popup's viewer, named by its PopupGacha.curMode (char1 holds GachaViewerChar1), and its standby screen's button.
+		static void GachaViewerPrefab(GameObject prefab, string mode)
+		{
+			Type viewer = typeof(GachaViewer).Assembly.GetType("GachaViewer" + char.ToUpper(mode[0]) + mode.Substring(1)) ?? typeof(GachaViewer);
+			prefab.AddComponent(viewer);
+			prefab.transform.Find("Standby").gameObject.AddComponent<UIButtonMessage>();
 		}
 
 		// The functions an animation clip calls when it ends.

@@ -116,7 +116,7 @@ namespace Noblesse.Servers
 				return Result.tag.FIELD_MISSING;
 			ShopGoods goods;
 			if (!Shop.TryGetValue(req.buy_shop.shop_id, out goods))
-				return Result.tag.FAILURE;
+				return BuyShopRow(user, req, ack);
 			Result.tag spent = Spend(user, goods.PriceItem, goods.Price);
 			if (spent != Result.tag.SUCCESS)
 				return spent;

@@ -103,9 +103,6 @@ namespace Noblesse.Servers
 				return Result.tag.SUCCESS;
 			case Protocol.name.SET_COLLECTION:
 				return SetCollection(user, req, ack);
-			case Protocol.name.COSTUME_INFO:
-				ack.costume_info = new Packet.CostumeInfo.Ack();
-				return Result.tag.SUCCESS;
 			case Protocol.name.DATA_BLOODSTONE:
 				ack.data_bloodstone = new Packet.DataBloodstone.Ack();
 				return Result.tag.SUCCESS;

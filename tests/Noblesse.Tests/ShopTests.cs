@@ -32,7 +32,7 @@ namespace Noblesse.Tests
 			ulong goldBefore = user.Gold;
 
 			Assert.True(GamePlayer.Click(Shop + "Menu/Tap_Gold"));
-			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Shop + "List/Grid/child(Clone)") != null, 10));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Shop + "List/Grid/child(Clone)/PriceBG/Price") == gold.Price.ToString(), 10));
 			Assert.True(GamePlayer.Click(Shop + "List/Grid/child(Clone)"));
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Popup + "Widget/Widget_Type6") != null, 10));
 			Assert.True(GamePlayer.Click(Popup + "BG_Round_100/Btn_Right"));

@@ -1,0 +1,92 @@
+// Stands in for the game's servers: the game server's shop rows priced and rewarded by the shop table (a summon draws from the row's reward group, a costume row gives its costume).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json;
+using noblesse;
+
+namespace Noblesse.Servers
+{
+	public sealed partial class GameServer
+	{
+		// the shop table's goodsType of the summon rows (NobDefine.SHOP_TYPE CONTRACT, GACHA_*) and the costume rows (COSTUMESHOP)
+		private static readonly int[] SummonShopTypes = { 6, 21, 22, 23, 24 };
+		public const int CostumeShopType = 14;
+
+		// the reward table's categories (NobDefine.ITEM_CATEGORY) of a hero and a costume
+		public const int HeroCategory = 101;
+		public const int CostumeCategory = 501;
+
+		public readonly Random Draws = new Random();
+
+		public List<JsonElement> RewardGroup(int mapIndex)
+		{
+			return Tables.Rows("RewardList").Where(row => row.GetProperty("mapIndex").GetInt32() == mapIndex).ToList();
+		}
+
+		private JsonElement Draw(List<JsonElement> group)
+		{
+			double roll = Draws.NextDouble() * group.Sum(row => row.GetProperty("probability").GetDouble());
+			foreach (JsonElement row in group)
+			{
+				roll -= row.GetProperty("probability").GetDouble();
+				if (roll < 0)
+					return row;
+			}
+			return group[group.Count - 1];
+		}
+
+		private Common.ItemInfo GrantReward(UserAccount user, JsonElement reward)
+		{
+			int category = reward.GetProperty("category").GetInt32();
+			int item = reward.GetProperty("itemIndex").GetInt32();
+			if (category == HeroCategory)
+			{
+				Common.HeroInfo hero = user.AddHero(item);
+				Common.ItemInfo info = new Common.ItemInfo();
+				info.is_character = true;
+				info.item_uid = hero.uid;
+				info.item_id = hero.hero_index;
+				info.item_cnt = 1;
+				info.level = hero.level;
+				return info;
+			}
+			if (category == CostumeCategory)
+				return CostumeReward(user, AddCostume(user, item));
+			return Grant(user, item, reward.GetProperty("minAmount").GetInt32());
+		}
+
+		private Result.tag BuyShopRow(UserAccount user, Req req, Ack ack)
+		{
+			JsonElement? found = Tables.Row("ShopDic", req.buy_shop.shop_id);
+			if (found == null)
+				return Result.tag.FAILURE;
+			JsonElement row = found.Value;
+			int goodsType = row.GetProperty("goodsType").GetInt32();
+			List<JsonElement> group = RewardGroup(row.GetProperty("rewardIndex").GetInt32());
+			if (group.Count == 0 || (!SummonShopTypes.Contains(goodsType) && goodsType != CostumeShopType))
+				return Result.tag.FAILURE;
+			if (goodsType == CostumeShopType && group.Any(reward => reward.GetProperty("category").GetInt32() == CostumeCategory && user.Costumes.Any(costume => costume.index == reward.GetProperty("itemIndex").GetInt32())))
+				return Result.tag.BUY_PACKAGE_ITEM_MAX;
+			int price = row.GetProperty("goodsBuyValue").GetInt32();
+			Result.tag spent = Spend(user, row.GetProperty("goodsBuyType").GetInt32(), price);
+			if (spent != Result.tag.SUCCESS)
+				return spent;
+			ack.buy_shop = new Packet.BuyShop.Ack();
+			ack.buy_shop.shop_id = req.buy_shop.shop_id;
+			ack.buy_shop.use_value = price;
+			ack.buy_shop.add_mileage = row.GetProperty("getMileageValue").GetInt32();
+			if (goodsType == CostumeShopType)
+			{
+				foreach (JsonElement reward in group)
+					ack.buy_shop.reward_list.Add(GrantReward(user, reward));
+			}
+			else
+			{
+				for (int i = 0; i < Math.Max(1, row.GetProperty("invenCheckValue").GetInt32()); i++)
+					ack.buy_shop.reward_list.Add(GrantReward(user, Draw(group)));
+			}
+			return Result.tag.SUCCESS;
+		}
+	}
+}
