@@ -88,6 +88,7 @@ namespace NoblessePlayer
 				manager.transform.SetParent(Blank("UI Root", null).transform, false);
 				manager.transform.parent.Find("Camera/LeftPanel/Group_L").gameObject.AddComponent<TweenPosition>();
 				manager.transform.parent.Find("Camera/LeftPanel/Group_R").gameObject.AddComponent<TweenPosition>();
+				LobbyShopButtons(manager.transform.parent);
 				LobbyMenu(manager.AddComponent<LobbyUIManager>());
 			};
 			SceneManager.missingBuilder = name => !name.StartsWith("Theme_") ? null : (Action)(() =>
@@ -114,6 +115,14 @@ namespace NoblessePlayer
 			GameObject back = new GameObject("Back");
 			back.transform.SetParent(menu.transform, false);
 			back.AddComponent<UIButton>().onClick.Add(new EventDelegate(manager, "CloseWindow"));
+		}
+
+		// The Lobby's left menu button that opens the coupon popup.
+		static void LobbyShopButtons(Transform uiRoot)
+		{
+			GameObject coupon = uiRoot.Find("Camera/LeftPanel/Group_L/LeftMenu/Btn_Cupon").gameObject;
+			coupon.AddComponent<NoblessButton>();
+			coupon.AddComponent<LeftMenuButtonType>().type = NobDefine.LeftMenuType.Cupon;
 		}
 
 		static readonly Dictionary<string, Type> s_prefabScripts = new Dictionary<string, Type>
