@@ -65,6 +65,8 @@ namespace NoblessePlayer
 				}
 				if (prefab != null && path == "UI/Friend/window(FriendList)")
 					FriendListPrefab(prefab);
+				if (prefab != null && path == "UI/Character/window(character)")
+					CharacterSelectPrefab(prefab);
 				if (prefab != null && path.StartsWith("UI/Gacha/"))
 					GachaViewerPrefab(prefab, path.Substring(9));
 				if (prefab != null && path == "Dungeon/UI Root")
@@ -196,6 +198,14 @@ namespace NoblessePlayer
 				prefab.transform.Find("Scroll View/Grid/child/btn (" + i + ")").gameObject.AddComponent<UIToggleAddOn>().m_Index = i;
 			}
 			prefab.transform.Find("Scroll View/Grid/child").gameObject.AddComponent<FriendListItemRenderer>();
+		}
+
+		// The character window's panel that picks the hero of a choice mail, and its select button.
+		static void CharacterSelectPrefab(GameObject prefab)
+		{
+			UIButtonMessage select = prefab.transform.Find("Menu/OnCharacterSelect/HighUI/Btn_Select").gameObject.AddComponent<UIButtonMessage>();
+			select.target = prefab.transform.Find("Menu/OnCharacterSelect").gameObject;
+			select.functionName = "OnClickSelect";
 		}
 
 		// A gacha popup's viewer, named by its PopupGacha.curMode (char1 holds GachaViewerChar1), and its standby screen's button.
