@@ -149,9 +149,6 @@ namespace Noblesse.Servers
 			case Protocol.name.EVENT_QUEST_LIST:
 				ack.event_quest_list = new Packet.EventQuestList.Ack();
 				return Result.tag.SUCCESS;
-			case Protocol.name.DATA_PLAYERSKILL:
-				ack.data_playerskill = new Packet.DataPlayerskill.Ack();
-				return Result.tag.SUCCESS;
 			case Protocol.name.PURCHASE_LIST:
 				return PurchaseList(ack);
 			case Protocol.name.BUY_SHOP:
@@ -271,6 +268,7 @@ namespace Noblesse.Servers
 			info.energy = user.Stamina;
 			info.energy_time = user.Stamina < user.StaminaMax ? 8 * 60 : 0;
 			info.friend_point = user.FriendPoint;
+			info.skill_scroll = user.SkillScrolls;
 			info.guild_uid = user.GuildUid;
 			info.profile_info = new Common.Profile();
 			info.profile_info.wave_info = new Common.WaveInfo();
