@@ -119,9 +119,16 @@ namespace NoblessePlayer
 			back.AddComponent<UIButton>().onClick.Add(new EventDelegate(manager, "CloseWindow"));
 		}
 
-		// The Lobby's left menu button that opens the coupon popup.
+		// The Lobby's left menu button that opens the coupon popup; the growth package's view of the special package window and its right menu button, which the menu wires itself when it finds none wired.
 		static void LobbyShopButtons(Transform uiRoot)
 		{
+			uiRoot.Find("Camera/window(SpecialPackage)/using/LevelUpPackage_1").gameObject.AddComponent<SpecialPackageViewGrowUp>().m_type = WindowSpecialPackage.type.LevelUpPackage_1;
+			GameObject growth = new GameObject("Btn_LevelUpPackage");
+			growth.transform.SetParent(uiRoot.Find("Camera/LeftPanel/Group_R/RightMenu"), false);
+			growth.AddComponent<UISprite>();
+			growth.AddComponent<NoblessButton>();
+			new GameObject("lb_PackageName").AddComponent<UILabel>().transform.SetParent(growth.transform, false);
+			new GameObject("noti").transform.SetParent(growth.transform, false);
 			GameObject coupon = uiRoot.Find("Camera/LeftPanel/Group_L/LeftMenu/Btn_Cupon").gameObject;
 			coupon.AddComponent<NoblessButton>();
 			coupon.AddComponent<LeftMenuButtonType>().type = NobDefine.LeftMenuType.Cupon;

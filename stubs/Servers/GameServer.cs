@@ -37,6 +37,7 @@ namespace Noblesse.Servers
 		public GameServer(Accounts accounts)
 		{
 			m_accounts = accounts;
+			Goods.Add(GrowthPackage(102, "noblesse.package.102", "成长礼包", 30f));
 			foreach (MethodInfo method in typeof(GameServer).GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
 			{
 				foreach (AnswersAttribute answers in method.GetCustomAttributes<AnswersAttribute>())
@@ -116,9 +117,6 @@ namespace Noblesse.Servers
 			case Protocol.name.GET_TEAM_LIST:
 				ack.get_team_list = new Packet.GetTeamList.Ack();
 				ack.get_team_list.TeamInfo.AddRange(user.Teams.Values);
-				return Result.tag.SUCCESS;
-			case Protocol.name.GET_PACKAGE_INFO:
-				ack.get_package_info = new Packet.GetPackageInfo.Ack();
 				return Result.tag.SUCCESS;
 			case Protocol.name.GET_GUILD_INFO:
 				return GuildInfo(user, ack);
