@@ -119,7 +119,6 @@ namespace NoblessePlayer
 			back.AddComponent<UIButton>().onClick.Add(new EventDelegate(manager, "CloseWindow"));
 		}
 
-		// The Lobby's left menu button that opens the coupon popup; the growth package's view of the special package window and its right menu button, which the menu wires itself when it finds none wired.
 		static void LobbyShopButtons(Transform uiRoot)
 		{
 			uiRoot.Find("Camera/window(SpecialPackage)/using/LevelUpPackage_1").gameObject.AddComponent<SpecialPackageViewGrowUp>().m_type = WindowSpecialPackage.type.LevelUpPackage_1;
@@ -207,7 +206,6 @@ namespace NoblessePlayer
 			prefab.transform.Find("Scroll View/Grid/child").gameObject.AddComponent<FriendListItemRenderer>();
 		}
 
-		// The character window's panel that picks the hero of a choice mail, and its select button.
 		static void CharacterSelectPrefab(GameObject prefab)
 		{
 			UIButtonMessage select = prefab.transform.Find("Menu/OnCharacterSelect/HighUI/Btn_Select").gameObject.AddComponent<UIButtonMessage>();
@@ -215,7 +213,6 @@ namespace NoblessePlayer
 			select.functionName = "OnClickSelect";
 		}
 
-		// A gacha popup's viewer, named by its PopupGacha.curMode (char1 holds GachaViewerChar1), and its standby screen's button.
 		static void GachaViewerPrefab(GameObject prefab, string mode)
 		{
 			Type viewer = typeof(GachaViewer).Assembly.GetType("GachaViewer" + char.ToUpper(mode[0]) + mode.Substring(1)) ?? typeof(GachaViewer);

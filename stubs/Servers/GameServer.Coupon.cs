@@ -25,7 +25,6 @@ namespace Noblesse.Servers
 
 	public sealed partial class GameServer
 	{
-		// the codes the server knows (the client sends them in lower case): code -> group, reward
 		public readonly Dictionary<string, Coupon> Coupons = new Dictionary<string, Coupon>
 		{
 			{ "noblesse2019", new Coupon(1, RubyItem, 100) },

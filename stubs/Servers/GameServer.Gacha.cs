@@ -9,13 +9,12 @@ namespace Noblesse.Servers
 {
 	public sealed partial class GameServer
 	{
-		// the shop table's goodsType of the summon rows (NobDefine.SHOP_TYPE CONTRACT, GACHA_*) and the costume rows (COSTUMESHOP)
 		private static readonly int[] SummonShopTypes = { 6, 21, 22, 23, 24 };
 		public const int CostumeShopType = 14;
 
-		// the reward table's categories (NobDefine.ITEM_CATEGORY) of a hero and a costume
 		public const int HeroCategory = 101;
 		public const int CostumeCategory = 501;
+		private static readonly int[] GrantedCategories = { GoodsCategory, HeroCategory, CostumeCategory };
 
 		public readonly Random Draws = new Random();
 
@@ -64,10 +63,13 @@ namespace Noblesse.Servers
 			JsonElement row = found.Value;
 			int goodsType = row.GetProperty("goodsType").GetInt32();
 			List<JsonElement> group = RewardGroup(row.GetProperty("rewardIndex").GetInt32());
-			if (group.Count == 0 || (!SummonShopTypes.Contains(goodsType) && goodsType != CostumeShopType))
+			if (group.Count == 0 || (!SummonShopTypes.Contains(goodsType) && goodsType != CostumeShopType) || group.Any(reward => !GrantedCategories.Contains(reward.GetProperty("category").GetInt32())))
 				return Result.tag.FAILURE;
 			if (goodsType == CostumeShopType && group.Any(reward => reward.GetProperty("category").GetInt32() == CostumeCategory && user.Costumes.Any(costume => costume.index == reward.GetProperty("itemIndex").GetInt32())))
 				return Result.tag.BUY_PACKAGE_ITEM_MAX;
+			int draws = Math.Max(1, row.GetProperty("invenCheckValue").GetInt32());
+			if (goodsType != CostumeShopType && group.Any(reward => reward.GetProperty("category").GetInt32() == HeroCategory) && user.Heroes.Count + draws > user.HeroMax)
+				return Result.tag.INVEN_MAX_HERO;
 			int price = row.GetProperty("goodsBuyValue").GetInt32();
 			Result.tag spent = Spend(user, row.GetProperty("goodsBuyType").GetInt32(), price);
 			if (spent != Result.tag.SUCCESS)
@@ -83,7 +85,7 @@ namespace Noblesse.Servers
 			}
 			else
 			{
-				for (int i = 0; i < Math.Max(1, row.GetProperty("invenCheckValue").GetInt32()); i++)
+				for (int i = 0; i < draws; i++)
 					ack.buy_shop.reward_list.Add(GrantReward(user, Draw(group)));
 			}
 			return Result.tag.SUCCESS;

@@ -13,12 +13,10 @@ namespace Noblesse.Servers
 
 	public sealed partial class GameServer
 	{
-		// the lobby's package panel (show_panel 11), the growth package's view (WindowSpecialPackage.type.LevelUpPackage_1) and its level condition (limit_type 7)
 		private const int LobbyPackagePanel = 11;
 		private const int GrowthPackageView = 101;
 		private const int LevelCondition = 7;
 
-		// a growth package's goods: price and names here, its rewards per level from the date package table's row of the same index
 		private Packet.PurchaseList.Ack.InfoGoods GrowthPackage(int goodsIdx, string productId, string name, float price)
 		{
 			Packet.PurchaseList.Ack.InfoGoods goods = RealMoneyGoods(goodsIdx, LobbyPackagePanel, productId, name, price, 0, 0);
@@ -43,7 +41,6 @@ namespace Noblesse.Servers
 			return goods;
 		}
 
-		// an account holds a package once its payment is confirmed
 		public Packet.GetPackageInfo.Ack.PackageInfo HoldPackage(UserAccount user, int goodsIdx)
 		{
 			lock (m_accounts.Lock)

@@ -13,7 +13,6 @@ namespace Noblesse.Servers
 
 	public sealed partial class GameServer
 	{
-		// the item type of the skill scroll (NobDefine.ITEM_TYPE.Item_Skill) and the player skill table's enhanceable types (PLAYER_SKILL_TYPE OffenceType, DefenceType, HealthType)
 		public const int SkillScrollItem = 1101;
 		private const int FirstEnhancedSkillType = 3;
 		private const int LastEnhancedSkillType = 5;
@@ -23,7 +22,6 @@ namespace Noblesse.Servers
 			return row.GetProperty(name).GetInt32();
 		}
 
-		// takes the scrolls, gold and ruby together, or nothing when one is short
 		private static Result.tag SpendOnSkill(UserAccount user, int scrolls, int gold, int ruby, List<Common.UseGoods> used)
 		{
 			if (user.SkillScrolls < scrolls)

@@ -13,7 +13,6 @@ namespace Noblesse.Servers
 
 	public sealed partial class GameServer
 	{
-		// the item table's category of a mail whose hero is chosen from a choice table row (NobDefine.ITEM_CATEGORY.ChoiceCharacter), and the mail type of a pushed reward (NobDefine.PRESENT_CATEGORY.Regular_Push_Reward)
 		public const int ChoiceHeroCategory = 202;
 		public const int PushRewardMail = 3;
 
@@ -57,6 +56,8 @@ namespace Noblesse.Servers
 			List<JsonElement> choices = row.Value.GetProperty("list").EnumerateArray().Where(choice => choice.GetProperty("charIndex").GetInt32() == req.get_post_choice_item.choice_id).ToList();
 			if (choices.Count == 0)
 				return Result.tag.FAILURE;
+			if (user.Heroes.Count >= user.HeroMax)
+				return Result.tag.INVEN_MAX_HERO;
 			user.Posts.Remove(post);
 			Common.HeroInfo hero = user.AddHero(req.get_post_choice_item.choice_id);
 			hero.level = choices[0].GetProperty("level").GetInt32();
