@@ -74,6 +74,10 @@ namespace NoblessePlayer
 					ItemWindowsPrefab(path, prefab);
 				if (prefab != null && path == "UI/WorldBoss/WorldBossMap")
 					WorldBossPrefab(prefab);
+				if (prefab != null && path == "UI/Character/window(character)")
+					CharacterSelectPrefab(prefab);
+				if (prefab != null && path.StartsWith("UI/Gacha/"))
+					GachaViewerPrefab(prefab, path.Substring(9));
 				if (prefab != null && path == "Dungeon/UI Root")
 				{
 					prefab.transform.Find("Camera/Panel_Base/CommonUI/SkillDescPanel/Background").gameObject.AddComponent<UISprite>();
@@ -95,6 +99,7 @@ namespace NoblessePlayer
 				manager.transform.SetParent(Blank("UI Root", null).transform, false);
 				manager.transform.parent.Find("Camera/LeftPanel/Group_L").gameObject.AddComponent<TweenPosition>();
 				manager.transform.parent.Find("Camera/LeftPanel/Group_R").gameObject.AddComponent<TweenPosition>();
+				LobbyShopButtons(manager.transform.parent);
 				LobbyMenu(manager.AddComponent<LobbyUIManager>());
 			};
 			SceneManager.missingBuilder = name => !name.StartsWith("Theme_") ? null : (Action)(() =>
@@ -121,6 +126,20 @@ namespace NoblessePlayer
 			GameObject back = new GameObject("Back");
 			back.transform.SetParent(menu.transform, false);
 			back.AddComponent<UIButton>().onClick.Add(new EventDelegate(manager, "CloseWindow"));
+		}
+
+		static void LobbyShopButtons(Transform uiRoot)
+		{
+			uiRoot.Find("Camera/window(SpecialPackage)/using/LevelUpPackage_1").gameObject.AddComponent<SpecialPackageViewGrowUp>().m_type = WindowSpecialPackage.type.LevelUpPackage_1;
+			GameObject growth = new GameObject("Btn_LevelUpPackage");
+			growth.transform.SetParent(uiRoot.Find("Camera/LeftPanel/Group_R/RightMenu"), false);
+			growth.AddComponent<UISprite>();
+			growth.AddComponent<NoblessButton>();
+			new GameObject("lb_PackageName").AddComponent<UILabel>().transform.SetParent(growth.transform, false);
+			new GameObject("noti").transform.SetParent(growth.transform, false);
+			GameObject coupon = uiRoot.Find("Camera/LeftPanel/Group_L/LeftMenu/Btn_Cupon").gameObject;
+			coupon.AddComponent<NoblessButton>();
+			coupon.AddComponent<LeftMenuButtonType>().type = NobDefine.LeftMenuType.Cupon;
 		}
 
 		static readonly Dictionary<string, Type> s_prefabScripts = new Dictionary<string, Type>
@@ -225,6 +244,21 @@ namespace NoblessePlayer
 		{
 			for (NobDefine.WORLDBOSS_DUNGE0N_TYPE type = NobDefine.WORLDBOSS_DUNGE0N_TYPE.WORLD_DUNGE0N_1_DEAD_CNT; type < NobDefine.WORLDBOSS_DUNGE0N_TYPE.END; type++)
 				prefab.transform.Find("WorldBossDungeon_" + (int)type + "/WorldBossDungeonIcon_" + (int)type).gameObject.AddComponent<WorldBossMapDungeonIcon>().DungeonType = type;
+		}
+
+		static void CharacterSelectPrefab(GameObject prefab)
+		{
+			UIButtonMessage select = prefab.transform.Find("Menu/OnCharacterSelect/HighUI/Btn_Select").gameObject.AddComponent<UIButtonMessage>();
+			select.target = prefab.transform.Find("Menu/OnCharacterSelect").gameObject;
+			select.functionName = "OnClickSelect";
+		}
+
+		static void GachaViewerPrefab(GameObject prefab, string mode)
+		{
+			Type viewer = typeof(GachaViewer).Assembly.GetType("GachaViewer" + char.ToUpper(mode[0]) + mode.Substring(1)) ?? typeof(GachaViewer);
+			if (prefab.GetComponents<GachaViewer>().Length == 0)
+				prefab.AddComponent(viewer);
+			prefab.transform.Find("Standby").gameObject.AddComponent<UIButtonMessage>();
 		}
 
 		// The functions an animation clip calls when it ends.

@@ -37,6 +37,7 @@ namespace Noblesse.Servers
 		public GameServer(Accounts accounts)
 		{
 			m_accounts = accounts;
+			Goods.Add(GrowthPackage(102, "noblesse.package.102", "成长礼包", 30f));
 			foreach (MethodInfo method in typeof(GameServer).GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
 			{
 				foreach (AnswersAttribute answers in method.GetCustomAttributes<AnswersAttribute>())
@@ -103,9 +104,6 @@ namespace Noblesse.Servers
 				return Result.tag.SUCCESS;
 			case Protocol.name.SET_COLLECTION:
 				return SetCollection(user, req, ack);
-			case Protocol.name.COSTUME_INFO:
-				ack.costume_info = new Packet.CostumeInfo.Ack();
-				return Result.tag.SUCCESS;
 			case Protocol.name.DATA_HERO:
 				ack.data_hero = new Packet.DataHero.Ack();
 				ack.data_hero.hero_list.AddRange(user.Heroes);
@@ -113,9 +111,6 @@ namespace Noblesse.Servers
 			case Protocol.name.GET_TEAM_LIST:
 				ack.get_team_list = new Packet.GetTeamList.Ack();
 				ack.get_team_list.TeamInfo.AddRange(user.Teams.Values);
-				return Result.tag.SUCCESS;
-			case Protocol.name.GET_PACKAGE_INFO:
-				ack.get_package_info = new Packet.GetPackageInfo.Ack();
 				return Result.tag.SUCCESS;
 			case Protocol.name.GET_GUILD_INFO:
 				return GuildInfo(user, ack);
@@ -145,9 +140,6 @@ namespace Noblesse.Servers
 				return FindFriendName(user, req, ack);
 			case Protocol.name.EVENT_QUEST_LIST:
 				ack.event_quest_list = new Packet.EventQuestList.Ack();
-				return Result.tag.SUCCESS;
-			case Protocol.name.DATA_PLAYERSKILL:
-				ack.data_playerskill = new Packet.DataPlayerskill.Ack();
 				return Result.tag.SUCCESS;
 			case Protocol.name.PURCHASE_LIST:
 				return PurchaseList(ack);
@@ -269,6 +261,7 @@ namespace Noblesse.Servers
 			info.energy_time = user.Stamina < user.StaminaMax ? 8 * 60 : 0;
 			info.friend_point = user.FriendPoint;
 			info.honor_point = user.HonorPoint;
+			info.skill_scroll = user.SkillScrolls;
 			info.guild_uid = user.GuildUid;
 			info.profile_info = new Common.Profile();
 			info.profile_info.wave_info = new Common.WaveInfo();
