@@ -65,6 +65,8 @@ namespace NoblessePlayer
 				}
 				if (prefab != null && path == "UI/Friend/window(FriendList)")
 					FriendListPrefab(prefab);
+				if (prefab != null && path.StartsWith("UI/Adventure/window(Adventure"))
+					AdventurePrefab(prefab, path);
 				if (prefab != null && path == "Dungeon/UI Root")
 				{
 					prefab.transform.Find("Camera/Panel_Base/CommonUI/SkillDescPanel/Background").gameObject.AddComponent<UISprite>();
@@ -185,6 +187,30 @@ namespace NoblessePlayer
 				prefab.transform.Find("Scroll View/Grid/child/btn (" + i + ")").gameObject.AddComponent<UIToggleAddOn>().m_Index = i;
 			}
 			prefab.transform.Find("Scroll View/Grid/child").gameObject.AddComponent<FriendListItemRenderer>();
+		}
+
+		// The adventure windows' lists: the map's first place (its reward slots, the conditions it asks for and the heroes it holds) and the deck's lengths, rewards and conditions.
+		static void AdventurePrefab(GameObject prefab, string path)
+		{
+			if (path == "UI/Adventure/window(AdventureMap)")
+			{
+				Transform place = Blank("Item", prefab.transform.Find("Scroll View")).transform;
+				place.gameObject.AddComponent<AdventureMapItemRenderer>();
+				for (int i = 0; i < 8; i++)
+				{
+					Blank("Back" + i, place.Find("RewardGroup/Grid")).AddComponent<UISprite>();
+					Blank("Condition" + i, place.Find("ConditionGroup/Grid")).AddComponent<AdventureConditionTypeItem>();
+					Blank("Hero" + i, place.Find("UseGroup/Grid")).AddComponent<AdventureConditionTypeItem>();
+				}
+				return;
+			}
+			for (int i = 1; i <= 3; i++)
+			{
+				Blank("btnTime" + i, prefab.transform.Find("TimeGrid")).AddComponent<NoblessButton>();
+				Blank("Reward" + i, prefab.transform.Find("RewardGroup/commonGrid")).AddComponent<AdventureRewardItemRenderer>();
+				Blank("Reward" + i, prefab.transform.Find("RewardGroup/SuccessGrid")).AddComponent<AdventureRewardItemRenderer>();
+				Blank("Condition" + i, prefab.transform.Find("ConditionGroup/Grid")).AddComponent<AdventureConditionTypeItem>();
+			}
 		}
 
 		// The functions an animation clip calls when it ends.

@@ -95,6 +95,7 @@ namespace Noblesse.Servers
 			case Protocol.name.GET_USER_INFO:
 				ack.get_user_info = UserInfo(user);
 				ack.get_user_info.ticket_list.Add(PvpTicket(PvpRecordOf(user)));
+				PowerWarfareUserInfo(user, ack.get_user_info);
 				return Result.tag.SUCCESS;
 			case Protocol.name.COLLECTION_LIST:
 				ack.collection_list = new Packet.CollectionList.Ack();
@@ -171,10 +172,6 @@ namespace Noblesse.Servers
 				ack.check_update = new Packet.CheckUpdate.Ack();
 				ack.check_update.attend_reward = user.AttendedToday(Define.AttendType.ATTEND_TYPE_DEFAULT);
 				ack.check_update.post_update = user.Posts.Count > 0;
-				return Result.tag.SUCCESS;
-			case Protocol.name.ADVENTURE_INFO:
-				ack.adventure_info = new Packet.AdventureInfo.Ack();
-				ack.adventure_info.adventure_data.AddRange(user.Adventures);
 				return Result.tag.SUCCESS;
 			case Protocol.name.GET_POST_LIST:
 				ack.get_post_list = new Packet.GetPostList.Ack();

@@ -70,7 +70,7 @@ namespace NobDefine
 		public const int WORLD_BOSS_ABLE_STATE_IDX		= 1030;
 		public const int MAX_WORLD_BOSS_LEVEL			= 10;
 		public const int MAX_WORLD_DUNGEON_REWARD_COUNT	= 5;
-		public const int MAX_POWERWARFARE_AREA_COUNT	= 9;
+		public const int MAX_POWERWARFARE_AREA_COUNT	= 42;
 		public const int FierceBattleTitle_MaxCnt		= 5;
 		public const int Limit_Enter_FierceBattle_GroupID_Cnt	= 3;
 		public const float FierceBattle_SlotOpenTime	= 0.5f;

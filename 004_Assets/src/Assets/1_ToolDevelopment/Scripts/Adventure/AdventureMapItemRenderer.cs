@@ -48,7 +48,7 @@ public class AdventureMapItemRenderer : MonoBehaviour
 
         m_rewardGrid = transform.Find("RewardGroup/Grid").GetComponentInChildren<UIGrid>();
 
-        m_lSlotBack = new List<UISprite>(m_rewardGrid.transform.GetComponentsInChildren<UISprite>());
+        m_lSlotBack = new List<UISprite>(m_rewardGrid.transform.GetComponentsInChildren<UISprite>(true));
         m_lRewardSlots = new List<SlotData>();
         {
             UnityEngine.Object slotObj = ResourcesLoader.Load("UI/Common/Slot");
