@@ -110,10 +110,11 @@ namespace Noblesse.Servers
 			return user.PowerWarfareTickets < PowerWarfareTicketMax ? (int)(user.PowerWarfareTicketDay.AddDays(1).AddHours(-8) - DateTime.UtcNow).TotalSeconds : 0;
 		}
 
-		// GET_USER_INFO's power and power warfare tickets
+		// GET_USER_INFO's power, blasons and power warfare tickets
 		private void PowerWarfareUserInfo(UserAccount user, Packet.GetUserInfo.Ack info)
 		{
 			info.power_warfare_uid = (int)user.PowerWarfare;
+			info.power_warfare_blason = (int)user.PowerWarfareBlason;
 			Common.TicketInfo ticket = new Common.TicketInfo();
 			ticket.ticket_type = (int)Define.TicketType.Ticket_PowerWarfare;
 			ticket.ticket_cnt = PowerWarfareTicketsOf(user);
