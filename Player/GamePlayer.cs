@@ -65,6 +65,8 @@ namespace NoblessePlayer
 				}
 				if (prefab != null && path == "UI/Friend/window(FriendList)")
 					FriendListPrefab(prefab);
+				if (prefab != null)
+					DungeonPrefab(path, prefab);
 				if (prefab != null && path == "Dungeon/UI Root")
 				{
 					prefab.transform.Find("Camera/Panel_Base/CommonUI/SkillDescPanel/Background").gameObject.AddComponent<UISprite>();
@@ -109,6 +111,9 @@ namespace NoblessePlayer
 				open.parameters[0].obj = button;
 				button.AddComponent<UIButton>().onClick.Add(open);
 			}
+			GameObject eventMap = new GameObject("EventMap");
+			eventMap.transform.SetParent(menu.transform, false);
+			eventMap.AddComponent<UIButton>().onClick.Add(new EventDelegate(manager, "OpenEventMap"));
 			GameObject back = new GameObject("Back");
 			back.transform.SetParent(menu.transform, false);
 			back.AddComponent<UIButton>().onClick.Add(new EventDelegate(manager, "CloseWindow"));
@@ -185,6 +190,44 @@ namespace NoblessePlayer
 				prefab.transform.Find("Scroll View/Grid/child/btn (" + i + ")").gameObject.AddComponent<UIToggleAddOn>().m_Index = i;
 			}
 			prefab.transform.Find("Scroll View/Grid/child").gameObject.AddComponent<FriendListItemRenderer>();
+		}
+
+		// The story act carousel and stage list, the act's star reward boxes, and the extra dungeons' toggles and lists, as their prefabs hold them.
+		static void DungeonPrefab(string path, GameObject prefab)
+		{
+			if (path == "UI/Dungeon/ActSelectCamera")
+			{
+				prefab.AddComponent<Camera>();
+				GameObject carousel = Blank("Carousel", prefab.transform);
+				carousel.AddComponent<Carousel.AbstractCarousel>();
+				carousel.AddComponent<Carousel.CarouselCenterOnChild>();
+				carousel.AddComponent<Carousel.InertialMotor>();
+				foreach (int act in Singleton<WorldData>.Instance.m_tableLoader.MapInfoDataDic.Values.Where(map => map.mode == noblesse.Define.DungeonMode.STORY_MODE).Select(map => map.groupIndex).Distinct())
+					Blank("Act" + act, carousel.transform).AddComponent<ActComponent>();
+			}
+			else if (path == "UI/Dungeon/window(StoryStageInfo)")
+			{
+				Blank("child", prefab.transform.Find("Scroll View/Grid")).AddComponent<StoryStageItemRenderer>();
+				for (int i = 1; i <= 4; i++)
+					Blank("Box" + i, prefab.transform.Find("StarRewardWidget/SliderGroup")).AddComponent<NoblessButton>();
+			}
+			else if (path == "UI/Dungeon/window(DeckAndFrendSelect)")
+				Blank("child", prefab.transform.Find("Friend/FriendList/Grid")).AddComponent<FriendSelectItemRenderer>();
+			else if (path == "UI/Dungeon/window(StageInfo)")
+			{
+				foreach (string widget in new[] { "Widget/DailyModeWidget", "Widget/EventMapWidget" })
+				{
+					for (int i = 1; i <= 3; i++)
+					{
+						foreach (string group in new[] { "Type", "Difficult" })
+						{
+							GameObject toggle = Blank(group + i, prefab.transform.Find(widget + "/" + group));
+							toggle.AddComponent<UIToggle>().startsActive = i == 1;
+							toggle.AddComponent<UIToggleAddOn>().m_Index = i;
+						}
+					}
+				}
+			}
 		}
 
 		// The functions an animation clip calls when it ends.

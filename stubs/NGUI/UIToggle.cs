@@ -16,7 +16,7 @@ public class UIToggle : MonoBehaviour
 
 	public bool value
 	{
-		get { return mIsActive; }
+		get { return mStarted || mWasSet ? mIsActive : startsActive; }
 		set { Set(value); }
 	}
 

@@ -54,6 +54,14 @@ namespace Noblesse.Servers
 			ack.clear_stage_list = new Packet.ClearStageList.Ack();
 			ack.clear_stage_list.stage_type = list.stage_type;
 			ack.clear_stage_list.act = list.act;
+			if (list.stage_type == DailyMode)
+			{
+				DailyClearList(user, ack.clear_stage_list);
+				return Result.tag.SUCCESS;
+			}
+			List<int> taken;
+			if (user.StarRewardsTaken.TryGetValue(list.act, out taken))
+				ack.clear_stage_list.star_reward_list.AddRange(taken);
 			foreach (KeyValuePair<int, int> stage in ClearedStoryStagesOf(user))
 			{
 				Common.StageInfo info = new Common.StageInfo();

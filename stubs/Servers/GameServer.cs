@@ -95,6 +95,7 @@ namespace Noblesse.Servers
 			case Protocol.name.GET_USER_INFO:
 				ack.get_user_info = UserInfo(user);
 				ack.get_user_info.ticket_list.Add(PvpTicket(PvpRecordOf(user)));
+				DungeonUserInfo(user, ack.get_user_info);
 				return Result.tag.SUCCESS;
 			case Protocol.name.COLLECTION_LIST:
 				ack.collection_list = new Packet.CollectionList.Ack();

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Noblesse.Tests
 {
-	// A story stage entered from the Lobby: the deck window's enter button sends START_STORY_STAGE, the server spends the stage's stamina, and the game loads the stage's Theme_* scene with its DungeonManager_Story; the battle plays out to END_STORY_STAGE, the result window and the Lobby.
+	// A story stage entered from the Lobby as a user enters it: the act carousel, the act's stage list, then the deck window, whose enter button sends START_STORY_STAGE, the server spends the stage's stamina, and the game loads the stage's Theme_* scene with its DungeonManager_Story; the battle plays out to END_STORY_STAGE, the result window and the Lobby.
 	public class StoryDungeonTests : ClientTest
 	{
 		[Fact]
@@ -14,9 +14,11 @@ namespace Noblesse.Tests
 			ReachTheLobby("token-battle", "Hero");
 			var user = host.Accounts.Find("token-battle");
 			NobTableData.MapInfoData stage = Singleton<WorldData>.Instance.m_tableLoader.GetMapInfoData(1);
-			Singleton<WorldData>.Instance.m_playerData.m_StageData.CurMode = Define.DungeonMode.STORY_MODE;
-			Singleton<WorldData>.Instance.m_playerData.m_StageData.SetRecentInfo(Define.DungeonMode.STORY_MODE, stage.tableIndex);
-			LobbyUIManager.Instance.Open(NobDefine.UI_Type.DeckAndFriend);
+			Assert.True(GamePlayer.Click("Menu/SelectAct"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("window(SelectAct)(Clone)/BackGround") != null, 10));
+			Assert.True(GamePlayer.Click("window(SelectAct)(Clone)/BackGround"));
+			Assert.True(GamePlayer.WaitUntil(() => Label("window(StoryStageInfo)(Clone)/LabelStage") != null, 10));
+			Assert.True(GamePlayer.Click("window(StoryStageInfo)(Clone)/btnEnter"));
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("window(DeckAndFrendSelect)(Clone)/Deck/btnEnterStage") != null, 10));
 			ulong gold;
 			int exp, stamina;

@@ -334,7 +334,7 @@ public class PlayerData
             Debuger.LogError("last stage id miss match");
         }
 
-        m_StageData.SetLastInfo(DungeonMode.WAVE_MODE, userInfo.profile_info.last_tower_id);
+        m_StageData.SetLastInfo(DungeonMode.TOWER_MODE, userInfo.profile_info.last_tower_id);
 
         nowWaveDungeonData = new MyWaveDungeonInfo();
         nowWaveDungeonData.cur_info = new noblesse.Common.WaveInfo();

@@ -29,7 +29,7 @@ public class StarRewardWidget : MonoBehaviour
         m_lbTotalStar = transform.Find("Label").GetComponent<UILabel>();
         m_spGuage = transform.Find("SliderGroup/Guage").GetComponent<UISprite>();
 
-        m_btns = transform.Find("SliderGroup").GetComponentsInChildren<NoblessButton>();
+        m_btns = transform.Find("SliderGroup").GetComponentsInChildren<NoblessButton>(true);
         for (int i = 0; i < m_btns.Length; i++)
         {
             var go = Instantiate(ResourcesLoader.Load("UI/Common/Slot")) as GameObject;
