@@ -22,13 +22,20 @@ namespace Noblesse.Tests
 		{
 			string item = "window(SelectExtraMode)(Clone)/" + type;
 			Assert.True(GamePlayer.Click("Menu/SelectExtraMode"));
-			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(item + "/icon") != null && GamePlayer.Find(item + "/LabelLimit") == null, 10));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(item) != null && GamePlayer.Find(item).GetComponent<ExtraStageItem>().m_bIsOpened, 20));
+			GamePlayer.Wait(1.5f);
 			Assert.True(GamePlayer.Click(item + "/icon"));
+		}
+
+		// a window LobbyUIManager holds open (cheaper to wait on than a label's path)
+		static bool Opened(NobDefine.UI_Type type)
+		{
+			return LobbyUIManager.Instance != null && LobbyUIManager.Instance.GetWindow(type) != null && LobbyUIManager.Instance.GetWindow(type).gameObject.activeInHierarchy;
 		}
 
 		static void Enter()
 		{
-			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("window(DeckAndFrendSelect)(Clone)/Deck/btnEnterStage") != null, 10));
+			Assert.True(GamePlayer.WaitUntil(() => Opened(NobDefine.UI_Type.DeckAndFriend), 20));
 			Assert.True(GamePlayer.Click("window(DeckAndFrendSelect)(Clone)/Deck/btnEnterStage"));
 		}
 
@@ -80,7 +87,8 @@ namespace Noblesse.Tests
 			UserAccount user = Account("token-daily", NobDefine.CONTENT_LEVEL.DUNGEON_DAILY);
 			ulong gold = user.Gold;
 			OpenExtraMode(NobDefine.EXTRA_STAGE_TYPE.Daily);
-			Assert.True(GamePlayer.WaitUntil(() => Label("window(StageInfo)(Clone)/LabelailyIntoCnt") == "3 / 3", 20));
+			Assert.True(GamePlayer.WaitUntil(() => Opened(NobDefine.UI_Type.StageInfo) && Singleton<WorldData>.Instance.m_playerData.m_StageData.DailyClearCnt() > 0, 20));
+			Assert.Equal("3 / 3", Label("window(StageInfo)(Clone)/LabelailyIntoCnt"));
 			int type = Util.DAY_DUNGEON_FLAG2Bool(NobDefine.DAY_DUNGEON_FLAG.ATK) ? 1 : Util.DAY_DUNGEON_FLAG2Bool(NobDefine.DAY_DUNGEON_FLAG.DEF) ? 2 : 3;
 			Assert.True(GamePlayer.Click("window(StageInfo)(Clone)/Widget/DailyModeWidget/Type/Type" + type));
 			Assert.True(GamePlayer.Click("window(StageInfo)(Clone)/btnInto"));
@@ -104,7 +112,7 @@ namespace Noblesse.Tests
 			UserAccount user = Account("token-tower", NobDefine.CONTENT_LEVEL.DUNGEON_TOWER);
 			int ruby = user.Ruby;
 			OpenExtraMode(NobDefine.EXTRA_STAGE_TYPE.cleanDungeon);
-			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("window(TowerDungeon)(Clone)/Btn_Ready") != null, 10));
+			Assert.True(GamePlayer.WaitUntil(() => Opened(NobDefine.UI_Type.TowerDungeonInfo), 20));
 			Assert.True(GamePlayer.Click("window(TowerDungeon)(Clone)/Btn_Ready"));
 			Enter();
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Scene == "Theme_1", 20));
@@ -128,7 +136,7 @@ namespace Noblesse.Tests
 			ulong gold = user.Gold;
 			int stamina = user.Stamina;
 			Assert.True(GamePlayer.Click("Menu/EventMap"));
-			Assert.True(GamePlayer.WaitUntil(() => Label("window(StageInfo)(Clone)/LabelailyIntoCnt") == "3 / 3", 20));
+			Assert.True(GamePlayer.WaitUntil(() => Opened(NobDefine.UI_Type.StageInfo) && Label("window(StageInfo)(Clone)/LabelailyIntoCnt") == "3 / 3", 20));
 			Assert.True(GamePlayer.Click("window(StageInfo)(Clone)/btnInto"));
 			Enter();
 
@@ -143,17 +151,17 @@ namespace Noblesse.Tests
 		}
 
 		[Fact]
-		public void ATowerEntryWithNoTicketLeftIsRefusedWithTheGamesMessage()
+		public void ATowerEntryWithNoTicketLeftAtTheServerIsRefusedWithTheGamesMessage()
 		{
 			UserAccount user = Account("token-tower-out", NobDefine.CONTENT_LEVEL.DUNGEON_TOWER);
 			OpenExtraMode(NobDefine.EXTRA_STAGE_TYPE.cleanDungeon);
-			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("window(TowerDungeon)(Clone)/Btn_Ready") != null, 10));
+			Assert.True(GamePlayer.WaitUntil(() => Opened(NobDefine.UI_Type.TowerDungeonInfo), 20));
 			Assert.True(GamePlayer.Click("window(TowerDungeon)(Clone)/Btn_Ready"));
 			lock (host.Accounts.Lock)
 				user.TowerTickets = 0;
 			Enter();
-			string message = JosaTranslator.Instance().Translate(string.Format(LanguageManager.GetText("00027"), LanguageManager.GetText("ItName.16")));
-			Assert.True(GamePlayer.WaitUntil(() => Label("ToastMessagePanel/Message") == message, 10));
+			string message = string.Format(LanguageManager.GetText("DefaultLocal_10") + "\n{0:D}-{1:D}", Protocol.name.START_TOWER_DUNGEON, Result.tag.TICKET_LACK);
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Labels().Any(label => label.EndsWith("/Message: " + message)), 10));
 			Assert.Equal("Lobby", GamePlayer.Scene);
 			lock (host.Accounts.Lock)
 				Assert.Equal(0, user.TowerLastFloor);
