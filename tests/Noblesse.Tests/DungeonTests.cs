@@ -135,6 +135,7 @@ namespace Noblesse.Tests
 			UserAccount user = Account("token-event", 1);
 			ulong gold = user.Gold;
 			int stamina = user.Stamina;
+			GamePlayer.Wait(1.5f);
 			Assert.True(GamePlayer.Click("Menu/EventMap"));
 			Assert.True(GamePlayer.WaitUntil(() => Opened(NobDefine.UI_Type.StageInfo) && Label("window(StageInfo)(Clone)/LabelailyIntoCnt") == "3 / 3", 20));
 			Assert.True(GamePlayer.Click("window(StageInfo)(Clone)/btnInto"));
