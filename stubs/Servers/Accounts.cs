@@ -176,24 +176,5 @@ namespace Noblesse.Servers
 		{
 			return Find(TokenOfSession(session));
 		}
-
-		public int GuildMemberCount(int guildUid, out string masterNickname)
-		{
-			lock (Lock)
-			{
-				int count = 0;
-				UserAccount master = null;
-				foreach (UserAccount user in m_byToken.Values)
-				{
-					if (user.GuildUid != guildUid)
-						continue;
-					count++;
-					if (master == null || user.Uid < master.Uid)
-						master = user;
-				}
-				masterNickname = master == null ? string.Empty : master.Nickname;
-				return count;
-			}
-		}
 	}
 }

@@ -5,7 +5,7 @@ using noblesse;
 
 namespace Noblesse.Servers
 {
-	public sealed class GuildRecord
+	public sealed partial class GuildRecord
 	{
 		public int Uid;
 		public string Name;
@@ -63,7 +63,7 @@ namespace Noblesse.Servers
 			if (guild != null)
 			{
 				ack.check_join_guild.guild_uid = guild.Uid;
-				ack.check_join_guild.guild_grade = guild.Master == user ? MasterGrade : MemberGrade;
+				ack.check_join_guild.guild_grade = GradeOf(guild, user);
 			}
 			else if (waited != null)
 			{
@@ -94,7 +94,7 @@ namespace Noblesse.Servers
 			if (waited != null)
 				waited.Waiting.Remove(user);
 			GuildRecord guild = new GuildRecord();
-			guild.Uid = Guilds.Count + 1;
+			guild.Uid = ++m_lastGuildUid;
 			guild.Name = req.create_guild.guild_name;
 			guild.Message = req.create_guild.guild_msg ?? string.Empty;
 			guild.SymbolId = req.create_guild.symbol_id;
@@ -119,11 +119,14 @@ namespace Noblesse.Servers
 			info.symbol_id = guild.SymbolId;
 			info.mark_id = guild.MarkId;
 			info.join_option = guild.JoinOption;
-			info.level = 1;
+			info.exp = guild.Exp;
+			info.level = GuildLevelOf(guild.Exp);
+			info.attend_cnt = AttendanceOn(guild, UserAccount.ServerDay(DateTime.UtcNow));
+			info.yester_attend = AttendanceOn(guild, UserAccount.ServerDay(DateTime.UtcNow).AddDays(-1));
 			info.member_cnt = guild.Members.Count;
 			info.master_nick = guild.Master.Nickname;
 			info.msg = guild.Message;
-			info.notify = string.Empty;
+			info.notify = guild.Notify;
 			return info;
 		}
 
@@ -166,7 +169,7 @@ namespace Noblesse.Servers
 				return Result.tag.JOIN_GUILD_INVALID;
 			ack.get_guild_member = new Packet.GetGuildMember.Ack();
 			foreach (UserAccount member in guild.Members)
-				ack.get_guild_member.guild_member.Add(MemberOf(member, member == guild.Master ? MasterGrade : MemberGrade));
+				ack.get_guild_member.guild_member.Add(GuildMemberOf(guild, member));
 			foreach (UserAccount waiting in guild.Waiting)
 				ack.get_guild_member.guild_member.Add(MemberOf(waiting, WaitingGrade));
 			return Result.tag.SUCCESS;
@@ -191,6 +194,7 @@ namespace Noblesse.Servers
 				user.GuildUid = guild.Uid;
 				user.GuildName = guild.Name;
 				ack.guild_join.join_flag = true;
+				AddNews(guild, NewsJoin, user, MemberGrade);
 			}
 			else
 				guild.Waiting.Add(user);
@@ -211,6 +215,7 @@ namespace Noblesse.Servers
 			guild.Members.Add(joiner);
 			joiner.GuildUid = guild.Uid;
 			joiner.GuildName = guild.Name;
+			AddNews(guild, NewsJoin, joiner, MemberGrade);
 			ack.guild_accept = new Packet.GuildAccept.Ack();
 			return Result.tag.SUCCESS;
 		}

@@ -117,8 +117,6 @@ namespace Noblesse.Servers
 			case Protocol.name.GET_PACKAGE_INFO:
 				ack.get_package_info = new Packet.GetPackageInfo.Ack();
 				return Result.tag.SUCCESS;
-			case Protocol.name.GET_GUILD_INFO:
-				return GuildInfo(user, ack);
 			case Protocol.name.CHECK_JOIN_GUILD:
 				return CheckJoinGuild(user, ack);
 			case Protocol.name.GUILD_NAME_CHECK:
@@ -295,25 +293,6 @@ namespace Noblesse.Servers
 					groups.Add(group);
 				ack.set_collection.hero_group.Add(group);
 			}
-			return Result.tag.SUCCESS;
-		}
-
-		private Result.tag GuildInfo(UserAccount user, Ack ack)
-		{
-			if (user.GuildUid == 0)
-				return Result.tag.DB_EMPTY_GUILD;
-			ack.get_guild_info = new Packet.GetGuildInfo.Ack();
-			Common.GuildInfo guild = new Common.GuildInfo();
-			guild.guild_uid = user.GuildUid;
-			guild.guild_name = user.GuildName;
-			guild.level = 1;
-			string master;
-			guild.member_cnt = m_accounts.GuildMemberCount(user.GuildUid, out master);
-			guild.master_nick = master;
-			guild.msg = string.Empty;
-			guild.notify = string.Empty;
-			ack.get_guild_info.guild_info = guild;
-			ack.get_guild_info.battle_guild_name = string.Empty;
 			return Result.tag.SUCCESS;
 		}
 	}
