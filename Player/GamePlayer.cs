@@ -57,6 +57,7 @@ namespace NoblessePlayer
 					prefab.GetComponent<EventLobbyGarmun>().m_garmunBattleUI.gameObject.SetActive(false);
 					prefab.transform.Find("NonRegisterUI/CreateGarmunTab/RegisterModeToggle/Toggle_Free").gameObject.AddComponent<NoblessToggle>().group = 1;
 					prefab.transform.Find("NonRegisterUI/CreateGarmunTab/RegisterModeToggle/Toggle_NonFree").gameObject.AddComponent<NoblessToggle>().group = 1;
+					GarmunWindowPrefab(prefab);
 				}
 				if (prefab != null && path == "UI/ExtraMode/window(SelectExtraMode)")
 				{
@@ -187,6 +188,13 @@ namespace NoblessePlayer
 				prefab.transform.Find("Scroll View/Grid/child/btn (" + i + ")").gameObject.AddComponent<UIToggleAddOn>().m_Index = i;
 			}
 			prefab.transform.Find("Scroll View/Grid/child").gameObject.AddComponent<FriendListItemRenderer>();
+		}
+
+		// The guild window's attendance reward list: an entry per GuildAttendanceTable row, found by its index among the grid's children.
+		static void GarmunWindowPrefab(GameObject prefab)
+		{
+			for (int i = 1; i <= Singleton<WorldData>.Instance.m_tableLoader.GuildAttendDic.Count; i++)
+				Blank("AttendReward (" + i + ")", prefab.transform.Find("RegisterUI/GarmunInfo/AttendRewardList/grid")).AddComponent<OnAttendRewardObject>();
 		}
 
 		// The character window's lock button label; the viewer that shows an item got (a blood stone evolved, a soul weapon upgraded) with one item's renderer; the soul weapon window's tabs: the slots and label groups each finds among its children (the strengthen tab's before and after slots ahead of its SlotGroup of materials, the sell tab's sold ones).
