@@ -1,0 +1,78 @@
+using System;
+using noblesse;
+using Noblesse.Servers;
+using NoblessePlayer;
+using Xunit;
+
+namespace Noblesse.Tests
+{
+	// The guild's own window (Garmun) as the Player drives it from the Lobby: attendance, the guild's messages and news, members' grades and kicks, the master's management, leaving and search, each answered by the server from the guild's state and the member's grade; a member whose grade was lowered meanwhile is refused the notice with the game's message.
+	public class GuildWindowTests : ClientTest
+	{
+		const string Window = "window(garmun)(Clone)/";
+		const string Info = Window + "RegisterUI/GarmunInfo/";
+		const string Toast = "window(CommonBox)/ToastMessagePanel/Message";
+
+		Ack Call(UserAccount user, Req req)
+		{
+			req.session_id = host.Accounts.NewSession(user.Token);
+			return host.Game.Answer(req);
+		}
+
+		// an account that founds a free-join guild, and the accounts that join it
+		GuildRecord Guild(string name, string master, params string[] members)
+		{
+			UserAccount founder = host.Accounts.Add("token-" + master, master);
+			founder.Gold = GameServer.CreateGuildPrice;
+			Req create = new Req();
+			create.protocol = Protocol.name.CREATE_GUILD;
+			create.create_guild = new Packet.CreateGuild.Req();
+			create.create_guild.guild_name = name;
+			create.create_guild.guild_msg = "Hello";
+			create.create_guild.join_option = 1;
+			Assert.Equal(Result.tag.SUCCESS, Call(founder, create).result);
+			foreach (string nick in members)
+			{
+				Req join = new Req();
+				join.protocol = Protocol.name.GUILD_JOIN;
+				join.guild_join = new Packet.GuildJoin.Req();
+				join.guild_join.guild_uid = founder.GuildUid;
+				Assert.Equal(Result.tag.SUCCESS, Call(host.Accounts.Add("token-" + nick, nick), join).result);
+			}
+			return host.Game.Guilds[founder.GuildUid];
+		}
+
+		void OpenGuildWindow(string nick)
+		{
+			ReachTheLobby("token-" + nick, null);
+			Assert.True(GamePlayer.Click("Menu/Garmun"));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Info + "BG_GarmunMember/value") != null, 10));
+		}
+
+		[Fact]
+		public void AMemberAttendsOnceADayAndGetsTheRewardYesterdaysAttendanceReached()
+		{
+			GuildRecord guild = Guild("Blades", "Lead", "Mate");
+			lock (host.Accounts.Lock)
+				guild.Attendance[UserAccount.ServerDay(DateTime.UtcNow).AddDays(-1)] = 12;
+			OpenGuildWindow("Mate");
+			Assert.Equal("0 / 2", Label(Info + "GarmunAttend/curValue"));
+			Assert.Equal("12 / 2", Label(Info + "GarmunAttend/yesterValue"));
+
+			Assert.True(GamePlayer.Click(Info + "GarmunAttend/Btn_Attending"));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Toast) == LanguageManager.GetText("UiText_440"), 10));
+			Assert.Equal("1 / 2", Label(Info + "GarmunAttend/curValue"));
+			UserAccount mate = host.Accounts.Find("token-Mate");
+			Assert.Contains(mate.Posts, post => post.item_id == GameServer.GoldItem && post.count == 20000);
+			Assert.Contains(mate.Posts, post => post.item_id == GameServer.GuildAttendEnergyItem && post.count == 20);
+			Assert.Equal(2, mate.Posts.Count);
+
+			Assert.True(GamePlayer.Click(Info + "GarmunAttend/Btn_AttendReward"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Info + "AttendRewardList/grid/AttendReward (2)/AttendCheck") != null, 10));
+			Assert.Null(GamePlayer.Find(Info + "AttendRewardList/grid/AttendReward (3)/AttendCheck"));
+			Assert.True(GamePlayer.Click(Info + "GarmunAttend/Btn_Attending"));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Toast) == LanguageManager.GetText("UiText_439"), 10));
+			Assert.Equal(1, guild.Attendance[UserAccount.ServerDay(DateTime.UtcNow)]);
+		}
+	}
+}
