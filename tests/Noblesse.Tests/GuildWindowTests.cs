@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using noblesse;
 using Noblesse.Servers;
 using NoblessePlayer;
@@ -42,6 +44,22 @@ namespace Noblesse.Tests
 			return host.Game.Guilds[founder.GuildUid];
 		}
 
+		Result.tag ChangeGrade(GuildRecord guild, string member, int grade)
+		{
+			Req change = new Req();
+			change.protocol = Protocol.name.GUILD_CHANGE_GRADE;
+			change.guild_change_grade = new Packet.GuildChangeGrade.Req();
+			change.guild_change_grade.member_uid = host.Accounts.Find("token-" + member).Uid;
+			change.guild_change_grade.change_grade = grade;
+			return Call(guild.Master, change).result;
+		}
+
+		// the guild log's lines, newest first
+		static IEnumerable<string> News()
+		{
+			return GamePlayer.Labels().Where(l => l.Contains("/GarmunLog/ScrollView/Grid/") && l.Contains("/LogMsg: ")).Select(l => l.Substring(l.IndexOf(": ") + 2));
+		}
+
 		void OpenGuildWindow(string nick)
 		{
 			ReachTheLobby("token-" + nick, null);
@@ -73,6 +91,32 @@ namespace Noblesse.Tests
 			Assert.True(GamePlayer.Click(Info + "GarmunAttend/Btn_Attending"));
 			Assert.True(GamePlayer.WaitUntil(() => Label(Toast) == LanguageManager.GetText("UiText_439"), 10));
 			Assert.Equal(1, guild.Attendance[UserAccount.ServerDay(DateTime.UtcNow)]);
+		}
+
+		[Fact]
+		public void ASubMasterEditsTheNoticeReadsTheNewsAndIsRefusedTheIntroductionOnceDemoted()
+		{
+			GuildRecord guild = Guild("Blades", "Lead", "Mate");
+			Assert.Equal(Result.tag.SUCCESS, ChangeGrade(guild, "Mate", GameServer.SubMasterGrade));
+			OpenGuildWindow("Mate");
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Info + "NoticeBorder/Input_Notice") != null, 10));
+			Assert.True(GamePlayer.Type(Info + "NoticeBorder/Input_Notice", "Raid8pm"));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Info + "NoticeBorder/NoticeBox/Label") == "Raid8pm", 10));
+			Assert.Equal("Raid8pm", guild.Notify);
+
+			Assert.Equal(Result.tag.SUCCESS, ChangeGrade(guild, "Mate", GameServer.MemberGrade));
+			Assert.True(GamePlayer.Type(Info + "IntroduceBorder/Input_Introduce", "Welcome"));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Toast) == LanguageManager.GetText("UiText_451"), 10));
+			Assert.Equal("Hello", Label(Info + "IntroduceBorder/IntroduceBox/Label"));
+			Assert.Equal("Hello", guild.Message);
+
+			Assert.True(GamePlayer.Click(Window + "RegisterUI/Toggle_Register/toggle_member"));
+			Assert.True(GamePlayer.Type(Window + "RegisterUI/GarmunMember/ScrollView/Grid/GarmunMember(Clone)/Introduce", "Hi"));
+			Assert.True(GamePlayer.WaitUntil(() => { lock (host.Accounts.Lock) return guild.MemberMessages.ContainsValue("Hi"); }, 10));
+			Assert.True(GamePlayer.Click(Window + "RegisterUI/Toggle_Register/toggle_info"));
+			Assert.True(GamePlayer.Click(Info + "Btn_GarmunLog"));
+			string[] news = { "Mate降级为成员", "Mate晋升为副族长", "Mate加入家族" };
+			Assert.True(GamePlayer.WaitUntil(() => News().SequenceEqual(news), 10));
 		}
 	}
 }
