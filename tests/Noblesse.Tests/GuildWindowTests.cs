@@ -13,7 +13,10 @@ namespace Noblesse.Tests
 	{
 		const string Window = "window(garmun)(Clone)/";
 		const string Info = Window + "RegisterUI/GarmunInfo/";
+		const string Manager = Window + "RegisterUI/GarmunManager/";
+		const string Row = Manager + "ScrollView/Grid/GarmunMember(Manager)(Clone)/";
 		const string Toast = "window(CommonBox)/ToastMessagePanel/Message";
+		const string PopupOk = "LobbyPopupBox/BG_Round_100/Btn_Right";
 
 		Ack Call(UserAccount user, Req req)
 		{
@@ -117,6 +120,44 @@ namespace Noblesse.Tests
 			Assert.True(GamePlayer.Click(Info + "Btn_GarmunLog"));
 			string[] news = { "Mate降级为成员", "Mate晋升为副族长", "Mate加入家族" };
 			Assert.True(GamePlayer.WaitUntil(() => News().SequenceEqual(news), 10));
+		}
+
+		[Fact]
+		public void TheMasterKicksAMemberRaisesAnotherAndHandsOverTheGuild()
+		{
+			GuildRecord guild = Guild("Blades", "Lead", "Mate", "Kid");
+			UserAccount lead = guild.Master, mate = host.Accounts.Find("token-Mate"), kid = host.Accounts.Find("token-Kid");
+			lock (host.Accounts.Lock)
+			{
+				mate.LastLogin = DateTime.UtcNow.AddHours(-2);
+				kid.LastLogin = DateTime.UtcNow.AddHours(-1);
+			}
+			OpenGuildWindow("Lead");
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Window + "RegisterUI/Toggle_Register/toggle_manager") != null, 10));
+			Assert.True(GamePlayer.Click(Window + "RegisterUI/Toggle_Register/toggle_manager"));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Row + "lb_nickname") != null, 10));
+			Assert.True(GamePlayer.Click(Manager + "Btn_SortTime"));
+			Assert.Equal("Mate", Label(Row + "lb_nickname"));
+
+			Assert.True(GamePlayer.Click(Row + "btn_garmunout"));
+			Assert.True(GamePlayer.Click(PopupOk));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Row + "lb_nickname") == "Kid", 10));
+			Assert.Equal(0, mate.GuildUid);
+			Assert.Equal(new[] { lead, kid }, guild.Members);
+
+			Assert.True(GamePlayer.Click(Row + "btn_gradeChange"));
+			Assert.True(GamePlayer.Click(Manager + "ChangeGrade/ChangeTarget/btn_1"));
+			Assert.True(GamePlayer.Click(Manager + "ChangeGrade/BG_Round_100/btn_ok"));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Row + "sp_garmunGradeMark/lb_garmunGrade") == "副族长", 10));
+			Assert.Equal(GameServer.SubMasterGrade, guild.Grades[kid]);
+
+			Assert.True(GamePlayer.Click(Row + "btn_gradeChange"));
+			Assert.True(GamePlayer.Click(Manager + "ChangeGrade/ChangeTarget/btn_0"));
+			Assert.True(GamePlayer.Click(Manager + "ChangeGrade/BG_Round_100/btn_ok"));
+			Assert.True(GamePlayer.Click(PopupOk));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Row + "sp_garmunGradeMark/lb_garmunGrade") == "族长", 10));
+			Assert.Same(kid, guild.Master);
+			Assert.Equal(GameServer.SubMasterGrade, guild.Grades[lead]);
 		}
 	}
 }
