@@ -190,9 +190,11 @@ namespace NoblessePlayer
 			prefab.transform.Find("Scroll View/Grid/child").gameObject.AddComponent<FriendListItemRenderer>();
 		}
 
-		// The guild window's attendance reward list: an entry per GuildAttendanceTable row, found by its index among the grid's children.
+		// The guild window's attendance reward list: an entry per GuildAttendanceTable row, found by its index among the grid's children; the manager tab's join option toggles, one group.
 		static void GarmunWindowPrefab(GameObject prefab)
 		{
+			prefab.transform.Find("RegisterUI/GarmunManager/Lb_RegisterMode/Toggle_Free").gameObject.AddComponent<NoblessToggle>().group = (int)NobDefine.UI_TOGGLE_GROUP.Guild_Tab;
+			prefab.transform.Find("RegisterUI/GarmunManager/Lb_RegisterMode/Toggle_NonFree").gameObject.AddComponent<NoblessToggle>().group = (int)NobDefine.UI_TOGGLE_GROUP.Guild_Tab;
 			for (int i = 1; i <= Singleton<WorldData>.Instance.m_tableLoader.GuildAttendDic.Count; i++)
 				Blank("AttendReward (" + i + ")", prefab.transform.Find("RegisterUI/GarmunInfo/AttendRewardList/grid")).AddComponent<OnAttendRewardObject>();
 		}

@@ -17,6 +17,7 @@ namespace Noblesse.Tests
 		const string Row = Manager + "ScrollView/Grid/GarmunMember(Manager)(Clone)/";
 		const string Toast = "window(CommonBox)/ToastMessagePanel/Message";
 		const string PopupOk = "LobbyPopupBox/BG_Round_100/Btn_Right";
+		const string Cash = "UI Root/Camera/TopArea/TOP_Cash/Text";
 
 		Ack Call(UserAccount user, Req req)
 		{
@@ -67,7 +68,8 @@ namespace Noblesse.Tests
 		{
 			ReachTheLobby("token-" + nick, null);
 			Assert.True(GamePlayer.Click("Menu/Garmun"));
-			Assert.True(GamePlayer.WaitUntil(() => Label(Info + "BG_GarmunMember/value") != null, 10));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Info + "BG_GarmunMember/value") != null && Singleton<WorldData>.Instance.m_playerData.m_guildData.GarmunMemberData != null, 10));
+			GamePlayer.Wait(0.5f);
 		}
 
 		[Fact]
@@ -133,7 +135,6 @@ namespace Noblesse.Tests
 				kid.LastLogin = DateTime.UtcNow.AddHours(-1);
 			}
 			OpenGuildWindow("Lead");
-			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Window + "RegisterUI/Toggle_Register/toggle_manager") != null, 10));
 			Assert.True(GamePlayer.Click(Window + "RegisterUI/Toggle_Register/toggle_manager"));
 			Assert.True(GamePlayer.WaitUntil(() => Label(Row + "lb_nickname") != null, 10));
 			Assert.True(GamePlayer.Click(Manager + "Btn_SortTime"));
@@ -158,6 +159,36 @@ namespace Noblesse.Tests
 			Assert.True(GamePlayer.WaitUntil(() => Label(Row + "sp_garmunGradeMark/lb_garmunGrade") == "族长", 10));
 			Assert.Same(kid, guild.Master);
 			Assert.Equal(GameServer.SubMasterGrade, guild.Grades[lead]);
+		}
+
+		[Fact]
+		public void TheMasterOpensTheGuildToRequestsAndBuysANewEmblemAndName()
+		{
+			GuildRecord guild = Guild("Blades", "Lead");
+			guild.Master.Ruby = 1000;
+			OpenGuildWindow("Lead");
+			Assert.True(GamePlayer.Click(Window + "RegisterUI/Toggle_Register/toggle_manager"));
+			Assert.True(GamePlayer.Click(Manager + "Lb_RegisterMode/Toggle_NonFree"));
+			Assert.True(GamePlayer.WaitUntil(() => guild.JoinOption == (int)NobDefine.JoinOption.NonFreeJoin, 10));
+
+			Assert.True(GamePlayer.Click(Manager + "GarmunInfo/Btn_GarmunMarkEdit"));
+			Assert.True(GamePlayer.Click(Manager + "CreateMark(Clone)/SelectBackground/markBG_3"));
+			Assert.True(GamePlayer.Click(Manager + "CreateMark(Clone)/SelectSymbol/markSymbol_5"));
+			Assert.True(GamePlayer.Click(Manager + "CreateMark(Clone)/Btn_Change"));
+			Assert.True(GamePlayer.Click(Manager + "ChangeBox/BG_Round_100/Btn_Right"));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Cash) == "800", 10));
+			Assert.Equal(2, guild.MarkId);
+			Assert.Equal(4, guild.SymbolId);
+
+			Assert.True(GamePlayer.Click(Manager + "GarmunInfo/Btn_GarmunNameEdit"));
+			Assert.True(GamePlayer.Type(Manager + "ChangeBox/GarmunNameChange/InputGarmunName", "Swords"));
+			Assert.True(GamePlayer.Click(Manager + "ChangeBox/GarmunNameChange/Btn_overLap"));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Manager + "ChangeBox/GarmunNameChange/tip") == LanguageManager.GetText("UiText_390"), 10));
+			Assert.True(GamePlayer.Click(Manager + "ChangeBox/BG_Round_100/Btn_Right"));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Manager + "GarmunInfo/lb_garmunName") == "Swords", 10));
+			Assert.Equal("300", Label(Cash));
+			Assert.Equal(300, guild.Master.Ruby);
+			Assert.Equal("Swords", guild.Master.GuildName);
 		}
 	}
 }
