@@ -343,7 +343,15 @@ public class GarmunTCPNetwork : Singleton<GarmunTCPNetwork>
 	void ReceiveCallback(System.IAsyncResult ar)
 	{
         Log("#Chat  TCPNetwork ReceiveCallback");
-        int recvBytes = m_socket.EndReceive(ar);
+        int recvBytes = 0;
+        try
+        {
+            recvBytes = m_socket.EndReceive(ar);
+        }
+        catch (Exception e)
+        {
+            Log("#Chat  TCPNetwork ReceiveCallback " + e.Message);
+        }
         if (recvBytes <= 0)
         {
             Disconnect();
