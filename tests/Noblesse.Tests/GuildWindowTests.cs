@@ -190,5 +190,18 @@ namespace Noblesse.Tests
 			Assert.Equal(300, guild.Master.Ruby);
 			Assert.Equal("Swords", guild.Master.GuildName);
 		}
+
+		[Fact]
+		public void AMemberLeavesTheGuildAndTheWindowOffersGuildsToJoin()
+		{
+			GuildRecord guild = Guild("Blades", "Lead", "Mate");
+			OpenGuildWindow("Mate");
+			Assert.True(GamePlayer.Click(Info + "Btn_GarmunOut"));
+			Assert.True(GamePlayer.Click(PopupOk));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Window + "NonRegisterUI/Toggle_NonRegister/toggle_create") != null, 10));
+			Assert.Equal(0, host.Accounts.Find("token-Mate").GuildUid);
+			Assert.Equal(new[] { guild.Master }, guild.Members);
+			Assert.Equal(GameServer.NewsLeave, guild.News[guild.News.Count - 1].news_type);
+		}
 	}
 }
