@@ -8,13 +8,14 @@ using Xunit;
 
 namespace Noblesse.Tests
 {
-	// The guild's own window (Garmun) as the Player drives it from the Lobby: attendance, the guild's messages and news, members' grades and kicks, the master's management, leaving and search, each answered by the server from the guild's state and the member's grade; a member whose grade was lowered meanwhile is refused the notice with the game's message.
+	// The guild's own window (Garmun) as the Player drives it from the Lobby: attendance, the guild's messages and news, members' grades and kicks, the master's management, leaving and search, each answered by the server from the guild's state and the member's grade; a sub-master lowered to a plain member meanwhile is refused the guild's introduction with the game's message.
 	public class GuildWindowTests : ClientTest
 	{
 		const string Window = "window(garmun)(Clone)/";
 		const string Info = Window + "RegisterUI/GarmunInfo/";
 		const string Manager = Window + "RegisterUI/GarmunManager/";
 		const string Row = Manager + "ScrollView/Grid/GarmunMember(Manager)(Clone)/";
+		const string Search = Window + "NonRegisterUI/RegisterTab/";
 		const string Toast = "window(CommonBox)/ToastMessagePanel/Message";
 		const string PopupOk = "LobbyPopupBox/BG_Round_100/Btn_Right";
 		const string Cash = "UI Root/Camera/TopArea/TOP_Cash/Text";
@@ -202,6 +203,33 @@ namespace Noblesse.Tests
 			Assert.Equal(0, host.Accounts.Find("token-Mate").GuildUid);
 			Assert.Equal(new[] { guild.Master }, guild.Members);
 			Assert.Equal(GameServer.NewsLeave, guild.News[guild.News.Count - 1].news_type);
+		}
+
+		[Fact]
+		public void AGuildlessPlayerFindsAGuildByNameAndReadsItsDetails()
+		{
+			Guild("Blades", "Lead");
+			GuildRecord swords = Guild("Swords", "Sage", "Mate");
+			lock (host.Accounts.Lock)
+			{
+				swords.Notify = "Raid8pm";
+				swords.Attendance[UserAccount.ServerDay(DateTime.UtcNow)] = 1;
+			}
+			host.Accounts.Add("token-Seeker", "Seeker");
+			ReachTheLobby("token-Seeker", null);
+			Assert.True(GamePlayer.Click("Menu/Garmun"));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Search + "ScrollView/Grid/GarmunChild(Clone)/GarmunInfo/GarmunName") == "Blades", 10));
+			Assert.True(GamePlayer.Click(Search + "Btn_GarmunSearch"));
+			Assert.True(GamePlayer.Type(Search + "SearchGarmun/InputGarmunName", "Swords"));
+			Assert.True(GamePlayer.Click(Search + "SearchGarmun/Btn_ok"));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Search + "ScrollView/Grid/GarmunChild(Clone)/GarmunInfo/GarmunName") == "Swords", 10));
+			Assert.Single(GamePlayer.Labels().FindAll(l => l.Contains("/GarmunInfo/GarmunName: ")));
+
+			Assert.True(GamePlayer.Click(Search + "ScrollView/Grid/GarmunChild(Clone)/Btn_DetailGarmunInfo"));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Window + "View_GarmunInfo/NoticeBorder/NoticeBox/Label") == "Raid8pm", 10));
+			Assert.Equal("Hello", Label(Window + "View_GarmunInfo/IntroduceBorder/IntroduceBox/Label"));
+			Assert.Equal("Sage", Label(Window + "View_GarmunInfo/BG_GarmunMaster/value"));
+			Assert.Equal("1 / 2", Label(Window + "View_GarmunInfo/GarmunAttend/curValue"));
 		}
 	}
 }
