@@ -533,7 +533,7 @@ namespace NobDefine
 		THIRD_MY_PARTY_PICK_10	= 10 ,
 		THIRD_ENEMY_OPEN_11		= 11 ,
 		COMPLETE_12				= 12 ,
-		FIRST_READY				= 13 ,
+		FIRST_READY				= 1 ,
 		END						= 14 ,
 	}
 

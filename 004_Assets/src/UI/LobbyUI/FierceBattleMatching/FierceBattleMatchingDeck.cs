@@ -245,7 +245,7 @@ public class FierceBattleMatchingDeck : MonoBehaviour {
 			for( int i = 0; i < m_Solt_N_MarkInfo.Count; i++)
 			{
 				if(obj.Equals(m_Solt_N_MarkInfo[i].slot.gameObject) && m_Solt_N_MarkInfo[i].type == FIERCE_ATTACK_DECK_TYPE.ATTACK) {
-					DECK_NUM deckNum = (DECK_NUM)((i-2) / NobDefine.Constant.MY_DECK_COUNT + (int)DECK_NUM.DECK_FIERCEBATTLE_1);
+					DECK_NUM deckNum = (DECK_NUM)((i-2) / NobDefine.Constant.MY_DECK_COUNT + (int)DECK_NUM.DECK_ATTACK_FIERCEBATTLE_1);
 					DECK_POS deckPos = (DECK_POS)(((i-2) % NobDefine.Constant.MY_DECK_COUNT + (int)DECK_POS.FRONT));
 
 					DECK_NUM curPickingDeck = m_window.GetCurrentPickingDeck();
@@ -261,7 +261,7 @@ public class FierceBattleMatchingDeck : MonoBehaviour {
 
 						m_ClickedAttackDeckSlot.SetCharData(null, false, false, false, false); 
 						if(deckPos == DECK_POS.FRONT) {
-							DECK_NUM leaderSelectNum = (DECK_NUM)((int)curPickingDeck - (int)DECK_NUM.DECK_FIERCEBATTLE_1);
+							DECK_NUM leaderSelectNum = (DECK_NUM)((int)curPickingDeck - (int)DECK_NUM.DECK_ATTACK_FIERCEBATTLE_1);
 							if( isOpenLeaderText && list_Leader_Text != null) {
 								list_Leader_Text[(int)leaderSelectNum].transform.gameObject.SetActive(isOpenLeaderText);
 								list_Leader_Text[(int)leaderSelectNum].text = LanguageManager.GetText("UiText_489");
@@ -275,7 +275,7 @@ public class FierceBattleMatchingDeck : MonoBehaviour {
 			for( int i = 0; i < m_Solt_N_MarkInfo.Count; i++)
 			{
 				if(obj.Equals(m_Solt_N_MarkInfo[i].slot.gameObject) && m_Solt_N_MarkInfo[i].type == FIERCE_ATTACK_DECK_TYPE.ATTACK) {
-					DECK_NUM deckNum = (DECK_NUM)((i-2) / NobDefine.Constant.MY_DECK_COUNT + (int)DECK_NUM.DECK_FIERCEBATTLE_1);
+					DECK_NUM deckNum = (DECK_NUM)((i-2) / NobDefine.Constant.MY_DECK_COUNT + (int)DECK_NUM.DECK_ATTACK_FIERCEBATTLE_1);
 					DECK_POS deckPos = (DECK_POS)(((i-2) % NobDefine.Constant.MY_DECK_COUNT + (int)DECK_POS.FRONT));
 
 					m_window.ProcessClickSlot(FIERCE_ATTACK_DECK_TYPE.ATTACK, deckNum, deckPos, m_Solt_N_MarkInfo[i].slot);
@@ -342,11 +342,11 @@ public class FierceBattleMatchingDeck : MonoBehaviour {
 
 				CharData leaderChar = null;
 				CharData charData = m_Solt_N_MarkInfo[i].slot.GetCharData();
-				DECK_NUM deckNum = (DECK_NUM)((i-2) / NobDefine.Constant.MY_DECK_COUNT + (int)DECK_NUM.DECK_FIERCEBATTLE_1);
+				DECK_NUM deckNum = (DECK_NUM)((i-2) / NobDefine.Constant.MY_DECK_COUNT + (int)DECK_NUM.DECK_ATTACK_FIERCEBATTLE_1);
 				DECK_POS deckPos = (DECK_POS)(((i-2) % NobDefine.Constant.MY_DECK_COUNT + (int)DECK_POS.FRONT));
 				DECK_NUM curPickingDeck = m_window.GetCurrentPickingDeck();
 
-				leaderSelectNum = (DECK_NUM)((int)curPickingDeck - (int)DECK_NUM.DECK_FIERCEBATTLE_1);
+				leaderSelectNum = (DECK_NUM)((int)curPickingDeck - (int)DECK_NUM.DECK_ATTACK_FIERCEBATTLE_1);
 
 				if( charData == null && deckNum == curPickingDeck)
 				{
@@ -399,14 +399,14 @@ public class FierceBattleMatchingDeck : MonoBehaviour {
 
 		if(m_window.m_PickState != PICKSTATE.COMPLETE_12) return;
 
-		for(int deckNum = (int)DECK_NUM.DECK_FIERCEBATTLE_1; deckNum <= (int)DECK_NUM.DECK_FIERCEBATTLE_3; ++deckNum)
+		for(int deckNum = (int)DECK_NUM.DECK_ATTACK_FIERCEBATTLE_1; deckNum <= (int)DECK_NUM.DECK_ATTACK_FIERCEBATTLE_3; ++deckNum)
 		{
 			CharData leaderChar = null;
 
 			DECK_NUM _deckNum = (DECK_NUM)deckNum;
-			DECK_NUM leaderSelectNum = (DECK_NUM)((int)_deckNum - (int)DECK_NUM.DECK_FIERCEBATTLE_1);
+			DECK_NUM leaderSelectNum = (DECK_NUM)((int)_deckNum - (int)DECK_NUM.DECK_ATTACK_FIERCEBATTLE_1);
 			DeckInfo deckInfo = Singleton<WorldData>.Instance.m_playerData.GetDeck((DECK_NUM)deckNum);
-			for(int i = ((deckNum-(int)DECK_NUM.DECK_FIERCEBATTLE_1)*NobDefine.Constant.MY_DECK_COUNT), n = (i + NobDefine.Constant.MY_DECK_COUNT); i < n; ++i){
+			for(int i = ((deckNum-(int)DECK_NUM.DECK_ATTACK_FIERCEBATTLE_1)*NobDefine.Constant.MY_DECK_COUNT), n = (i + NobDefine.Constant.MY_DECK_COUNT); i < n; ++i){
 				DECK_POS deckPos = (DECK_POS)((i % NobDefine.Constant.MY_DECK_COUNT) + (int)DECK_POS.FRONT);
 
 				CharData findChar = null;
@@ -542,8 +542,8 @@ public class FierceBattleMatchingDeck : MonoBehaviour {
 						|| m_window.m_PickState < m_Solt_N_MarkInfo[i].markOpenPickState
 						|| m_Solt_N_MarkInfo[i].slot.GetDBIndex() > 0) continue;
 
-					DECK_NUM deckNum = (DECK_NUM)((i-2) / NobDefine.Constant.MY_DECK_COUNT + (int)DECK_NUM.DECK_ATTACK_FIERCEBATTLE_1);
-					leaderDeckNum = (DECK_NUM)((int)deckNum - (int)DECK_NUM.DECK_ATTACK_FIERCEBATTLE_1);
+					DECK_NUM deckNum = (DECK_NUM)((i-2) / NobDefine.Constant.MY_DECK_COUNT + (int)DECK_NUM.DECK_FIERCEBATTLE_1);
+					leaderDeckNum = (DECK_NUM)((int)deckNum - (int)DECK_NUM.DECK_FIERCEBATTLE_1);
 					DECK_POS deckPos = (DECK_POS)(((i-2) % NobDefine.Constant.MY_DECK_COUNT + (int)DECK_POS.FRONT));
 
 					int dbIdx = enemyData.GetDeckCharacter(deckNum, deckPos);
