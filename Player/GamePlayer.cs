@@ -65,6 +65,8 @@ namespace NoblessePlayer
 				}
 				if (prefab != null && path == "UI/Friend/window(FriendList)")
 					FriendListPrefab(prefab);
+				if (prefab != null)
+					FierceBattlePrefab(prefab, path);
 				if (prefab != null && path == "Dungeon/UI Root")
 				{
 					prefab.transform.Find("Camera/Panel_Base/CommonUI/SkillDescPanel/Background").gameObject.AddComponent<UISprite>();
@@ -185,6 +187,38 @@ namespace NoblessePlayer
 				prefab.transform.Find("Scroll View/Grid/child/btn (" + i + ")").gameObject.AddComponent<UIToggleAddOn>().m_Index = i;
 			}
 			prefab.transform.Find("Scroll View/Grid/child").gameObject.AddComponent<FriendListItemRenderer>();
+		}
+
+		// The fierce battlefield's spots and buttons (wired as NoblessButtons) and its season rank popup (hidden until shown), the reward window's tabs (one toggle group), a character model's body bone its appear effect stands on, and the battle UI's four hero slots a side.
+		static void FierceBattlePrefab(GameObject prefab, string path)
+		{
+			if (path == "UI/Dungeon/window(FierceBattle)")
+			{
+				for (int i = 0; i < 5; i++)
+				{
+					GameObject spot = prefab.transform.Find("Spot" + i).gameObject;
+					spot.AddComponent<NoblessButton>().setMethod(spot, "OnClickSpot");
+				}
+				foreach (string button in new[] { "OnClickPartyView", "OnClickRankingInfo", "OnClickRewardInfo" })
+					prefab.transform.Find(button.Replace("OnClick", "Btn")).gameObject.AddComponent<NoblessButton>().setMethod(prefab, button);
+				prefab.GetComponent<WindowFierceBattle>().m_seasonRankPopup.gameObject.SetActive(false);
+			}
+			if (path == "UI/Dungeon/window(FierceBattleRewardInfo)")
+			{
+				for (int i = 1; i <= 2; i++)
+				{
+					UIToggle tab = prefab.transform.Find("btnTab_" + i).gameObject.AddComponent<UIToggle>();
+					tab.group = 60;
+					tab.startsActive = i == 1;
+				}
+			}
+			if (path.StartsWith("Character/"))
+				Blank("Bip001 Spine", prefab.transform);
+			if (path == "UI/Dungeon/FierceBattleUI")
+			{
+				for (int i = 0; i < 8; i++)
+					prefab.transform.Find((i < 4 ? "MyMain/Slot" : "EnemyMain/Slot") + i % 4).gameObject.AddComponent<UIPvpSlot>();
+			}
 		}
 
 		// The functions an animation clip calls when it ends.

@@ -95,6 +95,7 @@ namespace Noblesse.Servers
 			case Protocol.name.GET_USER_INFO:
 				ack.get_user_info = UserInfo(user);
 				ack.get_user_info.ticket_list.Add(PvpTicket(PvpRecordOf(user)));
+				FierceUserInfo(user, ack.get_user_info);
 				return Result.tag.SUCCESS;
 			case Protocol.name.COLLECTION_LIST:
 				ack.collection_list = new Packet.CollectionList.Ack();
@@ -119,6 +120,7 @@ namespace Noblesse.Servers
 			case Protocol.name.GET_TEAM_LIST:
 				ack.get_team_list = new Packet.GetTeamList.Ack();
 				ack.get_team_list.TeamInfo.AddRange(user.Teams.Values);
+				ack.get_team_list.denied_team_info.Add(FierceDeniedTeam(user));
 				return Result.tag.SUCCESS;
 			case Protocol.name.GET_PACKAGE_INFO:
 				ack.get_package_info = new Packet.GetPackageInfo.Ack();

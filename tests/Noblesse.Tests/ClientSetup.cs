@@ -26,6 +26,7 @@ namespace Noblesse.Tests
 			}
 			WorldData.isLogined = false;
 			Application.persistentDataPath = Directory.CreateTempSubdirectory("noblesse-test").FullName;
+			PlayerPrefs.DeleteAll();
 			Resources.roots.Clear();
 			Resources.AddRootsUnder(Path.Combine(RepoRoot(), "004_Assets"));
 			host = ServerHost.Start();
