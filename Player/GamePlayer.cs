@@ -189,7 +189,6 @@ namespace NoblessePlayer
 			prefab.transform.Find("Scroll View/Grid/child").gameObject.AddComponent<FriendListItemRenderer>();
 		}
 
-		// The fierce battlefield's spots and buttons (wired as NoblessButtons) and its season rank popup (hidden until shown), the reward window's tabs (one toggle group), a character model's body bone its appear effect stands on, and the battle UI's four hero slots a side.
 		static void FierceBattlePrefab(GameObject prefab, string path)
 		{
 			if (path == "UI/Dungeon/window(FierceBattle)")

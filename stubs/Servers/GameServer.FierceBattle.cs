@@ -45,7 +45,6 @@ namespace Noblesse.Servers
 		public int FierceLosePoint = 15;
 		public int FierceBlasonPoint = 2;
 
-		// the ranks up to which a season's title is given, best first (the reward window's title ranges)
 		public static readonly int[] FierceTitleRanks = { 3, 10, 30, 100, 200, 500, 1000, 5000, int.MaxValue };
 
 		public static int FierceSeasonNow()
@@ -102,7 +101,6 @@ namespace Noblesse.Servers
 			return previous == null ? 0 : FierceSeasonRanking(previous.Season).IndexOf(user) + 1;
 		}
 
-		// GET_USER_INFO's part: the fierce battlefield's ticket and the title of the last season
 		private void FierceUserInfo(UserAccount user, Packet.GetUserInfo.Ack info)
 		{
 			Common.TicketInfo ticket = new Common.TicketInfo();
@@ -112,7 +110,6 @@ namespace Noblesse.Servers
 			info.battle_title = FierceTitle(FiercePreviousRank(user));
 		}
 
-		// GET_TEAM_LIST's part: the denied hero groups of the defence
 		private Common.UniqueTeamInfo FierceDeniedTeam(UserAccount user)
 		{
 			Common.UniqueTeamInfo denied = new Common.UniqueTeamInfo();
@@ -167,7 +164,6 @@ namespace Noblesse.Servers
 			return defence;
 		}
 
-		// the target of the next spot: another account with a full defence, not met in this run, nearest in score
 		private UserAccount FierceTarget(UserAccount user)
 		{
 			FierceRecord record = FierceOf(user);

@@ -16,7 +16,6 @@ namespace Noblesse.Tests
 		const string Matching = "window(FierceBattleMatching)(Clone)/";
 		const string MsgBox = "window(CommonBox)/MessagingPanel/";
 
-		// An account at the battlefield's level with heroes of eighteen groups (uid = group) and its defence: teams 9-11 of heroes 1-12, spare heroes 13-16, denied groups 17 and 18, less what the test leaves open.
 		UserAccount Fighter(string token, string nickname, int heroLevel, bool complete)
 		{
 			UserAccount user = host.Accounts.Add(token, nickname);
@@ -62,7 +61,6 @@ namespace Noblesse.Tests
 			return scroll.SlotDataList.First(slot => slot.gameObject.activeInHierarchy && slot.GetCharData() != null && which(slot.GetCharData()));
 		}
 
-		// The attendance popup closed, the battlefield opened from the extra modes, and the last season's rank it shows at a season's first visit closed.
 		void OpenTheBattlefield()
 		{
 			Assert.True(GamePlayer.Click("Menu/Back"));
