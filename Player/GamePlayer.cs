@@ -62,6 +62,7 @@ namespace NoblessePlayer
 					prefab.GetComponent<EventLobbyGarmun>().m_garmunBattleUI.gameObject.SetActive(false);
 					prefab.transform.Find("NonRegisterUI/CreateGarmunTab/RegisterModeToggle/Toggle_Free").gameObject.AddComponent<NoblessToggle>().group = 1;
 					prefab.transform.Find("NonRegisterUI/CreateGarmunTab/RegisterModeToggle/Toggle_NonFree").gameObject.AddComponent<NoblessToggle>().group = 1;
+				if (prefab != null)
 					GarmunWindowPrefab(prefab);
 				}
 				if (prefab != null && path == "UI/ExtraMode/window(SelectExtraMode)")
@@ -83,6 +84,8 @@ namespace NoblessePlayer
 					AdventurePrefab(prefab, path);
 				if (prefab != null)
 					DungeonPrefab(path, prefab);
+				if (prefab != null)
+					FierceBattlePrefab(prefab, path);
 				if (prefab != null && path == "Dungeon/UI Root")
 				{
 					prefab.transform.Find("Camera/Panel_Base/CommonUI/SkillDescPanel/Background").gameObject.AddComponent<UISprite>();
@@ -337,6 +340,37 @@ namespace NoblessePlayer
 						}
 					}
 				}
+			}
+		}
+
+		static void FierceBattlePrefab(GameObject prefab, string path)
+		{
+			if (path == "UI/Dungeon/window(FierceBattle)")
+			{
+				for (int i = 0; i < 5; i++)
+				{
+					GameObject spot = prefab.transform.Find("Spot" + i).gameObject;
+					spot.AddComponent<NoblessButton>().setMethod(spot, "OnClickSpot");
+				}
+				foreach (string button in new[] { "OnClickPartyView", "OnClickRankingInfo", "OnClickRewardInfo" })
+					prefab.transform.Find(button.Replace("OnClick", "Btn")).gameObject.AddComponent<NoblessButton>().setMethod(prefab, button);
+				prefab.GetComponent<WindowFierceBattle>().m_seasonRankPopup.gameObject.SetActive(false);
+			}
+			if (path == "UI/Dungeon/window(FierceBattleRewardInfo)")
+			{
+				for (int i = 1; i <= 2; i++)
+				{
+					UIToggle tab = prefab.transform.Find("btnTab_" + i).gameObject.AddComponent<UIToggle>();
+					tab.group = 60;
+					tab.startsActive = i == 1;
+				}
+			}
+			if (path.StartsWith("Character/"))
+				Blank("Bip001 Spine", prefab.transform);
+			if (path == "UI/Dungeon/FierceBattleUI")
+			{
+				for (int i = 0; i < 8; i++)
+					prefab.transform.Find((i < 4 ? "MyMain/Slot" : "EnemyMain/Slot") + i % 4).gameObject.AddComponent<UIPvpSlot>();
 			}
 		}
 

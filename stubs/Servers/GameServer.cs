@@ -98,6 +98,7 @@ namespace Noblesse.Servers
 				ack.get_user_info.ticket_list.Add(PvpTicket(PvpRecordOf(user)));
 				PowerWarfareUserInfo(user, ack.get_user_info);
 				DungeonUserInfo(user, ack.get_user_info);
+				FierceUserInfo(user, ack.get_user_info);
 				return Result.tag.SUCCESS;
 			case Protocol.name.COLLECTION_LIST:
 				ack.collection_list = new Packet.CollectionList.Ack();
@@ -113,6 +114,7 @@ namespace Noblesse.Servers
 			case Protocol.name.GET_TEAM_LIST:
 				ack.get_team_list = new Packet.GetTeamList.Ack();
 				ack.get_team_list.TeamInfo.AddRange(user.Teams.Values);
+				ack.get_team_list.denied_team_info.Add(FierceDeniedTeam(user));
 				return Result.tag.SUCCESS;
 			case Protocol.name.CHECK_JOIN_GUILD:
 				return CheckJoinGuild(user, ack);
