@@ -29,7 +29,7 @@ namespace NoblessePlayer
 			BuildDefine.LocalServer = server;
 			BuildDefine.LocalChatServer = chatServer;
 			Engine.missingChild = (parent, name) => IsBlank(parent.gameObject) ? Blank(name, parent).transform : null;
-			Engine.missingComponent = (go, type) => IsBlank(go) && !type.IsAbstract && typeof(Component).IsAssignableFrom(type) && !(type == typeof(Collider2D) && go.GetComponents<Collider>().Length > 0) ? go.AddComponent(type) : null;
+			Engine.missingComponent = (go, type) => IsBlank(go) && !type.IsAbstract && type != typeof(SetDeckPosition) && typeof(Component).IsAssignableFrom(type) && !(type == typeof(Collider2D) && go.GetComponents<Collider>().Length > 0) ? go.AddComponent(type) : null;
 			Engine.componentCreated = component =>
 			{
 				if (!(component is BlankPlaceholder) && IsBlank(component.gameObject) && s_filling < 3)
@@ -65,6 +65,8 @@ namespace NoblessePlayer
 				}
 				if (prefab != null && path == "UI/Friend/window(FriendList)")
 					FriendListPrefab(prefab);
+				if (prefab != null && path == "UI/Character/window(character)")
+					CharacterWindowPrefab(prefab);
 				if (prefab != null && path == "Dungeon/UI Root")
 				{
 					prefab.transform.Find("Camera/Panel_Base/CommonUI/SkillDescPanel/Background").gameObject.AddComponent<UISprite>();
@@ -185,6 +187,15 @@ namespace NoblessePlayer
 				prefab.transform.Find("Scroll View/Grid/child/btn (" + i + ")").gameObject.AddComponent<UIToggleAddOn>().m_Index = i;
 			}
 			prefab.transform.Find("Scroll View/Grid/child").gameObject.AddComponent<FriendListItemRenderer>();
+		}
+
+		// The character window's deck markers: the hero card's deck list and the team tabs, each naming its DECK_NUM.
+		static void CharacterWindowPrefab(GameObject prefab)
+		{
+			for (int i = 1; i <= NobDefine.Constant.MAX_DECK_KIND; i++)
+				prefab.transform.Find("Menu/OnCharacterInfo/HighUI/InDeckPos/Deck_" + i).gameObject.AddComponent<IncludeDeckNum>().deckNum = (NobDefine.DECK_NUM)i;
+			for (int i = 1; i <= NobDefine.Constant.USE_DECK_KIND; i++)
+				prefab.transform.Find("Menu/OnTeamSetting/Button_Deck" + i).gameObject.AddComponent<DeckNumData>().m_deckNum = (NobDefine.DECK_NUM)i;
 		}
 
 		// The functions an animation clip calls when it ends.

@@ -275,6 +275,7 @@ namespace Noblesse.Servers
 			info.energy_time = user.Stamina < user.StaminaMax ? 8 * 60 : 0;
 			info.friend_point = user.FriendPoint;
 			info.guild_uid = user.GuildUid;
+			HeroCurrencies(user, info);
 			info.profile_info = new Common.Profile();
 			info.profile_info.wave_info = new Common.WaveInfo();
 			info.profile_info.memo = string.Empty;

@@ -1,0 +1,84 @@
+using System.Linq;
+using noblesse;
+using Noblesse.Servers;
+using NoblessePlayer;
+using UnityEngine;
+using Xunit;
+
+namespace Noblesse.Tests
+{
+	// The character window from the Lobby and the growths it offers: each sends its protocol, the server spends the account's heroes and currencies at the table's costs and keeps the result, and the window shows the reply.
+	public class HeroTests : ClientTest
+	{
+		const string Window = "window(character)(Clone)/";
+		const string Inventory = Window + "CharInvenScrollUI(Clone)/ScrollView/Grid";
+		const string Card = Window + "Menu/OnCharacterInfo/HighUI/";
+		const string Toast = "window(CommonBox)/ToastMessagePanel/Message";
+
+		UserAccount user;
+
+		Common.HeroInfo Give(int heroIndex, int level = 1, int enchant = 0)
+		{
+			lock (host.Accounts.Lock)
+			{
+				Common.HeroInfo hero = user.AddHero(heroIndex);
+				hero.level = level;
+				hero.enchant_lv = enchant;
+				return hero;
+			}
+		}
+
+		void OpenCharacterWindow(string token)
+		{
+			ReachTheLobby(token, null);
+			Assert.True(GamePlayer.Click("Menu/Back"));
+			Assert.True(GamePlayer.Click("Menu/Character"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Card + "ButtonGroup/Btn_Function_1") != null, 10));
+		}
+
+		// A user taps the hero's slot in the window's hero list.
+		static void ClickHero(int uid)
+		{
+			Transform grid = GamePlayer.Find(Inventory).transform;
+			GameObject slot = Enumerable.Range(0, grid.childCount).Select(i => grid.GetChild(i).gameObject)
+				.First(go => go.activeInHierarchy && go.GetComponent<SlotData>().GetCharData() != null && go.GetComponent<SlotData>().GetCharData().dbIndex == uid);
+			Assert.True(UIButton.Click(slot));
+		}
+
+		Ack Send(Req req)
+		{
+			Ack answer = null;
+			Singleton<NetWork.NetworkManager>.Instance.Send(req, res => answer = res, res => answer = res);
+			Assert.True(GamePlayer.WaitUntil(() => answer != null, 10));
+			return answer;
+		}
+
+		[Fact]
+		public void TeamSettingAddsAHeroAndTheDeckClearButtonTakesItOut()
+		{
+			user = host.Accounts.Add("token-team", "Teamer");
+			Common.HeroInfo hero = Give(10003);
+			OpenCharacterWindow("token-team");
+
+			Assert.True(GamePlayer.Click(Window + "CharInvenScrollUI(Clone)/UnderPanel/Btn_Party"));
+			ClickHero(hero.uid);
+			Assert.True(GamePlayer.Click(Window + "Menu/OnTeamSetting/DeckInfo/deckPanel/slot_deck1"));
+			Assert.True(GamePlayer.WaitUntil(() => Singleton<WorldData>.Instance.m_playerData.GetDeckCharacter(NobDefine.DECK_NUM.DECK_MAIN, NobDefine.DECK_POS.LEFT) == hero.uid, 10));
+			Req list = new Req();
+			list.protocol = Protocol.name.GET_TEAM_LIST;
+			Common.MyTeamInfo main = Send(list).get_team_list.TeamInfo.Single(team => team.team_idx == Accounts.MainTeam);
+			Assert.Equal(hero.uid, main.hero_list[1]);
+			Assert.Equal(user.Heroes[0].uid, main.leader_uid);
+
+			Assert.True(GamePlayer.Click("Menu/Back"));
+			Assert.True(GamePlayer.Click("Menu/Character"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Card + "ButtonGroup/Btn_Function_1") != null, 10));
+			ClickHero(hero.uid);
+			Assert.True(GamePlayer.Click(Card + "ButtonGroup/DeckClearButton"));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Toast) == LanguageManager.GetText("UiText_837"), 10));
+			Assert.Equal(0, Singleton<WorldData>.Instance.m_playerData.GetDeckCharacter(NobDefine.DECK_NUM.DECK_MAIN, NobDefine.DECK_POS.LEFT));
+			lock (host.Accounts.Lock)
+				Assert.False(user.InTeam(hero.uid));
+		}
+	}
+}
