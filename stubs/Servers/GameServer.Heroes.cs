@@ -34,6 +34,33 @@ namespace Noblesse.Servers
 
 	public sealed partial class GameServer
 	{
+		// the client's NobDefine.Constant: the highest enchant a hero takes
+		public const int MaxHeroEnchant = 5;
+
+		private JsonElement HeroRow(Common.HeroInfo hero)
+		{
+			return Tables.Row("CharDataDic", hero.hero_index).Value;
+		}
+
+		private JsonElement CostRow(Common.HeroInfo hero)
+		{
+			return Tables.Row("CharCostDic", HeroRow(hero).GetProperty("coIndex").GetInt32()).Value;
+		}
+
+		// the heroes a growth spends: the account's own, not the target, in no team and not locked
+		private static List<Common.HeroInfo> Materials(UserAccount user, int target, IEnumerable<int> uids)
+		{
+			List<Common.HeroInfo> materials = new List<Common.HeroInfo>();
+			foreach (int uid in uids)
+			{
+				Common.HeroInfo material = user.Hero(uid);
+				if (material == null || uid == target || user.InTeam(uid) || material.is_lock || materials.Contains(material))
+					return null;
+				materials.Add(material);
+			}
+			return materials;
+		}
+
 		private static void HeroCurrencies(UserAccount user, Packet.GetUserInfo.Ack info)
 		{
 			info.skill_scroll = user.SkillScroll;
@@ -143,6 +170,45 @@ namespace Noblesse.Servers
 					ack.delete_team_all.leader_list.Add(leader);
 				}
 			}
+			return Result.tag.SUCCESS;
+		}
+
+		// the enchant exp the materials give (the client's OnCharacterStrengtnen): strExp grown by half a percent a level past the first, times AddstrExp
+		[Answers(Protocol.name.HERO_ENCHANT)]
+		private Result.tag HeroEnchant(UserAccount user, Req req, Ack ack)
+		{
+			Packet.HeroEnchant.Req enchant = req.hero_enchant;
+			if (enchant == null)
+				return Result.tag.FIELD_MISSING;
+			Common.HeroInfo hero = user.Hero(enchant.hero_uid);
+			if (hero == null)
+				return Result.tag.DATA_HERO_NOT_FOUND;
+			List<Common.HeroInfo> materials = Materials(user, hero.uid, enchant.material_list);
+			if (materials == null || materials.Count == 0)
+				return Result.tag.MATERIAL_ERROR;
+			if (hero.enchant_lv >= MaxHeroEnchant)
+				return Result.tag.MAX_ENCHANT;
+			JsonElement cost = CostRow(hero);
+			ulong gold = (ulong)(cost.GetProperty("strGold").GetInt32() * materials.Count);
+			if (user.Gold < gold)
+				return Result.tag.MONEY_LACK;
+			float strExp = cost.GetProperty("strExp").GetSingle();
+			float exp = hero.enchant_exp + hero.enchant_lv * strExp;
+			foreach (Common.HeroInfo material in materials)
+			{
+				JsonElement materialCost = CostRow(material);
+				exp += (float)Math.Floor(materialCost.GetProperty("strExp").GetSingle() * (1f + 0.01f * (material.level - 1f) * 0.5f) * materialCost.GetProperty("AddstrExp").GetSingle());
+				user.Heroes.Remove(material);
+			}
+			user.Gold -= gold;
+			hero.enchant_lv = Math.Min(MaxHeroEnchant, (int)(exp / strExp));
+			hero.enchant_exp = hero.enchant_lv >= MaxHeroEnchant ? 0 : (int)(exp - hero.enchant_lv * strExp);
+			ack.hero_enchant = new Packet.HeroEnchant.Ack();
+			ack.hero_enchant.hero_uid = hero.uid;
+			ack.hero_enchant.enchant_lv = hero.enchant_lv;
+			ack.hero_enchant.enchant_exp = hero.enchant_exp;
+			ack.hero_enchant.material_list.AddRange(enchant.material_list);
+			ack.hero_enchant.use_money = gold;
 			return Result.tag.SUCCESS;
 		}
 	}

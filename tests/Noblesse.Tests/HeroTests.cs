@@ -80,5 +80,33 @@ namespace Noblesse.Tests
 			lock (host.Accounts.Lock)
 				Assert.False(user.InTeam(hero.uid));
 		}
+
+		[Fact]
+		public void EnchantSpendsMaterialHeroesAndGoldForEnchantLevels()
+		{
+			user = host.Accounts.Add("token-enchant", "Enchanter");
+			Common.HeroInfo hero = Give(11003, 20);
+			Common.HeroInfo first = Give(12003), second = Give(12003, 5);
+			OpenCharacterWindow("token-enchant");
+
+			ClickHero(hero.uid);
+			Assert.True(GamePlayer.Click(Card + "ButtonGroup/Btn_Function_1"));
+			ClickHero(first.uid);
+			ClickHero(second.uid);
+			Assert.Equal("+2", Label(Window + "Menu/OnCharacterStrengthen/DefaultWidget/BG_Slider/afterValue"));
+			Assert.Equal("6,000", Label(Window + "Menu/OnCharacterStrengthen/CashAmount/LabelValue"));
+			Assert.True(GamePlayer.Click(Window + "Menu/OnCharacterStrengthen/Button_Strengthen"));
+			Assert.True(GamePlayer.Click("LobbyPopupBox/BG_Round_100/Btn_Right"));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Window + "Menu/OnCharacterStrengthen/DefaultWidget/BG_Slider/beforeValue") == "+2", 20));
+			Assert.Equal("4,000", Label("UI Root/Camera/TopArea/TOP_Goods/Text"));
+			lock (host.Accounts.Lock)
+			{
+				Assert.Equal(2, hero.enchant_lv);
+				Assert.Equal(6, hero.enchant_exp);
+				Assert.Equal(4000UL, user.Gold);
+				Assert.Null(user.Hero(first.uid));
+				Assert.Null(user.Hero(second.uid));
+			}
+		}
 	}
 }

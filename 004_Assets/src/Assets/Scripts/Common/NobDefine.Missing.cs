@@ -17,13 +17,13 @@ namespace NobDefine
 		public const int MAX_BUFF_CHAR_COUNT			= 4;
 
 		public const int MAX_CHARACTER_GRADE			= 6;
-		public const int MAX_CHAR_ENCHANT				= 10;
+		public const int MAX_CHAR_ENCHANT				= 5;
 		public const int MAX_ITEM_ENCHANT				= 15;
 		public const int MAX_ENCHANT_MATERIAL_COUNT		= 5;
 		public const int MAX_EVOLUTION_CHARACTER_COUNT	= 3;
 		public const int MAX_TRANSCEND_STEP				= 10;
 		public const int NORMAL_TRANSCEND_STEP			= 5;
-		public const int LEVEL_BY_TRANCENDENCE			= 5;
+		public const int LEVEL_BY_TRANCENDENCE			= 2;
 		public const int MAX_IMPROVE_COUNT				= 5;
 		public const int MAX_EQUIP_ITEM_COUNT			= 6;
 		public const int MAX_EQUIP_SUBITEM_COUNT		= 1;
