@@ -34,8 +34,35 @@ namespace Noblesse.Servers
 
 	public sealed partial class GameServer
 	{
-		// the client's NobDefine.Constant: the highest enchant a hero takes
+		// the client's NobDefine.Constant: the highest enchant a hero takes, the highest grade, the heroes an evolution spends
 		public const int MaxHeroEnchant = 5;
+		public const int MaxHeroGrade = 6;
+		public const int EvolutionMaterials = 3;
+
+		// the item table's rows of the currencies the growths spend, and the character table's category of heroes
+		public const int SoulFragmentItem = 31;
+		public const int HighSoulFragmentItem = 32;
+		public const int SkillScrollItem = 1101;
+		public const int AttackStoneItem = 1202;
+		public const int DefenseStoneItem = 1203;
+		public const int SupportStoneItem = 1204;
+		public const int WakeStoneItem = 1301;
+		public const int HeroCategory = 101;
+
+		private readonly Random m_random = new Random();
+
+		// a table row's field, or 0 where the row leaves it out
+		private static int Int(JsonElement row, string field)
+		{
+			JsonElement value;
+			return row.TryGetProperty(field, out value) ? value.GetInt32() : 0;
+		}
+
+		private static float Float(JsonElement row, string field)
+		{
+			JsonElement value;
+			return row.TryGetProperty(field, out value) ? value.GetSingle() : 0;
+		}
 
 		private JsonElement HeroRow(Common.HeroInfo hero)
 		{
@@ -44,7 +71,7 @@ namespace Noblesse.Servers
 
 		private JsonElement CostRow(Common.HeroInfo hero)
 		{
-			return Tables.Row("CharCostDic", HeroRow(hero).GetProperty("coIndex").GetInt32()).Value;
+			return Tables.Row("CharCostDic", Int(HeroRow(hero), "coIndex")).Value;
 		}
 
 		// the heroes a growth spends: the account's own, not the target, in no team and not locked
@@ -189,15 +216,15 @@ namespace Noblesse.Servers
 			if (hero.enchant_lv >= MaxHeroEnchant)
 				return Result.tag.MAX_ENCHANT;
 			JsonElement cost = CostRow(hero);
-			ulong gold = (ulong)(cost.GetProperty("strGold").GetInt32() * materials.Count);
+			ulong gold = (ulong)(Int(cost, "strGold") * materials.Count);
 			if (user.Gold < gold)
 				return Result.tag.MONEY_LACK;
-			float strExp = cost.GetProperty("strExp").GetSingle();
+			float strExp = Float(cost, "strExp");
 			float exp = hero.enchant_exp + hero.enchant_lv * strExp;
 			foreach (Common.HeroInfo material in materials)
 			{
 				JsonElement materialCost = CostRow(material);
-				exp += (float)Math.Floor(materialCost.GetProperty("strExp").GetSingle() * (1f + 0.01f * (material.level - 1f) * 0.5f) * materialCost.GetProperty("AddstrExp").GetSingle());
+				exp += (float)Math.Floor(Float(materialCost, "strExp") * (1f + 0.01f * (material.level - 1f) * 0.5f) * Float(materialCost, "AddstrExp"));
 				user.Heroes.Remove(material);
 			}
 			user.Gold -= gold;
@@ -209,6 +236,161 @@ namespace Noblesse.Servers
 			ack.hero_enchant.enchant_exp = hero.enchant_exp;
 			ack.hero_enchant.material_list.AddRange(enchant.material_list);
 			ack.hero_enchant.use_money = gold;
+			return Result.tag.SUCCESS;
+		}
+
+		// the account's count of a currency the growths spend (the item table's type)
+		private static int Currency(UserAccount user, int item)
+		{
+			switch (item)
+			{
+			case SoulFragmentItem: return user.SoulFragment;
+			case HighSoulFragmentItem: return user.HighSoulFragment;
+			case SkillScrollItem: return user.SkillScroll;
+			case AttackStoneItem: return user.AttackStone;
+			case DefenseStoneItem: return user.DefenseStone;
+			case SupportStoneItem: return user.SupportStone;
+			case WakeStoneItem: return user.WakeStone;
+			case GoldItem: return (int)Math.Min(user.Gold, int.MaxValue);
+			case RubyItem: return user.Ruby;
+			}
+			return 0;
+		}
+
+		private static void SpendCurrency(UserAccount user, int item, int count)
+		{
+			switch (item)
+			{
+			case SoulFragmentItem: user.SoulFragment -= count; break;
+			case HighSoulFragmentItem: user.HighSoulFragment -= count; break;
+			case SkillScrollItem: user.SkillScroll -= count; break;
+			case AttackStoneItem: user.AttackStone -= count; break;
+			case DefenseStoneItem: user.DefenseStone -= count; break;
+			case SupportStoneItem: user.SupportStone -= count; break;
+			case WakeStoneItem: user.WakeStone -= count; break;
+			case GoldItem: user.Gold -= (ulong)count; break;
+			case RubyItem: user.Ruby -= count; break;
+			}
+		}
+
+		private bool AtMax(Common.HeroInfo hero)
+		{
+			return hero.level >= Int(HeroRow(hero), "maxLv") && hero.enchant_lv >= MaxHeroEnchant;
+		}
+
+		private static Common.ItemInfo HeroItem(Common.HeroInfo hero)
+		{
+			Common.ItemInfo item = new Common.ItemInfo();
+			item.item_uid = hero.uid;
+			item.item_id = hero.hero_index;
+			item.item_cnt = 1;
+			item.level = hero.level;
+			item.exp = hero.exp;
+			item.enchant_lv = hero.enchant_lv;
+			item.enchant_exp = hero.enchant_exp;
+			item.trans_lv = hero.trans_lv;
+			item.is_lock = hero.is_lock;
+			item.is_character = true;
+			item.skill_list.AddRange(hero.skill_list);
+			item.remodeling_list.AddRange(hero.remodeling_list);
+			item.blason_index = hero.blason_index;
+			return item;
+		}
+
+		// a hero the table holds at the grade, picked at random (awakened and other groups' forms aside as the filter says)
+		private int RandomHero(Func<JsonElement, bool> filter)
+		{
+			List<int> heroes = new List<int>();
+			foreach (JsonElement row in Tables.Rows("CharDataDic"))
+			{
+				if (Int(row, "category") == HeroCategory && Int(row, "wakenType") == 0 && filter(row))
+					heroes.Add(Int(row, "tableIndex"));
+			}
+			return heroes.Count == 0 ? 0 : heroes[m_random.Next(heroes.Count)];
+		}
+
+		// two heroes of one grade at their max level and enchant make a random hero of the next grade
+		[Answers(Protocol.name.HERO_COMPOSE)]
+		private Result.tag HeroCompose(UserAccount user, Req req, Ack ack)
+		{
+			Packet.HeroCompose.Req compose = req.hero_compose;
+			if (compose == null)
+				return Result.tag.FIELD_MISSING;
+			Common.HeroInfo hero = user.Hero(compose.hero_uid);
+			List<Common.HeroInfo> pair = Materials(user, 0, new[] { compose.hero_uid, compose.delete_uid });
+			if (hero == null || pair == null || compose.hero_uid == compose.delete_uid)
+				return Result.tag.MATERIAL_ERROR;
+			Common.HeroInfo partner = pair[1];
+			int grade = Int(HeroRow(hero), "value");
+			if (grade != Int(HeroRow(partner), "value") || grade >= MaxHeroGrade)
+				return Result.tag.GRADE_ERROR;
+			if (!AtMax(hero) || !AtMax(partner))
+				return Result.tag.LEVEL_ERROR;
+			JsonElement cost = CostRow(hero), partnerCost = CostRow(partner);
+			int stone = Int(cost, "combineIndex"), partnerStone = Int(partnerCost, "combineIndex");
+			int count = Int(cost, "combineCount"), partnerCount = Int(partnerCost, "combineCount");
+			ulong gold = (ulong)Int(cost, "combineGold");
+			if (Currency(user, stone) < count + (stone == partnerStone ? partnerCount : 0) || Currency(user, partnerStone) < partnerCount)
+				return Result.tag.MATERIAL_ERROR;
+			if (user.Gold < gold)
+				return Result.tag.MONEY_LACK;
+			int made = RandomHero(row => Int(row, "value") == grade + 1);
+			if (made == 0)
+				return Result.tag.DATA_HERO_NOT_FOUND;
+			SpendCurrency(user, stone, count);
+			SpendCurrency(user, partnerStone, partnerCount);
+			user.Gold -= gold;
+			user.Heroes.Remove(hero);
+			user.Heroes.Remove(partner);
+			ack.hero_compose = new Packet.HeroCompose.Ack();
+			ack.hero_compose.hero_uid = hero.uid;
+			ack.hero_compose.delete_uid = partner.uid;
+			ack.hero_compose.new_hero = HeroItem(user.AddHero(made));
+			ack.hero_compose.use_money = gold;
+			ack.hero_compose.use_main_cnt = count;
+			ack.hero_compose.use_sub_cnt = partnerCount;
+			return Result.tag.SUCCESS;
+		}
+
+		// three heroes of the hero's grade, the cost row's stones and gold turn a hero at its max level and enchant into its next grade's form, from level 1
+		[Answers(Protocol.name.HERO_EVOLUTION)]
+		private Result.tag HeroEvolution(UserAccount user, Req req, Ack ack)
+		{
+			Packet.HeroEvolution.Req evolution = req.hero_evolution;
+			if (evolution == null)
+				return Result.tag.FIELD_MISSING;
+			Common.HeroInfo hero = user.Hero(evolution.hero_uid);
+			if (hero == null || hero.is_lock)
+				return Result.tag.CHARACTER_INVALID;
+			JsonElement row = HeroRow(hero);
+			int next = Int(row, "nextIndex");
+			if (next == 0)
+				return Result.tag.GRADE_ERROR;
+			if (!AtMax(hero))
+				return Result.tag.LEVEL_ERROR;
+			List<Common.HeroInfo> materials = Materials(user, hero.uid, evolution.material_uids);
+			if (materials == null || materials.Count != EvolutionMaterials || materials.Exists(material => Int(HeroRow(material), "value") != Int(row, "value")))
+				return Result.tag.MATERIAL_ERROR;
+			JsonElement cost = CostRow(hero);
+			int stone = Int(cost, "evolIndex"), count = Int(cost, "evolCount");
+			ulong gold = (ulong)Int(cost, "evolGold");
+			if (user.Gold < gold)
+				return Result.tag.MONEY_LACK;
+			if (Currency(user, stone) < count)
+				return Result.tag.MATERIAL_ERROR;
+			SpendCurrency(user, stone, count);
+			user.Gold -= gold;
+			foreach (Common.HeroInfo material in materials)
+				user.Heroes.Remove(material);
+			hero.hero_index = next;
+			hero.level = 1;
+			hero.exp = 0;
+			hero.enchant_lv = 0;
+			hero.enchant_exp = 0;
+			ack.hero_evolution = new Packet.HeroEvolution.Ack();
+			ack.hero_evolution.new_hero_id = next;
+			ack.hero_evolution.use_money = gold;
+			ack.hero_evolution.use_stone = count;
 			return Result.tag.SUCCESS;
 		}
 	}

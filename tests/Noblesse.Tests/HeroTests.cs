@@ -108,5 +108,68 @@ namespace Noblesse.Tests
 				Assert.Null(user.Hero(second.uid));
 			}
 		}
+
+		[Fact]
+		public void ComposeTurnsTwoMaxedHeroesIntoOneOfTheNextGrade()
+		{
+			user = host.Accounts.Add("token-compose", "Composer");
+			Common.HeroInfo hero = Give(11003, 20, 5), partner = Give(11003, 20, 5);
+			lock (host.Accounts.Lock)
+			{
+				user.Gold = 200000;
+				user.AttackStone = 100;
+			}
+			OpenCharacterWindow("token-compose");
+
+			ClickHero(hero.uid);
+			Assert.True(GamePlayer.Click(Card + "ButtonGroup/Btn_Function_2"));
+			ClickHero(partner.uid);
+			Assert.Equal("15,000", Label(Window + "Menu/OnCharacterCombine/BG_NeedGold/value"));
+			Assert.True(GamePlayer.Click(Window + "Menu/OnCharacterCombine/Button_Combine"));
+			Assert.True(GamePlayer.Click("LobbyPopupBox/BG_Round_100/Btn_Right"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("Window(PopupGacha)(Clone)") != null, 10));
+			lock (host.Accounts.Lock)
+			{
+				Assert.Null(user.Hero(hero.uid));
+				Assert.Null(user.Hero(partner.uid));
+				Common.HeroInfo made = user.Heroes.Last();
+				Assert.Equal(4, host.Game.Tables.Row("CharDataDic", made.hero_index).Value.GetProperty("value").GetInt32());
+				Assert.Equal(made.hero_index, Singleton<WorldData>.Instance.m_playerData.GetCharByDataIndex(made.uid).tableIndex);
+				Assert.Equal(185000UL, user.Gold);
+				Assert.Equal(70, user.AttackStone);
+			}
+			Assert.Null(Singleton<WorldData>.Instance.m_playerData.GetCharByDataIndex(hero.uid));
+		}
+
+		[Fact]
+		public void EvolutionSpendsThreeHeroesOfTheGradeForTheNextForm()
+		{
+			user = host.Accounts.Add("token-evolve", "Evolver");
+			Common.HeroInfo hero = Give(11003, 20, 5);
+			Common.HeroInfo[] materials = { Give(12003), Give(12003), Give(12003) };
+			lock (host.Accounts.Lock)
+			{
+				user.Gold = 200000;
+				user.AttackStone = 100;
+			}
+			OpenCharacterWindow("token-evolve");
+
+			ClickHero(hero.uid);
+			Assert.True(GamePlayer.Click(Card + "ButtonGroup/Btn_Function_3"));
+			foreach (Common.HeroInfo material in materials)
+				ClickHero(material.uid);
+			Assert.True(GamePlayer.Click(Window + "Menu/OnCharacterEvolution/Button_Evolution"));
+			Assert.True(GamePlayer.Click("LobbyPopupBox/BG_Round_100/Btn_Right"));
+			Assert.True(GamePlayer.WaitUntil(() => Singleton<WorldData>.Instance.m_playerData.GetCharByDataIndex(hero.uid).tableIndex == 11004, 10));
+			Assert.Equal(1, Singleton<WorldData>.Instance.m_playerData.GetCharByDataIndex(hero.uid).level);
+			lock (host.Accounts.Lock)
+			{
+				Assert.Equal(11004, hero.hero_index);
+				Assert.Equal(1, hero.level);
+				Assert.All(materials, material => Assert.Null(user.Hero(material.uid)));
+				Assert.Equal(170000UL, user.Gold);
+				Assert.Equal(70, user.AttackStone);
+			}
+		}
 	}
 }
