@@ -38,6 +38,7 @@ namespace Noblesse.Servers
 		public const int MaxHeroEnchant = 5;
 		public const int MaxHeroGrade = 6;
 		public const int EvolutionMaterials = 3;
+		public const int MaxSkillEnchant = 5;
 
 		// the item table's rows of the currencies the growths spend, and the character table's category of heroes
 		public const int SoulFragmentItem = 31;
@@ -391,6 +392,45 @@ namespace Noblesse.Servers
 			ack.hero_evolution.new_hero_id = next;
 			ack.hero_evolution.use_money = gold;
 			ack.hero_evolution.use_stone = count;
+			return Result.tag.SUCCESS;
+		}
+
+		// a skill of the hero's table row goes up a level for the skill enchant row's scrolls and gold
+		[Answers(Protocol.name.HERO_SKILL_ENCHANT)]
+		private Result.tag HeroSkillEnchant(UserAccount user, Req req, Ack ack)
+		{
+			Packet.HeroSkillEnchant.Req enchant = req.hero_skill_enchant;
+			if (enchant == null)
+				return Result.tag.FIELD_MISSING;
+			Common.HeroInfo hero = user.Hero(enchant.hero_uid);
+			if (hero == null)
+				return Result.tag.DATA_HERO_NOT_FOUND;
+			bool known = false;
+			foreach (JsonProperty skill in HeroRow(hero).GetProperty("skillDic").EnumerateObject())
+				known |= skill.Value.GetInt32() == enchant.skill_id;
+			if (!known)
+				return Result.tag.DATA_INVALID_IDX;
+			Common.HeroSkill learnt = hero.skill_list.Find(skill => skill.skill_id == enchant.skill_id);
+			if (learnt == null)
+			{
+				learnt = new Common.HeroSkill();
+				learnt.skill_id = enchant.skill_id;
+				hero.skill_list.Add(learnt);
+			}
+			if (learnt.skill_lv >= MaxSkillEnchant)
+				return Result.tag.MAX_ENCHANT;
+			JsonElement cost = Tables.Row("SkillEnchantDic", learnt.skill_lv).Value;
+			int scrolls = Int(cost, "Sk_ScrollAmount"), gold = Int(cost, "Sk_GoldAmount");
+			if (user.Gold < (ulong)gold)
+				return Result.tag.MONEY_LACK;
+			if (user.SkillScroll < scrolls)
+				return Result.tag.SKILL_SCROLL_LACK;
+			user.Gold -= (ulong)gold;
+			user.SkillScroll -= scrolls;
+			learnt.skill_lv++;
+			ack.hero_skill_enchant = new Packet.HeroSkillEnchant.Ack();
+			ack.hero_skill_enchant.use_skill_scroll = scrolls;
+			ack.hero_skill_enchant.use_gold = gold;
 			return Result.tag.SUCCESS;
 		}
 	}

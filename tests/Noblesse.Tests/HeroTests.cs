@@ -171,5 +171,42 @@ namespace Noblesse.Tests
 				Assert.Equal(70, user.AttackStone);
 			}
 		}
+
+		// the second enchant needs two scrolls: the server refuses it for the missing one and the window shows the game's message
+		[Fact]
+		public void SkillEnchantSpendsScrollsAndIsRefusedWithoutThem()
+		{
+			user = host.Accounts.Add("token-skill", "Scholar");
+			Common.HeroInfo hero = Give(11006, 50, 5);
+			lock (host.Accounts.Lock)
+				user.SkillScroll = 1;
+			OpenCharacterWindow("token-skill");
+			const string Widget = Window + "Menu/OnSkillStrengthen/";
+
+			ClickHero(hero.uid);
+			Assert.True(GamePlayer.Click(Card + "ButtonGroup/Btn_SkillEnchant"));
+			Assert.Equal("1", Label(Widget + "Cost_Scroll/LabelScroll"));
+			Assert.True(GamePlayer.Click(Widget + "BtnOK"));
+			Assert.True(GamePlayer.Click("LobbyPopupBox/BG_Round_100/Btn_Right"));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Widget + "InfoBefore/LabelName") == "Lv 1", 10));
+			lock (host.Accounts.Lock)
+			{
+				Assert.Equal(1, hero.skill_list.Single(skill => skill.skill_id == 1102).skill_lv);
+				Assert.Equal(0, user.SkillScroll);
+				Assert.Equal(9000UL, user.Gold);
+			}
+
+			Assert.Equal("2", Label(Widget + "Cost_Scroll/LabelScroll"));
+			Assert.True(GamePlayer.Click(Widget + "BtnOK"));
+			Assert.True(GamePlayer.Click("LobbyPopupBox/BG_Round_100/Btn_Right"));
+			string lack = JosaTranslator.Instance().Translate(string.Format(LanguageManager.GetText("00027"), LanguageManager.GetText("UiText_317")));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Toast) == lack, 10));
+			Assert.Equal("Lv 1", Label(Widget + "InfoBefore/LabelName"));
+			lock (host.Accounts.Lock)
+			{
+				Assert.Equal(1, hero.skill_list.Single(skill => skill.skill_id == 1102).skill_lv);
+				Assert.Equal(9000UL, user.Gold);
+			}
+		}
 	}
 }
