@@ -433,5 +433,87 @@ namespace Noblesse.Servers
 			ack.hero_skill_enchant.use_gold = gold;
 			return Result.tag.SUCCESS;
 		}
+
+		// the lowest grade of the hero's group (the client's CharTableData.originValue)
+		private int OriginGrade(JsonElement row)
+		{
+			int origin = MaxHeroGrade;
+			foreach (JsonElement other in Tables.Rows("CharDataDic"))
+			{
+				if (Int(other, "groupIndex") == Int(row, "groupIndex"))
+					origin = Math.Min(origin, Int(other, "value"));
+			}
+			return origin;
+		}
+
+		// a hero turns into a random hero of its grade from another group, for the cost row's evolution stones and gold by grade (the client's NobDefine.CharacterConvertPrice)
+		private static readonly int[] ConvertStones = { 0, 0, 0, 10, 30, 100, 300 };
+		private static readonly int[] ConvertGold = { 0, 0, 0, 10000, 30000, 100000, 300000 };
+
+		[Answers(Protocol.name.CONVERT_HERO_STONE)]
+		private Result.tag ConvertHeroStone(UserAccount user, Req req, Ack ack)
+		{
+			if (req.convert_hero_stone == null)
+				return Result.tag.FIELD_MISSING;
+			List<Common.HeroInfo> converted = Materials(user, 0, new[] { req.convert_hero_stone.hero_uid });
+			if (converted == null)
+				return Result.tag.CHARACTER_INVALID;
+			Common.HeroInfo hero = converted[0];
+			JsonElement row = HeroRow(hero);
+			int grade = Int(row, "value");
+			if (grade < 3 || grade > MaxHeroGrade)
+				return Result.tag.GRADE_ERROR;
+			int stone = Int(CostRow(hero), "evolIndex"), count = ConvertStones[grade];
+			ulong gold = (ulong)ConvertGold[grade];
+			if (user.Gold < gold)
+				return Result.tag.MONEY_LACK;
+			if (Currency(user, stone) < count)
+				return Result.tag.MATERIAL_ERROR;
+			int made = RandomHero(other => Int(other, "value") == grade && Int(other, "groupIndex") != Int(row, "groupIndex"));
+			if (made == 0)
+				return Result.tag.DATA_HERO_NOT_FOUND;
+			SpendCurrency(user, stone, count);
+			user.Gold -= gold;
+			user.Heroes.Remove(hero);
+			ack.convert_hero_stone = new Packet.ConvertHeroStone.Ack();
+			ack.convert_hero_stone.delete_uid = hero.uid;
+			ack.convert_hero_stone.new_hero = HeroItem(user.AddHero(made));
+			ack.convert_hero_stone.use_money = gold;
+			ack.convert_hero_stone.use_stone = count;
+			return Result.tag.SUCCESS;
+		}
+
+		// heroes break into gold and soul fragments by the soul fragment row of their origin grade, grade and awakening; a group that starts at grade 5 or more gives high soul fragments
+		[Answers(Protocol.name.CHARACTER_DECOMPOSITION)]
+		private Result.tag CharacterDecomposition(UserAccount user, Req req, Ack ack)
+		{
+			if (req.character_decomposition == null)
+				return Result.tag.FIELD_MISSING;
+			List<Common.HeroInfo> heroes = Materials(user, 0, req.character_decomposition.character_uid_list);
+			if (heroes == null || heroes.Count == 0)
+				return Result.tag.MATERIAL_ERROR;
+			ack.character_decomposition = new Packet.CharacterDecomposition.Ack();
+			foreach (Common.HeroInfo hero in heroes)
+			{
+				JsonElement row = HeroRow(hero);
+				int origin = OriginGrade(row);
+				foreach (JsonElement yield in Tables.Rows("SoulFragmentDic"))
+				{
+					if (Int(yield, "originValue") != origin || Int(yield, "grade") != Int(row, "value") || yield.GetProperty("isWaken").GetBoolean() != (Int(row, "wakenType") != 0))
+						continue;
+					ack.character_decomposition.money += (ulong)Int(yield, "gold");
+					if (origin >= 5)
+						ack.character_decomposition.high_soul_fragment_count += Int(yield, "soulfragment");
+					else
+						ack.character_decomposition.soul_fragment_count += Int(yield, "soulfragment");
+					break;
+				}
+				user.Heroes.Remove(hero);
+			}
+			user.Gold += ack.character_decomposition.money;
+			user.SoulFragment += ack.character_decomposition.soul_fragment_count;
+			user.HighSoulFragment += ack.character_decomposition.high_soul_fragment_count;
+			return Result.tag.SUCCESS;
+		}
 	}
 }

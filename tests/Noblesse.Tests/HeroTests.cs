@@ -208,5 +208,61 @@ namespace Noblesse.Tests
 				Assert.Equal(9000UL, user.Gold);
 			}
 		}
+
+		[Fact]
+		public void ConvertTurnsAHeroIntoAnotherOfItsGradeForStonesAndGold()
+		{
+			user = host.Accounts.Add("token-convert", "Converter");
+			Common.HeroInfo hero = Give(11003);
+			lock (host.Accounts.Lock)
+				user.AttackStone = 20;
+			OpenCharacterWindow("token-convert");
+
+			ClickHero(hero.uid);
+			Assert.True(GamePlayer.Click(Card + "ButtonGroup/Btn_Convert"));
+			Assert.Equal("10,000", Label(Window + "Menu/OnCharacterConvert/BG_NeedGold/value"));
+			Assert.True(GamePlayer.Click(Window + "Menu/OnCharacterConvert/Btn_Convert"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("Window(PopupGacha)(Clone)") != null, 10));
+			lock (host.Accounts.Lock)
+			{
+				Assert.Null(user.Hero(hero.uid));
+				Common.HeroInfo made = user.Heroes.Last();
+				System.Text.Json.JsonElement row = host.Game.Tables.Row("CharDataDic", made.hero_index).Value;
+				Assert.Equal(3, row.GetProperty("value").GetInt32());
+				Assert.NotEqual(11, row.GetProperty("groupIndex").GetInt32());
+				Assert.Equal(made.hero_index, Singleton<WorldData>.Instance.m_playerData.GetCharByDataIndex(made.uid).tableIndex);
+				Assert.Equal(0UL, user.Gold);
+				Assert.Equal(10, user.AttackStone);
+			}
+			Assert.Equal("10", Label(Window + "Menu/OnCharacterConvert/BG_StoneInven/Stone_Attack/value"));
+		}
+
+		[Fact]
+		public void DecompositionBreaksHeroesIntoGoldAndSoulFragments()
+		{
+			user = host.Accounts.Add("token-decompose", "Breaker");
+			Common.HeroInfo first = Give(12003), second = Give(12004);
+			OpenCharacterWindow("token-decompose");
+			const string Sell = Window + "Menu/OnSell/";
+
+			Assert.True(GamePlayer.Click(Card + "ButtonGroup/SellButton"));
+			ClickHero(first.uid);
+			ClickHero(second.uid);
+			Assert.Equal("2/30", Label(Sell + "Count/LabelValue"));
+			Assert.Equal("7,000", Label(Sell + "Gold/LabelValue"));
+			Assert.Equal("70", Label(Sell + "SoulFragment/LabelValue"));
+			Assert.True(GamePlayer.Click(Sell + "Button_Sell"));
+			Assert.True(GamePlayer.Click("LobbyPopupBox/BG_Round_100/Btn_Right"));
+			Assert.True(GamePlayer.WaitUntil(() => Label("UI Root/Camera/TopArea/TOP_Goods/Text") == "17,000", 10));
+			Assert.Equal(70UL, Singleton<WorldData>.Instance.m_playerData.m_CurrencyData.GetCurrency(NobDefine.ITEM_TYPE.SoulFragment));
+			Assert.Null(Singleton<WorldData>.Instance.m_playerData.GetCharByDataIndex(first.uid));
+			lock (host.Accounts.Lock)
+			{
+				Assert.Null(user.Hero(first.uid));
+				Assert.Null(user.Hero(second.uid));
+				Assert.Equal(17000UL, user.Gold);
+				Assert.Equal(70, user.SoulFragment);
+			}
+		}
 	}
 }
