@@ -39,6 +39,9 @@ namespace Noblesse.Servers
 		public const int MaxHeroGrade = 6;
 		public const int EvolutionMaterials = 3;
 		public const int MaxSkillEnchant = 5;
+		public const int NormalTranscendSteps = 5;
+		public const int MaxTranscendSteps = 10;
+		public const int LevelByTranscend = 2;
 
 		// the item table's rows of the currencies the growths spend, and the character table's category of heroes
 		public const int SoulFragmentItem = 31;
@@ -513,6 +516,81 @@ namespace Noblesse.Servers
 			user.Gold += ack.character_decomposition.money;
 			user.SoulFragment += ack.character_decomposition.soul_fragment_count;
 			user.HighSoulFragment += ack.character_decomposition.high_soul_fragment_count;
+			return Result.tag.SUCCESS;
+		}
+
+		private bool AtTranscendLevel(Common.HeroInfo hero)
+		{
+			JsonElement row = HeroRow(hero);
+			return Int(row, "value") == Int(row, "maxValue") && hero.level >= Int(row, "maxLv") + hero.trans_lv * LevelByTranscend;
+		}
+
+		// a hero at its grade's max level takes a hero of its group and grade for a transcend step, for the cost row's gold, up to the normal steps
+		[Answers(Protocol.name.HERO_TRANSCEND)]
+		private Result.tag HeroTranscend(UserAccount user, Req req, Ack ack)
+		{
+			Packet.HeroTranscend.Req transcend = req.hero_transcend;
+			if (transcend == null)
+				return Result.tag.FIELD_MISSING;
+			Common.HeroInfo hero = user.Hero(transcend.hero_uid);
+			if (hero == null)
+				return Result.tag.CHARACTER_INVALID;
+			if (hero.trans_lv >= NormalTranscendSteps)
+				return Result.tag.MAX_TRANSCEND;
+			if (!AtTranscendLevel(hero))
+				return Result.tag.LEVEL_ERROR;
+			List<Common.HeroInfo> material = Materials(user, hero.uid, new[] { transcend.material_uid });
+			if (material == null)
+				return Result.tag.MATERIAL_ERROR;
+			JsonElement row = HeroRow(hero), materialRow = HeroRow(material[0]);
+			if (Int(row, "groupIndex") != Int(materialRow, "groupIndex") || Int(row, "value") != Int(materialRow, "value"))
+				return Result.tag.GRADE_ERROR;
+			ulong gold = (ulong)Int(CostRow(hero), "tranGold");
+			if (user.Gold < gold)
+				return Result.tag.MONEY_LACK;
+			user.Gold -= gold;
+			user.Heroes.Remove(material[0]);
+			hero.trans_lv++;
+			ack.hero_transcend = new Packet.HeroTranscend.Ack();
+			ack.hero_transcend.hero_uid = hero.uid;
+			ack.hero_transcend.material_uid = material[0].uid;
+			ack.hero_transcend.transcend_lv = hero.trans_lv;
+			ack.hero_transcend.use_money = gold;
+			return Result.tag.SUCCESS;
+		}
+
+		// past the normal steps a transcend costs gold and soul fragments (high ones for a group from grade 5) by the client's OnCharacterTranscend formulas; the reply holds what is left
+		[Answers(Protocol.name.TRANSCENDING_LIMITS)]
+		private Result.tag TranscendingLimits(UserAccount user, Req req, Ack ack)
+		{
+			if (req.transcending_limits == null)
+				return Result.tag.FIELD_MISSING;
+			Common.HeroInfo hero = user.Hero(req.transcending_limits.character_uid);
+			if (hero == null)
+				return Result.tag.CHARACTER_INVALID;
+			if (hero.trans_lv < NormalTranscendSteps || hero.trans_lv >= MaxTranscendSteps)
+				return Result.tag.MAX_TRANSCENDING_LIMITS;
+			if (!AtTranscendLevel(hero))
+				return Result.tag.LEVEL_ERROR;
+			int origin = OriginGrade(HeroRow(hero));
+			double step = hero.trans_lv + 1 - NormalTranscendSteps;
+			int fragments = (int)(origin == 6 ? 24 + (step * step - 1) * 6 : origin == 5 ? 20 + (step * step - 1) * 5 : 200 + (step * step * step - 1) * 20);
+			ulong gold = (ulong)((hero.trans_lv - NormalTranscendSteps) * 250000 + 1000000);
+			if (user.Gold < gold)
+				return Result.tag.MONEY_LACK;
+			if ((origin >= 5 ? user.HighSoulFragment : user.SoulFragment) < fragments)
+				return Result.tag.SOUL_FRAGMENT_LACK;
+			user.Gold -= gold;
+			if (origin >= 5)
+				user.HighSoulFragment -= fragments;
+			else
+				user.SoulFragment -= fragments;
+			hero.trans_lv++;
+			ack.transcending_limits = new Packet.TranscendingLimits.Ack();
+			ack.transcending_limits.character_uid = hero.uid;
+			ack.transcending_limits.transcend_level = hero.trans_lv;
+			ack.transcending_limits.used_money = user.Gold;
+			ack.transcending_limits.used_soul_fragment = origin >= 5 ? user.HighSoulFragment : user.SoulFragment;
 			return Result.tag.SUCCESS;
 		}
 	}

@@ -264,5 +264,51 @@ namespace Noblesse.Tests
 				Assert.Equal(70, user.SoulFragment);
 			}
 		}
+
+		// a transcend step takes a hero of the group and grade; past the fifth step the limit transcend takes gold and soul fragments instead
+		[Fact]
+		public void TranscendTakesAHeroOfTheGroupAndTheLimitTakesSoulFragments()
+		{
+			user = host.Accounts.Add("token-transcend", "Transcender");
+			Common.HeroInfo hero = Give(11006, 50, 5), material = Give(11006), limit = Give(11006, 60, 5);
+			lock (host.Accounts.Lock)
+			{
+				limit.trans_lv = 5;
+				user.Gold = 2000000;
+				user.SoulFragment = 300;
+			}
+			OpenCharacterWindow("token-transcend");
+			const string Panel = Window + "Menu/OnCharacterTranscend/";
+
+			ClickHero(hero.uid);
+			Assert.True(GamePlayer.Click(Card + "ButtonGroup/Btn_Function_2"));
+			ClickHero(material.uid);
+			Assert.Equal("120,000", Label(Panel + "BG_NeedGold/value"));
+			Assert.True(GamePlayer.Click(Panel + "Button_Transcend"));
+			Assert.True(GamePlayer.Click("LobbyPopupBox/BG_Round_100/Btn_Right"));
+			Assert.True(GamePlayer.WaitUntil(() => Singleton<WorldData>.Instance.m_playerData.GetCharByDataIndex(hero.uid).transLv == 1, 10));
+			lock (host.Accounts.Lock)
+			{
+				Assert.Equal(1, hero.trans_lv);
+				Assert.Null(user.Hero(material.uid));
+				Assert.Equal(1880000UL, user.Gold);
+			}
+
+			Assert.True(GamePlayer.Click("Menu/Back"));
+			ClickHero(limit.uid);
+			Assert.True(GamePlayer.Click(Card + "ButtonGroup/Btn_Function_2"));
+			Assert.Equal("1,000,000", Label(Panel + "BG_NeedGold/value"));
+			Assert.Equal("200", Label(Panel + "BG_NeedSoulStone/value"));
+			Assert.True(GamePlayer.Click(Panel + "Button_Transcend"));
+			Assert.True(GamePlayer.Click("LobbyPopupBox/BG_Round_100/Btn_Right"));
+			Assert.True(GamePlayer.WaitUntil(() => Singleton<WorldData>.Instance.m_playerData.GetCharByDataIndex(limit.uid).transLv == 6, 10));
+			Assert.Equal(100UL, Singleton<WorldData>.Instance.m_playerData.m_CurrencyData.GetCurrency(NobDefine.ITEM_TYPE.SoulFragment));
+			lock (host.Accounts.Lock)
+			{
+				Assert.Equal(6, limit.trans_lv);
+				Assert.Equal(880000UL, user.Gold);
+				Assert.Equal(100, user.SoulFragment);
+			}
+		}
 	}
 }
