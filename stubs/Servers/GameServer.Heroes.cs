@@ -42,6 +42,8 @@ namespace Noblesse.Servers
 		public const int NormalTranscendSteps = 5;
 		public const int MaxTranscendSteps = 10;
 		public const int LevelByTranscend = 2;
+		public const int AwakenLevel = 40;
+		public const int AwakenChangeStones = 10;
 
 		// the item table's rows of the currencies the growths spend, and the character table's category of heroes
 		public const int SoulFragmentItem = 31;
@@ -591,6 +593,100 @@ namespace Noblesse.Servers
 			ack.transcending_limits.transcend_level = hero.trans_lv;
 			ack.transcending_limits.used_money = user.Gold;
 			ack.transcending_limits.used_soul_fragment = origin >= 5 ? user.HighSoulFragment : user.SoulFragment;
+			return Result.tag.SUCCESS;
+		}
+
+		private static int SkillLevel(Common.HeroInfo hero, int skill)
+		{
+			Common.HeroSkill learnt = hero.skill_list.Find(known => known.skill_id == skill);
+			return learnt == null ? 0 : learnt.skill_lv;
+		}
+
+		// a hero of the top grade at level 40 with its enchant and four skills full becomes one of its row's two awakened forms, for the cost row's wake stones and gold; its skills start over
+		[Answers(Protocol.name.HERO_WAKE)]
+		private Result.tag HeroWake(UserAccount user, Req req, Ack ack)
+		{
+			Packet.HeroWake.Req wake = req.hero_wake;
+			if (wake == null)
+				return Result.tag.FIELD_MISSING;
+			List<Common.HeroInfo> woken = Materials(user, 0, new[] { wake.hero_uid });
+			if (woken == null)
+				return Result.tag.CHARACTER_INVALID;
+			Common.HeroInfo hero = woken[0];
+			JsonElement row = HeroRow(hero);
+			if (wake.select_id == 0 || (wake.select_id != Int(row, "wakeIndex1") && wake.select_id != Int(row, "wakeIndex2")))
+				return Result.tag.GRADE_ERROR;
+			if (hero.level < AwakenLevel)
+				return Result.tag.LEVEL_ERROR;
+			JsonElement skills = row.GetProperty("skillDic");
+			foreach (string type in new[] { "Active1", "Extreme", "Passive1", "Passive2" })
+			{
+				JsonElement skill;
+				if (hero.enchant_lv < MaxHeroEnchant || !skills.TryGetProperty(type, out skill) || SkillLevel(hero, skill.GetInt32()) < MaxSkillEnchant)
+					return Result.tag.ENCHANT_ERROR;
+			}
+			JsonElement cost = CostRow(hero);
+			int stones = Int(cost, "wakeCount");
+			ulong gold = (ulong)Int(cost, "wakeGold");
+			if (user.Gold < gold)
+				return Result.tag.MONEY_LACK;
+			if (user.WakeStone < stones)
+				return Result.tag.ITEM_COUNT_LACK;
+			user.Gold -= gold;
+			user.WakeStone -= stones;
+			hero.hero_index = wake.select_id;
+			hero.skill_list.Clear();
+			ack.hero_wake = new Packet.HeroWake.Ack();
+			ack.hero_wake.hero_uid = hero.uid;
+			ack.hero_wake.select_id = wake.select_id;
+			ack.hero_wake.use_money = gold;
+			ack.hero_wake.use_stone = stones;
+			return Result.tag.SUCCESS;
+		}
+
+		// an awakened hero changes to its other awakened form for wake stones (the client's AWAKEN_CHANGE_STONE_COUNT), keeping each skill's level
+		[Answers(Protocol.name.WAKE_CHANGE)]
+		private Result.tag WakeChange(UserAccount user, Req req, Ack ack)
+		{
+			if (req.wake_change == null)
+				return Result.tag.FIELD_MISSING;
+			List<Common.HeroInfo> changed = Materials(user, 0, new[] { req.wake_change.target_hero_uid });
+			if (changed == null)
+				return Result.tag.CHARACTER_INVALID;
+			Common.HeroInfo hero = changed[0];
+			JsonElement row = HeroRow(hero);
+			if (Int(row, "wakenType") == 0)
+				return Result.tag.GRADE_ERROR;
+			int other = 0;
+			foreach (JsonElement form in Tables.Rows("CharDataDic"))
+			{
+				if (Int(form, "wakeIndex1") == hero.hero_index)
+					other = Int(form, "wakeIndex2");
+				else if (Int(form, "wakeIndex2") == hero.hero_index)
+					other = Int(form, "wakeIndex1");
+			}
+			if (other == 0)
+				return Result.tag.MATERIAL_ERROR;
+			if (user.WakeStone < AwakenChangeStones)
+				return Result.tag.ITEM_HIGH_SOUL_FRAGMENT_LACK;
+			user.WakeStone -= AwakenChangeStones;
+			JsonElement otherSkills = Tables.Row("CharDataDic", other).Value.GetProperty("skillDic");
+			List<Common.HeroSkill> skills = new List<Common.HeroSkill>();
+			foreach (JsonProperty skill in row.GetProperty("skillDic").EnumerateObject())
+			{
+				JsonElement kept;
+				if (SkillLevel(hero, skill.Value.GetInt32()) == 0 || !otherSkills.TryGetProperty(skill.Name, out kept))
+					continue;
+				Common.HeroSkill learnt = new Common.HeroSkill();
+				learnt.skill_id = kept.GetInt32();
+				learnt.skill_lv = SkillLevel(hero, skill.Value.GetInt32());
+				skills.Add(learnt);
+			}
+			hero.hero_index = other;
+			hero.skill_list.Clear();
+			hero.skill_list.AddRange(skills);
+			ack.wake_change = new Packet.WakeChange.Ack();
+			ack.wake_change.change_info = HeroItem(hero);
 			return Result.tag.SUCCESS;
 		}
 	}

@@ -310,5 +310,50 @@ namespace Noblesse.Tests
 				Assert.Equal(100, user.SoulFragment);
 			}
 		}
+
+		// awakening picks one of the two forms the hero's row names; the awakened hero then changes to the other form
+		[Fact]
+		public void AwakenTakesAFullySkilledHeroToAFormThatCanChangeToTheOther()
+		{
+			user = host.Accounts.Add("token-awaken", "Awakener");
+			Common.HeroInfo hero = Give(11006, 50, 5);
+			lock (host.Accounts.Lock)
+			{
+				foreach (int skill in new[] { 1102, 1103, 1104, 1105 })
+					hero.skill_list.Add(new Common.HeroSkill { skill_id = skill, skill_lv = 5 });
+				user.Gold = 200000;
+				user.WakeStone = 60;
+			}
+			OpenCharacterWindow("token-awaken");
+
+			ClickHero(hero.uid);
+			Assert.True(GamePlayer.Click(Card + "ButtonGroup/Btn_Function_3"));
+			Transform forms = GamePlayer.Find(Window + "Menu/OnCharacterAwaken/SelectAwakenCharacter").transform;
+			Assert.True(UIButton.Click(Enumerable.Range(0, forms.childCount).Select(i => forms.GetChild(i).gameObject)
+				.First(go => go.GetComponent<SlotData>() != null && go.GetComponent<SlotData>().GetCharData() != null && go.GetComponent<SlotData>().GetCharData().tableIndex == 11007)));
+			Assert.True(GamePlayer.Click(Window + "Menu/OnCharacterAwaken/Button_Awaken"));
+			Assert.True(GamePlayer.Click("LobbyPopupBox/BG_Round_100/Btn_Right"));
+			Assert.True(GamePlayer.WaitUntil(() => Singleton<WorldData>.Instance.m_playerData.GetCharByDataIndex(hero.uid).tableIndex == 11007, 10));
+			lock (host.Accounts.Lock)
+			{
+				Assert.Equal(11007, hero.hero_index);
+				Assert.Empty(hero.skill_list);
+				Assert.Equal(100000UL, user.Gold);
+				Assert.Equal(10, user.WakeStone);
+			}
+
+			Assert.True(GamePlayer.Click("Menu/Back"));
+			ClickHero(hero.uid);
+			Assert.True(GamePlayer.Click(Card + "ButtonGroup/Btn_Function_3"));
+			Assert.Equal(LanguageManager.GetText("CharName.11008"), Label(Window + "Menu/OnCharacterAwakenChange/SelectAwakenCharacter/Post/Name"));
+			Assert.True(GamePlayer.Click(Window + "Menu/OnCharacterAwakenChange/Button_AwakenChange"));
+			Assert.True(GamePlayer.Click("LobbyPopupBox/BG_Round_100/Btn_Right"));
+			Assert.True(GamePlayer.WaitUntil(() => Singleton<WorldData>.Instance.m_playerData.GetCharByDataIndex(hero.uid).tableIndex == 11008, 10));
+			lock (host.Accounts.Lock)
+			{
+				Assert.Equal(11008, hero.hero_index);
+				Assert.Equal(0, user.WakeStone);
+			}
+		}
 	}
 }
