@@ -44,6 +44,7 @@ namespace Noblesse.Servers
 		public const int LevelByTranscend = 2;
 		public const int AwakenLevel = 40;
 		public const int AwakenChangeStones = 10;
+		public const int MaxImproveGroups = 5;
 
 		// the item table's rows of the currencies the growths spend, and the character table's category of heroes
 		public const int SoulFragmentItem = 31;
@@ -53,6 +54,8 @@ namespace Noblesse.Servers
 		public const int DefenseStoneItem = 1203;
 		public const int SupportStoneItem = 1204;
 		public const int WakeStoneItem = 1301;
+		public const int NormalImproveItem = 1201;
+		public const int SpecialImproveItem = 1205;
 		public const int HeroCategory = 101;
 
 		private readonly Random m_random = new Random();
@@ -687,6 +690,129 @@ namespace Noblesse.Servers
 			hero.skill_list.AddRange(skills);
 			ack.wake_change = new Packet.WakeChange.Ack();
 			ack.wake_change.change_info = HeroItem(hero);
+			return Result.tag.SUCCESS;
+		}
+
+		// a top-grade hero at full enchant learns an improve row: the next level of a group it has, or the first level of a new group up to the client's MAX_IMPROVE_COUNT
+		private Result.tag Learn(Common.HeroInfo hero, int lab, bool apply)
+		{
+			JsonElement? found = Tables.Row("CharImproveDic", lab);
+			if (found == null)
+				return Result.tag.ITEM_COUNT_LACK;
+			JsonElement row = HeroRow(hero), improve = found.Value;
+			if (Int(row, "value") != MaxHeroGrade)
+				return Result.tag.GRADE_ERROR;
+			if (hero.enchant_lv < MaxHeroEnchant)
+				return Result.tag.ENCHANT_ERROR;
+			int learnt = hero.remodeling_list.FindIndex(known => Int(Tables.Row("CharImproveDic", known).Value, "group") == Int(improve, "group"));
+			if (learnt >= 0 ? Int(Tables.Row("CharImproveDic", hero.remodeling_list[learnt]).Value, "level") + 1 != Int(improve, "level") : Int(improve, "level") != 1)
+				return Result.tag.IMPROVE_GROUP_LEVEL_ERROR;
+			if (learnt < 0 && hero.remodeling_list.Count >= MaxImproveGroups)
+				return Result.tag.REMODELING_INVALID;
+			if (!apply)
+				return Result.tag.SUCCESS;
+			if (learnt >= 0)
+				hero.remodeling_list[learnt] = lab;
+			else
+				hero.remodeling_list.Add(lab);
+			return Result.tag.SUCCESS;
+		}
+
+		// the improve row's two materials (gold, skill scrolls or another currency) in the given amounts
+		private static Result.tag Pay(UserAccount user, JsonElement improve, int amount1, int amount2, List<Common.ItemInfo> used)
+		{
+			int[] items = { Int(improve, "materialIndex1"), Int(improve, "materialIndex2") }, amounts = { amount1, amount2 };
+			for (int i = 0; i < items.Length; i++)
+			{
+				if (Currency(user, items[i]) < amounts[i])
+					return items[i] == GoldItem ? Result.tag.MONEY_LACK : items[i] == SkillScrollItem ? Result.tag.SKILL_SCROLL_LACK : Result.tag.ITEM_COUNT_LACK;
+			}
+			for (int i = 0; i < items.Length; i++)
+			{
+				SpendCurrency(user, items[i], amounts[i]);
+				Common.ItemInfo item = new Common.ItemInfo();
+				item.item_id = items[i];
+				item.item_cnt = amounts[i];
+				used.Add(item);
+			}
+			return Result.tag.SUCCESS;
+		}
+
+		// improving spends a top-grade hero of the same group and the row's materials
+		[Answers(Protocol.name.HERO_REMODELING)]
+		private Result.tag HeroRemodeling(UserAccount user, Req req, Ack ack)
+		{
+			Packet.HeroRemodeling.Req remodeling = req.hero_remodeling;
+			if (remodeling == null)
+				return Result.tag.FIELD_MISSING;
+			Common.HeroInfo hero = user.Hero(remodeling.slot_uid_1);
+			if (hero == null)
+				return Result.tag.CHARACTER_INVALID;
+			Result.tag learnable = Learn(hero, remodeling.lab_index, false);
+			if (learnable != Result.tag.SUCCESS)
+				return learnable;
+			List<Common.HeroInfo> material = Materials(user, hero.uid, new[] { remodeling.slot_uid_2 });
+			if (material == null)
+				return user.InTeam(remodeling.slot_uid_2) ? Result.tag.ATTACH_TEAM_HERO : Result.tag.MATERIAL_ERROR;
+			JsonElement materialRow = HeroRow(material[0]);
+			if (Int(materialRow, "groupIndex") != Int(HeroRow(hero), "groupIndex") || Int(materialRow, "value") != MaxHeroGrade)
+				return Result.tag.MATERIAL_ERROR;
+			JsonElement improve = Tables.Row("CharImproveDic", remodeling.lab_index).Value;
+			ack.hero_remodeling = new Packet.HeroRemodeling.Ack();
+			Result.tag paid = Pay(user, improve, Int(improve, "materialAmount1"), Int(improve, "materialAmount2"), ack.hero_remodeling.use_item);
+			if (paid != Result.tag.SUCCESS)
+				return paid;
+			user.Heroes.Remove(material[0]);
+			Learn(hero, remodeling.lab_index, true);
+			ack.hero_remodeling.lab_index = remodeling.lab_index;
+			ack.hero_remodeling.use_hero_uid = material[0].uid;
+			return Result.tag.SUCCESS;
+		}
+
+		// a learnt improve changes to another group's row of the same level for that row's exchange amounts
+		[Answers(Protocol.name.REMODELING_CHANGE)]
+		private Result.tag RemodelingChange(UserAccount user, Req req, Ack ack)
+		{
+			Packet.RemodelingChange.Req change = req.remodeling_change;
+			if (change == null)
+				return Result.tag.FIELD_MISSING;
+			Common.HeroInfo hero = user.Hero(change.target_hero_uid);
+			JsonElement? from = Tables.Row("CharImproveDic", change.target_index), to = Tables.Row("CharImproveDic", change.change_index);
+			if (hero == null || from == null || to == null)
+				return Result.tag.INVALID_RESOURCE;
+			int learnt = hero.remodeling_list.IndexOf(change.target_index);
+			if (learnt < 0 || Int(from.Value, "level") != Int(to.Value, "level") || hero.remodeling_list.Exists(known => Int(Tables.Row("CharImproveDic", known).Value, "group") == Int(to.Value, "group")))
+				return Result.tag.REMODELING_INVALID;
+			ack.remodeling_change = new Packet.RemodelingChange.Ack();
+			Result.tag paid = Pay(user, to.Value, Int(to.Value, "exchangeAmount1"), Int(to.Value, "exchangeAmount2"), ack.remodeling_change.use_item);
+			if (paid != Result.tag.SUCCESS)
+				return paid;
+			hero.remodeling_list[learnt] = change.change_index;
+			return Result.tag.SUCCESS;
+		}
+
+		// an improve item from the mailbox (normal for heroes from a group below grade 5, special for grade 5 groups) teaches its row without other cost, and the mail goes
+		[Answers(Protocol.name.GET_POST_IMPROVE_ITEM)]
+		private Result.tag GetPostImproveItem(UserAccount user, Req req, Ack ack)
+		{
+			Packet.GetPostImproveItem.Req improve = req.get_post_improve_item;
+			if (improve == null)
+				return Result.tag.FIELD_MISSING;
+			Packet.GetPostList.Ack.PostInfo post = user.Posts.Find(mail => mail.post_uid == improve.post_uid);
+			Common.HeroInfo hero = user.Hero(improve.target_uid);
+			if (post == null || (post.item_id != NormalImproveItem && post.item_id != SpecialImproveItem))
+				return Result.tag.ITEM_INVALID;
+			if (hero == null)
+				return Result.tag.CHARACTER_INVALID;
+			if ((OriginGrade(HeroRow(hero)) >= 5) != (post.item_id == SpecialImproveItem))
+				return Result.tag.BIRTH_ERROR;
+			Result.tag learnt = Learn(hero, improve.lab_index, true);
+			if (learnt != Result.tag.SUCCESS)
+				return learnt;
+			user.Posts.Remove(post);
+			ack.get_post_improve_item = new Packet.GetPostImproveItem.Ack();
+			ack.get_post_improve_item.lab_index = improve.lab_index;
+			ack.get_post_improve_item.target_uid = hero.uid;
 			return Result.tag.SUCCESS;
 		}
 	}

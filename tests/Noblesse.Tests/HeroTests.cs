@@ -355,5 +355,86 @@ namespace Noblesse.Tests
 				Assert.Equal(0, user.WakeStone);
 			}
 		}
+
+		const string Improve = "window(improve)(Clone)/";
+
+		static void ClickImproveSlot(int index)
+		{
+			Assert.True(UIButton.Click(GamePlayer.Find(Improve + "BG_Left/ScrollView/grid").transform.GetChild(index).gameObject));
+		}
+
+		// the improve window from the hero card: a hero of the group teaches the first level of an improve, which then changes to another group's
+		[Fact]
+		public void ImproveLearnsWithAHeroOfTheGroupAndChangesToAnotherGroup()
+		{
+			user = host.Accounts.Add("token-improve", "Improver");
+			Common.HeroInfo hero = Give(11006, 50, 5), material = Give(11006);
+			lock (host.Accounts.Lock)
+			{
+				user.Gold = 100000;
+				user.SkillScroll = 10;
+			}
+			OpenCharacterWindow("token-improve");
+
+			ClickHero(hero.uid);
+			Assert.True(GamePlayer.Click(Card + "ButtonGroup/Btn_IMPROVE"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Improve + "Btn_Improve") != null, 10));
+			ClickImproveSlot(0);
+			Assert.True(GamePlayer.Click(Improve + "BG_Right/ScrollView/grid/Slot(Clone)"));
+			Assert.True(GamePlayer.Click(Improve + "Btn_Improve"));
+			Assert.True(GamePlayer.Click("LobbyPopupBox/BG_Round_100/Btn_Right"));
+			Assert.True(GamePlayer.WaitUntil(() => Label("UI Root/Camera/TopArea/TOP_Goods/Text") == "90,000", 10));
+			Assert.Equal("Lv.1", Label(Improve + "BG_Left/ScrollView/grid/ImproveSlot(Clone)/lb_improveLevel"));
+			lock (host.Accounts.Lock)
+			{
+				Assert.Equal(new[] { 101 }, hero.remodeling_list);
+				Assert.Null(user.Hero(material.uid));
+				Assert.Equal(9, user.SkillScroll);
+			}
+
+			ClickImproveSlot(0);
+			Assert.True(GamePlayer.Click(Improve + "Btn_ImproveChange"));
+			Assert.True(GamePlayer.Click("window(CommonBox)/MessagingPanel/BtnMessagingOk"));
+			ClickImproveSlot(1);
+			Assert.True(GamePlayer.Click(Improve + "Btn_Improve"));
+			Assert.True(GamePlayer.Click("LobbyPopupBox/BG_Round_100/Btn_Right"));
+			Assert.True(GamePlayer.WaitUntil(() => Label("UI Root/Camera/TopArea/TOP_Goods/Text") == "85,000", 10));
+			Assert.Equal(201, EventLobbyCharacter.Instance.CharacterData.improveList.Single().tableIndex);
+			lock (host.Accounts.Lock)
+			{
+				Assert.Equal(new[] { 201 }, hero.remodeling_list);
+				Assert.Equal(8, user.SkillScroll);
+			}
+		}
+
+		// an improve item taken from the mailbox opens the improve window on the heroes it fits and teaches the chosen improve
+		[Fact]
+		public void AnImproveItemFromTheMailboxTeachesAnImprove()
+		{
+			user = host.Accounts.Add("token-improve-mail", "Reader");
+			Common.HeroInfo hero = Give(11006, 50, 5);
+			host.Game.PlacePost(user, GameServer.NormalImproveItem, 1, "GM", "improve", 3600).category = (int)NobDefine.ITEM_CATEGORY.ImproveItem;
+			ReachTheLobby("token-improve-mail", null);
+			const string Present = "window(present)(Clone)/";
+
+			Assert.True(GamePlayer.Click("Menu/Back"));
+			Assert.True(GamePlayer.Click("Menu/Present"));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Present + "BG_Count/PresentCount") != null, 10));
+			Assert.True(GamePlayer.Click(Present + "Menu/Toggle_Items"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Present + "ScrollView/Grid/PresentChild(Clone)/ButtonReceive") != null, 10));
+			Assert.True(GamePlayer.Click(Present + "ScrollView/Grid/PresentChild(Clone)/ButtonReceive"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Improve + "Btn_Improve") != null, 10));
+			Assert.Equal(hero.uid, GamePlayer.Find(Improve + "BG_Right/ScrollView/grid/Slot(Clone)").GetComponent<SlotData>().GetCharData().dbIndex);
+			ClickImproveSlot(2);
+			Assert.True(GamePlayer.Click(Improve + "Btn_Improve"));
+			Assert.True(GamePlayer.Click("LobbyPopupBox/BG_Round_100/Btn_Right"));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Present + "BG_Count/PresentCount") == "0/" + NobDefine.Constant.MAX_PRESENT_SHOW_COUNT, 10));
+			Assert.Equal(301, Singleton<WorldData>.Instance.m_playerData.GetCharByDataIndex(hero.uid).improveList.Single().tableIndex);
+			lock (host.Accounts.Lock)
+			{
+				Assert.Equal(new[] { 301 }, hero.remodeling_list);
+				Assert.Empty(user.Posts);
+			}
+		}
 	}
 }
