@@ -67,6 +67,8 @@ namespace NoblessePlayer
 					FriendListPrefab(prefab);
 				if (prefab != null && path == "UI/Character/window(character)")
 					CharacterWindowPrefab(prefab);
+				if (prefab != null && path == "UI/Combination/CombinationSlot")
+					prefab.transform.Find("ButtonCombination").gameObject.AddComponent<NoblessButton>().setMethod(prefab, "OnClickCombination");
 				if (prefab != null && path == "Dungeon/UI Root")
 				{
 					prefab.transform.Find("Camera/Panel_Base/CommonUI/SkillDescPanel/Background").gameObject.AddComponent<UISprite>();
@@ -189,13 +191,14 @@ namespace NoblessePlayer
 			prefab.transform.Find("Scroll View/Grid/child").gameObject.AddComponent<FriendListItemRenderer>();
 		}
 
-		// The character window's deck markers: the hero card's deck list and the team tabs, each naming its DECK_NUM.
+		// The character window's deck markers (the hero card's deck list and the team tabs, each naming its DECK_NUM) and the combination panel's button.
 		static void CharacterWindowPrefab(GameObject prefab)
 		{
 			for (int i = 1; i <= NobDefine.Constant.MAX_DECK_KIND; i++)
 				prefab.transform.Find("Menu/OnCharacterInfo/HighUI/InDeckPos/Deck_" + i).gameObject.AddComponent<IncludeDeckNum>().deckNum = (NobDefine.DECK_NUM)i;
 			for (int i = 1; i <= NobDefine.Constant.USE_DECK_KIND; i++)
 				prefab.transform.Find("Menu/OnTeamSetting/Button_Deck" + i).gameObject.AddComponent<DeckNumData>().m_deckNum = (NobDefine.DECK_NUM)i;
+			prefab.transform.Find("Menu/OnCharacterCombination/Btn_Select").gameObject.AddComponent<NoblessButton>().setMethod(prefab.transform.Find("Menu/OnCharacterCombination").gameObject, "OnClickCombination");
 		}
 
 		// The functions an animation clip calls when it ends.

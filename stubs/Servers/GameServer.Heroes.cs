@@ -15,6 +15,7 @@ namespace Noblesse.Servers
 		public int SupportStone;
 		public int SoulFragment;
 		public int HighSoulFragment;
+		public readonly Dictionary<int, DateTime> Combined = new Dictionary<int, DateTime>();
 
 		public Common.HeroInfo Hero(int uid)
 		{
@@ -57,6 +58,11 @@ namespace Noblesse.Servers
 		public const int NormalImproveItem = 1201;
 		public const int SpecialImproveItem = 1205;
 		public const int HeroCategory = 101;
+
+		// the combination table's types (the client's COMB_INGRE_TYPE and COMBINATION_TYPE)
+		public const int FixedIngredient = 1;
+		public const int OriginIngredient = 3;
+		public const int AwakenChangeCombination = 1;
 
 		private readonly Random m_random = new Random();
 
@@ -813,6 +819,111 @@ namespace Noblesse.Servers
 			ack.get_post_improve_item = new Packet.GetPostImproveItem.Ack();
 			ack.get_post_improve_item.lab_index = improve.lab_index;
 			ack.get_post_improve_item.target_uid = hero.uid;
+			return Result.tag.SUCCESS;
+		}
+
+		// the seconds left of a combination's cool time (the row's coolTime, in hours, as the client counts it)
+		private int CoolTimeLeft(UserAccount user, JsonElement combination)
+		{
+			DateTime made;
+			if (!user.Combined.TryGetValue(Int(combination, "tableIndex"), out made))
+				return 0;
+			return Math.Max(0, (int)(made.AddHours(Int(combination, "coolTime")) - DateTime.UtcNow).TotalSeconds);
+		}
+
+		[Answers(Protocol.name.COMBINATION_LIST)]
+		private Result.tag CombinationList(UserAccount user, Req req, Ack ack)
+		{
+			ack.combination_list = new Packet.CombinationList.Ack();
+			foreach (JsonElement combination in Tables.Rows("CombinationDic"))
+			{
+				int left = CoolTimeLeft(user, combination);
+				if (left <= 0)
+					continue;
+				Packet.CombinationList.Ack.CombiInfo info = new Packet.CombinationList.Ack.CombiInfo();
+				info.index = Int(combination, "tableIndex");
+				info.remain_time = left;
+				ack.combination_list.combi_list.Add(info);
+			}
+			return Result.tag.SUCCESS;
+		}
+
+		private bool Fits(JsonElement ingredient, Common.HeroInfo hero)
+		{
+			JsonElement row = HeroRow(hero);
+			if (hero.level < Int(ingredient, "ingredientLevel") || Int(row, "value") < Int(ingredient, "ingredientGrade"))
+				return false;
+			switch (Int(ingredient, "ingredientType"))
+			{
+			case FixedIngredient: return Int(row, "groupIndex") == Int(ingredient, "ingredientGroupID");
+			case OriginIngredient: return OriginGrade(row) >= Int(ingredient, "ingredientOriginValue");
+			}
+			return true;
+		}
+
+		// the heroes in the slots match the combination row's ingredients in order and go, with the row's goods; a normal combination's hero goes to the mailbox, an awakening change's straight to the account
+		[Answers(Protocol.name.COMBINATION_HERO)]
+		private Result.tag CombinationHero(UserAccount user, Req req, Ack ack)
+		{
+			Packet.CombinationHero.Req combine = req.combination_hero;
+			if (combine == null)
+				return Result.tag.FIELD_MISSING;
+			JsonElement? found = Tables.Row("CombinationDic", combine.index);
+			if (found == null)
+				return Result.tag.INVALID_RESOURCE;
+			JsonElement combination = found.Value;
+			if (CoolTimeLeft(user, combination) > 0)
+				return Result.tag.COMBINATION_COOL_TIME;
+			int[] slots = { combine.slot1_uid, combine.slot2_uid, combine.slot3_uid, combine.slot4_uid, combine.slot5_uid, combine.slot6_uid };
+			List<int> uids = new List<int>();
+			int position = 0;
+			foreach (JsonElement ingredient in combination.GetProperty("ingredientList").EnumerateArray())
+			{
+				int index = ingredient.GetInt32(), uid = slots[position++];
+				if (index <= 0)
+					continue;
+				Common.HeroInfo hero = user.Hero(uid);
+				if (hero == null)
+					return Result.tag.DB_EMPTY_HERO;
+				bool awakenChange = Int(combination, "combinationType") == AwakenChangeCombination;
+				if (awakenChange ? hero.hero_index != index : !Fits(Tables.Row("CombIngredientDic", index).Value, hero))
+					return Result.tag.HERO_GRADE_LACK;
+				uids.Add(uid);
+			}
+			List<Common.HeroInfo> heroes = Materials(user, 0, uids);
+			if (heroes == null)
+				return Result.tag.DATA_HERO_NOT_FOUND;
+			List<int> goods = new List<int>(), amounts = new List<int>();
+			foreach (JsonElement item in combination.GetProperty("goodsIndexList").EnumerateArray())
+				goods.Add(item.GetInt32());
+			foreach (JsonElement amount in combination.GetProperty("goodsAmountList").EnumerateArray())
+				amounts.Add(amount.GetInt32());
+			for (int i = 0; i < goods.Count; i++)
+			{
+				if (goods[i] != 0 && Currency(user, goods[i]) < amounts[i])
+					return goods[i] == GoldItem ? Result.tag.MONEY_LACK : goods[i] == SoulFragmentItem ? Result.tag.SOUL_FRAGMENT_LACK : Result.tag.ITEM_COUNT_LACK;
+			}
+			ack.combination_hero = new Packet.CombinationHero.Ack();
+			for (int i = 0; i < goods.Count; i++)
+			{
+				if (goods[i] == 0)
+					continue;
+				SpendCurrency(user, goods[i], amounts[i]);
+				Common.ItemInfo used = new Common.ItemInfo();
+				used.item_id = goods[i];
+				used.item_cnt = amounts[i];
+				ack.combination_hero.use_item.Add(used);
+			}
+			foreach (Common.HeroInfo hero in heroes)
+				user.Heroes.Remove(hero);
+			user.Combined[combine.index] = DateTime.UtcNow;
+			if (Int(combination, "combinationType") == AwakenChangeCombination)
+			{
+				ack.combination_hero.use_item.Clear();
+				ack.combination_hero.use_item.Add(HeroItem(user.AddHero(Int(combination, "rewardIndex"))));
+			}
+			else
+				PlacePost(user, Int(combination, "rewardIndex"), 1, "GM", string.Empty, 7 * 24 * 3600).category = Int(combination, "rewardCategory");
 			return Result.tag.SUCCESS;
 		}
 	}

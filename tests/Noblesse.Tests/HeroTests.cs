@@ -436,5 +436,39 @@ namespace Noblesse.Tests
 				Assert.Empty(user.Posts);
 			}
 		}
+
+		// the combination window lists the table's combinations; one picks the account's heroes for its ingredients in the character window, the hero made goes to the mailbox and the combination cools down
+		[Fact]
+		public void CombinationSpendsIngredientHeroesAndGoodsAndMailsTheHero()
+		{
+			user = host.Accounts.Add("token-combination", "Combiner");
+			Common.HeroInfo fixedHero = Give(11003), anyHero = Give(12003);
+			lock (host.Accounts.Lock)
+				user.SoulFragment = 10;
+			ReachTheLobby("token-combination", null);
+			const string Slot = "window(combination)(Clone)/ScrollView/Grid/CombinationSlot(Clone)/";
+
+			Assert.True(GamePlayer.Click("Menu/Back"));
+			Assert.True(GamePlayer.Click("Menu/Combination"));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Slot + "Reward/Name") == LanguageManager.GetText("CharName.12006"), 10));
+			string coolTime = Label(Slot + "CoolTime");
+			Assert.True(GamePlayer.Click(Slot + "ButtonCombination"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Window + "Menu/OnCharacterCombination/Btn_Select") != null, 10));
+			ClickHero(fixedHero.uid);
+			ClickHero(anyHero.uid);
+			Assert.True(GamePlayer.Click(Window + "Menu/OnCharacterCombination/Btn_Select"));
+			Assert.True(GamePlayer.Click("window(CommonBox)/MessagingPanel/BtnMessagingOk"));
+			Assert.True(GamePlayer.WaitUntil(() => Label("window(CommonBox)/MessagingPanel/MessagingArea/Text") == LanguageManager.GetText("UiText_282"), 15));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Slot + "CoolTime") != null && Label(Slot + "CoolTime") != coolTime, 10));
+			Assert.Equal("5,000", Label("UI Root/Camera/TopArea/TOP_Goods/Text"));
+			lock (host.Accounts.Lock)
+			{
+				Assert.Null(user.Hero(fixedHero.uid));
+				Assert.Null(user.Hero(anyHero.uid));
+				Assert.Equal(12006, user.Posts.Single().item_id);
+				Assert.Equal(5000UL, user.Gold);
+				Assert.Equal(0, user.SoulFragment);
+			}
+		}
 	}
 }
