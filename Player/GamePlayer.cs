@@ -67,6 +67,8 @@ namespace NoblessePlayer
 					FriendListPrefab(prefab);
 				if (prefab != null && path == "UI/Character/window(character)")
 					CharacterWindowPrefab(prefab);
+				if (prefab != null && path == "UI/Codex/Panel(CharCodex)")
+					CodexPrefab(prefab);
 				if (prefab != null && path == "UI/Combination/CombinationSlot")
 					prefab.transform.Find("ButtonCombination").gameObject.AddComponent<NoblessButton>().setMethod(prefab, "OnClickCombination");
 				if (prefab != null && path == "Dungeon/UI Root")
@@ -199,6 +201,19 @@ namespace NoblessePlayer
 			for (int i = 1; i <= NobDefine.Constant.USE_DECK_KIND; i++)
 				prefab.transform.Find("Menu/OnTeamSetting/Button_Deck" + i).gameObject.AddComponent<DeckNumData>().m_deckNum = (NobDefine.DECK_NUM)i;
 			prefab.transform.Find("Menu/OnCharacterCombination/Btn_Select").gameObject.AddComponent<NoblessButton>().setMethod(prefab.transform.Find("Menu/OnCharacterCombination").gameObject, "OnClickCombination");
+		}
+
+		// The codex's list item (the template it clones per hero group) and its season tab.
+		static void CodexPrefab(GameObject prefab)
+		{
+			GameObject item = prefab.transform.Find("highui/Scroll View/Grid/child").gameObject;
+			item.AddComponent<UIToggle>();
+			item.AddComponent<UIToggleAddOn>();
+			item.AddComponent<CodexItemRenderer>();
+			GameObject season = prefab.transform.Find("highui/Grid/season").gameObject;
+			season.AddComponent<UIToggle>();
+			season.AddComponent<UIToggleAddOn>();
+			Blank("Label", season.transform).AddComponent<UILabel>();
 		}
 
 		// The functions an animation clip calls when it ends.

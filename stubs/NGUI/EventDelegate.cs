@@ -4,8 +4,10 @@ using System.Reflection;
 using System.Runtime.ExceptionServices;
 using UnityEngine;
 
+[System.Serializable]
 public class EventDelegate
 {
+	[System.Serializable]
 	public class Parameter
 	{
 		public Object obj;
@@ -63,22 +65,27 @@ public class EventDelegate
 	{
 		mTarget = target;
 		mMethodName = methodName;
-		if (target != null && string.IsNullOrEmpty(methodName) == false)
-		{
-			const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
-			for (System.Type type = target.GetType(); type != null && mMethod == null; type = type.BaseType)
-			{
-				foreach (MethodInfo method in type.GetMethods(flags))
-				{
-					if (method.Name == methodName && (mMethod == null || System.Array.TrueForAll(method.GetParameters(), p => typeof(Object).IsAssignableFrom(p.ParameterType))))
-						mMethod = method;
-				}
-			}
-		}
+		Resolve();
 		int count = mMethod != null ? mMethod.GetParameters().Length : 0;
 		parameters = new Parameter[count];
 		for (int i = 0; i < count; i++)
 			parameters[i] = new Parameter();
+	}
+
+	void Resolve()
+	{
+		if (mTarget != null && string.IsNullOrEmpty(mMethodName) == false)
+		{
+			const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+			for (System.Type type = mTarget.GetType(); type != null && mMethod == null; type = type.BaseType)
+			{
+				foreach (MethodInfo method in type.GetMethods(flags))
+				{
+					if (method.Name == mMethodName && (mMethod == null || System.Array.TrueForAll(method.GetParameters(), p => typeof(Object).IsAssignableFrom(p.ParameterType))))
+						mMethod = method;
+				}
+			}
+		}
 	}
 
 	bool isValid
@@ -88,6 +95,8 @@ public class EventDelegate
 
 	public bool Execute()
 	{
+		if (mMethod == null)
+			Resolve();
 		if (isValid == false)
 			return false;
 		ParameterInfo[] infos = mMethod.GetParameters();

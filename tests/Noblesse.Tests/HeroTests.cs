@@ -294,7 +294,9 @@ namespace Noblesse.Tests
 				Assert.Equal(1880000UL, user.Gold);
 			}
 
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("Window(PopupGacha)(Clone)") != null, 10));
 			Assert.True(GamePlayer.Click("Menu/Back"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Card + "ButtonGroup/Btn_Function_1") != null, 10));
 			ClickHero(limit.uid);
 			Assert.True(GamePlayer.Click(Card + "ButtonGroup/Btn_Function_2"));
 			Assert.Equal("1,000,000", Label(Panel + "BG_NeedGold/value"));
@@ -342,7 +344,9 @@ namespace Noblesse.Tests
 				Assert.Equal(10, user.WakeStone);
 			}
 
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("Window(PopupGacha)(Clone)") != null, 10));
 			Assert.True(GamePlayer.Click("Menu/Back"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Card + "ButtonGroup/Btn_Function_1") != null, 10));
 			ClickHero(hero.uid);
 			Assert.True(GamePlayer.Click(Card + "ButtonGroup/Btn_Function_3"));
 			Assert.Equal(LanguageManager.GetText("CharName.11008"), Label(Window + "Menu/OnCharacterAwakenChange/SelectAwakenCharacter/Post/Name"));
@@ -469,6 +473,28 @@ namespace Noblesse.Tests
 				Assert.Equal(5000UL, user.Gold);
 				Assert.Equal(0, user.SoulFragment);
 			}
+		}
+
+		// the codex lists the character table's hero groups of a season; picking one shows its first form
+		[Fact]
+		public void CodexListsTheSeasonsHeroGroups()
+		{
+			user = host.Accounts.Add("token-codex", "Reader");
+			ReachTheLobby("token-codex", null);
+			const string Codex = "Panel(CharCodex)(Clone)/highui/";
+
+			Assert.True(GamePlayer.Click("Menu/Back"));
+			Assert.True(GamePlayer.Click("Menu/Codex"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Codex + "Grid/season") != null, 10));
+			Assert.True(GamePlayer.Click(Codex + "Grid/season"));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Codex + "CharDesc/LabelDesc") != null, 10));
+			int[] groups = Singleton<WorldData>.Instance.m_tableLoader.CharDataDic.Values.Where(row => row.season == 1).Select(row => row.groupIndex).Distinct().ToArray();
+			CodexItemRenderer[] items = GamePlayer.Find(Codex + "Scroll View/Grid").GetComponentsInChildren<CodexItemRenderer>();
+			Assert.Equal(groups.OrderBy(group => group), items.Select(item => item.m_TreeData.data.groupIndex).OrderBy(group => group));
+			Assert.Equal(LanguageManager.GetText("CharName.10001"), Label(Codex + "BetterDropDownMenu/Label"));
+
+			Assert.True(UIButton.Click(items.Single(item => item.m_TreeData.data.groupIndex == 11).gameObject));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Codex + "BetterDropDownMenu/Label") == LanguageManager.GetText("CharName.11003"), 10));
 		}
 	}
 }

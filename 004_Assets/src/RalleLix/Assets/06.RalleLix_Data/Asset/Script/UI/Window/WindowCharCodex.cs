@@ -78,11 +78,11 @@ public class WindowCharCodex : WindowBase
 		// 캐릭터 리스트
 		m_scrollView = highui.transform.Find("Scroll View").GetComponent<UIScrollView>();
 		m_grid = m_scrollView.transform.Find("Grid").GetComponent<UIGrid>();
-		m_items = new List<CodexItemRenderer>(m_grid.GetComponentsInChildren<CodexItemRenderer>());
+		m_items = new List<CodexItemRenderer>(m_grid.GetComponentsInChildren<CodexItemRenderer>(true));
 		m_items.ForEach(item => item.Init(OnClickListItem));
 
 		// 시즌 버튼
-		m_seasons = new List<UIToggleAddOn>(highui.transform.Find("Grid").GetComponentsInChildren<UIToggleAddOn>());
+		m_seasons = new List<UIToggleAddOn>(highui.transform.Find("Grid").GetComponentsInChildren<UIToggleAddOn>(true));
 		for (int i = 0; i < m_seasons.Count; ++i)
 		{
 			UIToggleAddOn toggle = m_seasons[i];
