@@ -66,6 +66,19 @@ namespace Noblesse.Servers
 
 		private readonly Random m_random = new Random();
 
+		// the client's ITEM_TYPE names of the currencies the blason rows spend
+		private enum ItemType
+		{
+			Gold = GoldItem,
+			SoulFragment = SoulFragmentItem,
+			HighSoulFragment = HighSoulFragmentItem,
+			Item_Skill = SkillScrollItem,
+			Item_EvolveATK = AttackStoneItem,
+			Item_EvolveDEF = DefenseStoneItem,
+			Item_EvolveSUP = SupportStoneItem,
+			Item_Arousal = WakeStoneItem,
+		}
+
 		// a table row's field, or 0 where the row leaves it out
 		private static int Int(JsonElement row, string field)
 		{
@@ -924,6 +937,52 @@ namespace Noblesse.Servers
 			}
 			else
 				PlacePost(user, Int(combination, "rewardIndex"), 1, "GM", string.Empty, 7 * 24 * 3600).category = Int(combination, "rewardCategory");
+			return Result.tag.SUCCESS;
+		}
+
+		// a top-grade hero's blason goes a step up with the next step's row's chance, spending that row's materials (the legend ones for a group from grade 5) either way
+		[Answers(Protocol.name.HERO_BLASON_ENCHANT)]
+		private Result.tag HeroBlasonEnchant(UserAccount user, Req req, Ack ack)
+		{
+			if (req.hero_blason_enchant == null)
+				return Result.tag.FIELD_MISSING;
+			Common.HeroInfo hero = user.Hero(req.hero_blason_enchant.hero_uid);
+			if (hero == null)
+				return Result.tag.CHARACTER_INVALID;
+			JsonElement row = HeroRow(hero);
+			if (Int(row, "value") != MaxHeroGrade)
+				return Result.tag.GRADE_ERROR;
+			List<JsonElement> steps = new List<JsonElement>(Tables.Rows("Blason_list"));
+			int step = 0;
+			foreach (JsonElement blason in steps)
+			{
+				if (Int(blason, "tableIndex") == hero.blason_index)
+					step = Int(blason, "Blason_Step");
+			}
+			JsonElement next = steps.Find(blason => Int(blason, "Blason_Step") == step + 1);
+			if (next.ValueKind == JsonValueKind.Undefined)
+				return Result.tag.MAX_BLASON_ENCHANT;
+			Dictionary<int, int> materials = new Dictionary<int, int>();
+			foreach (JsonProperty material in next.GetProperty(OriginGrade(row) >= 5 ? "Blason_Legend_Mat_Dic" : "Blason_Normal_Mat_Dic").EnumerateObject())
+				materials[(int)Enum.Parse<ItemType>(material.Name)] = material.Value.GetInt32();
+			foreach (KeyValuePair<int, int> material in materials)
+			{
+				if (Currency(user, material.Key) < material.Value)
+					return Result.tag.POWER_WARFARE_BLASON_LACK;
+			}
+			ack.hero_blason_enchant = new Packet.HeroBlasonEnchant.Ack();
+			foreach (KeyValuePair<int, int> material in materials)
+			{
+				SpendCurrency(user, material.Key, material.Value);
+				Common.UseGoods used = new Common.UseGoods();
+				used.goods_id = material.Key;
+				used.goods_value = (ulong)material.Value;
+				ack.hero_blason_enchant.use_list.Add(used);
+			}
+			ack.hero_blason_enchant.enchant_result = m_random.NextDouble() < Float(next, "Blason_Prob");
+			if (ack.hero_blason_enchant.enchant_result)
+				hero.blason_index = Int(next, "tableIndex");
+			ack.hero_blason_enchant.blason_index = hero.blason_index;
 			return Result.tag.SUCCESS;
 		}
 	}

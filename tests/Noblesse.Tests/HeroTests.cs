@@ -496,5 +496,36 @@ namespace Noblesse.Tests
 			Assert.True(UIButton.Click(items.Single(item => item.m_TreeData.data.groupIndex == 11).gameObject));
 			Assert.True(GamePlayer.WaitUntil(() => Label(Codex + "BetterDropDownMenu/Label") == LanguageManager.GetText("CharName.11003"), 10));
 		}
+
+		// the blason button shows only once the game's content switch (WorldData.IsContentOpen, off in this build) is on: the test turns it on as such a build would
+		[Fact]
+		public void BlasonEnchantSpendsTheNextStepsMaterialsForTheStep()
+		{
+			user = host.Accounts.Add("token-blason", "Herald");
+			Common.HeroInfo hero = Give(11006, 50, 5);
+			lock (host.Accounts.Lock)
+			{
+				user.SkillScroll = 5;
+				user.SoulFragment = 20;
+			}
+			OpenCharacterWindow("token-blason");
+			Singleton<WorldData>.Instance.IsContentOpen = true;
+			const string Popup = Window + "Popup_Blason/TweenObj/Grid/";
+
+			ClickHero(hero.uid);
+			Assert.True(GamePlayer.Click(Card + "ButtonGroup/Btn_Blason"));
+			Assert.Equal("1,000", Label(Popup + "Item0/FadeObj/Info/lb_Need_value_1"));
+			Assert.True(GamePlayer.Click(Popup + "Item0/FadeObj/Btn_Strengthen/btn_Strengthen"));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Toast) == LanguageManager.GetText("Blason_9"), 10));
+			Assert.Equal(1, Singleton<WorldData>.Instance.m_playerData.GetCharByDataIndex(hero.uid).curBlasonData.Blason_Step);
+			Assert.True(GamePlayer.WaitUntil(() => Label(Popup + "Item0/FadeObj/Info/lb_Need_value_1") == "2,000", 10));
+			lock (host.Accounts.Lock)
+			{
+				Assert.Equal(1, hero.blason_index);
+				Assert.Equal(9000UL, user.Gold);
+				Assert.Equal(4, user.SkillScroll);
+				Assert.Equal(15, user.SoulFragment);
+			}
+		}
 	}
 }
