@@ -294,7 +294,7 @@ namespace Noblesse.Tests
 				Assert.Equal(1880000UL, user.Gold);
 			}
 
-			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("Window(PopupGacha)(Clone)") != null, 10));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("Window(PopupGacha)(Clone)") != null && GamePlayer.Find("LobbyPopupBox") == null, 10));
 			Assert.True(GamePlayer.Click("Menu/Back"));
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Card + "ButtonGroup/Btn_Function_1") != null, 10));
 			ClickHero(limit.uid);
@@ -344,7 +344,7 @@ namespace Noblesse.Tests
 				Assert.Equal(10, user.WakeStone);
 			}
 
-			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("Window(PopupGacha)(Clone)") != null, 10));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("Window(PopupGacha)(Clone)") != null && GamePlayer.Find("LobbyPopupBox") == null, 10));
 			Assert.True(GamePlayer.Click("Menu/Back"));
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Card + "ButtonGroup/Btn_Function_1") != null, 10));
 			ClickHero(hero.uid);
