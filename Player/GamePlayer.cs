@@ -32,7 +32,7 @@ namespace NoblessePlayer
 			BuildDefine.LocalServer = server;
 			BuildDefine.LocalChatServer = chatServer;
 			Engine.missingChild = (parent, name) => IsBlank(parent.gameObject) ? Blank(name, parent).transform : null;
-			Engine.missingComponent = (go, type) => IsBlank(go) && !type.IsAbstract && typeof(Component).IsAssignableFrom(type) && !(type == typeof(Collider2D) && go.GetComponents<Collider>().Length > 0) ? go.AddComponent(type) : null;
+			Engine.missingComponent = (go, type) => IsBlank(go) && !type.IsAbstract && type != typeof(SetDeckPosition) && typeof(Component).IsAssignableFrom(type) && !(type == typeof(Collider2D) && go.GetComponents<Collider>().Length > 0) ? go.AddComponent(type) : null;
 			Engine.componentCreated = component =>
 			{
 				if (component is WorldData)
@@ -86,6 +86,12 @@ namespace NoblessePlayer
 					DungeonPrefab(path, prefab);
 				if (prefab != null)
 					FierceBattlePrefab(prefab, path);
+				if (prefab != null && path == "UI/Character/window(character)")
+					CharacterWindowPrefab(prefab);
+				if (prefab != null && path == "UI/Codex/Panel(CharCodex)")
+					CodexPrefab(prefab);
+				if (prefab != null && path == "UI/Combination/CombinationSlot")
+					prefab.transform.Find("ButtonCombination").gameObject.AddComponent<NoblessButton>().setMethod(prefab, "OnClickCombination");
 				if (prefab != null && path == "Dungeon/UI Root")
 				{
 					prefab.transform.Find("Camera/Panel_Base/CommonUI/SkillDescPanel/Background").gameObject.AddComponent<UISprite>();
@@ -374,6 +380,29 @@ namespace NoblessePlayer
 			}
 		}
 
+		// The character window's deck markers (the hero card's deck list and the team tabs, each naming its DECK_NUM) and the combination panel's button.
+		static void CharacterWindowPrefab(GameObject prefab)
+		{
+			for (int i = 1; i <= NobDefine.Constant.MAX_DECK_KIND; i++)
+				prefab.transform.Find("Menu/OnCharacterInfo/HighUI/InDeckPos/Deck_" + i).gameObject.AddComponent<IncludeDeckNum>().deckNum = (NobDefine.DECK_NUM)i;
+			for (int i = 1; i <= NobDefine.Constant.USE_DECK_KIND; i++)
+				prefab.transform.Find("Menu/OnTeamSetting/Button_Deck" + i).gameObject.AddComponent<DeckNumData>().m_deckNum = (NobDefine.DECK_NUM)i;
+			prefab.transform.Find("Menu/OnCharacterCombination/Btn_Select").gameObject.AddComponent<NoblessButton>().setMethod(prefab.transform.Find("Menu/OnCharacterCombination").gameObject, "OnClickCombination");
+		}
+
+		// The codex's list item (the template it clones per hero group) and its season tab.
+		static void CodexPrefab(GameObject prefab)
+		{
+			GameObject item = prefab.transform.Find("highui/Scroll View/Grid/child").gameObject;
+			item.AddComponent<UIToggle>();
+			item.AddComponent<UIToggleAddOn>();
+			item.AddComponent<CodexItemRenderer>();
+			GameObject season = prefab.transform.Find("highui/Grid/season").gameObject;
+			season.AddComponent<UIToggle>();
+			season.AddComponent<UIToggleAddOn>();
+			Blank("Label", season.transform).AddComponent<UILabel>();
+		}
+
 		// The functions an animation clip calls when it ends.
 		static readonly Dictionary<string, string[]> s_clipEvents = new Dictionary<string, string[]>
 		{
@@ -502,10 +531,10 @@ namespace NoblessePlayer
 			return found == null ? null : found.gameObject;
 		}
 
-		// A user waits while the game's network indicator or the Lobby's dark transition covers the screen.
+		// A user waits while the game's network indicator covers the screen.
 		public static bool Click(string path)
 		{
-			WaitUntil(() => !Engine.rootObjects.Any(go => go.name == "Indicator" && go.activeInHierarchy) && Find("LobbyDark(Clone)") == null, 30);
+			WaitUntil(() => !Engine.rootObjects.Any(go => go.name == "Indicator" && go.activeInHierarchy), 30);
 			return UIButton.Click(Find(path));
 		}
 

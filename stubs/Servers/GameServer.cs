@@ -261,6 +261,7 @@ namespace Noblesse.Servers
 			info.honor_point = user.HonorPoint;
 			info.skill_scroll = user.SkillScrolls;
 			info.guild_uid = user.GuildUid;
+			HeroCurrencies(user, info);
 			info.profile_info = new Common.Profile();
 			info.profile_info.wave_info = new Common.WaveInfo();
 			info.profile_info.memo = string.Empty;

@@ -15,8 +15,9 @@ namespace Noblesse.Tests
 
 		static void ClickAndSee(string button, string shown)
 		{
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("LobbyDark(Clone)") == null, 10));
 			Assert.True(GamePlayer.Click(button));
-			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(shown) != null, 10));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(shown) != null && GamePlayer.Find("LobbyDark(Clone)") == null, 10));
 		}
 
 		void OpenTheWorldBoss(string progress)
