@@ -63,6 +63,7 @@ namespace NoblessePlayer
 					prefab.transform.Find("NonRegisterUI/CreateGarmunTab/RegisterModeToggle/Toggle_Free").gameObject.AddComponent<NoblessToggle>().group = 1;
 					prefab.transform.Find("NonRegisterUI/CreateGarmunTab/RegisterModeToggle/Toggle_NonFree").gameObject.AddComponent<NoblessToggle>().group = 1;
 					GarmunWindowPrefab(prefab);
+					GuildRaidPrefab(prefab);
 				}
 				if (prefab != null && path == "UI/ExtraMode/window(SelectExtraMode)")
 				{
@@ -230,6 +231,15 @@ namespace NoblessePlayer
 			prefab.transform.Find("RegisterUI/GarmunManager/Lb_RegisterMode/Toggle_NonFree").gameObject.AddComponent<NoblessToggle>().group = (int)NobDefine.UI_TOGGLE_GROUP.Guild_Tab;
 			for (int i = 1; i <= Singleton<WorldData>.Instance.m_tableLoader.GuildAttendDic.Count; i++)
 				Blank("AttendReward (" + i + ")", prefab.transform.Find("RegisterUI/GarmunInfo/AttendRewardList/grid")).AddComponent<OnAttendRewardObject>();
+		}
+
+		// The raid tab's reward lists: an entry per GuildRaidReward row and per raid RewardRanking row, found by their index among the grids' children.
+		static void GuildRaidPrefab(GameObject prefab)
+		{
+			for (int i = 0; i < Singleton<WorldData>.Instance.m_tableLoader.GuildRaidRewardDic.Count; i++)
+				Blank("item_" + i, prefab.transform.Find("RegisterUI/GarmunRaid/RaidRewardInfo/RewardInfo/ScoreReward/Grid")).AddComponent<RaidRewardRender>();
+			for (int i = 0; i < Singleton<WorldData>.Instance.m_tableLoader.GetRewardRankingList(NobDefine.DungeonStartIdx.GUILDRAID_MODE).Count; i++)
+				Blank("item_" + i, prefab.transform.Find("RegisterUI/GarmunRaid/RaidRewardInfo/RewardInfo/RankReward/Grid")).AddComponent<RaidRewardRender>();
 		}
 
 		// The character window's lock button label; the viewer that shows an item got (a blood stone evolved, a soul weapon upgraded) with one item's renderer; the soul weapon window's tabs: the slots and label groups each finds among its children (the strengthen tab's before and after slots ahead of its SlotGroup of materials, the sell tab's sold ones).

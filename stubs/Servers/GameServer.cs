@@ -98,6 +98,7 @@ namespace Noblesse.Servers
 				ack.get_user_info.ticket_list.Add(PvpTicket(PvpRecordOf(user)));
 				PowerWarfareUserInfo(user, ack.get_user_info);
 				DungeonUserInfo(user, ack.get_user_info);
+				GuildRaidUserInfo(user, ack.get_user_info);
 				return Result.tag.SUCCESS;
 			case Protocol.name.COLLECTION_LIST:
 				ack.collection_list = new Packet.CollectionList.Ack();
