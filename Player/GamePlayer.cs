@@ -56,6 +56,10 @@ namespace NoblessePlayer
 					prefab.AddComponent(script);
 				if (prefab != null && path.StartsWith("Character/"))
 					prefab.AddComponent<Animator>().runtimeAnimatorController = s_characterController;
+				if (prefab != null && path.StartsWith("Character/"))
+					Blank("Bip001 Spine", prefab.transform);
+				if (prefab != null && path == "UI/Dungeon/GuildPVPUI")
+					GuildBattlePrefab(prefab);
 				if (prefab != null && path == "UI/Garmun/window(garmun)")
 				{
 					prefab.GetComponent<EventLobbyGarmun>().m_garmunBattleUI = prefab.transform.Find("RegisterUI/GarmunBattle").GetComponent<OnGarmunBattle>();
@@ -240,6 +244,21 @@ namespace NoblessePlayer
 				Blank("item_" + i, prefab.transform.Find("RegisterUI/GarmunRaid/RaidRewardInfo/RewardInfo/ScoreReward/Grid")).AddComponent<RaidRewardRender>();
 			for (int i = 0; i < Singleton<WorldData>.Instance.m_tableLoader.GetRewardRankingList(NobDefine.DungeonStartIdx.GUILDRAID_MODE).Count; i++)
 				Blank("item_" + i, prefab.transform.Find("RegisterUI/GarmunRaid/RaidRewardInfo/RewardInfo/RankReward/Grid")).AddComponent<RaidRewardRender>();
+		}
+
+		// The guild battle's fight panel: four slots for each team's first and second deck, and each team's buff icons.
+		static void GuildBattlePrefab(GameObject prefab)
+		{
+			foreach (string group in new[] { "MyMain", "EnemyMain", "MySub", "EnemySub" })
+			{
+				for (int i = 0; i < 4; i++)
+					Blank("Slot" + i, prefab.transform.Find(group)).AddComponent<UIPvpSlot>();
+			}
+			foreach (string buffs in new[] { "BuffMy", "BuffEnemy" })
+			{
+				for (int i = 0; i < 4; i++)
+					Blank("Buff" + i, prefab.transform.Find(buffs)).AddComponent<UISprite>();
+			}
 		}
 
 		// The character window's lock button label; the viewer that shows an item got (a blood stone evolved, a soul weapon upgraded) with one item's renderer; the soul weapon window's tabs: the slots and label groups each finds among its children (the strengthen tab's before and after slots ahead of its SlotGroup of materials, the sell tab's sold ones).

@@ -2,6 +2,7 @@ using System.Linq;
 using noblesse;
 using Noblesse.Servers;
 using NoblessePlayer;
+using UnityEngine;
 using Xunit;
 
 namespace Noblesse.Tests
@@ -86,9 +87,25 @@ namespace Noblesse.Tests
 				Assert.Equal(5000 + damage, guild.RaidDamage);
 				Assert.Equal(1, record.Count);
 				Assert.Equal(2, record.Tickets);
+				Assert.Equal(Singleton<WorldData>.Instance.m_tableLoader.GuildRaidRewardDic.Values.Where(row => damage >= row.needDamage).OrderBy(row => row.needDamage).Last().rewardGuildPoint, mate.GuildCoin);
 			}
 			Assert.True(GamePlayer.Click("ResultWindow/Window/BtnMain"));
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Scene == "Lobby" && Label("UI Root/Camera/TopArea/TOP_Cash/Text") != null, 30));
+
+			OpenRaidTab("Mate");
+			Assert.Equal((5000 + damage).ToString("N0"), Label(Raid + "RaidMyGarmunInfo/lb_totalScoreValue"));
+			Assert.Equal(damage.ToString("N0"), Label(Raid + "RaidMyGarmunInfo/lb_myScoreValue"));
+			Assert.True(GamePlayer.Click(Raid + "RaidBackground/Btn_RaidRank"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Raid + "RaidRewardInfo/RankInfo/MemberRank/Grid/BG_Member(Clone)/lbNickName") != null, 10));
+			string[] byDamage = damage > 5000 ? new[] { "Mate", "Lead" } : new[] { "Lead", "Mate" };
+			Transform grid = GamePlayer.Find(Raid + "RaidRewardInfo/RankInfo/MemberRank/Grid").transform;
+			Assert.Equal(byDamage, Enumerable.Range(0, grid.childCount).Select(i => grid.GetChild(i)).Where(row => row.gameObject.activeSelf).Select(row => row.Find("lbNickName").GetComponent<UILabel>().text));
+			GamePlayer.Wait(0.5f);
+			Assert.True(GamePlayer.Click(Raid + "RaidRewardInfo/RankInfo/btnTab (3)"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Raid + "RaidRewardInfo/RankInfo/PersonRank/ScrollView/Grid/PersonRankChild(Clone)/lbNickName") != null, 10));
+			grid = GamePlayer.Find(Raid + "RaidRewardInfo/RankInfo/PersonRank/ScrollView/Grid").transform;
+			Assert.Equal(byDamage, Enumerable.Range(0, grid.childCount).Select(i => grid.GetChild(i)).Where(row => row.gameObject.activeSelf).Select(row => row.Find("lbNickName").GetComponent<UILabel>().text));
+			Assert.Equal(string.Format(LanguageManager.GetText("UiText_159"), System.Array.IndexOf(byDamage, "Mate") + 1), Label(Raid + "RaidRewardInfo/RankInfo/PersonRank/PersonRankChild/lbType"));
 		}
 	}
 }

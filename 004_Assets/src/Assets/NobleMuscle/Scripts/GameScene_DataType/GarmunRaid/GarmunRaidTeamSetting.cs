@@ -926,7 +926,7 @@ public class GarmunRaidTeamSetting : MonoBehaviour
             {
                 nSceneIndex = 7001;
             }
-            else if (myPage.Equals(2) || myPage.Equals(3))
+            else if (myPage.Equals(2))
             {
                 nSceneIndex = 7002;
             }

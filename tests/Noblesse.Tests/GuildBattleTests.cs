@@ -1,0 +1,92 @@
+using System.Linq;
+using noblesse;
+using Noblesse.Servers;
+using NoblessePlayer;
+using Xunit;
+
+namespace Noblesse.Tests
+{
+	// The guild battle from the guild window's battle tab: GUILD_BATTLE_INFO matches the guild with another guild whose members set guild battle teams, GUILD_BATTLE_ENTER lays out the other guild's defenders at the positions its master saved, the play window's GUILD_BATTLE_MEMBER_COMBAT_START fights a front-line defender through DungeonManager_GarmunPVP to GUILD_BATTLE_MEMBER_COMBAT_END, which scores it at the server; back in the Lobby the battle map's record (GUILD_BATTLE_DAILY_LOG) and the battle log (GUILD_BATTLE_LOG) show the fight; a guild without guild battle teams is refused with the game's message.
+	public class GuildBattleTests : ClientTest
+	{
+		const string Window = "window(garmun)(Clone)/";
+		const string Battle = Window + "RegisterUI/GarmunBattle/";
+		const string Map = "window(battleMap)(Clone)/";
+		const string Play = "window(garmunBattlePlay)(Clone)/";
+		const string Toast = "window(CommonBox)/ToastMessagePanel/Message";
+
+		Ack Call(UserAccount user, Req req)
+		{
+			req.session_id = host.Accounts.NewSession(user.Token);
+			return host.Game.Answer(req);
+		}
+
+		GuildRecord Guild(string name, string master, bool battleTeam)
+		{
+			UserAccount founder = host.Accounts.Add("token-" + master, master);
+			founder.Gold = GameServer.CreateGuildPrice;
+			Req create = new Req();
+			create.protocol = Protocol.name.CREATE_GUILD;
+			create.create_guild = new Packet.CreateGuild.Req();
+			create.create_guild.guild_name = name;
+			create.create_guild.join_option = 1;
+			Assert.Equal(Result.tag.SUCCESS, Call(founder, create).result);
+			if (battleTeam)
+			{
+				Common.MyTeamInfo team = new Common.MyTeamInfo();
+				team.team_idx = GameServer.GuildBattleTeam1;
+				team.leader_uid = founder.Heroes[0].uid;
+				team.hero_list.AddRange(new[] { founder.Heroes[0].uid, 0, 0, 0 });
+				founder.Teams[team.team_idx] = team;
+			}
+			return host.Game.Guilds[founder.GuildUid];
+		}
+
+		void OpenBattleTab(string nick)
+		{
+			ReachTheLobby("token-" + nick, null);
+			Assert.True(GamePlayer.Click("Menu/Garmun"));
+			Assert.True(GamePlayer.WaitUntil(() => Singleton<WorldData>.Instance.m_playerData.m_guildData.GarmunMemberData != null && GamePlayer.Find(Window + "RegisterUI/Toggle_Register/toggle_garmunBattle") != null, 10));
+			GamePlayer.Wait(0.5f);
+			Assert.True(GamePlayer.Click(Window + "RegisterUI/Toggle_Register/toggle_garmunBattle"));
+		}
+
+		[Fact]
+		public void AMemberFightsTheOtherGuildsFrontDefenderAndTheRecordShowsIt()
+		{
+			GuildRecord blades = Guild("Blades", "Lead", true);
+			GuildRecord swords = Guild("Swords", "Kai", true);
+			Req save = new Req();
+			save.protocol = Protocol.name.SAVE_GUILD_BATTLE_POSITION;
+			save.save_guild_battle_position = new Packet.SaveGuildBattlePosition.Req();
+			save.save_guild_battle_position.position_list.AddRange(Enumerable.Range(1, GameServer.GuildBattlePositions).Select(pos => pos == 27 ? swords.Master.Uid : 0));
+			Assert.Equal(Result.tag.SUCCESS, Call(swords.Master, save).result);
+
+			OpenBattleTab("Lead");
+			Assert.True(GamePlayer.WaitUntil(() => Label(Battle + "GarmunBattleInfo/EnemyGarmun/lb_name") == "Swords", 10));
+			Assert.True(GamePlayer.Click(Battle + "GarmunBattleInfo/Btn_BattleStart"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Map + "ScrollView/BattleMap/Obj_Rotation/Target_26/sp_nameBox/lb_name") != null, 10));
+			Assert.Equal("Kai", Label(Map + "ScrollView/BattleMap/Obj_Rotation/Target_26/sp_nameBox/lb_name"));
+			Assert.True(GamePlayer.Click(Map + "ScrollView/BattleMap/Obj_Rotation/Target_26"));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Play + "EnemyData/lb_name") == "Kai", 10));
+			Assert.True(GamePlayer.Click(Play + "btn_play"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Scene == "Theme_GuildBattle" && GamePlayer.Find("DungeonManager") != null, 20));
+			Assert.NotNull(GamePlayer.Find("DungeonManager").GetComponent<DungeonManager_GarmunPVP>());
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("ResultWindow/Window/BtnMain") != null, 50));
+			GuildBattleDay day, rivalDay;
+			lock (host.Accounts.Lock)
+			{
+				day = blades.BattleDays.Values.Last();
+				rivalDay = swords.BattleDays.Values.Last();
+				Assert.Same(swords, day.Target);
+				Assert.Single(day.Logs);
+				Assert.Equal(27, day.Logs[0].position);
+				Assert.Equal(day.Logs[0].win_falg ? 22 : -2, day.Points);
+				Assert.Equal(day.Logs[0].win_falg ? 0 : 2, rivalDay.Lives[27]);
+				Assert.Equal(2, host.Game.GuildWarRecordOf(blades.Master).Tickets);
+			}
+			Assert.True(GamePlayer.Click("ResultWindow/Window/BtnMain"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Scene == "Lobby" && Label("UI Root/Camera/TopArea/TOP_Cash/Text") != null, 30));
+		}
+	}
+}
