@@ -237,16 +237,16 @@ namespace NoblessePlayer
 				Blank("AttendReward (" + i + ")", prefab.transform.Find("RegisterUI/GarmunInfo/AttendRewardList/grid")).AddComponent<OnAttendRewardObject>();
 		}
 
-		// The raid tab's reward lists: an entry per GuildRaidReward row and per raid RewardRanking row, found by their index among the grids' children.
 		static void GuildRaidPrefab(GameObject prefab)
 		{
+			prefab.GetComponent<EventLobbyGarmun>().m_registerTab = null;
+			prefab.GetComponent<EventLobbyGarmun>().m_createGarmunTab = null;
 			for (int i = 0; i < Singleton<WorldData>.Instance.m_tableLoader.GuildRaidRewardDic.Count; i++)
 				Blank("item_" + i, prefab.transform.Find("RegisterUI/GarmunRaid/RaidRewardInfo/RewardInfo/ScoreReward/Grid")).AddComponent<RaidRewardRender>();
 			for (int i = 0; i < Singleton<WorldData>.Instance.m_tableLoader.GetRewardRankingList(NobDefine.DungeonStartIdx.GUILDRAID_MODE).Count; i++)
 				Blank("item_" + i, prefab.transform.Find("RegisterUI/GarmunRaid/RaidRewardInfo/RewardInfo/RankReward/Grid")).AddComponent<RaidRewardRender>();
 		}
 
-		// The guild battle's fight panel: four slots for each team's first and second deck, and each team's buff icons.
 		static void GuildBattlePrefab(GameObject prefab)
 		{
 			foreach (string group in new[] { "MyMain", "EnemyMain", "MySub", "EnemySub" })

@@ -148,7 +148,6 @@ namespace Noblesse.Servers
 			return day.Lives.TryGetValue(pos, out life) ? life : GuildBattleLives;
 		}
 
-		// a front position, or one that a fallen position's GuildWarFormat row opens
 		private bool GuildBattleAttackable(GuildBattleDay day, int pos)
 		{
 			if (pos > GuildBattleFrontLine)
@@ -184,7 +183,6 @@ namespace Noblesse.Servers
 			return guilds;
 		}
 
-		// 1 a win, 2 a loss, 0 a draw against the day's matched guild; -1 a day without a match
 		private static int GuildBattleWinStatus(DateTime key, GuildBattleDay day)
 		{
 			GuildBattleDay targetDay;

@@ -31,7 +31,6 @@ namespace Noblesse.Servers
 
 	public sealed partial class GameServer
 	{
-		// the guild monster whose life the guild's raids share (Garmun_Raid and DungeonManager_GuildRaid read its GuildMonsterTable row)
 		public const int GuildRaidMonster = 76000100;
 		public const int GuildRaidStageBase = 7000;
 		public int GuildRaidTicketsPerDay = 3;
@@ -68,7 +67,6 @@ namespace Noblesse.Servers
 			info.ticket_list.Add(Ticket(Define.TicketType.Ticket_Garmun, GuildWarRecordOf(user).Tickets, 0));
 		}
 
-		// the raid's phase as Garmun_Raid counts it: Monday and Tuesday the first boss, Wednesday and Thursday the second, then the third
 		private static int GuildRaidPhase(DayOfWeek day)
 		{
 			return day == DayOfWeek.Monday || day == DayOfWeek.Tuesday ? 1 : day == DayOfWeek.Wednesday || day == DayOfWeek.Thursday ? 2 : 3;
@@ -225,7 +223,6 @@ namespace Noblesse.Servers
 			return Result.tag.SUCCESS;
 		}
 
-		// the guild points the GuildRaidReward row with the most damage the fight reached gives
 		private int GuildRaidReward(long damage)
 		{
 			int need = -1;
@@ -281,7 +278,6 @@ namespace Noblesse.Servers
 			return Result.tag.SUCCESS;
 		}
 
-		// the gold the mercenary earned, as GarmunRaidData.GetRewardAmount counts it: the hero's grade times its level times 30 for each raid it joined
 		[Answers(Protocol.name.GUILD_RAID_HERO_REWARD)]
 		private Result.tag GuildRaidHeroReward(UserAccount user, Req req, Ack ack)
 		{

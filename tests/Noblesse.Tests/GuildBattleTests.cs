@@ -42,9 +42,8 @@ namespace Noblesse.Tests
 			return host.Game.Guilds[founder.GuildUid];
 		}
 
-		void OpenBattleTab(string nick)
+		void OpenBattleTab()
 		{
-			ReachTheLobby("token-" + nick, null);
 			Assert.True(GamePlayer.Click("Menu/Garmun"));
 			Assert.True(GamePlayer.WaitUntil(() => Singleton<WorldData>.Instance.m_playerData.m_guildData.GarmunMemberData != null && GamePlayer.Find(Window + "RegisterUI/Toggle_Register/toggle_garmunBattle") != null, 10));
 			GamePlayer.Wait(0.5f);
@@ -62,7 +61,9 @@ namespace Noblesse.Tests
 			save.save_guild_battle_position.position_list.AddRange(Enumerable.Range(1, GameServer.GuildBattlePositions).Select(pos => pos == 27 ? swords.Master.Uid : 0));
 			Assert.Equal(Result.tag.SUCCESS, Call(swords.Master, save).result);
 
-			OpenBattleTab("Lead");
+			ReachTheLobby("token-Lead", null);
+			Assert.True(GamePlayer.Click("Menu/Back"));
+			OpenBattleTab();
 			Assert.True(GamePlayer.WaitUntil(() => Label(Battle + "GarmunBattleInfo/EnemyGarmun/lb_name") == "Swords", 10));
 			Assert.True(GamePlayer.Click(Battle + "GarmunBattleInfo/Btn_BattleStart"));
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Map + "ScrollView/BattleMap/Obj_Rotation/Target_26/sp_nameBox/lb_name") != null, 10));
@@ -85,8 +86,44 @@ namespace Noblesse.Tests
 				Assert.Equal(day.Logs[0].win_falg ? 0 : 2, rivalDay.Lives[27]);
 				Assert.Equal(2, host.Game.GuildWarRecordOf(blades.Master).Tickets);
 			}
+			Common.GuildBattleCombatLog fight = day.Logs[0];
 			Assert.True(GamePlayer.Click("ResultWindow/Window/BtnMain"));
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Scene == "Lobby" && Label("UI Root/Camera/TopArea/TOP_Cash/Text") != null, 30));
+			OpenBattleTab();
+			Assert.True(GamePlayer.WaitUntil(() => Label(Battle + "GarmunBattleInfo/EnemyGarmun/lb_name") == "Swords", 10));
+			Assert.Equal(day.Points == 0 ? "50%" : day.Points < 0 ? "0%" : "100%", Label(Battle + "GarmunBattleInfo/Slider/My_Slider/Label"));
+
+			Assert.True(GamePlayer.Click(Battle + "GarmunBattleInfo/Btn_BattleStart"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Map + "UnderMenu/trBattleReady/btn_battleRecord") != null, 10));
+			Assert.Equal(day.Points.ToString("N0"), Label(Map + "UnderMenu/trBattleReady/lb_myScore"));
+			Assert.True(GamePlayer.Click(Map + "UnderMenu/trBattleReady/btn_battleRecord"));
+			string row = Map + "UnderMenu/BattleRecord/ScrollView_Battle/Grid/child/";
+			Assert.True(GamePlayer.WaitUntil(() => Label(row + "Info_1/sp_info/lb_info") == "Lv.1 Kai", 10));
+			Assert.Equal("Lead", Label(row + "sp_myInfo/lb_name"));
+			Assert.Equal(LanguageManager.GetText(fight.win_falg ? "GuildTxt.02" : "GuildTxt.03"), Label(row + "Info_1/sp_result/lb_result"));
+			Assert.Equal(day.Points.ToString(), Label(row + "sp_point/lb_point"));
+			Assert.True(GamePlayer.Click(Map + "UnderMenu/BattleRecord/btnClose"));
+
+			Assert.True(GamePlayer.Click("Menu/Back"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Battle + "Toggles/toggle_4") != null, 10));
+			GamePlayer.Wait(0.5f);
+			Assert.True(GamePlayer.Click(Battle + "Toggles/toggle_4"));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Battle + "GarmunBattleRecord/ScrollView/grid/child/lb_enemyName") == "Swords", 10));
+			Assert.Equal(string.Format(LanguageManager.GetText("UiText_357"), day.Points), Label(Battle + "GarmunBattleRecord/ScrollView/grid/child/lb_myPoint"));
+			Assert.Equal(string.Format(LanguageManager.GetText("UiText_357"), 0), Label(Battle + "GarmunBattleRecord/ScrollView/grid/child/lb_enemyPoint"));
+		}
+
+		[Fact]
+		public void AGuildWithoutGuildBattleTeamsIsRefused()
+		{
+			Guild("Blades", "Lead", false);
+			Guild("Swords", "Kai", true);
+			ReachTheLobby("token-Lead", null);
+			OpenBattleTab();
+			Assert.True(GamePlayer.WaitUntil(() => Label(Toast) == LanguageManager.GetText("UiText_412"), 10));
+			Assert.Equal(LanguageManager.GetText("UiText_413"), Label(Battle + "GarmunBattleInfo/EnemyGarmun/lb_name"));
+			Assert.Equal("-", Label(Battle + "GarmunBattleInfo/MyGarmun/lb_rank"));
+			Assert.Empty(host.Game.Guilds.Values.SelectMany(guild => guild.BattleDays.Values).Where(day => day.Target != null));
 		}
 	}
 }
