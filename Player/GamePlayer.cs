@@ -56,6 +56,10 @@ namespace NoblessePlayer
 					prefab.AddComponent(script);
 				if (prefab != null && path.StartsWith("Character/"))
 					prefab.AddComponent<Animator>().runtimeAnimatorController = s_characterController;
+				if (prefab != null && path.StartsWith("Character/"))
+					Blank("Bip001 Spine", prefab.transform);
+				if (prefab != null && path == "UI/Dungeon/GuildPVPUI")
+					GuildBattlePrefab(prefab);
 				if (prefab != null && path == "UI/Garmun/window(garmun)")
 				{
 					prefab.GetComponent<EventLobbyGarmun>().m_garmunBattleUI = prefab.transform.Find("RegisterUI/GarmunBattle").GetComponent<OnGarmunBattle>();
@@ -64,6 +68,7 @@ namespace NoblessePlayer
 					prefab.transform.Find("NonRegisterUI/CreateGarmunTab/RegisterModeToggle/Toggle_NonFree").gameObject.AddComponent<NoblessToggle>().group = 1;
 				if (prefab != null)
 					GarmunWindowPrefab(prefab);
+					GuildRaidPrefab(prefab);
 				}
 				if (prefab != null && path == "UI/ExtraMode/window(SelectExtraMode)")
 				{
@@ -241,6 +246,30 @@ namespace NoblessePlayer
 				Blank("AttendReward (" + i + ")", prefab.transform.Find("RegisterUI/GarmunInfo/AttendRewardList/grid")).AddComponent<OnAttendRewardObject>();
 		}
 
+		static void GuildRaidPrefab(GameObject prefab)
+		{
+			prefab.GetComponent<EventLobbyGarmun>().m_registerTab = null;
+			prefab.GetComponent<EventLobbyGarmun>().m_createGarmunTab = null;
+			for (int i = 0; i < Singleton<WorldData>.Instance.m_tableLoader.GuildRaidRewardDic.Count; i++)
+				Blank("item_" + i, prefab.transform.Find("RegisterUI/GarmunRaid/RaidRewardInfo/RewardInfo/ScoreReward/Grid")).AddComponent<RaidRewardRender>();
+			for (int i = 0; i < Singleton<WorldData>.Instance.m_tableLoader.GetRewardRankingList(NobDefine.DungeonStartIdx.GUILDRAID_MODE).Count; i++)
+				Blank("item_" + i, prefab.transform.Find("RegisterUI/GarmunRaid/RaidRewardInfo/RewardInfo/RankReward/Grid")).AddComponent<RaidRewardRender>();
+		}
+
+		static void GuildBattlePrefab(GameObject prefab)
+		{
+			foreach (string group in new[] { "MyMain", "EnemyMain", "MySub", "EnemySub" })
+			{
+				for (int i = 0; i < 4; i++)
+					Blank("Slot" + i, prefab.transform.Find(group)).AddComponent<UIPvpSlot>();
+			}
+			foreach (string buffs in new[] { "BuffMy", "BuffEnemy" })
+			{
+				for (int i = 0; i < 4; i++)
+					Blank("Buff" + i, prefab.transform.Find(buffs)).AddComponent<UISprite>();
+			}
+		}
+
 		// The character window's lock button label; the viewer that shows an item got (a blood stone evolved, a soul weapon upgraded) with one item's renderer; the soul weapon window's tabs: the slots and label groups each finds among its children (the strengthen tab's before and after slots ahead of its SlotGroup of materials, the sell tab's sold ones).
 		static void ItemWindowsPrefab(string path, GameObject prefab)
 		{
@@ -371,8 +400,6 @@ namespace NoblessePlayer
 					tab.startsActive = i == 1;
 				}
 			}
-			if (path.StartsWith("Character/"))
-				Blank("Bip001 Spine", prefab.transform);
 			if (path == "UI/Dungeon/FierceBattleUI")
 			{
 				for (int i = 0; i < 8; i++)

@@ -99,6 +99,7 @@ namespace Noblesse.Servers
 				PowerWarfareUserInfo(user, ack.get_user_info);
 				DungeonUserInfo(user, ack.get_user_info);
 				FierceUserInfo(user, ack.get_user_info);
+				GuildRaidUserInfo(user, ack.get_user_info);
 				return Result.tag.SUCCESS;
 			case Protocol.name.COLLECTION_LIST:
 				ack.collection_list = new Packet.CollectionList.Ack();
