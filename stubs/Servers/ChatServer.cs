@@ -1,4 +1,4 @@
-// Stands in for the game's servers: the guild chat server (TCP; frames of [cmd u16][size u16 incl. header][body], relays a member's chat to the other members of the guild).
+// Stands in for the game's servers: the guild chat server (TCP; frames of [cmd u16][size u16 incl. header][body], relays a member's chat to the other members of the guild, or to the other clients of the channel it logged in to or changed to).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -103,7 +103,9 @@ namespace Noblesse.Servers
 			switch (cmd)
 			{
 			case CS_LOGIN:
-				Send(member, SC_LOGIN_RESULT, BitConverter.GetBytes((ushort)0));
+				if (body.Length >= 2)
+					member.Channel = BitConverter.ToUInt16(body, 0);
+				Send(member, SC_LOGIN_RESULT, BitConverter.GetBytes(member.Channel));
 				break;
 			case CS_LOGIN_GARMUN:
 				if (body.Length >= 4)
