@@ -4,7 +4,7 @@ using noblesse;
 
 namespace Noblesse.Servers
 {
-	public sealed class PvpRecord
+	public sealed partial class PvpRecord
 	{
 		public int Score = 1000;
 		public int WinCount;
@@ -57,6 +57,7 @@ namespace Noblesse.Servers
 			ack.get_pvp_info.successive_win = record.StreakWin;
 			ack.get_pvp_info.total_rank = ranking.IndexOf(user) + 1;
 			ack.get_pvp_info.total_count = ranking.Count;
+			PvpRewardInfo(record, ack.get_pvp_info);
 			return Result.tag.SUCCESS;
 		}
 
@@ -171,6 +172,7 @@ namespace Noblesse.Servers
 			if (record.Opponent == null)
 				return Result.tag.FAILURE;
 			record.Opponent = null;
+			record.RewardPoint++;
 			int change;
 			if (req.end_pvp.win_flag)
 			{

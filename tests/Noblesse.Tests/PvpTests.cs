@@ -51,6 +51,7 @@ namespace Noblesse.Tests
 				Assert.Equal(shown.loseCnt, record.LoseCount);
 				Assert.Equal(record.WinCount == 1 ? 1000 + host.Game.PvpWinPoint : 1000 - host.Game.PvpLosePoint, record.Score);
 				Assert.Equal((uint)record.Score, shown.score);
+				Assert.Equal(1, record.RewardPoint);
 			}
 			// the result window counts its score up to the new one
 			Assert.True(GamePlayer.WaitUntil(() => Label("ResultWindow/Window/Reward/PvpInfo/CurScore") != null && new string(Label("ResultWindow/Window/Reward/PvpInfo/CurScore").Where(char.IsDigit).ToArray()) == shown.score.ToString(), 10));
