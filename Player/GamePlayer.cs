@@ -71,6 +71,8 @@ namespace NoblessePlayer
 				}
 				if (prefab != null && path == "UI/Friend/window(FriendList)")
 					FriendListPrefab(prefab);
+				if (prefab != null && path == "UI/Friend/window(visit)")
+					FriendVisitPrefab(prefab);
 				if (prefab != null)
 					ItemWindowsPrefab(path, prefab);
 				if (prefab != null && path == "UI/WorldBoss/WorldBossMap")
@@ -221,6 +223,14 @@ namespace NoblessePlayer
 				prefab.transform.Find("Scroll View/Grid/child/btn (" + i + ")").gameObject.AddComponent<UIToggleAddOn>().m_Index = i;
 			}
 			prefab.transform.Find("Scroll View/Grid/child").gameObject.AddComponent<FriendListItemRenderer>();
+		}
+
+		// The visit window's button that shows the visited account's profile.
+		static void FriendVisitPrefab(GameObject prefab)
+		{
+			UIButtonMessage profile = Blank("btnProfile", prefab.transform).AddComponent<UIButtonMessage>();
+			profile.target = prefab;
+			profile.functionName = "ShowFriendProfile";
 		}
 
 		// The guild window's attendance reward list: an entry per GuildAttendanceTable row, found by its index among the grid's children; the manager tab's join option toggles, one group.
