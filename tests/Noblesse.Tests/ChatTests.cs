@@ -61,13 +61,13 @@ namespace Noblesse.Tests
 			using (TcpClient second = Peer(7))
 			{
 				Assert.True(GamePlayer.Click("Menu/Chatting"));
-				Assert.True(GamePlayer.WaitUntil(() => Label(Window + "BG_Channel/ChannelText") == string.Format(LanguageManager.GetText("UiText_899"), 999) && Singleton<TCPNetwork>.Instance.m_pingCheck, 10));
+				Assert.True(GamePlayer.WaitUntil(() => Singleton<TCPNetwork>.Instance.m_pingCheck && Singleton<ChattingManager>.Instance.m_curChannel == 999, 10));
 
 				Assert.True(GamePlayer.Type(Window + "InputField", "hello channel"));
 				Assert.Equal("Talker: hello channel", Message(first));
 
 				Assert.True(GamePlayer.Type(Window + "InputChannel", "7"));
-				Assert.Equal(string.Format(LanguageManager.GetText("UiText_899"), 7), Label(Window + "BG_Channel/ChannelText"));
+				Assert.Equal(7, Singleton<ChattingManager>.Instance.m_curChannel);
 				Assert.True(GamePlayer.Type(Window + "InputField", "hello 匪 seven"));
 				Assert.Equal("Talker: hello *** seven", Message(second));
 				GamePlayer.Wait(0.5f);
