@@ -25,6 +25,7 @@ namespace Noblesse.Tests
 					type.BaseType.GetField("ms_bInit").SetValue(null, false);
 			}
 			WorldData.isLogined = false;
+			WorldData.dic_Chat.Clear();
 			Application.persistentDataPath = Directory.CreateTempSubdirectory("noblesse-test").FullName;
 			Resources.roots.Clear();
 			Resources.AddRootsUnder(Path.Combine(RepoRoot(), "004_Assets"));
