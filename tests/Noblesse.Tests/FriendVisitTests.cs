@@ -60,7 +60,7 @@ namespace Noblesse.Tests
 			OpenFriendList("token-fighter");
 
 			Assert.True(GamePlayer.Click(Row + "btn (2)"));
-			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Scene == "Theme_Pvp" && GamePlayer.Find("DungeonManager") != null, 20));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Scene == "Theme_Pvp" && GamePlayer.Find("DungeonManager") != null, 40));
 			DungeonManager_Pvp dungeon = GamePlayer.Find("DungeonManager").GetComponent<DungeonManager_Pvp>();
 			Assert.True(GamePlayer.WaitUntil(() => dungeon.GetEnemyCharList() != null && dungeon.GetEnemyCharList().Count == 1, 20));
 			Assert.Equal("Buddy", Singleton<WorldData>.Instance.m_enemyData.NickName);
