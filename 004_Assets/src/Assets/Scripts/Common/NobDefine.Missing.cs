@@ -99,8 +99,8 @@ namespace NobDefine
 		public const int NICKNAME_CHANGE_RUBY			= 100;
 		public const string DEFAULT_LEADER_IMAGE		= "Default_Leader";
 
-		public const int EventAchieveIndex				= 1000;
-		public const int EventGuideIndex				= 2000;
+		public const int EventAchieveIndex				= 2000;
+		public const int EventGuideIndex				= 1000;
 		public const int EventFinishIndex				= 9999;
 		public const int DailyRubyBuffIdx				= 101;
 		public const int A_ClassIndex					= 9001;
@@ -1015,21 +1015,21 @@ namespace NobDefine
 
 	public enum EVENT_TYPE
 	{
-		EVENT_PLAYING	= 1 ,
+		EVENT_PLAYING	= 3 ,
 		EVENT_ACHIEVE	= 2 ,
-		EVENT_GUIDE		= 3 ,
+		EVENT_GUIDE		= 1 ,
 	}
 
 	public enum EVENT_GOALTYPE
 	{
-		Achieve	= 1 ,
-		Guide	= 2 ,
+		Guide	= 1 ,
+		Achieve	= 2 ,
 	}
 
 	public enum AchieveEventType
 	{
-		Achieve	= 1 ,
-		Guide	= 2 ,
+		Guide	= 1 ,
+		Achieve	= 2 ,
 	}
 
 	public enum EventToggleType
