@@ -30,8 +30,6 @@ namespace Noblesse.Servers
 		// check_version's current_version the server speaks (LoginManager sends 2019051717)
 		public int ProtocolVersion = 2019051717;
 
-		public readonly List<Common.EventList> Events = new List<Common.EventList>();
-
 		private readonly Dictionary<Protocol.name, Func<UserAccount, Req, Ack, Result.tag>> m_answers = new Dictionary<Protocol.name, Func<UserAccount, Req, Ack, Result.tag>>();
 
 		public GameServer(Accounts accounts)
@@ -71,7 +69,11 @@ namespace Noblesse.Servers
 			ack.protocol = req.protocol;
 			ack.serial = req.serial;
 			lock (m_accounts.Lock)
+			{
 				ack.result = Dispatch(req, ack);
+				if (ack.result == Result.tag.SUCCESS)
+					CountEventActions(req);
+			}
 			return ack;
 		}
 
@@ -98,11 +100,7 @@ namespace Noblesse.Servers
 				ack.get_user_info.ticket_list.Add(PvpTicket(PvpRecordOf(user)));
 				PowerWarfareUserInfo(user, ack.get_user_info);
 				DungeonUserInfo(user, ack.get_user_info);
-				return Result.tag.SUCCESS;
-			case Protocol.name.COLLECTION_LIST:
-				ack.collection_list = new Packet.CollectionList.Ack();
-				ack.collection_list.collect_group_list.AddRange(user.CollectedGroups);
-				ack.collection_list.collect_maxlv_list.AddRange(user.MaxLevelGroups);
+				EventUserInfo(user, ack.get_user_info);
 				return Result.tag.SUCCESS;
 			case Protocol.name.SET_COLLECTION:
 				return SetCollection(user, req, ack);
@@ -138,9 +136,6 @@ namespace Noblesse.Servers
 				return LastLoginUpdate(req, ack);
 			case Protocol.name.FIND_FRIEND_NAME:
 				return FindFriendName(user, req, ack);
-			case Protocol.name.EVENT_QUEST_LIST:
-				ack.event_quest_list = new Packet.EventQuestList.Ack();
-				return Result.tag.SUCCESS;
 			case Protocol.name.PURCHASE_LIST:
 				return PurchaseList(ack);
 			case Protocol.name.BUY_SHOP:
@@ -167,10 +162,6 @@ namespace Noblesse.Servers
 			case Protocol.name.PURCHASE_INFO:
 				ack.purchase_info = new Packet.PurchaseInfo.Ack();
 				ack.purchase_info.purchase_list.AddRange(user.UnfinishedPurchases);
-				return Result.tag.SUCCESS;
-			case Protocol.name.GET_EVENT_LIST:
-				ack.get_event_list = new Packet.GetEventList.Ack();
-				ack.get_event_list.event_list.AddRange(Events);
 				return Result.tag.SUCCESS;
 			case Protocol.name.START_STORY_STAGE:
 				return StartStoryStage(user, req, ack);
@@ -235,6 +226,8 @@ namespace Noblesse.Servers
 				return Result.tag.USER_NOT_FOUND;
 			if (m_accounts.TokenOfSession(req.session_id) != user.Token)
 				return Result.tag.SESSION_EXPIRED;
+			if (Withdrawing(user, ack.login_user))
+				return Result.tag.USER_WITHDRAW;
 			user.LastLogin = DateTime.UtcNow;
 			ack.login_user.nickname = user.Nickname;
 			ack.login_user.res_check_login = string.IsNullOrEmpty(req.login_user.ne_ch) ? "1" : "0";
@@ -261,7 +254,7 @@ namespace Noblesse.Servers
 			info.guild_uid = user.GuildUid;
 			info.profile_info = new Common.Profile();
 			info.profile_info.wave_info = new Common.WaveInfo();
-			info.profile_info.memo = string.Empty;
+			info.profile_info.memo = user.Memo;
 			info.profile_info.guild_name = user.GuildName;
 			foreach (int stage in ClearedStoryStagesOf(user).Keys)
 				info.profile_info.last_stage_id = Math.Max(info.profile_info.last_stage_id, stage);
