@@ -83,6 +83,8 @@ namespace NoblessePlayer
 					AdventurePrefab(prefab, path);
 				if (prefab != null)
 					DungeonPrefab(path, prefab);
+				if (prefab != null)
+					EventAndSettingPrefab(path, prefab);
 				if (prefab != null && path == "Dungeon/UI Root")
 				{
 					prefab.transform.Find("Camera/Panel_Base/CommonUI/SkillDescPanel/Background").gameObject.AddComponent<UISprite>();
@@ -336,6 +338,35 @@ namespace NoblessePlayer
 							toggle.AddComponent<UIToggleAddOn>().m_Index = i;
 						}
 					}
+				}
+			}
+		}
+
+		static void EventAndSettingPrefab(string path, GameObject prefab)
+		{
+			if (path == "UI/Lobby/window(EventUI)")
+			{
+				for (int i = 1; i <= 4; i++)
+				{
+					NoblessToggle tab = prefab.transform.Find("Menu/Toggle_" + i).gameObject.AddComponent<NoblessToggle>();
+					tab.group = (int)NobDefine.UI_TOGGLE_GROUP.MAX;
+					tab.gameObject.AddComponent<UIToggleAddOn>().m_Index = i;
+				}
+				for (int i = 0; i < 6; i++)
+					Blank(i.ToString(), prefab.transform.Find("EventAchieve/ChildList/Grid/Group")).AddComponent<AchieveRewardData>();
+			}
+			if (path != "UI/Option/window(setting)")
+				return;
+			for (OptionManager.Group option = OptionManager.Group.GraphicQuality; option < OptionManager.Group.max; option++)
+			{
+				Transform panel = prefab.transform.Find(option >= OptionManager.Group.push_sdk_night && option <= OptionManager.Group.push_local_guild ? "AlramPanel" : "SystemPanel");
+				for (int value = 0; value < (option == OptionManager.Group.GraphicQuality || option == OptionManager.Group.FrameRate ? 3 : 2); value++)
+				{
+					GameObject toggle = Blank(value.ToString(), panel.Find(option.ToString()));
+					toggle.AddComponent<UIToggle>().group = 100 + (int)option;
+					SettingToggleValue setting = toggle.AddComponent<SettingToggleValue>();
+					setting.m_group = option;
+					setting.m_value = value;
 				}
 			}
 		}
