@@ -346,6 +346,7 @@ public class EventLobbyProfile : WindowBase {
 		if (res.result == noblesse.Result.tag.SUCCESS) {
 			
 			m_lbIntroduce.text = m_inputIntroduce.value;
+			Singleton<WorldData>.Instance.m_playerData.Introduce = m_inputIntroduce.value;
 			CloseChangeIntroduce();
 		}
 	}
