@@ -84,7 +84,7 @@ namespace NoblessePlayer
 				if (prefab != null)
 					DungeonPrefab(path, prefab);
 				if (prefab != null)
-					EventAndSettingPrefab(path, prefab);
+					LobbyExtrasPrefab(path, prefab);
 				if (prefab != null && path == "Dungeon/UI Root")
 				{
 					prefab.transform.Find("Camera/Panel_Base/CommonUI/SkillDescPanel/Background").gameObject.AddComponent<UISprite>();
@@ -342,7 +342,7 @@ namespace NoblessePlayer
 			}
 		}
 
-		static void EventAndSettingPrefab(string path, GameObject prefab)
+		static void LobbyExtrasPrefab(string path, GameObject prefab)
 		{
 			if (path == "UI/Lobby/window(EventUI)")
 			{
@@ -355,6 +355,8 @@ namespace NoblessePlayer
 				for (int i = 0; i < 6; i++)
 					Blank(i.ToString(), prefab.transform.Find("EventAchieve/ChildList/Grid/Group")).AddComponent<AchieveRewardData>();
 			}
+			if (path == "UI/Profile/window(profile)")
+				prefab.layer = LayerMask.NameToLayer("UI");
 			if (path != "UI/Option/window(setting)")
 				return;
 			for (OptionManager.Group option = OptionManager.Group.GraphicQuality; option < OptionManager.Group.max; option++)
