@@ -177,6 +177,7 @@ namespace UnityEngine
 			Time.timeScale = 1f;
 			SceneManager.ResetState();
 			Resources.s_Loaded.Clear();
+			PlayerPrefs.Unload();
 		}
 
 		static void RunStarts()

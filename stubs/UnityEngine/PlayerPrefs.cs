@@ -52,6 +52,11 @@ namespace UnityEngine
 
 		public static void DeleteAll() { Values.Clear(); }
 
+		internal static void Unload()
+		{
+			s_Values = null;
+		}
+
 		internal static void SaveIfLoaded()
 		{
 			if (s_Values != null) Save();
