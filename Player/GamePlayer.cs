@@ -68,6 +68,7 @@ namespace NoblessePlayer
 					prefab.transform.Find("NonRegisterUI/CreateGarmunTab/RegisterModeToggle/Toggle_NonFree").gameObject.AddComponent<NoblessToggle>().group = 1;
 				if (prefab != null)
 					GarmunWindowPrefab(prefab);
+				if (prefab != null)
 					GuildRaidPrefab(prefab);
 				}
 				if (prefab != null && path == "UI/ExtraMode/window(SelectExtraMode)")
@@ -99,6 +100,8 @@ namespace NoblessePlayer
 					CodexPrefab(prefab);
 				if (prefab != null && path == "UI/Combination/CombinationSlot")
 					prefab.transform.Find("ButtonCombination").gameObject.AddComponent<NoblessButton>().setMethod(prefab, "OnClickCombination");
+				if (prefab != null)
+					LobbyExtrasPrefab(path, prefab);
 				if (prefab != null && path == "Dungeon/UI Root")
 				{
 					prefab.transform.Find("Camera/Panel_Base/CommonUI/SkillDescPanel/Background").gameObject.AddComponent<UISprite>();
@@ -438,6 +441,37 @@ namespace NoblessePlayer
 			season.AddComponent<UIToggle>();
 			season.AddComponent<UIToggleAddOn>();
 			Blank("Label", season.transform).AddComponent<UILabel>();
+		}
+
+		static void LobbyExtrasPrefab(string path, GameObject prefab)
+		{
+			if (path == "UI/Lobby/window(EventUI)")
+			{
+				for (int i = 1; i <= 4; i++)
+				{
+					NoblessToggle tab = prefab.transform.Find("Menu/Toggle_" + i).gameObject.AddComponent<NoblessToggle>();
+					tab.group = (int)NobDefine.UI_TOGGLE_GROUP.MAX;
+					tab.gameObject.AddComponent<UIToggleAddOn>().m_Index = i;
+				}
+				for (int i = 0; i < 6; i++)
+					Blank(i.ToString(), prefab.transform.Find("EventAchieve/ChildList/Grid/Group")).AddComponent<AchieveRewardData>();
+			}
+			if (path == "UI/Profile/window(profile)")
+				prefab.layer = LayerMask.NameToLayer("UI");
+			if (path != "UI/Option/window(setting)")
+				return;
+			for (OptionManager.Group option = OptionManager.Group.GraphicQuality; option < OptionManager.Group.max; option++)
+			{
+				Transform panel = prefab.transform.Find(option >= OptionManager.Group.push_sdk_night && option <= OptionManager.Group.push_local_guild ? "AlramPanel" : "SystemPanel");
+				for (int value = 0; value < (option == OptionManager.Group.GraphicQuality || option == OptionManager.Group.FrameRate ? 3 : 2); value++)
+				{
+					GameObject toggle = Blank(value.ToString(), panel.Find(option.ToString()));
+					toggle.AddComponent<UIToggle>().group = 100 + (int)option;
+					SettingToggleValue setting = toggle.AddComponent<SettingToggleValue>();
+					setting.m_group = option;
+					setting.m_value = value;
+				}
+			}
 		}
 
 		// The functions an animation clip calls when it ends.
