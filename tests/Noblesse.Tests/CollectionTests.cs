@@ -23,7 +23,7 @@ namespace Noblesse.Tests
 			UserAccount user = host.Accounts.Add("token-collector", "Collector");
 			lock (host.Accounts.Lock)
 			{
-				foreach (int hero in new[] { 10002, 10003, 10024, 16001 })
+				foreach (int hero in new[] { 10002, 10003, 10024, 10016 })
 					user.AddHero(hero);
 			}
 			ReachTheLobby("token-collector", null);
