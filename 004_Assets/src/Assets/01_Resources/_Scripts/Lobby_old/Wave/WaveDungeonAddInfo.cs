@@ -55,7 +55,7 @@ public class WaveDungeonAddInfo : WindowBase
         beforeInfoTab = transform.Find(@"beforeInfo").gameObject;
         lbNotFound  = beforeInfoTab.transform.Find(@"LabelNotFound").gameObject;
 
-        beforeInfoItems = beforeInfoTab.GetComponentsInChildren<WaveBeforeInfoItem>();
+        beforeInfoItems = beforeInfoTab.GetComponentsInChildren<WaveBeforeInfoItem>(true);
         for (int i = 0; i < beforeInfoItems.Length; i++)
             beforeInfoItems[i].Init();
 

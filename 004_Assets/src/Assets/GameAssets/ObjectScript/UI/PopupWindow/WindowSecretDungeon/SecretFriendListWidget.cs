@@ -20,7 +20,7 @@ public class SecretFriendListWidget : MonoBehaviour
         
         m_scrollView = transform.Find("FriendList").GetComponent<UIScrollView>();
         m_grid = transform.Find("FriendList/Grid").GetComponent<UIGrid>();
-        m_items = new List<FriendSelectItemRenderer>(m_grid.transform.GetComponentsInChildren<FriendSelectItemRenderer>());
+        m_items = new List<FriendSelectItemRenderer>(m_grid.transform.GetComponentsInChildren<FriendSelectItemRenderer>(true));
         m_items.ForEach( (item) =>
         { item.Init(OnClickItemRendererSlot); });
     }

@@ -31,7 +31,7 @@ public class SecretListWidget : MonoBehaviour
 
         scrollview = transform.Find("Scroll View").GetComponent<UIScrollView>();
         grid = scrollview.transform.Find("Grid").GetComponent<UIGrid>();
-        items = new List<SecretListItemRenderer>(grid.transform.GetComponentsInChildren<SecretListItemRenderer>());
+        items = new List<SecretListItemRenderer>(grid.transform.GetComponentsInChildren<SecretListItemRenderer>(true));
         items.ForEach((item) =>
         {
             item.Init();

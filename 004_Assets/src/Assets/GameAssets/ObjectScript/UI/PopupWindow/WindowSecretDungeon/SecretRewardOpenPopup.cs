@@ -72,7 +72,7 @@ public class SecretRewardOpenPopup : WindowBase
                     {
                         // 보상 선택 갯수만큼 열린다
                         type = CHECK_TYPE.OPENABLE;
-                        m_btnOk.GetComponentInChildren<UISprite>().name = Singleton<WorldData>.Instance.m_tableLoader.GetItemData(14).iconName;//키 이미 지
+                        m_btnOk.GetComponentInChildren<UISprite>().spriteName = Singleton<WorldData>.Instance.m_tableLoader.GetItemData(14).iconName;//키 이미 지
                         m_btnOk.SetLabel(string.Format(LanguageManager.GetText("SecretTxt_02"), data.OptionAmount));
                     }
                 }
