@@ -94,6 +94,7 @@ namespace Noblesse.Servers
 			ack.end_story_stage.act_exp = StoryStageExp;
 			ack.end_story_stage.total_act_exp = user.Exp;
 			ack.end_story_stage.total_energy = user.Stamina;
+			ack.end_story_stage.secret_dungeon_id = FindSecretDungeon(user, end.stage_id);
 			Common.ItemInfo gold = new Common.ItemInfo();
 			gold.item_id = GoldItem;
 			gold.item_cnt = (int)StoryStageGold;

@@ -70,6 +70,8 @@ namespace Noblesse.Servers
 			info.ticket_list.Add(Ticket(Define.TicketType.Ticket_Daily, user.DailyTickets, 0));
 			info.ticket_list.Add(Ticket(Define.TicketType.Ticket_Tower, user.TowerTickets, user.TowerTickets < MaxTowerTickets ? 1800 : 0));
 			info.profile_info.last_tower_id = user.TowerLastFloor;
+			WaveUserInfo(user, info);
+			SecretUserInfo(user, info);
 		}
 
 		[Answers(Protocol.name.START_DAILY_DUNGEON)]
@@ -268,6 +270,18 @@ namespace Noblesse.Servers
 					stars += stage.Value;
 			}
 			return stars;
+		}
+
+		// a friend's entry in the friend list: its main team to summon a hero from, and whether it can be summoned today
+		private Common.FriendInfo FriendSummonInfo(UserAccount user, UserAccount friend, Common.FriendInfo info)
+		{
+			int leaderUid;
+			info.team_info = new Common.TeamInfo();
+			info.team_info.hero_info.AddRange(MainTeamHeroes(friend, out leaderUid));
+			info.team_info.reader_uid = leaderUid;
+			DateTime day;
+			info.summon_flag = !user.FriendSummoned.TryGetValue(friend.Uid, out day) || day != UserAccount.ServerDay(DateTime.UtcNow);
+			return info;
 		}
 
 		// a friend's hero summoned into a battle: once a day per friend, and a friend point for it

@@ -61,7 +61,7 @@ namespace Noblesse.Servers
 				{
 					UserAccount friend = m_accounts.Find(token);
 					if (friend != null)
-						list.Add(FriendInfo(user, friend, FriendConfirmed));
+						list.Add(FriendSummonInfo(user, friend, FriendInfo(user, friend, FriendConfirmed)));
 				}
 				foreach (string token in user.FriendRequestTokens)
 				{

@@ -42,6 +42,8 @@ namespace Noblesse.Servers
 				Packet.GetPostList.Ack.PostInfo post = user.Posts.Find(mail => mail.post_uid == uid);
 				if (post == null)
 					continue;
+				if (post.category == BoxCategory)
+					return OpenRewardBox(user, post, ack);
 				if (PostType(post) != req.get_post_item.type || PostType(post) != Define.GetPostType.GET_POST_GOODS)
 					return Result.tag.POST_TYPE_ITEM_ERROR;
 				taken.Add(post);
