@@ -83,6 +83,8 @@ namespace NoblessePlayer
 					AdventurePrefab(prefab, path);
 				if (prefab != null)
 					DungeonPrefab(path, prefab);
+				if (prefab != null)
+					ExtraDungeonPrefab(path, prefab);
 				if (prefab != null && path == "Dungeon/UI Root")
 				{
 					prefab.transform.Find("Camera/Panel_Base/CommonUI/SkillDescPanel/Background").gameObject.AddComponent<UISprite>();
@@ -337,6 +339,43 @@ namespace NoblessePlayer
 						}
 					}
 				}
+			}
+		}
+
+		// A character model's spine bone, where its appear effects play; the wave ranking's and the secret list's first rows, the secret party's friend row (its chosen friend and slot empty until a user picks them), the wave window's past weeks, the hall of fame's tabs and first row.
+		static void ExtraDungeonPrefab(string path, GameObject prefab)
+		{
+			if (path.StartsWith("Character/"))
+				Blank("Bip001 Spine", prefab.transform);
+			else if (path == "UI/Dungeon/window(StageInfo)")
+			{
+				Blank("child", prefab.transform.Find("Widget/WaveRankWidget/Scroll View/Grid")).AddComponent<WaveRankItemRenderer>();
+				GameObject secret = Blank("child", prefab.transform.Find("Widget/SecretListWidget/Scroll View/Grid"));
+				secret.AddComponent<UIToggle>();
+				secret.AddComponent<UIToggleAddOn>();
+				secret.AddComponent<SecretListItemRenderer>();
+			}
+			else if (path == "UI/Dungeon/Window(SecretParty)")
+			{
+				Blank("child", prefab.transform.Find("Friend/FriendList/Grid")).AddComponent<FriendSelectItemRenderer>();
+				SecretFriendListWidget friends = prefab.transform.Find("Friend").gameObject.AddComponent<SecretFriendListWidget>();
+				UnityEngine.Object.DestroyImmediate(friends.m_selectedSlot.gameObject);
+				UnityEngine.Object.DestroyImmediate(friends.m_selectedItem.gameObject);
+				friends.m_selectedSlot = null;
+				friends.m_selectedItem = null;
+			}
+			else if (path == "UI/Dungeon/window(WaveDungeonAddInfo)")
+			{
+				for (int i = 1; i <= 5; i++)
+					Blank("item (" + i + ")", prefab.transform.Find("beforeInfo")).AddComponent<WaveBeforeInfoItem>();
+			}
+			else if (path == "UI/Dungeon/Window(HallOfFame)")
+			{
+				for (int i = 1; i <= 5; i++)
+					prefab.transform.Find("Grid/btnTab (" + i + ")").gameObject.AddComponent<UIToggle>();
+				GameObject slot = Blank("Slot", prefab.transform.Find("ScrollView").gameObject.AddComponent<UIGrid>().transform);
+				slot.AddComponent<RankSlot>();
+				slot.AddComponent<NoblessButton>();
 			}
 		}
 
