@@ -184,5 +184,46 @@ namespace Noblesse.Tests
 			}
 			Assert.Equal(2, Singleton<WorldData>.Instance.m_playerData.m_ActionPointData.GetActionPointData(NobDefine.ITEM_TYPE.Stamina_Secret).curCount);
 		}
+
+		[Fact]
+		public void AFriendsHeroChosenInTheDeckWindowFightsInTheStageAndIsSummonedOnceToday()
+		{
+			UserAccount friend = host.Accounts.Add("token-friend", "Friend");
+			UserAccount user = host.Accounts.Add("token-summon", "Hero");
+			lock (host.Accounts.Lock)
+			{
+				user.FriendTokens.Add(friend.Token);
+				friend.FriendTokens.Add(user.Token);
+			}
+			int summoned = host.Game.PvpUidBase * friend.Uid + friend.Heroes[0].uid;
+			ReachTheLobby("token-summon", null);
+			Assert.True(GamePlayer.Click("Menu/SelectAct"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("window(SelectAct)(Clone)/BackGround") != null, 10));
+			Assert.True(GamePlayer.Click("window(SelectAct)(Clone)/BackGround"));
+			Assert.True(GamePlayer.WaitUntil(() => Label("window(StoryStageInfo)(Clone)/LabelStage") != null, 10));
+			Assert.True(GamePlayer.Click("window(StoryStageInfo)(Clone)/btnEnter"));
+			const string row = "window(DeckAndFrendSelect)(Clone)/Friend/FriendList/Grid/child/";
+			Assert.True(GamePlayer.WaitUntil(() => Label(row + "LabelLevel") == "Lv.1" && GamePlayer.Find(row + "Lock") == null, 10));
+			Assert.True(GamePlayer.Click(row + "Slot(Clone)"));
+			Assert.Equal(summoned, Singleton<WorldData>.Instance.m_playerData.DungeonFriend.dbIndex);
+			Assert.True(GamePlayer.Click("window(DeckAndFrendSelect)(Clone)/Deck/btnEnterStage"));
+
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Scene == "Theme_1" && GamePlayer.Find("DungeonManager") != null, 20));
+			DungeonManager dungeon = GamePlayer.Find("DungeonManager").GetComponent<DungeonManager_Story>();
+			Assert.True(GamePlayer.WaitUntil(() => dungeon.GetMyCharList() != null && dungeon.GetMyCharList().Count == 2, 20));
+			Assert.Contains(dungeon.GetMyCharList(), hero => hero.CharData.dbIndex == summoned);
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("ResultWindow/Window/BtnMain") != null, 60));
+			Assert.True(GamePlayer.WaitUntil(() => friend.FriendPoint == 1, 10));
+			lock (host.Accounts.Lock)
+				Assert.Equal(UserAccount.ServerDay(DateTime.UtcNow), user.FriendSummoned[friend.Uid]);
+			Assert.True(GamePlayer.Click("ResultWindow/Window/BtnMain"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Scene == "Lobby" && Label("UI Root/Camera/TopArea/TOP_Cash/Text") != null, 30));
+			Assert.True(GamePlayer.Click("Menu/SelectAct"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("window(SelectAct)(Clone)/BackGround") != null, 10));
+			Assert.True(GamePlayer.Click("window(SelectAct)(Clone)/BackGround"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("window(StoryStageInfo)(Clone)/btnEnter") != null, 10));
+			Assert.True(GamePlayer.Click("window(StoryStageInfo)(Clone)/btnEnter"));
+			Assert.True(GamePlayer.WaitUntil(() => Label(row + "Lock/Label") == LanguageManager.GetText("UiText_348"), 10));
+		}
 	}
 }
