@@ -342,7 +342,6 @@ namespace NoblessePlayer
 			}
 		}
 
-		// A character model's spine bone, where its appear effects play; the wave ranking's and the secret list's first rows, the secret party's friend row (its chosen friend and slot empty until a user picks them), the wave window's past weeks, the hall of fame's tabs and first row.
 		static void ExtraDungeonPrefab(string path, GameObject prefab)
 		{
 			if (path.StartsWith("Character/"))

@@ -272,7 +272,6 @@ namespace Noblesse.Servers
 			return stars;
 		}
 
-		// a friend's entry in the friend list: its main team to summon a hero from, and whether it can be summoned today
 		private Common.FriendInfo FriendSummonInfo(UserAccount user, UserAccount friend, Common.FriendInfo info)
 		{
 			int leaderUid;

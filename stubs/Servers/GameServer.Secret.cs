@@ -24,7 +24,6 @@ namespace Noblesse.Servers
 	{
 		public const int SecretMode = 6;
 
-		// the client's CONTENT_LEVEL.DUNGEON_SECRET; the item table's category of a reward box (ITEM_CATEGORY.Item_Package)
 		public const int SecretOpenLevel = 25;
 		public const int BoxCategory = 401;
 
@@ -35,7 +34,6 @@ namespace Noblesse.Servers
 			return (DateTime.UtcNow - dungeon.FoundAt).TotalSeconds < SecretLifetime;
 		}
 
-		// a story stage cleared finds its act's secret dungeon (the secret map row of the same group) when the account holds none open
 		public int FindSecretDungeon(UserAccount user, int stage)
 		{
 			JsonElement? story = Tables.Row("MapInfoDataDic", stage);
@@ -59,7 +57,6 @@ namespace Noblesse.Servers
 			info.ticket_list.Add(Ticket(Define.TicketType.Ticket_Secret, user.SecretKeys, 0));
 		}
 
-		// the open secret dungeons the player and its friends found
 		[Answers(Protocol.name.SECRET_DUNGEON_LIST)]
 		private Result.tag SecretDungeonList(UserAccount user, Req req, Ack ack)
 		{
@@ -116,7 +113,6 @@ namespace Noblesse.Servers
 			return Result.tag.SUCCESS;
 		}
 
-		// the clear is kept (the dungeon closes to the player), the map's rewards are granted and its reward boxes go to the mailbox
 		[Answers(Protocol.name.END_SECRET_DUNGEON)]
 		private Result.tag EndSecretDungeon(UserAccount user, Req req, Ack ack)
 		{
@@ -148,7 +144,6 @@ namespace Noblesse.Servers
 			return Result.tag.SUCCESS;
 		}
 
-		// a reward box taken from the mailbox: its keys (the item's OptionAmount) spent, the rewards of its RetIndex group granted
 		private Result.tag OpenRewardBox(UserAccount user, Packet.GetPostList.Ack.PostInfo post, Ack ack)
 		{
 			int keys = ItemField(post.item_id, "OptionAmount");

@@ -31,29 +31,24 @@ namespace Noblesse.Servers
 		public const int WaveMap = 5001;
 		public const int HonorItem = 6;
 
-		// the client's CONTENT_LEVEL.DUNGEON_WAVE: the story stage whose clear opens the wave
 		public const int WaveOpenStage = 15;
 
-		// the client's Constant: RESTART_COST_WAVE ruby for an entry without a ticket; the gauge pays every 5 plays, its rewards in RewardScoreList group 2 by play count up to 25
 		public int WaveRestartCost = 10;
 		public const int WaveGaugeStep = 5;
 		public const int WaveGaugeLast = 25;
 		public const int WaveScoreGroup = 2;
 
-		// the past weeks the wave window shows, and the top ranks the hall of fame lists
 		public const int WaveSeasonsShown = 5;
 		public const int HallOfFameSize = 10;
 
 		public int WaveInning = 1;
 		private int m_waveWeek = WaveWeek(DateTime.UtcNow);
 
-		// weeks since a Monday 05:00 of server time (UTC+8), the client's Examine_Day and Examine_Time
 		private static int WaveWeek(DateTime utc)
 		{
 			return (int)Math.Floor((utc.AddHours(8) - new DateTime(2018, 1, 1, 5, 0, 0)).TotalDays / 7);
 		}
 
-		// the week's settlement: each account's best score of the week ends ranked among them, and a new week starts
 		private void CloseWaveWeek()
 		{
 			if (WaveWeek(DateTime.UtcNow) <= m_waveWeek)
@@ -97,7 +92,6 @@ namespace Noblesse.Servers
 			return user.WaveSeasons.Count == 0 ? null : user.WaveSeasons[user.WaveSeasons.Count - 1];
 		}
 
-		// the RewardRankingDic row of the wave (category 5) a season's rank reaches: by rank, or by its percent (type 2)
 		private JsonElement? WaveRankRewardRow(WaveSeason season)
 		{
 			if (season == null || season.Inning != WaveInning - 1)
@@ -150,7 +144,6 @@ namespace Noblesse.Servers
 			return Result.tag.SUCCESS;
 		}
 
-		// the week's ranking: every account's (type 1) or the player's and its friends' (type 2)
 		[Answers(Protocol.name.WAVE_RANKING_LIST)]
 		private Result.tag WaveRankingList(UserAccount user, Req req, Ack ack)
 		{
@@ -216,7 +209,6 @@ namespace Noblesse.Servers
 				user.WaveBest = info;
 		}
 
-		// the score so far, kept while the waves go on: a run left without its end counts with it at the next start
 		[Answers(Protocol.name.WAVE_DUNGEON_SAVE)]
 		private Result.tag WaveDungeonSave(UserAccount user, Req req, Ack ack)
 		{
@@ -228,7 +220,6 @@ namespace Noblesse.Servers
 			return Result.tag.SUCCESS;
 		}
 
-		// the week's best score kept if beaten, a play on the gauge, the map's reward (honor) granted
 		[Answers(Protocol.name.END_WAVE_DUNGEON)]
 		private Result.tag EndWaveDungeon(UserAccount user, Req req, Ack ack)
 		{
@@ -255,7 +246,6 @@ namespace Noblesse.Servers
 			return Result.tag.SUCCESS;
 		}
 
-		// the gauge's next reward (RewardScoreList group 2 at the next 5 plays, after 25 the first again) goes to the mailbox for 5 plays
 		[Answers(Protocol.name.WAVE_GUAGE_REWARD)]
 		private Result.tag WaveGaugeReward(UserAccount user, Req req, Ack ack)
 		{
@@ -276,7 +266,6 @@ namespace Noblesse.Servers
 			return Result.tag.FAILURE;
 		}
 
-		// last week's rank reward, once: the ruby of its RewardRankingDic row goes to the mailbox
 		[Answers(Protocol.name.WAVE_RANK_REWARD)]
 		private Result.tag WaveRankReward(UserAccount user, Req req, Ack ack)
 		{
@@ -294,7 +283,6 @@ namespace Noblesse.Servers
 			return Result.tag.SUCCESS;
 		}
 
-		// the week before's top ranks, each with the weeks in a row it held that rank before; the wave keeps weeks, the other kinds none here
 		[Answers(Protocol.name.HALL_OF_FAME)]
 		private Result.tag HallOfFame(UserAccount user, Req req, Ack ack)
 		{
