@@ -66,9 +66,7 @@ namespace NoblessePlayer
 					prefab.GetComponent<EventLobbyGarmun>().m_garmunBattleUI.gameObject.SetActive(false);
 					prefab.transform.Find("NonRegisterUI/CreateGarmunTab/RegisterModeToggle/Toggle_Free").gameObject.AddComponent<NoblessToggle>().group = 1;
 					prefab.transform.Find("NonRegisterUI/CreateGarmunTab/RegisterModeToggle/Toggle_NonFree").gameObject.AddComponent<NoblessToggle>().group = 1;
-				if (prefab != null)
 					GarmunWindowPrefab(prefab);
-				if (prefab != null)
 					GuildRaidPrefab(prefab);
 				}
 				if (prefab != null && path == "UI/ExtraMode/window(SelectExtraMode)")
@@ -102,6 +100,8 @@ namespace NoblessePlayer
 					prefab.transform.Find("ButtonCombination").gameObject.AddComponent<NoblessButton>().setMethod(prefab, "OnClickCombination");
 				if (prefab != null)
 					LobbyExtrasPrefab(path, prefab);
+				if (prefab != null)
+					ExtraDungeonPrefab(path, prefab);
 				if (prefab != null && path == "Dungeon/UI Root")
 				{
 					prefab.transform.Find("Camera/Panel_Base/CommonUI/SkillDescPanel/Background").gameObject.AddComponent<UISprite>();
@@ -471,6 +471,40 @@ namespace NoblessePlayer
 					setting.m_group = option;
 					setting.m_value = value;
 				}
+			}
+		}
+
+		static void ExtraDungeonPrefab(string path, GameObject prefab)
+		{
+			if (path == "UI/Dungeon/window(StageInfo)")
+			{
+				Blank("child", prefab.transform.Find("Widget/WaveRankWidget/Scroll View/Grid")).AddComponent<WaveRankItemRenderer>();
+				GameObject secret = Blank("child", prefab.transform.Find("Widget/SecretListWidget/Scroll View/Grid"));
+				secret.AddComponent<UIToggle>();
+				secret.AddComponent<UIToggleAddOn>();
+				secret.AddComponent<SecretListItemRenderer>();
+			}
+			else if (path == "UI/Dungeon/Window(SecretParty)")
+			{
+				Blank("child", prefab.transform.Find("Friend/FriendList/Grid")).AddComponent<FriendSelectItemRenderer>();
+				SecretFriendListWidget friends = prefab.transform.Find("Friend").gameObject.AddComponent<SecretFriendListWidget>();
+				UnityEngine.Object.DestroyImmediate(friends.m_selectedSlot.gameObject);
+				UnityEngine.Object.DestroyImmediate(friends.m_selectedItem.gameObject);
+				friends.m_selectedSlot = null;
+				friends.m_selectedItem = null;
+			}
+			else if (path == "UI/Dungeon/window(WaveDungeonAddInfo)")
+			{
+				for (int i = 1; i <= 5; i++)
+					Blank("item (" + i + ")", prefab.transform.Find("beforeInfo")).AddComponent<WaveBeforeInfoItem>();
+			}
+			else if (path == "UI/Dungeon/Window(HallOfFame)")
+			{
+				for (int i = 1; i <= 5; i++)
+					prefab.transform.Find("Grid/btnTab (" + i + ")").gameObject.AddComponent<UIToggle>();
+				GameObject slot = Blank("Slot", prefab.transform.Find("ScrollView").gameObject.AddComponent<UIGrid>().transform);
+				slot.AddComponent<RankSlot>();
+				slot.AddComponent<NoblessButton>();
 			}
 		}
 
