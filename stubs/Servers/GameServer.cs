@@ -235,6 +235,8 @@ namespace Noblesse.Servers
 			Packet.RegisterUser.Req register = req.register_user;
 			if (register == null || string.IsNullOrEmpty(register.user_token) || string.IsNullOrEmpty(register.nickname))
 				return Result.tag.FIELD_MISSING;
+			if (m_accounts.FindByNickname(register.nickname) != null)
+				return Result.tag.INVALID_COUPON;
 			UserAccount user = m_accounts.Add(register.user_token, register.nickname);
 			if (user == null)
 				return Result.tag.EXIST_NICKNAME_TOKEN;
