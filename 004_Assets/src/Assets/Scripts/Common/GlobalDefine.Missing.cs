@@ -215,6 +215,7 @@ public enum TUTORIAL_STEP
 	StartDungeon1 ,
 	DungeonResult1 ,
 	EndDungeon1 ,
+	ExitDungeon1 ,
 	IntoLobby2 ,
 	ClickStoryBtn2 ,
 	ClickAct1Btn2 ,
@@ -232,6 +233,7 @@ public enum TUTORIAL_STEP
 	StartDungeon2 ,
 	DungeonResult2 ,
 	EndDungeon2 ,
+	ExitDungeon2 ,
 	IntoLobby3 ,
 	ClickStoryBtn3 ,
 	ClickAct1Btn3 ,
@@ -242,8 +244,8 @@ public enum TUTORIAL_STEP
 	StartDungeon3 ,
 	DungeonResult3 ,
 	EndDungeon3 ,
-	IntoLobby4 ,
 	EntryComplete ,
+	IntoLobby4 ,
 	FrankenTalk1 ,
 	ClickQuestButton ,
 	ClickAchievement ,
@@ -302,7 +304,7 @@ public enum TUTORIAL_STEP
 	ClickAcceptBtn ,
 	ClickBackBtn7 ,
 	FrankenTalk9 ,
-	TutorialEnd ,
+	TutorialEnd				= 2700 ,
 }
 
 

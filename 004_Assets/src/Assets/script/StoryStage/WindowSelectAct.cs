@@ -42,7 +42,7 @@ public class WindowSelectAct : WindowBase
 		m_dragCarousel.Carousel = m_carousel.GetComponent<InertialMotor>();
 		m_dragCarousel.Carousel.OnClickItem += OnClickCrousel;
 
-		m_items = new List<ActComponent>(m_carousel.GetComponentsInChildren<ActComponent>());
+		m_items = new List<ActComponent>(m_carousel.GetComponentsInChildren<ActComponent>(true));
 		m_items.ForEach(item => item.Init());
 
 		m_lbAct = transform.Find("LabelAct").GetComponent<UILabel>();

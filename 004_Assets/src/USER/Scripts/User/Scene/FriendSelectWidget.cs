@@ -27,7 +27,7 @@ public class FriendSelectWidget : MonoBehaviour
 		this.m_spItemCover = this.m_transform.Find("ItemCover").GetComponent<UISprite>();
 		this.m_scrollView = this.m_transform.GetComponent<UIScrollView>();
 		this.m_grid = this.m_transform.Find("Grid").GetComponent<UIGrid>();
-		this.m_items = new List<FriendSelectItemRenderer>(this.m_grid.transform.GetComponentsInChildren<FriendSelectItemRenderer>());
+		this.m_items = new List<FriendSelectItemRenderer>(this.m_grid.transform.GetComponentsInChildren<FriendSelectItemRenderer>(true));
 		this.m_items.ForEach(delegate(FriendSelectItemRenderer item)
 		{
 			item.Init(new Action<SlotData>(this.OnClickItemRendererSlot));
