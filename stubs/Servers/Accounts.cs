@@ -93,6 +93,8 @@ namespace Noblesse.Servers
 		public int NewUserTutorialLevel = 2700;
 
 		public int[] NewUserHeroes = { 10001 };
+		// a new account that starts the tutorial: its team by deck position (front, left, right, back; 0 an empty place)
+		public int[] NewUserTutorialTeam = { 0, 0, 10301, 10005 };
 		public const int MainTeam = 1;
 		public const int TeamSize = 4;
 
@@ -137,14 +139,14 @@ namespace Noblesse.Servers
 				user.TutorialLevel = NewUserTutorialLevel;
 				Common.MyTeamInfo team = new Common.MyTeamInfo();
 				team.team_idx = MainTeam;
-				foreach (int heroIndex in NewUserHeroes)
+				foreach (int heroIndex in user.TutorialLevel < 2700 ? NewUserTutorialTeam : NewUserHeroes)
 				{
-					Common.HeroInfo hero = user.AddHero(heroIndex);
+					Common.HeroInfo hero = heroIndex == 0 ? null : user.AddHero(heroIndex);
 					if (team.hero_list.Count < TeamSize)
-						team.hero_list.Add(hero.uid);
+						team.hero_list.Add(hero == null ? 0 : hero.uid);
+					if (hero != null && team.leader_uid == 0)
+						team.leader_uid = hero.uid;
 				}
-				if (team.hero_list.Count > 0)
-					team.leader_uid = team.hero_list[0];
 				while (team.hero_list.Count < TeamSize)
 					team.hero_list.Add(0);
 				user.Teams[team.team_idx] = team;

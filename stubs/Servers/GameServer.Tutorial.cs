@@ -1,0 +1,154 @@
+// Stands in for the game's servers: the game server's tutorial calls (the tutorial level kept per account; a tutorial stage started and ended with the stage's exp, gold and reward rows).
+using System;
+using System.Collections.Generic;
+using System.Text.Json;
+using noblesse;
+
+namespace Noblesse.Servers
+{
+	public sealed partial class GameServer
+	{
+		private readonly Dictionary<string, int> m_playingTutorialStage = new Dictionary<string, int>();
+
+		[Answers(Protocol.name.SET_TUTORIAL_LV)]
+		private Result.tag SetTutorialLv(UserAccount user, Req req, Ack ack)
+		{
+			if (req.set_tutorial_lv == null)
+				return Result.tag.FIELD_MISSING;
+			user.TutorialLevel = req.set_tutorial_lv.tutorial_lv;
+			ack.set_tutorial_lv = new Packet.SetTutorialLv.Ack();
+			return Result.tag.SUCCESS;
+		}
+
+		[Answers(Protocol.name.TUTORIAL_STAGE_START)]
+		private Result.tag TutorialStageStart(UserAccount user, Req req, Ack ack)
+		{
+			if (req.tutorial_stage_start == null)
+				return Result.tag.FIELD_MISSING;
+			int stage = req.tutorial_stage_start.stage_id;
+			if (Tables.Row("MapInfoDataDic", stage) == null)
+				return Result.tag.DATA_INVALID_IDX;
+			if (stage > 1 && !ClearedStoryStagesOf(user).ContainsKey(stage - 1))
+				return Result.tag.PREVIOUS_STAGE_ERROR;
+			m_playingTutorialStage[user.Token] = stage;
+			return Result.tag.SUCCESS;
+		}
+
+		[Answers(Protocol.name.TUTORIAL_STAGE_END)]
+		private Result.tag TutorialStageEnd(UserAccount user, Req req, Ack ack)
+		{
+			Packet.TutorialStageEnd.Req end = req.tutorial_stage_end;
+			if (end == null)
+				return Result.tag.FIELD_MISSING;
+			int playing;
+			if (!m_playingTutorialStage.TryGetValue(user.Token, out playing) || playing != end.stage_id)
+				return Result.tag.FAILURE;
+			m_playingTutorialStage.Remove(user.Token);
+			JsonElement map = Tables.Row("MapInfoDataDic", end.stage_id).Value;
+			Dictionary<int, int> cleared = ClearedStoryStagesOf(user);
+			int stars;
+			cleared.TryGetValue(end.stage_id, out stars);
+			cleared[end.stage_id] = Math.Max(stars, end.star_cnt);
+			ack.tutorial_stage_end = new Packet.TutorialStageEnd.Ack();
+			foreach (JsonElement reward in Tables.Rows("RewardList"))
+			{
+				if (reward.GetProperty("mapIndex").GetInt32() == end.stage_id)
+					ack.tutorial_stage_end.reward_list.Add(Reward(user, reward.GetProperty("category").GetInt32(), reward.GetProperty("itemIndex").GetInt32(), reward.GetProperty("minAmount").GetInt32()));
+			}
+			user.Exp += map.GetProperty("rewardAccountExp").GetInt32();
+			foreach (JsonElement level in Tables.Rows("AccountDic"))
+			{
+				if (level.GetProperty("minExp").GetInt32() <= user.Exp)
+					user.Level = Math.Max(user.Level, level.GetProperty("tableIndex").GetInt32());
+			}
+			ack.tutorial_stage_end.reward_list.Add(Reward(user, GoodsCategory, GoldItem, map.GetProperty("rewardGold").GetInt32()));
+			ack.tutorial_stage_end.stage_id = end.stage_id;
+			ack.tutorial_stage_end.act_level = user.Level;
+			ack.tutorial_stage_end.act_exp = user.Exp;
+			ack.tutorial_stage_end.total_act_exp = user.Exp;
+			ack.tutorial_stage_end.total_energy = user.Stamina;
+			return Result.tag.SUCCESS;
+		}
+
+		// a hero placed in, taken from or moved within a team, or made its leader (the tutorial's party steps place its heroes)
+		[Answers(Protocol.name.TEAM_SETTING)]
+		private Result.tag TeamSetting(UserAccount user, Req req, Ack ack)
+		{
+			Packet.TeamSetting.Req setting = req.team_setting;
+			if (setting == null)
+				return Result.tag.FIELD_MISSING;
+			Common.MyTeamInfo team;
+			if (!user.Teams.TryGetValue(setting.team_idx, out team))
+			{
+				team = new Common.MyTeamInfo();
+				team.team_idx = setting.team_idx;
+				team.hero_list.AddRange(new int[Accounts.TeamSize]);
+				user.Teams[team.team_idx] = team;
+			}
+			int slot = setting.target_slot - 1;
+			if (slot < 0 || slot >= team.hero_list.Count)
+				return Result.tag.TEAM_SLOT_INVALID;
+			switch (setting.type)
+			{
+			case Define.TeamSettingType.TEAM_SETTING_TYPE_ADD:
+				if (!user.Heroes.Exists(hero => hero.uid == setting.hero_uid))
+					return Result.tag.DATA_HERO_NOT_FOUND;
+				for (int i = 0; i < team.hero_list.Count; i++)
+				{
+					if (team.hero_list[i] == setting.hero_uid)
+						team.hero_list[i] = 0;
+				}
+				team.hero_list[slot] = setting.hero_uid;
+				break;
+			case Define.TeamSettingType.TEAM_SETTING_TYPE_DEL:
+				if (team.hero_list[slot] == team.leader_uid)
+					return Result.tag.DELETE_LEADER_ERROR;
+				team.hero_list[slot] = 0;
+				break;
+			case Define.TeamSettingType.TEAM_SETTING_TYPE_CHANGE:
+				int moved = setting.move_slot - 1;
+				if (moved < 0 || moved >= team.hero_list.Count)
+					return Result.tag.TEAM_SLOT_INVALID;
+				int swap = team.hero_list[slot];
+				team.hero_list[slot] = team.hero_list[moved];
+				team.hero_list[moved] = swap;
+				break;
+			case Define.TeamSettingType.TEAM_SETTING_TYPE_LEADER_SELECT:
+				if (team.hero_list[slot] == 0)
+					return Result.tag.TEAM_SLOT_INVALID;
+				team.leader_uid = team.hero_list[slot];
+				break;
+			default:
+				return Result.tag.DATA_INVALID_TYPE;
+			}
+			ack.team_setting = new Packet.TeamSetting.Ack();
+			ack.team_setting.type = setting.type;
+			ack.team_setting.team_idx = setting.team_idx;
+			ack.team_setting.target_slot = setting.target_slot;
+			ack.team_setting.move_slot = setting.move_slot;
+			ack.team_setting.hero_uid = team.hero_list[slot];
+			return Result.tag.SUCCESS;
+		}
+
+		// a reward row given to the account: a hero (item category 101), gold or ruby
+		private static Common.ItemInfo Reward(UserAccount user, int category, int item, int count)
+		{
+			const int heroCategory = 101;
+			Common.ItemInfo info = new Common.ItemInfo();
+			info.item_id = item;
+			info.item_cnt = count;
+			if (category == heroCategory)
+			{
+				Common.HeroInfo hero = user.AddHero(item);
+				info.is_character = true;
+				info.item_uid = hero.uid;
+				info.level = hero.level;
+			}
+			else if (item == GoldItem)
+				user.Gold += (ulong)count;
+			else if (item == RubyItem)
+				user.Ruby += count;
+			return info;
+		}
+	}
+}
