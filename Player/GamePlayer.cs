@@ -29,7 +29,7 @@ namespace NoblessePlayer
 			BuildDefine.LocalServer = server;
 			BuildDefine.LocalChatServer = chatServer;
 			Engine.missingChild = (parent, name) => IsBlank(parent.gameObject) ? Blank(name, parent).transform : null;
-			Engine.missingComponent = (go, type) => IsBlank(go) && !type.IsAbstract && typeof(Component).IsAssignableFrom(type) && !(type == typeof(Collider2D) && go.GetComponents<Collider>().Length > 0) ? go.AddComponent(type) : null;
+			Engine.missingComponent = (go, type) => IsBlank(go) && !type.IsAbstract && typeof(Component).IsAssignableFrom(type) && !(type == typeof(Collider2D) && go.GetComponents<Collider>().Length > 0) && type != typeof(SetDeckPosition) ? go.AddComponent(type) : null;
 			Engine.componentCreated = component =>
 			{
 				if (!(component is BlankPlaceholder) && IsBlank(component.gameObject) && s_filling < 3)
@@ -38,6 +38,12 @@ namespace NoblessePlayer
 					((UIPopupList)component).items.AddRange(Enum.GetNames(typeof(NobDefine.ItemFilterType)));
 				if (component is Renderer && IsBlank(component.gameObject))
 					((Renderer)component).sharedMaterial = new Material(Shader.Find("Standard"));
+				if (component is Camera && IsBlank(component.gameObject) && PathOf(component.transform).Contains("UI Root"))
+				{
+					((Camera)component).orthographic = true;
+					((Camera)component).nearClipPlane = -10f;
+					((Camera)component).farClipPlane = 10f;
+				}
 			};
 			Resources.missingAsset = (path, type) =>
 			{
@@ -65,6 +71,17 @@ namespace NoblessePlayer
 				}
 				if (prefab != null && path == "UI/Friend/window(FriendList)")
 					FriendListPrefab(prefab);
+				if (prefab != null && path == "UI/Character/window(character)")
+				{
+					for (NobDefine.DECK_POS position = NobDefine.DECK_POS.FRONT; position <= NobDefine.DECK_POS.BACK; position++)
+						prefab.transform.Find("Menu/OnTeamSetting/DeckInfo/deckPanel/slot_deck" + ((int)position - 1)).gameObject.AddComponent<SetDeckPosition>().m_deckPosition = position;
+				}
+				if (prefab != null && path == "UI/Dungeon/ActSelectCamera")
+					ActSelectPrefab(prefab);
+				if (prefab != null && path == "UI/Dungeon/window(DeckAndFrendSelect)")
+					Blank("Friend", prefab.transform.Find("Friend/FriendList/Grid")).AddComponent<FriendSelectItemRenderer>();
+				if (prefab != null && path == "UI/Dungeon/window(StoryStageInfo)")
+					Blank("Stage", prefab.transform.Find("Scroll View/Grid")).AddComponent<StoryStageItemRenderer>();
 				if (prefab != null && path == "Dungeon/UI Root")
 				{
 					prefab.transform.Find("Camera/Panel_Base/CommonUI/SkillDescPanel/Background").gameObject.AddComponent<UISprite>();
@@ -185,6 +202,18 @@ namespace NoblessePlayer
 				prefab.transform.Find("Scroll View/Grid/child/btn (" + i + ")").gameObject.AddComponent<UIToggleAddOn>().m_Index = i;
 			}
 			prefab.transform.Find("Scroll View/Grid/child").gameObject.AddComponent<FriendListItemRenderer>();
+		}
+
+		// The story window's act carousel under its camera: an act per act the map table's story stages name.
+		static void ActSelectPrefab(GameObject prefab)
+		{
+			prefab.AddComponent<Camera>();
+			GameObject carousel = Blank("Carousel", prefab.transform);
+			carousel.AddComponent<Carousel.AbstractCarousel>();
+			carousel.AddComponent<Carousel.CarouselCenterOnChild>();
+			int acts = Singleton<WorldData>.Instance.m_tableLoader.MapInfoDataDic.Values.Where(map => map.mode == noblesse.Define.DungeonMode.STORY_MODE).Max(map => map.groupIndex);
+			for (int act = 1; act <= acts; act++)
+				Blank("Act" + act, carousel.transform).AddComponent<ActComponent>();
 		}
 
 		// The functions an animation clip calls when it ends.
@@ -315,11 +344,43 @@ namespace NoblessePlayer
 			return found == null ? null : found.gameObject;
 		}
 
-		// A user waits while the game's network indicator covers the screen.
+		// A user waits while the game's network indicator covers the screen; while the tutorial's indicator covers it, a click is a touch the tutorial takes.
 		public static bool Click(string path)
 		{
 			WaitUntil(() => !Engine.rootObjects.Any(go => go.name == "Indicator" && go.activeInHierarchy), 30);
-			return UIButton.Click(Find(path));
+			return Click(Find(path));
+		}
+
+		public static bool Click(GameObject target)
+		{
+			TutorialUI tutorial = Tutorial();
+			if (tutorial == null || target == null || !target.activeInHierarchy)
+				return UIButton.Click(target);
+			Camera camera = (Camera)typeof(TutorialUI).GetField("m_clickCamera", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tutorial);
+			if (IsBlank(target) && target.GetComponents<Collider>().Length == 0)
+			{
+				target.AddComponent<BoxCollider>().size = new Vector3(1f, 1f, 0f);
+				target.layer = LayerMask.NameToLayer("UI");
+			}
+			Input.mousePosition = camera == null ? Vector3.zero : camera.WorldToScreenPoint(target.transform.position);
+			Input.PressKey(KeyCode.Mouse0);
+			Wait(Engine.frameTime);
+			Input.ReleaseKey(KeyCode.Mouse0);
+			Wait(Engine.frameTime);
+			return true;
+		}
+
+		// The tutorial's screen while its indicator covers the screen, and the object its pointer shows.
+		static TutorialUI Tutorial()
+		{
+			return All().SelectMany(t => t.GetComponents<TutorialUI>()).FirstOrDefault(ui => typeof(TutorialUI).GetField("m_indicator", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(ui) is BoxCollider indicator && indicator.enabled);
+		}
+
+		public static GameObject TutorialTarget()
+		{
+			TutorialUI tutorial = Tutorial();
+			GameObject target = tutorial == null ? null : (GameObject)typeof(TutorialUI).GetField("m_clickObject", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tutorial);
+			return target != null && target.activeInHierarchy ? target : null;
 		}
 
 		public static bool Type(string path, string text)
@@ -347,6 +408,8 @@ namespace NoblessePlayer
 			}
 			foreach (string label in Labels())
 				sb.AppendLine("label " + label);
+			if (TutorialTarget() != null)
+				sb.AppendLine("tutorial points at " + PathOf(TutorialTarget().transform));
 			return sb.ToString();
 		}
 
@@ -360,6 +423,10 @@ namespace NoblessePlayer
 				case "click":
 					output.WriteLine(words.Length > 1 && Click(words[1]) ? "clicked " + words[1] : "nothing to click: " + line);
 					break;
+				case "tap":
+					GameObject pointed = TutorialTarget();
+					output.WriteLine(pointed != null && Click(pointed) ? "tapped " + PathOf(pointed.transform) : "the tutorial points at nothing");
+					break;
 				case "type":
 					output.WriteLine(words.Length > 1 && Type(words[1], words.Length > 2 ? words[2] : string.Empty) ? "typed into " + words[1] : "nothing to type into: " + line);
 					break;
@@ -372,7 +439,7 @@ namespace NoblessePlayer
 				case "quit":
 					return false;
 				default:
-					output.WriteLine("commands: click PATH | type PATH TEXT | wait SECONDS | show | quit");
+					output.WriteLine("commands: click PATH | tap | type PATH TEXT | wait SECONDS | show | quit");
 					break;
 			}
 			return true;
