@@ -18,6 +18,17 @@ namespace Noblesse.Tests
 
 		protected ClientTest()
 		{
+			NewRun();
+			Application.persistentDataPath = Directory.CreateTempSubdirectory("noblesse-test").FullName;
+			Resources.roots.Clear();
+			Resources.AddRootsUnder(Path.Combine(RepoRoot(), "004_Assets"));
+			host = ServerHost.Start();
+			GamePlayer.Setup(host.BaseUrl, host.ChatAddress);
+		}
+
+		// A new run of the program on the same device: the engine and the game's singletons start afresh.
+		protected static void NewRun()
+		{
 			Engine.Reset();
 			foreach (Type type in typeof(WorldData).Assembly.GetTypes())
 			{
@@ -25,11 +36,6 @@ namespace Noblesse.Tests
 					type.BaseType.GetField("ms_bInit").SetValue(null, false);
 			}
 			WorldData.isLogined = false;
-			Application.persistentDataPath = Directory.CreateTempSubdirectory("noblesse-test").FullName;
-			Resources.roots.Clear();
-			Resources.AddRootsUnder(Path.Combine(RepoRoot(), "004_Assets"));
-			host = ServerHost.Start();
-			GamePlayer.Setup(host.BaseUrl, host.ChatAddress);
 		}
 
 		// The text of the active label whose path is, or ends with, the given path.

@@ -2,15 +2,90 @@ using System;
 using System.Linq;
 using Noblesse.Servers;
 using NoblessePlayer;
+using UnityEngine;
 using Xunit;
 
 namespace Noblesse.Tests
 {
-	// A new account's start: the register window's own nickname rules, the server's refusal of a name another account holds, and the tutorial from register to the Lobby.
+	// A new account's start: the register window's own nickname rules, the server's refusal of a name another account holds, and the tutorial from register to the Lobby (its prologue skipped with its own button, its three stages started and ended at the server, the windows' steps followed by clicking what it points at).
 	public class NewAccountTests : ClientTest
 	{
 		const string Name = "RegisterUser/InputField";
 		const string Register = "RegisterUser/Button";
+		const string Result = "ResultWindow/Window/";
+
+		// A click on what the tutorial points at once its pointer shows it, reading on through the talks before it; tapped again while the pointer stays.
+		static void Tap(Func<GameObject> target)
+		{
+			Assert.True(GamePlayer.WaitUntil(() =>
+			{
+				GameObject shown = target();
+				if (shown != null && shown == GamePlayer.TutorialTarget())
+				{
+					GamePlayer.Click(shown);
+					GamePlayer.Wait(0.2f);
+					return shown != GamePlayer.TutorialTarget();
+				}
+				GamePlayer.Click("window(Dialogue)(Clone)/Collider");
+				return false;
+			}, 60));
+		}
+
+		static void Tap(params string[] paths)
+		{
+			foreach (string path in paths)
+				Tap(() => GamePlayer.Find(path));
+		}
+
+		static GameObject HeroSlot(int group)
+		{
+			EventLobbyCharacter window = LobbyUIManager.Instance.GetLast().m_windowBase as EventLobbyCharacter;
+			SlotData slot = window == null ? null : window.m_charScrollUI.GetCharacterSlotByGroupID(group);
+			return slot == null ? null : slot.gameObject;
+		}
+
+		[Fact]
+		public void TheTutorialRunsFromRegisterToTheLobbyAndTheNextLoginSkipsIt()
+		{
+			host.Accounts.NewUserTutorialLevel = 0;
+			ChooseServerWithToken("token-tutor");
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Name) != null, 10));
+			Assert.True(GamePlayer.Type(Name, "Tutor"));
+			Assert.True(GamePlayer.Click(Register));
+
+			Assert.True(GamePlayer.WaitUntil(() =>
+			{
+				if (GamePlayer.Click("Panel_Base/CommonUI/TutorialSkip"))
+					return true;
+				GamePlayer.Click("TutorialDialogue(Clone)");
+				return false;
+			}, 60));
+			Tap("LevelupWindow(Clone)/BtnClose", Result + "BtnMain");
+			Tap("UnderArea/Lobby_StoryMode", "window(SelectAct)(Clone)/BackGround", "window(StoryStageInfo)(Clone)/btnEnter", "window(DeckAndFrendSelect)(Clone)/Deck/btnParty");
+			Tap(() => HeroSlot(680));
+			Tap("deckPanel/slot_deck0");
+			Tap(() => HeroSlot(670));
+			Tap("deckPanel/slot_deck1", "TOP_Title/btnClose", "window(DeckAndFrendSelect)(Clone)/Deck/btnEnterStage");
+			Tap(GamePlayer.TutorialTarget);
+			Tap(GamePlayer.TutorialTarget);
+			Tap(Result + "BtnMain");
+			Tap("UnderArea/Lobby_StoryMode", "window(SelectAct)(Clone)/BackGround", "window(StoryStageInfo)(Clone)/btnEnter", "window(DeckAndFrendSelect)(Clone)/Deck/btnEnterStage");
+			Tap("LevelupWindow(Clone)/BtnClose", Result + "BtnMain");
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Scene == "Lobby" && Singleton<WorldData>.Instance.m_playerData.TutorialStep == TUTORIAL_STEP.FrankenTalk1, 30));
+			UserAccount user = host.Accounts.Find("token-tutor");
+			lock (host.Accounts.Lock)
+			{
+				Assert.Equal((int)TUTORIAL_STEP.EntryComplete, user.TutorialLevel);
+				Assert.Equal(new[] { 1, 2, 3 }, host.Game.ClearedStoryStagesOf(user).Keys.OrderBy(stage => stage));
+				Assert.Equal(new[] { 10681, 10671, 10301, 10005 }, user.Teams[Accounts.MainTeam].hero_list.Select(uid => user.Heroes.Single(hero => hero.uid == uid).hero_index));
+				Assert.Equal(3, user.Level);
+			}
+
+			NewRun();
+			ReachTheLobby("token-tutor", null);
+			Assert.Equal(TUTORIAL_STEP.EntryComplete, Singleton<WorldData>.Instance.m_playerData.TutorialStep);
+			Assert.Null(GamePlayer.Find("TutorialUI(Clone)"));
+		}
 
 		[Fact]
 		public void RefusedNicknamesShowTheGamesMessagesAndAnotherNameRegisters()
