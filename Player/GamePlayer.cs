@@ -43,6 +43,12 @@ namespace NoblessePlayer
 					((UIPopupList)component).items.AddRange(Enum.GetNames(typeof(NobDefine.ItemFilterType)));
 				if (component is Renderer && IsBlank(component.gameObject))
 					((Renderer)component).sharedMaterial = new Material(Shader.Find("Standard"));
+				if (component is Camera && IsBlank(component.gameObject) && PathOf(component.transform).Contains("UI Root"))
+				{
+					((Camera)component).orthographic = true;
+					((Camera)component).nearClipPlane = -10f;
+					((Camera)component).farClipPlane = 10f;
+				}
 			};
 			Resources.missingAsset = (path, type) =>
 			{
@@ -102,6 +108,11 @@ namespace NoblessePlayer
 					LobbyExtrasPrefab(path, prefab);
 				if (prefab != null)
 					ExtraDungeonPrefab(path, prefab);
+				if (prefab != null && path == "UI/Character/window(character)")
+				{
+					for (NobDefine.DECK_POS position = NobDefine.DECK_POS.FRONT; position <= NobDefine.DECK_POS.BACK; position++)
+						prefab.transform.Find("Menu/OnTeamSetting/DeckInfo/deckPanel/slot_deck" + ((int)position - 1)).gameObject.AddComponent<SetDeckPosition>().m_deckPosition = position;
+				}
 				if (prefab != null && path == "Dungeon/UI Root")
 				{
 					prefab.transform.Find("Camera/Panel_Base/CommonUI/SkillDescPanel/Background").gameObject.AddComponent<UISprite>();
@@ -636,11 +647,43 @@ namespace NoblessePlayer
 			return found == null ? null : found.gameObject;
 		}
 
-		// A user waits while the game's network indicator covers the screen.
+		// A user waits while the game's network indicator covers the screen; while the tutorial's indicator covers it, a click is a touch the tutorial takes.
 		public static bool Click(string path)
 		{
 			WaitUntil(() => !Engine.rootObjects.Any(go => go.name == "Indicator" && go.activeInHierarchy), 30);
-			return UIButton.Click(Find(path));
+			return Click(Find(path));
+		}
+
+		public static bool Click(GameObject target)
+		{
+			TutorialUI tutorial = Tutorial();
+			if (tutorial == null || target == null || !target.activeInHierarchy)
+				return UIButton.Click(target);
+			Camera camera = (Camera)typeof(TutorialUI).GetField("m_clickCamera", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tutorial);
+			if (IsBlank(target) && target.GetComponents<Collider>().Length == 0)
+			{
+				target.AddComponent<BoxCollider>().size = new Vector3(1f, 1f, 0f);
+				target.layer = LayerMask.NameToLayer("UI");
+			}
+			Input.mousePosition = camera == null ? Vector3.zero : camera.WorldToScreenPoint(target.transform.position);
+			Input.PressKey(KeyCode.Mouse0);
+			Wait(Engine.frameTime);
+			Input.ReleaseKey(KeyCode.Mouse0);
+			Wait(Engine.frameTime);
+			return true;
+		}
+
+		// The tutorial's screen while its indicator covers the screen, and the object its pointer shows.
+		static TutorialUI Tutorial()
+		{
+			return All().SelectMany(t => t.GetComponents<TutorialUI>()).FirstOrDefault(ui => typeof(TutorialUI).GetField("m_indicator", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(ui) is BoxCollider indicator && indicator.enabled);
+		}
+
+		public static GameObject TutorialTarget()
+		{
+			TutorialUI tutorial = Tutorial();
+			GameObject target = tutorial == null ? null : (GameObject)typeof(TutorialUI).GetField("m_clickObject", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tutorial);
+			return target != null && target.activeInHierarchy ? target : null;
 		}
 
 		public static bool Type(string path, string text)
@@ -668,6 +711,8 @@ namespace NoblessePlayer
 			}
 			foreach (string label in Labels())
 				sb.AppendLine("label " + label);
+			if (TutorialTarget() != null)
+				sb.AppendLine("tutorial points at " + PathOf(TutorialTarget().transform));
 			return sb.ToString();
 		}
 
@@ -681,6 +726,10 @@ namespace NoblessePlayer
 				case "click":
 					output.WriteLine(words.Length > 1 && Click(words[1]) ? "clicked " + words[1] : "nothing to click: " + line);
 					break;
+				case "tap":
+					GameObject pointed = TutorialTarget();
+					output.WriteLine(pointed != null && Click(pointed) ? "tapped " + PathOf(pointed.transform) : "the tutorial points at nothing");
+					break;
 				case "type":
 					output.WriteLine(words.Length > 1 && Type(words[1], words.Length > 2 ? words[2] : string.Empty) ? "typed into " + words[1] : "nothing to type into: " + line);
 					break;
@@ -693,7 +742,7 @@ namespace NoblessePlayer
 				case "quit":
 					return false;
 				default:
-					output.WriteLine("commands: click PATH | type PATH TEXT | wait SECONDS | show | quit");
+					output.WriteLine("commands: click PATH | tap | type PATH TEXT | wait SECONDS | show | quit");
 					break;
 			}
 			return true;

@@ -18,6 +18,19 @@ namespace Noblesse.Tests
 
 		protected ClientTest()
 		{
+			NewRun();
+			Application.persistentDataPath = Directory.CreateTempSubdirectory("noblesse-test").FullName;
+			PlayerPrefs.DeleteAll();
+			Resources.roots.Clear();
+			Resources.AddRootsUnder(Path.Combine(RepoRoot(), "004_Assets"));
+			GamePlayer.ContentOpen = false;
+			host = ServerHost.Start();
+			GamePlayer.Setup(host.BaseUrl, host.ChatAddress);
+		}
+
+		// A new run of the program on the same device: the engine and the game's singletons start afresh.
+		protected static void NewRun()
+		{
 			Engine.Reset();
 			foreach (Type type in typeof(WorldData).Assembly.GetTypes())
 			{
@@ -26,13 +39,6 @@ namespace Noblesse.Tests
 			}
 			WorldData.isLogined = false;
 			WorldData.dic_Chat.Clear();
-			Application.persistentDataPath = Directory.CreateTempSubdirectory("noblesse-test").FullName;
-			PlayerPrefs.DeleteAll();
-			Resources.roots.Clear();
-			Resources.AddRootsUnder(Path.Combine(RepoRoot(), "004_Assets"));
-			GamePlayer.ContentOpen = false;
-			host = ServerHost.Start();
-			GamePlayer.Setup(host.BaseUrl, host.ChatAddress);
 		}
 
 		// The text of the active label whose path is, or ends with, the given path.
