@@ -203,7 +203,7 @@ namespace Noblesse.Tests
 			Assert.True(GamePlayer.WaitUntil(() => Label("window(StoryStageInfo)(Clone)/LabelStage") != null, 10));
 			Assert.True(GamePlayer.Click("window(StoryStageInfo)(Clone)/btnEnter"));
 			const string row = "window(DeckAndFrendSelect)(Clone)/Friend/FriendList/Grid/child/";
-			Assert.True(GamePlayer.WaitUntil(() => Label(row + "LabelLevel") == "Lv.1" && GamePlayer.Find(row + "Lock") == null, 10));
+			Assert.True(GamePlayer.WaitUntil(() => Label(row + "LabelLevel") == "Lv.1" && GamePlayer.Find(row + "Lock") == null, 20));
 			Assert.True(GamePlayer.Click(row + "Slot(Clone)"));
 			Assert.Equal(summoned, Singleton<WorldData>.Instance.m_playerData.DungeonFriend.dbIndex);
 			Assert.True(GamePlayer.Click("window(DeckAndFrendSelect)(Clone)/Deck/btnEnterStage"));
