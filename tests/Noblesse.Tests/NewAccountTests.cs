@@ -37,6 +37,21 @@ namespace Noblesse.Tests
 				Tap(() => GamePlayer.Find(path));
 		}
 
+		// The Lobby's guidance followed up to a step: a click on what the tutorial points at, on its screen where it points at nothing, or on the talk.
+		static void Follow(TUTORIAL_STEP step)
+		{
+			Assert.True(GamePlayer.WaitUntil(() =>
+			{
+				GameObject shown = GamePlayer.TutorialTarget();
+				if (shown != null)
+					GamePlayer.Click(shown);
+				else if (!GamePlayer.Click("window(Dialogue)(Clone)/Collider"))
+					GamePlayer.Click("TutorialUI(Clone)/TutorialCamera/Panel_Tutorial");
+				GamePlayer.Wait(0.2f);
+				return Singleton<WorldData>.Instance.m_playerData.TutorialStep == step;
+			}, 90));
+		}
+
 		static GameObject HeroSlot(int group)
 		{
 			EventLobbyCharacter window = LobbyUIManager.Instance.GetLast().m_windowBase as EventLobbyCharacter;
@@ -79,6 +94,12 @@ namespace Noblesse.Tests
 				Assert.Equal(new[] { 1, 2, 3 }, host.Game.ClearedStoryStagesOf(user).Keys.OrderBy(stage => stage));
 				Assert.Equal(new[] { 10681, 10671, 10301, 10005 }, user.Teams[Accounts.MainTeam].hero_list.Select(uid => user.Heroes.Single(hero => hero.uid == uid).hero_index));
 				Assert.Equal(3, user.Level);
+			}
+			Follow(TUTORIAL_STEP.ClickBloodStoneIcon);
+			lock (host.Accounts.Lock)
+			{
+				Assert.Equal(10005, user.Heroes.Single(hero => hero.uid == user.Teams[Accounts.MainTeam].leader_uid).hero_index);
+				Assert.Equal(1, user.Heroes.Single(hero => hero.hero_index == 10671).skill_list.Single(skill => skill.skill_id == 1000001).skill_lv);
 			}
 
 			NewRun();
