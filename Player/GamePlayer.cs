@@ -55,18 +55,20 @@ namespace NoblessePlayer
 				if (path.StartsWith("Animation/") && s_clipEvents.ContainsKey(path.Substring(10)))
 					return Clip(path.Substring(10));
 				GameObject prefab = Resources.Placeholder(path, type) as GameObject;
+				if (prefab == null)
+					return null;
 				Type script;
-				if (prefab != null)
-					prefab.AddComponent<BlankPlaceholder>();
-				if (prefab != null && s_prefabScripts.TryGetValue(path, out script))
+				prefab.AddComponent<BlankPlaceholder>();
+				if (s_prefabScripts.TryGetValue(path, out script))
 					prefab.AddComponent(script);
-				if (prefab != null && path.StartsWith("Character/"))
+				if (path.StartsWith("Character/"))
+				{
 					prefab.AddComponent<Animator>().runtimeAnimatorController = s_characterController;
-				if (prefab != null && path.StartsWith("Character/"))
 					Blank("Bip001 Spine", prefab.transform);
-				if (prefab != null && path == "UI/Dungeon/GuildPVPUI")
+				}
+				if (path == "UI/Dungeon/GuildPVPUI")
 					GuildBattlePrefab(prefab);
-				if (prefab != null && path == "UI/Garmun/window(garmun)")
+				if (path == "UI/Garmun/window(garmun)")
 				{
 					prefab.GetComponent<EventLobbyGarmun>().m_garmunBattleUI = prefab.transform.Find("RegisterUI/GarmunBattle").GetComponent<OnGarmunBattle>();
 					prefab.GetComponent<EventLobbyGarmun>().m_garmunBattleUI.gameObject.SetActive(false);
@@ -75,45 +77,36 @@ namespace NoblessePlayer
 					GarmunWindowPrefab(prefab);
 					GuildRaidPrefab(prefab);
 				}
-				if (prefab != null && path == "UI/ExtraMode/window(SelectExtraMode)")
+				if (path == "UI/ExtraMode/window(SelectExtraMode)")
 				{
 					for (NobDefine.EXTRA_STAGE_TYPE stage = NobDefine.EXTRA_STAGE_TYPE.Daily; stage < NobDefine.EXTRA_STAGE_TYPE.Max; stage++)
 						Blank(stage.ToString(), prefab.transform).AddComponent<ExtraStageItem>().m_Type = stage;
 				}
-				if (prefab != null && path == "UI/Friend/window(FriendList)")
+				if (path == "UI/Friend/window(FriendList)")
 					FriendListPrefab(prefab);
-				if (prefab != null && path == "UI/Friend/window(visit)")
+				if (path == "UI/Friend/window(visit)")
 					FriendVisitPrefab(prefab);
-				if (prefab != null)
-					ItemWindowsPrefab(path, prefab);
-				if (prefab != null && path == "UI/WorldBoss/WorldBossMap")
+				ItemWindowsPrefab(path, prefab);
+				if (path == "UI/WorldBoss/WorldBossMap")
 					WorldBossPrefab(prefab);
-				if (prefab != null && path == "UI/Character/window(character)")
-					CharacterSelectPrefab(prefab);
-				if (prefab != null && path.StartsWith("UI/Gacha/"))
-					GachaViewerPrefab(prefab, path.Substring(9));
-				if (prefab != null && path.StartsWith("UI/Adventure/window(Adventure"))
-					AdventurePrefab(prefab, path);
-				if (prefab != null)
-					DungeonPrefab(path, prefab);
-				if (prefab != null)
-					FierceBattlePrefab(prefab, path);
-				if (prefab != null && path == "UI/Character/window(character)")
-					CharacterWindowPrefab(prefab);
-				if (prefab != null && path == "UI/Codex/Panel(CharCodex)")
-					CodexPrefab(prefab);
-				if (prefab != null && path == "UI/Combination/CombinationSlot")
-					prefab.transform.Find("ButtonCombination").gameObject.AddComponent<NoblessButton>().setMethod(prefab, "OnClickCombination");
-				if (prefab != null)
-					LobbyExtrasPrefab(path, prefab);
-				if (prefab != null)
-					ExtraDungeonPrefab(path, prefab);
-				if (prefab != null && path == "UI/Character/window(character)")
+				if (path == "UI/Character/window(character)")
 				{
-					for (NobDefine.DECK_POS position = NobDefine.DECK_POS.FRONT; position <= NobDefine.DECK_POS.BACK; position++)
-						prefab.transform.Find("Menu/OnTeamSetting/DeckInfo/deckPanel/slot_deck" + ((int)position - 1)).gameObject.AddComponent<SetDeckPosition>().m_deckPosition = position;
+					CharacterSelectPrefab(prefab);
+					CharacterWindowPrefab(prefab);
 				}
-				if (prefab != null && path == "Dungeon/UI Root")
+				if (path.StartsWith("UI/Gacha/"))
+					GachaViewerPrefab(prefab, path.Substring(9));
+				if (path.StartsWith("UI/Adventure/window(Adventure"))
+					AdventurePrefab(prefab, path);
+				DungeonPrefab(path, prefab);
+				FierceBattlePrefab(prefab, path);
+				if (path == "UI/Codex/Panel(CharCodex)")
+					CodexPrefab(prefab);
+				if (path == "UI/Combination/CombinationSlot")
+					prefab.transform.Find("ButtonCombination").gameObject.AddComponent<NoblessButton>().setMethod(prefab, "OnClickCombination");
+				LobbyExtrasPrefab(path, prefab);
+				ExtraDungeonPrefab(path, prefab);
+				if (path == "Dungeon/UI Root")
 				{
 					prefab.transform.Find("Camera/Panel_Base/CommonUI/SkillDescPanel/Background").gameObject.AddComponent<UISprite>();
 					prefab.transform.Find("Camera/Panel_BossAppear").gameObject.AddComponent<Animation>().clip = Clip("Dungeon_UI_BossAppear");
@@ -431,13 +424,15 @@ namespace NoblessePlayer
 			}
 		}
 
-		// The character window's deck markers (the hero card's deck list and the team tabs, each naming its DECK_NUM) and the combination panel's button.
+		// The character window's deck markers (the hero card's deck list and the team tabs, each naming its DECK_NUM), its team slots' deck positions and the combination panel's button.
 		static void CharacterWindowPrefab(GameObject prefab)
 		{
 			for (int i = 1; i <= NobDefine.Constant.MAX_DECK_KIND; i++)
 				prefab.transform.Find("Menu/OnCharacterInfo/HighUI/InDeckPos/Deck_" + i).gameObject.AddComponent<IncludeDeckNum>().deckNum = (NobDefine.DECK_NUM)i;
 			for (int i = 1; i <= NobDefine.Constant.USE_DECK_KIND; i++)
 				prefab.transform.Find("Menu/OnTeamSetting/Button_Deck" + i).gameObject.AddComponent<DeckNumData>().m_deckNum = (NobDefine.DECK_NUM)i;
+			for (NobDefine.DECK_POS position = NobDefine.DECK_POS.FRONT; position <= NobDefine.DECK_POS.BACK; position++)
+				prefab.transform.Find("Menu/OnTeamSetting/DeckInfo/deckPanel/slot_deck" + ((int)position - 1)).gameObject.AddComponent<SetDeckPosition>().m_deckPosition = position;
 			prefab.transform.Find("Menu/OnCharacterCombination/Btn_Select").gameObject.AddComponent<NoblessButton>().setMethod(prefab.transform.Find("Menu/OnCharacterCombination").gameObject, "OnClickCombination");
 		}
 
