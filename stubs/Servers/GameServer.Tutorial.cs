@@ -53,7 +53,7 @@ namespace Noblesse.Servers
 			foreach (JsonElement reward in Tables.Rows("RewardList"))
 			{
 				if (reward.GetProperty("mapIndex").GetInt32() == end.stage_id)
-					ack.tutorial_stage_end.reward_list.Add(Reward(user, reward.GetProperty("category").GetInt32(), reward.GetProperty("itemIndex").GetInt32(), reward.GetProperty("minAmount").GetInt32()));
+					ack.tutorial_stage_end.reward_list.Add(GrantReward(user, reward));
 			}
 			user.Exp += map.GetProperty("rewardAccountExp").GetInt32();
 			foreach (JsonElement level in Tables.Rows("AccountDic"))
@@ -61,34 +61,13 @@ namespace Noblesse.Servers
 				if (level.GetProperty("minExp").GetInt32() <= user.Exp)
 					user.Level = Math.Max(user.Level, level.GetProperty("tableIndex").GetInt32());
 			}
-			ack.tutorial_stage_end.reward_list.Add(Reward(user, GoodsCategory, GoldItem, map.GetProperty("rewardGold").GetInt32()));
+			ack.tutorial_stage_end.reward_list.Add(Grant(user, GoldItem, map.GetProperty("rewardGold").GetInt32()));
 			ack.tutorial_stage_end.stage_id = end.stage_id;
 			ack.tutorial_stage_end.act_level = user.Level;
 			ack.tutorial_stage_end.act_exp = user.Exp;
 			ack.tutorial_stage_end.total_act_exp = user.Exp;
 			ack.tutorial_stage_end.total_energy = user.Stamina;
 			return Result.tag.SUCCESS;
-		}
-
-		// a reward row given to the account: a hero (item category 101), gold or ruby
-		private static Common.ItemInfo Reward(UserAccount user, int category, int item, int count)
-		{
-			const int heroCategory = 101;
-			Common.ItemInfo info = new Common.ItemInfo();
-			info.item_id = item;
-			info.item_cnt = count;
-			if (category == heroCategory)
-			{
-				Common.HeroInfo hero = user.AddHero(item);
-				info.is_character = true;
-				info.item_uid = hero.uid;
-				info.level = hero.level;
-			}
-			else if (item == GoldItem)
-				user.Gold += (ulong)count;
-			else if (item == RubyItem)
-				user.Ruby += count;
-			return info;
 		}
 	}
 }

@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using noblesse;
 using Noblesse.Servers;
@@ -15,13 +14,7 @@ namespace Noblesse.Tests
 
 		void StartAgain()
 		{
-			Engine.Reset();
-			foreach (Type type in typeof(WorldData).Assembly.GetTypes())
-			{
-				if (type.BaseType != null && type.BaseType.IsGenericType && type.BaseType.GetGenericTypeDefinition() == typeof(Singleton<>))
-					type.BaseType.GetField("ms_bInit").SetValue(null, false);
-			}
-			WorldData.isLogined = false;
+			NewRun();
 			GamePlayer.Setup(host.BaseUrl, host.ChatAddress);
 		}
 
