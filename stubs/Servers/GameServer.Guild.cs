@@ -177,14 +177,20 @@ namespace Noblesse.Servers
 
 		private Result.tag GuildJoin(UserAccount user, Req req, Ack ack)
 		{
-			if (req.guild_join == null)
-				return Result.tag.FIELD_MISSING;
 			if (GuildOf(user) != null)
 				return Result.tag.GUILD_JOIN_MEMBER;
+			GuildRecord waited = WaitedGuild(user);
+			// no body: the client's cancel of the request that waits
+			if (req.guild_join == null)
+			{
+				if (waited == null)
+					return Result.tag.ALREADY_GUILD_QUIT;
+				waited.Waiting.Remove(user);
+				return Result.tag.SUCCESS;
+			}
 			GuildRecord guild;
 			if (!Guilds.TryGetValue(req.guild_join.guild_uid, out guild))
 				return Result.tag.INVALID_GUILD_INFO;
-			GuildRecord waited = WaitedGuild(user);
 			if (waited != null)
 				waited.Waiting.Remove(user);
 			ack.guild_join = new Packet.GuildJoin.Ack();

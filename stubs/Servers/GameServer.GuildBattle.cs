@@ -191,6 +191,39 @@ namespace Noblesse.Servers
 			return day.Points > targetDay.Points ? 1 : day.Points < targetDay.Points ? 2 : 0;
 		}
 
+		// the points of the month's matched battle days, and the guild's rank among the guilds that fought that month
+		private static int GuildBattleSeasonScore(GuildRecord guild, DateTime month)
+		{
+			int score = 0;
+			foreach (KeyValuePair<DateTime, GuildBattleDay> day in guild.BattleDays)
+				score += day.Key.Year == month.Year && day.Key.Month == month.Month && day.Value.Target != null ? day.Value.Points : 0;
+			return score;
+		}
+
+		private static bool FoughtInSeason(GuildRecord guild, DateTime month)
+		{
+			foreach (KeyValuePair<DateTime, GuildBattleDay> day in guild.BattleDays)
+			{
+				if (day.Key.Year == month.Year && day.Key.Month == month.Month && day.Value.Target != null)
+					return true;
+			}
+			return false;
+		}
+
+		private int GuildBattleSeasonRank(GuildRecord guild, DateTime month)
+		{
+			if (!FoughtInSeason(guild, month))
+				return 0;
+			int score = GuildBattleSeasonScore(guild, month), rank = 1;
+			foreach (GuildRecord other in Guilds.Values)
+			{
+				int otherScore = GuildBattleSeasonScore(other, month);
+				if (other != guild && FoughtInSeason(other, month) && (otherScore > score || (otherScore == score && other.Uid < guild.Uid)))
+					rank++;
+			}
+			return rank;
+		}
+
 		private Common.GuildBattleRecord GuildBattleRecordFor(GuildRecord guild)
 		{
 			Common.GuildBattleRecord record = new Common.GuildBattleRecord();

@@ -123,6 +123,18 @@ namespace Noblesse.Servers
 			ack.get_guild_info = new Packet.GetGuildInfo.Ack();
 			ack.get_guild_info.guild_info = GuildInfoOf(guild);
 			ack.get_guild_info.battle_guild_name = string.Empty;
+			ack.get_guild_info.win_status = -1;
+			DateTime yesterday = UserAccount.ServerDay(DateTime.UtcNow).AddDays(-1);
+			GuildBattleDay day;
+			if (guild.BattleDays.TryGetValue(yesterday, out day) && day.Target != null)
+			{
+				ack.get_guild_info.battle_guild_name = day.Target.Name;
+				ack.get_guild_info.battle_point = day.Points;
+				ack.get_guild_info.win_status = GuildBattleWinStatus(yesterday, day);
+			}
+			DateTime lastSeason = new DateTime(yesterday.AddDays(1).Year, yesterday.AddDays(1).Month, 1).AddMonths(-1);
+			ack.get_guild_info.season_rank = GuildBattleSeasonRank(guild, lastSeason);
+			ack.get_guild_info.season_score = GuildBattleSeasonScore(guild, lastSeason);
 			return Result.tag.SUCCESS;
 		}
 

@@ -327,13 +327,15 @@ namespace Noblesse.Servers
 			return item;
 		}
 
-		// a hero the table holds at the grade, picked at random (awakened and other groups' forms aside as the filter says)
+		// a hero the table holds at the grade, picked at random (awakened and other groups' forms aside as the filter says), of a group with its max grade's row and a cost row as the character window reads them
 		private int RandomHero(Func<JsonElement, bool> filter)
 		{
 			List<int> heroes = new List<int>();
-			foreach (JsonElement row in Tables.Rows("CharDataDic"))
+			List<JsonElement> rows = new List<JsonElement>(Tables.Rows("CharDataDic"));
+			foreach (JsonElement row in rows)
 			{
-				if (Int(row, "category") == HeroCategory && Int(row, "wakenType") == 0 && filter(row))
+				if (Int(row, "category") == HeroCategory && Int(row, "wakenType") == 0 && filter(row) && Tables.Row("CharCostDic", Int(row, "coIndex")) != null
+					&& rows.Exists(max => Int(max, "groupIndex") == Int(row, "groupIndex") && Int(max, "value") == Int(row, "maxValue") && Int(max, "wakenType") == 0))
 					heroes.Add(Int(row, "tableIndex"));
 			}
 			return heroes.Count == 0 ? 0 : heroes[m_random.Next(heroes.Count)];
@@ -475,7 +477,7 @@ namespace Noblesse.Servers
 			return origin;
 		}
 
-		// a hero turns into a random hero of its grade from another group, for the cost row's evolution stones and gold by grade (the client's NobDefine.CharacterConvertPrice)
+		// a hero turns into a random hero of its grade from another group, for the evolution stones of its main type (as OnCharacterConvert subtracts them) and gold by grade (the client's NobDefine.CharacterConvertPrice)
 		private static readonly int[] ConvertStones = { 0, 0, 0, 10, 30, 100, 300 };
 		private static readonly int[] ConvertGold = { 0, 0, 0, 10000, 30000, 100000, 300000 };
 
@@ -492,7 +494,7 @@ namespace Noblesse.Servers
 			int grade = Int(row, "value");
 			if (grade < 3 || grade > MaxHeroGrade)
 				return Result.tag.GRADE_ERROR;
-			int stone = Int(CostRow(hero), "evolIndex"), count = ConvertStones[grade];
+			int stone = Int(row, "mainType") == 1 ? AttackStoneItem : Int(row, "mainType") == 2 ? DefenseStoneItem : SupportStoneItem, count = ConvertStones[grade];
 			ulong gold = (ulong)ConvertGold[grade];
 			if (user.Gold < gold)
 				return Result.tag.MONEY_LACK;

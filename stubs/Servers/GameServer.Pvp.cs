@@ -12,6 +12,14 @@ namespace Noblesse.Servers
 		public int StreakWin;
 		public int Tickets = 5;
 		public string Opponent;
+		public readonly List<PvpDefence> Defences = new List<PvpDefence>();
+	}
+
+	// another account's fight against this one, newest first in the defence tab
+	public sealed class PvpDefence
+	{
+		public UserAccount Attacker;
+		public bool Won;
 	}
 
 	public sealed partial class GameServer
@@ -48,6 +56,7 @@ namespace Noblesse.Servers
 
 		private Result.tag PvpInfo(UserAccount user, Ack ack)
 		{
+			ClosePvpWeek();
 			PvpRecord record = PvpRecordOf(user);
 			List<UserAccount> ranking = PvpRanking();
 			ack.get_pvp_info = new Packet.GetPvpInfo.Ack();
@@ -96,32 +105,48 @@ namespace Noblesse.Servers
 			ack.get_pvp_list = new Packet.GetPvpList.Ack();
 			ack.get_pvp_list.type = req.get_pvp_list.type;
 			List<UserAccount> ranking = PvpRanking();
+			if (req.get_pvp_list.type == Define.PvpListType.PVP_LIST_TYPE_DEFENSE_LIST)
+			{
+				foreach (PvpDefence defence in PvpRecordOf(user).Defences)
+				{
+					Common.PVPListInfo info = PvpListInfo(defence.Attacker, ranking.IndexOf(defence.Attacker) + 1);
+					info.win_flag = defence.Won;
+					ack.get_pvp_list.pvp_info.Add(info);
+				}
+				return Result.tag.SUCCESS;
+			}
 			for (int i = 0; i < ranking.Count; i++)
 			{
 				UserAccount account = ranking[i];
 				if (req.get_pvp_list.type == Define.PvpListType.PVP_LIST_TYPE_FRIEND_RANK && account != user && !user.FriendTokens.Contains(account.Token))
 					continue;
-				PvpRecord record = PvpRecordOf(account);
-				Common.PVPListInfo info = new Common.PVPListInfo();
-				info.rank = i + 1;
-				info.user_id = account.Uid;
-				info.nick_name = account.Nickname;
-				info.level = account.Level;
-				info.pvp_point = record.Score;
-				info.win_cnt = record.WinCount;
-				info.lose_cnt = record.LoseCount;
-				int leaderUid;
-				List<Common.ItemInfo> heroes = MainTeamHeroes(account, out leaderUid);
-				info.leader_info = heroes.Find(hero => hero.item_uid > 0 && hero.item_uid == leaderUid) ?? new Common.ItemInfo();
-				ack.get_pvp_list.pvp_info.Add(info);
+				ack.get_pvp_list.pvp_info.Add(PvpListInfo(account, i + 1));
 			}
 			return Result.tag.SUCCESS;
+		}
+
+		private Common.PVPListInfo PvpListInfo(UserAccount account, int rank)
+		{
+			PvpRecord record = PvpRecordOf(account);
+			Common.PVPListInfo info = new Common.PVPListInfo();
+			info.rank = rank;
+			info.user_id = account.Uid;
+			info.nick_name = account.Nickname;
+			info.level = account.Level;
+			info.pvp_point = record.Score;
+			info.win_cnt = record.WinCount;
+			info.lose_cnt = record.LoseCount;
+			int leaderUid;
+			List<Common.ItemInfo> heroes = MainTeamHeroes(account, out leaderUid);
+			info.leader_info = heroes.Find(hero => hero.item_uid > 0 && hero.item_uid == leaderUid) ?? new Common.ItemInfo();
+			return info;
 		}
 
 		private Result.tag StartPvp(UserAccount user, Req req, Ack ack)
 		{
 			if (req.start_pvp == null)
 				return Result.tag.FIELD_MISSING;
+			ClosePvpWeek();
 			PvpRecord record = PvpRecordOf(user);
 			int cash = 0;
 			if (record.Tickets <= 0)
@@ -171,6 +196,9 @@ namespace Noblesse.Servers
 			PvpRecord record = PvpRecordOf(user);
 			if (record.Opponent == null)
 				return Result.tag.FAILURE;
+			UserAccount opponent = m_accounts.Find(record.Opponent);
+			if (opponent != null)
+				PvpRecordOf(opponent).Defences.Insert(0, new PvpDefence { Attacker = user, Won = !req.end_pvp.win_flag });
 			record.Opponent = null;
 			record.RewardPoint++;
 			int change;

@@ -24,6 +24,7 @@ namespace Noblesse.Servers
 		public const int PvpRecordsShown = 5;
 
 		public int PvpSeason = 1;
+		public int PvpWeek = WaveWeek(System.DateTime.UtcNow);
 
 		private static void PvpRewardInfo(PvpRecord record, Packet.GetPvpInfo.Ack info)
 		{
@@ -65,9 +66,19 @@ namespace Noblesse.Servers
 			}
 		}
 
+		// the season closes with the wave's week, Monday 05:00 server time
+		private void ClosePvpWeek()
+		{
+			if (WaveWeek(System.DateTime.UtcNow) <= PvpWeek)
+				return;
+			PvpWeek = WaveWeek(System.DateTime.UtcNow);
+			SettlePvpSeason();
+		}
+
 		[Answers(Protocol.name.PVP_RECORD)]
 		private Result.tag PvpRecordList(UserAccount user, Req req, Ack ack)
 		{
+			ClosePvpWeek();
 			ack.pvp_record = new Packet.PvpRecord.Ack();
 			List<Packet.PvpRecord.Ack.RecordInfo> seasons = PvpRecordOf(user).Seasons;
 			ack.pvp_record.record.AddRange(seasons.GetRange(0, System.Math.Min(PvpRecordsShown, seasons.Count)));
@@ -98,6 +109,7 @@ namespace Noblesse.Servers
 		[Answers(Protocol.name.PVP_RANK_REWARD)]
 		private Result.tag PvpRankReward(UserAccount user, Req req, Ack ack)
 		{
+			ClosePvpWeek();
 			PvpRecord record = PvpRecordOf(user);
 			if (record.LeagueReward == 0)
 				return record.Seasons.Count > 0 ? Result.tag.DUPLICATION_REWARD : Result.tag.NOW_SEASON_NOT_FOUND;

@@ -77,7 +77,8 @@ namespace Noblesse.Tests
 		public void TheSeasonsLeagueAndRankRewardsGoToTheMailboxOnce()
 		{
 			UserAccount user = Account("token-rank");
-			host.Game.SettlePvpSeason();
+			lock (host.Accounts.Lock)
+				host.Game.PvpWeek--;
 			OpenArena("token-rank");
 
 			Assert.True(GamePlayer.Click(Gauge + "btnGetReward"));
