@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Noblesse.Tests
 {
-	// The guild's own window (Garmun) as the Player drives it from the Lobby: attendance, the guild's messages and news, members' grades and kicks, the master's management, leaving and search, each answered by the server from the guild's state and the member's grade; a sub-master lowered to a plain member meanwhile is refused the guild's introduction with the game's message.
+	// The guild's own window (Garmun) as the Player drives it from the Lobby: attendance, the guild's messages and news, members' grades and kicks, the master's management, leaving, search and a join request cancelled, each answered by the server from the guild's state and the member's grade; a sub-master lowered to a plain member meanwhile is refused the guild's introduction with the game's message.
 	public class GuildWindowTests : ClientTest
 	{
 		const string Window = "window(garmun)(Clone)/";
@@ -230,6 +230,37 @@ namespace Noblesse.Tests
 			Assert.Equal("Hello", Label(Window + "View_GarmunInfo/IntroduceBorder/IntroduceBox/Label"));
 			Assert.Equal("Sage", Label(Window + "View_GarmunInfo/BG_GarmunMaster/value"));
 			Assert.Equal("1 / 2", Label(Window + "View_GarmunInfo/GarmunAttend/curValue"));
+		}
+
+		[Fact]
+		public void AGuildlessPlayerCancelsAJoinRequestAndOneTheMasterDeclinedIsGone()
+		{
+			GuildRecord guild = Guild("Swords", "Sage");
+			guild.JoinOption = (int)NobDefine.JoinOption.NonFreeJoin;
+			UserAccount seeker = host.Accounts.Add("token-Seeker", "Seeker");
+			ReachTheLobby("token-Seeker", null);
+			Assert.True(GamePlayer.Click("Menu/Garmun"));
+			const string Child = Search + "ScrollView/Grid/GarmunChild(Clone)/";
+			Assert.True(GamePlayer.WaitUntil(() => Label(Child + "GarmunInfo/GarmunName") == "Swords", 10));
+			Assert.True(GamePlayer.Click(Child + "Btn_Register"));
+			Assert.True(GamePlayer.Click(PopupOk));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Child + "Btn_Register/Label") == LanguageManager.GetText("UiText_429"), 10));
+			Assert.Equal(new[] { seeker }, guild.Waiting);
+			Assert.True(GamePlayer.Click(Child + "Btn_Register"));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Child + "Btn_Register/Label") == LanguageManager.GetText("UiText_430"), 10));
+			Assert.Empty(guild.Waiting);
+
+			Assert.True(GamePlayer.Click(Child + "Btn_Register"));
+			Assert.True(GamePlayer.Click(PopupOk));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Child + "Btn_Register/Label") == LanguageManager.GetText("UiText_429"), 10));
+			Req decline = new Req();
+			decline.protocol = Protocol.name.GUILD_MEMBER_KICK;
+			decline.guild_member_kick = new Packet.GuildMemberKick.Req();
+			decline.guild_member_kick.kick_type = 2;
+			decline.guild_member_kick.member_uid = seeker.Uid;
+			Assert.Equal(Result.tag.SUCCESS, Call(guild.Master, decline).result);
+			Assert.True(GamePlayer.Click(Child + "Btn_Register"));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Toast) == LanguageManager.GetText("UiText_437"), 10));
 		}
 	}
 }

@@ -215,7 +215,11 @@ namespace Noblesse.Tests
 			user = host.Accounts.Add("token-convert", "Converter");
 			Common.HeroInfo hero = Give(11003);
 			lock (host.Accounts.Lock)
+			{
 				user.AttackStone = 20;
+				user.DefenseStone = user.SupportStone = 10;
+				user.Gold = 20000;
+			}
 			OpenCharacterWindow("token-convert");
 
 			ClickHero(hero.uid);
@@ -223,18 +227,35 @@ namespace Noblesse.Tests
 			Assert.Equal("10,000", Label(Window + "Menu/OnCharacterConvert/BG_NeedGold/value"));
 			Assert.True(GamePlayer.Click(Window + "Menu/OnCharacterConvert/Btn_Convert"));
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("Window(PopupGacha)(Clone)") != null, 10));
+			Common.HeroInfo made;
+			string name;
 			lock (host.Accounts.Lock)
 			{
 				Assert.Null(user.Hero(hero.uid));
-				Common.HeroInfo made = user.Heroes.Last();
+				made = user.Heroes.Last();
 				System.Text.Json.JsonElement row = host.Game.Tables.Row("CharDataDic", made.hero_index).Value;
+				name = row.GetProperty("name").GetString();
 				Assert.Equal(3, row.GetProperty("value").GetInt32());
 				Assert.NotEqual(31, row.GetProperty("groupIndex").GetInt32());
 				Assert.Equal(made.hero_index, Singleton<WorldData>.Instance.m_playerData.GetCharByDataIndex(made.uid).tableIndex);
-				Assert.Equal(0UL, user.Gold);
+				Assert.Equal(10000UL, user.Gold);
 				Assert.Equal(10, user.AttackStone);
 			}
 			Assert.Equal("10", Label(Window + "Menu/OnCharacterConvert/BG_StoneInven/Stone_Attack/value"));
+
+			// the result popup closes, then the convert: the card shows the new hero, which converts again
+			Assert.True(GamePlayer.Click("Menu/Back"));
+			Assert.True(GamePlayer.Click("Menu/Back"));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Card + "name") == LanguageManager.GetText(name), 10));
+			ClickHero(made.uid);
+			Assert.True(GamePlayer.Click(Card + "ButtonGroup/Btn_Convert"));
+			Assert.True(GamePlayer.Click(Window + "Menu/OnCharacterConvert/Btn_Convert"));
+			Assert.True(GamePlayer.WaitUntil(() => { lock (host.Accounts.Lock) return user.Hero(made.uid) == null; }, 10));
+			lock (host.Accounts.Lock)
+			{
+				Assert.Equal(0UL, user.Gold);
+				Assert.Equal(20, user.AttackStone + user.DefenseStone + user.SupportStone);
+			}
 		}
 
 		[Fact]
