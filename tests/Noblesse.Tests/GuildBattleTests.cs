@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using noblesse;
 using Noblesse.Servers;
@@ -6,7 +7,7 @@ using Xunit;
 
 namespace Noblesse.Tests
 {
-	// The guild battle from the guild window's battle tab: GUILD_BATTLE_INFO matches the guild with another guild whose members set guild battle teams, GUILD_BATTLE_ENTER lays out the other guild's defenders at the positions its master saved, the play window's GUILD_BATTLE_MEMBER_COMBAT_START fights a front-line defender through DungeonManager_GarmunPVP to GUILD_BATTLE_MEMBER_COMBAT_END, which scores it at the server; back in the Lobby the battle map's record (GUILD_BATTLE_DAILY_LOG) and the battle log (GUILD_BATTLE_LOG) show the fight; a guild without guild battle teams is refused with the game's message.
+	// The guild battle from the guild window's battle tab: GUILD_BATTLE_INFO matches the guild with another guild whose members set guild battle teams, GUILD_BATTLE_ENTER lays out the other guild's defenders at the positions its master saved, the play window's GUILD_BATTLE_MEMBER_COMBAT_START fights a front-line defender through DungeonManager_GarmunPVP to GUILD_BATTLE_MEMBER_COMBAT_END, which scores it at the server; back in the Lobby the battle map's record (GUILD_BATTLE_DAILY_LOG) and the battle log (GUILD_BATTLE_LOG) show the fight; the battle tab shows yesterday's battle and last month's season from GET_GUILD_INFO; a guild without guild battle teams is refused with the game's message.
 	public class GuildBattleTests : ClientTest
 	{
 		const string Window = "window(garmun)(Clone)/";
@@ -124,6 +125,30 @@ namespace Noblesse.Tests
 			Assert.Equal(LanguageManager.GetText("UiText_413"), Label(Battle + "GarmunBattleInfo/EnemyGarmun/lb_name"));
 			Assert.Equal("-", Label(Battle + "GarmunBattleInfo/MyGarmun/lb_rank"));
 			Assert.Empty(host.Game.Guilds.Values.SelectMany(guild => guild.BattleDays.Values).Where(day => day.Target != null));
+		}
+
+		[Fact]
+		public void TheBattleTabShowsYesterdaysBattleAndLastSeason()
+		{
+			GuildRecord blades = Guild("Blades", "Lead", true);
+			GuildRecord swords = Guild("Swords", "Kai", true);
+			DateTime today = UserAccount.ServerDay(DateTime.UtcNow), yesterday = today.AddDays(-1);
+			DateTime lastSeason = new DateTime(today.Year, today.Month, 1).AddMonths(-1);
+			lock (host.Accounts.Lock)
+			{
+				blades.BattleDays[yesterday] = new GuildBattleDay { Target = swords, Points = 30 };
+				swords.BattleDays[yesterday] = new GuildBattleDay { Target = blades, Points = 12 };
+				blades.BattleDays[lastSeason] = new GuildBattleDay { Target = swords, Points = 50 };
+				swords.BattleDays[lastSeason] = new GuildBattleDay { Target = blades, Points = 80 };
+			}
+			ReachTheLobby("token-Lead", null);
+			Assert.True(GamePlayer.Click("Menu/Back"));
+			OpenBattleTab();
+			Assert.True(GamePlayer.WaitUntil(() => Label(Battle + "GarmunBattleInfo/BattleResult/lb_garmunName") == "Swords", 10));
+			Assert.Equal("30", Label(Battle + "GarmunBattleInfo/BattleResult/lb_score"));
+			Assert.Equal(LanguageManager.GetText("UiText_416"), Label(Battle + "GarmunBattleInfo/BattleResult/lb_result"));
+			Assert.Equal(string.Format(LanguageManager.GetText("UiText_159"), 2), Label(Battle + "GarmunBattleInfo/SeasonResult/lb_rank"));
+			Assert.Equal(string.Format(LanguageManager.GetText("UiText_357"), yesterday < today.AddDays(1 - today.Day) ? 80 : 50), Label(Battle + "GarmunBattleInfo/SeasonResult/lb_score"));
 		}
 	}
 }

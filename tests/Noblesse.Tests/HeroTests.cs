@@ -86,7 +86,7 @@ namespace Noblesse.Tests
 		{
 			user = host.Accounts.Add("token-enchant", "Enchanter");
 			Common.HeroInfo hero = Give(11003, 20);
-			Common.HeroInfo first = Give(12003), second = Give(12003, 5);
+			Common.HeroInfo first = Give(10001), second = Give(12003, 5);
 			OpenCharacterWindow("token-enchant");
 
 			ClickHero(hero.uid);

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Noblesse.Tests
 {
-	// The arena from the Lobby: the PvP window shows the record GET_PVP_INFO reads from the server, its enter button leads to the deck window whose enter button sends START_PVP; the server picks another account's main team, the game loads the PvP scene with both teams, the battle plays out to END_PVP, the server scores it and the result window shows the new score.
+	// The arena from the Lobby: the PvP window shows the record GET_PVP_INFO reads from the server, its enter button leads to the deck window whose enter button sends START_PVP; the server picks another account's main team, the game loads the PvP scene with both teams, the battle plays out to END_PVP, the server scores it and the result window shows the new score; another account's fight against the player shows in the defence tab with its result.
 	public class PvpTests : ClientTest
 	{
 		[Fact]
@@ -58,6 +58,36 @@ namespace Noblesse.Tests
 			Assert.Equal("Lv.1  Rival", Label("ResultWindow/Window/Reward/PvpInfo/EnemyName"));
 			Assert.True(GamePlayer.Click("ResultWindow/Window/BtnMain"));
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Scene == "Lobby" && Label("UI Root/Camera/TopArea/TOP_Cash/Text") != null, 30));
+		}
+
+		[Fact]
+		public void AnotherAccountsFightAgainstThePlayerShowsInTheDefenceTab()
+		{
+			UserAccount user = host.Accounts.Add("token-defender", "Keeper");
+			UserAccount rival = host.Accounts.Add("token-rival", "Rival");
+			lock (host.Accounts.Lock)
+				host.Game.ClearedStoryStagesOf(user)[NobDefine.CONTENT_LEVEL.DUNGEON_PVP] = 3;
+			Req start = new Req();
+			start.protocol = Protocol.name.START_PVP;
+			start.session_id = host.Accounts.NewSession(rival.Token);
+			start.start_pvp = new Packet.StartPVP.Req();
+			Assert.Equal("Keeper", host.Game.Answer(start).start_pvp.target_nick);
+			Req end = new Req();
+			end.protocol = Protocol.name.END_PVP;
+			end.session_id = start.session_id;
+			end.end_pvp = new Packet.EndPVP.Req();
+			Assert.Equal(Result.tag.SUCCESS, host.Game.Answer(end).result);
+			ReachTheLobby("token-defender", null);
+
+			Assert.True(GamePlayer.Click("Menu/SelectExtraMode"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("window(SelectExtraMode)(Clone)/PVP/icon") != null && GamePlayer.Find("window(SelectExtraMode)(Clone)/PVP/LabelLimit") == null, 10));
+			Assert.True(GamePlayer.Click("window(SelectExtraMode)(Clone)/PVP/icon"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("Window(PVPInfo)(Clone)/rankInfo/Btn (4)") != null, 10));
+			Assert.True(GamePlayer.Click("Window(PVPInfo)(Clone)/rankInfo/Btn (4)"));
+			const string Slot = "Window(PVPInfo)(Clone)/rankInfo/Scroll View/Grid/PvpRankSlot/";
+			Assert.True(GamePlayer.WaitUntil(() => Label(Slot + "SpriteRank/LabelRank") == LanguageManager.GetText("UiText_749"), 10));
+			Assert.Equal("Rival", Label(Slot + "LabelName"));
+			Assert.Null(Label("Window(PVPInfo)(Clone)/rankInfo/Scroll View/Grid/PvpRankSlot(Clone)/LabelName"));
 		}
 	}
 }
