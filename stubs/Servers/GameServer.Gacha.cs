@@ -1,4 +1,4 @@
-// Stands in for the game's servers: the game server's shop rows priced and rewarded by the shop table (a summon draws from the row's reward group, a costume row gives its costume).
+// Stands in for the game's servers: the game server's shop rows priced and rewarded by the shop table (a summon draws from the row's reward group, a costume row gives its costume, a free row draws while the account's free count and time allow).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -7,14 +7,68 @@ using noblesse;
 
 namespace Noblesse.Servers
 {
+	public sealed class FreeDraw
+	{
+		public int Count;
+		public DateTime Day;
+		public DateTime Next;
+	}
+
+	public sealed partial class UserAccount
+	{
+		// the free draws by the shop table's goodsType (11 normal, 12 high hero): draws taken and when the next is due
+		public readonly Dictionary<int, FreeDraw> FreeDraws = new Dictionary<int, FreeDraw>();
+	}
+
 	public sealed partial class GameServer
 	{
-		private static readonly int[] SummonShopTypes = { 6, 21, 22, 23, 24 };
+		private static readonly int[] SummonShopTypes = { 6, 11, 12, 23, 24 };
 		public const int CostumeShopType = 14;
+		public const int FreeNormalHeroType = 11;
+		public const int FreeHighHeroType = 12;
 
 		public const int HeroCategory = 101;
+		public const int EquipCategory = 131;
+		public const int SubItemCategory = 161;
 		public const int CostumeCategory = 501;
-		private static readonly int[] GrantedCategories = { GoodsCategory, HeroCategory, CostumeCategory };
+		private static readonly int[] GrantedCategories = { GoodsCategory, HeroCategory, EquipCategory, SubItemCategory, CostumeCategory };
+
+		// the client's ShopInfoData: five free normal draws a day, one high draw each time it is due
+		private static int FreeDrawMax(int type)
+		{
+			return type == FreeNormalHeroType ? 5 : 1;
+		}
+
+		private static FreeDraw FreeDrawOf(UserAccount user, int type)
+		{
+			FreeDraw free;
+			if (!user.FreeDraws.TryGetValue(type, out free))
+				user.FreeDraws[type] = free = new FreeDraw();
+			DateTime now = DateTime.UtcNow;
+			if (type == FreeNormalHeroType ? free.Day != UserAccount.ServerDay(now) : now >= free.Next)
+			{
+				free.Count = 0;
+				free.Day = UserAccount.ServerDay(now);
+			}
+			return free;
+		}
+
+		// GET_USER_INFO's free_info: each free draw type the shop table has a row for
+		private void GachaUserInfo(UserAccount user, Packet.GetUserInfo.Ack info)
+		{
+			DateTime now = DateTime.UtcNow;
+			foreach (int type in new[] { FreeNormalHeroType, FreeHighHeroType })
+			{
+				if (!Tables.Rows("ShopDic").Any(row => row.GetProperty("goodsType").GetInt32() == type))
+					continue;
+				FreeDraw free = FreeDrawOf(user, type);
+				Common.FreeGachaInfo gacha = new Common.FreeGachaInfo();
+				gacha.gacha_type = type;
+				gacha.current_cnt = free.Count;
+				gacha.remain_time = free.Next > now ? (int)Math.Ceiling((free.Next - now).TotalSeconds) : 0;
+				info.free_info.Add(gacha);
+			}
+		}
 
 		public readonly Random Draws = new Random();
 
@@ -52,6 +106,8 @@ namespace Noblesse.Servers
 			}
 			if (category == CostumeCategory)
 				return CostumeReward(user, AddCostume(user, item));
+			if (category == EquipCategory || category == SubItemCategory)
+				return user.AddItem(item);
 			return Grant(user, item, reward.GetProperty("minAmount").GetInt32());
 		}
 
@@ -70,10 +126,21 @@ namespace Noblesse.Servers
 			int draws = Math.Max(1, row.GetProperty("invenCheckValue").GetInt32());
 			if (goodsType != CostumeShopType && group.Any(reward => reward.GetProperty("category").GetInt32() == HeroCategory) && user.Heroes.Count + draws > user.HeroMax)
 				return Result.tag.INVEN_MAX_HERO;
+			int inventory = row.GetProperty("InventoryType").GetInt32();
+			if ((inventory == BloodStoneInventory || inventory == SoulWeaponInventory) && HeldCount(user, inventory) + draws > InventoryMax(user, inventory))
+				return inventory == SoulWeaponInventory ? Result.tag.INVEN_MAX_SOULWEAPON : Result.tag.INVEN_MAX_BLOODSTONE;
+			FreeDraw free = goodsType == FreeNormalHeroType || goodsType == FreeHighHeroType ? FreeDrawOf(user, goodsType) : null;
+			if (free != null && (free.Count >= FreeDrawMax(goodsType) || DateTime.UtcNow < free.Next))
+				return Result.tag.FREE_TIME_ERROR;
 			int price = row.GetProperty("goodsBuyValue").GetInt32();
 			Result.tag spent = Spend(user, row.GetProperty("goodsBuyType").GetInt32(), price);
 			if (spent != Result.tag.SUCCESS)
 				return spent;
+			if (free != null)
+			{
+				free.Count++;
+				free.Next = DateTime.UtcNow.AddHours(row.GetProperty("freeTime").GetDouble());
+			}
 			ack.buy_shop = new Packet.BuyShop.Ack();
 			ack.buy_shop.shop_id = req.buy_shop.shop_id;
 			ack.buy_shop.use_value = price;

@@ -29,9 +29,10 @@ namespace Noblesse.Servers
 
 	public sealed partial class GameServer
 	{
-		// item table indices of the currencies (ItemDataDic 1 ruby, 2 gold)
+		// item table indices of the currencies (ItemDataDic 1 ruby, 2 gold, 4 friend points)
 		public const int RubyItem = 1;
 		public const int GoldItem = 2;
+		public const int FriendPointItem = 4;
 
 		// the shop table's rows sold for gold or ruby: shop_id -> price and reward
 		public readonly Dictionary<int, ShopGoods> Shop = new Dictionary<int, ShopGoods>
@@ -92,6 +93,12 @@ namespace Noblesse.Servers
 				if (user.Gold < (ulong)count)
 					return Result.tag.MONEY_LACK;
 				user.Gold -= (ulong)count;
+			}
+			else if (item == FriendPointItem)
+			{
+				if (user.FriendPoint < count)
+					return Result.tag.FRIEND_POINT_LACK;
+				user.FriendPoint -= count;
 			}
 			else
 				return Result.tag.FAILURE;

@@ -103,6 +103,7 @@ namespace Noblesse.Servers
 				FierceUserInfo(user, ack.get_user_info);
 				GuildRaidUserInfo(user, ack.get_user_info);
 				EventUserInfo(user, ack.get_user_info);
+				GachaUserInfo(user, ack.get_user_info);
 				return Result.tag.SUCCESS;
 			case Protocol.name.SET_COLLECTION:
 				return SetCollection(user, req, ack);
