@@ -7,14 +7,14 @@ using Xunit;
 
 namespace Noblesse.Tests
 {
-	// A summon bought in the shop's contract tab: the server takes its ruby, draws a hero from the row's reward group and adds it to the account; the gacha popup shows that hero and the client's hero list holds it.
+	// A summon bought in the shop's contract tab (its free draw of the day taken): the server takes its ruby, draws a hero from the row's reward group and adds it to the account; the gacha popup shows that hero and the client's hero list holds it.
 	public class GachaTests : ClientTest
 	{
 		const string Shop = "window(shop)(Clone)/";
 		const string Viewer = "Window(PopupGacha)(Clone)/List/char1(Clone)/Result/highUI/";
 		const string Toast = "window(CommonBox)/ToastMessagePanel/Message";
 
-		// the contract tab's n-th row as a user names it: 1 a hero, 2 the normal hero (its free draw), 3 ten heroes, 4 a blood stone, 5 ten blood stones, 6 a soul weapon, 7 ten soul weapons
+		// the contract tab's n-th row as a user names it: 1 a hero (free once a day), 2 the normal hero (free five times a day), 3 ten heroes, 4 a blood stone, 5 ten blood stones, 6 a soul weapon, 7 ten soul weapons
 		static string Row(int n)
 		{
 			return Shop + "List/Grid/child(Clone)" + (n > 1 ? "#" + n : string.Empty);
@@ -45,8 +45,9 @@ namespace Noblesse.Tests
 		[Fact]
 		public void ASummonDrawsAHeroFromTheRowsRewardGroup()
 		{
-			ReachTheLobby("token-gacha", "Summoner");
-			UserAccount user = host.Accounts.Find("token-gacha");
+			UserAccount user = host.Accounts.Add("token-gacha", "Summoner");
+			user.FreeDraws[GameServer.FreeHighHeroType] = new FreeDraw { Count = 1, Next = System.DateTime.UtcNow.AddHours(24) };
+			ReachTheLobby("token-gacha", null);
 			int ruby = user.Ruby;
 			int price = host.Game.Tables.Row("ShopDic", NobDefine.Constant.Character_Gacha_High_1).Value.GetProperty("goodsBuyValue").GetInt32();
 
@@ -110,7 +111,7 @@ namespace Noblesse.Tests
 			Assert.True(GamePlayer.WaitUntil(() => Label("window(character)(Clone)/Background_StoneScroll/Panel/underButton/value") == "1/1", 10));
 		}
 
-		// The normal hero row's free draw (row 101 for 102) is taken once, then the row shows its timer; a client whose clock runs past it is refused by the server until the account's time comes (FREE_TIME_ERROR, UiText_887).
+		// The normal hero row's free draw (row 5001 for 102) is taken once, then the row shows its timer; a client whose clock runs past it is refused by the server until the account's time comes (FREE_TIME_ERROR, UiText_887).
 		[Fact]
 		public void AFreeDrawIsRefusedUntilItsTime()
 		{
