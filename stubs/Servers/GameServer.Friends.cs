@@ -156,6 +156,7 @@ namespace Noblesse.Servers
 				user.FriendPoint++;
 				ack.send_friend_point.uid_list.Add(uid);
 			}
+			CountQuestAction(user, QuestActionSendFriendPoint, ack.send_friend_point.uid_list.Count);
 			return Result.tag.SUCCESS;
 		}
 

@@ -1,13 +1,18 @@
-// Stands in for the game's servers: the game server's mailbox (mail held for an account, taken one by one or a whole kind at once, its currency granted and the mail removed).
+// Stands in for the game's servers: the game server's mailbox (mail held for an account, taken one by one or a whole kind at once, what it holds granted and the mail removed).
 using System.Collections.Generic;
+using System.Linq;
 using noblesse;
 
 namespace Noblesse.Servers
 {
 	public sealed partial class GameServer
 	{
-		// the item table's category of the currencies (ItemDataDic category 1), which the present window lists under goods
+		// the item table's categories (ItemDataDic category): currencies, consumables, stamina and tickets are taken all at once; heroes, items and choices one by one
 		public const int GoodsCategory = 1;
+		public const int StaminaCategory = 141;
+		public const int BuffItemCategory = 301;
+		private static readonly int[] CountedCategories = { GoodsCategory, 121, StaminaCategory, 151 };
+		public const int FriendPointType = 4;
 
 		public Packet.GetPostList.Ack.PostInfo PlacePost(UserAccount user, int item, int count, string sender, string message, int remainSeconds)
 		{
@@ -17,7 +22,7 @@ namespace Noblesse.Servers
 				post.post_uid = user.NextUid++;
 				post.send_nick = sender;
 				post.item_id = item;
-				post.category = GoodsCategory;
+				post.category = ItemField(item, "category") == 0 ? GoodsCategory : ItemField(item, "category");
 				post.count = count;
 				post.mail_type = 1;
 				post.remain_time = remainSeconds;
@@ -27,9 +32,76 @@ namespace Noblesse.Servers
 			}
 		}
 
-		private static Define.GetPostType PostType(Packet.GetPostList.Ack.PostInfo post)
+		// the present window's tab of a mail (the client's Util.GetPostTypeTitle)
+		private Define.GetPostType PostType(Packet.GetPostList.Ack.PostInfo post)
 		{
-			return post.category == GoodsCategory && (post.item_id == RubyItem || post.item_id == GoldItem) ? Define.GetPostType.GET_POST_GOODS : Define.GetPostType.GET_POST_HERO_AND_ITEM;
+			if (post.category == StaminaCategory)
+				return Define.GetPostType.GET_POST_TICKET;
+			if (post.category == GoodsCategory)
+				return ItemField(post.item_id, "type") == FriendPointType ? Define.GetPostType.GET_POST_FRIEND : Define.GetPostType.GET_POST_GOODS;
+			return Define.GetPostType.GET_POST_HERO_AND_ITEM;
+		}
+
+		// a counted item granted by its item table type: currencies, stamina, tickets and growth stones
+		private Common.ItemInfo GrantItem(UserAccount user, int item, int count)
+		{
+			switch (ItemField(item, "type"))
+			{
+			case 4: user.FriendPoint += count; break;
+			case 5: user.GuildCoin += count; break;
+			case 6: user.HonorPoint += count; break;
+			case 7: user.PowerWarfareBlason += (ulong)count; break;
+			case 10: WorldBossRecordOf(user).WorldCoin += count; break;
+			case 11: user.Stamina += count; break;
+			case 12: PvpRecordOf(user).Tickets += count; break;
+			case 13: user.DailyTickets += count; break;
+			case 14: user.SecretKeys += count; break;
+			case 15: GuildRaidRecordOf(user).Tickets += count; break;
+			case 16: user.WaveTickets += count; break;
+			case 17: user.TowerTickets += count; break;
+			case 18: FierceOf(user).Tickets += count; break;
+			case 19: GuildWarRecordOf(user).Tickets += count; break;
+			case 20: user.PowerWarfareTickets = PowerWarfareTicketsOf(user) + count; break;
+			case 21: WorldBossRecordOf(user).Tickets += count; break;
+			case 31: user.SoulFragment += count; break;
+			case 32: user.HighSoulFragment += count; break;
+			case 1101: user.SkillScrolls += count; break;
+			case 1202: user.AttackStone += count; break;
+			case 1203: user.DefenseStone += count; break;
+			case 1204: user.SupportStone += count; break;
+			case 1301: user.WakeStone += count; break;
+			default: return Grant(user, item, count);
+			}
+			Common.ItemInfo info = new Common.ItemInfo();
+			info.item_id = item;
+			info.item_cnt = count;
+			return info;
+		}
+
+		// a mail taken: a hero joins the account, a blood stone or soul weapon its inventory, a counted item its count
+		private Common.ItemInfo TakePost(UserAccount user, Packet.GetPostList.Ack.PostInfo post)
+		{
+			if (post.category == HeroCategory)
+			{
+				Common.HeroInfo hero = user.AddHero(post.item_id);
+				Common.ItemInfo info = new Common.ItemInfo();
+				info.is_character = true;
+				info.item_uid = hero.uid;
+				info.item_id = hero.hero_index;
+				info.item_cnt = 1;
+				info.level = hero.level;
+				return info;
+			}
+			if (ItemField(post.item_id, "inventoryType") == BloodStoneInventory || ItemField(post.item_id, "inventoryType") == SoulWeaponInventory)
+				return user.AddItem(post.item_id);
+			if (post.category == BuffItemCategory)
+			{
+				Common.ItemInfo buff = new Common.ItemInfo();
+				buff.item_id = post.item_id;
+				buff.item_cnt = post.count;
+				return buff;
+			}
+			return GrantItem(user, post.item_id, post.count);
 		}
 
 		private Result.tag GetPostItem(UserAccount user, Req req, Ack ack)
@@ -42,20 +114,23 @@ namespace Noblesse.Servers
 				Packet.GetPostList.Ack.PostInfo post = user.Posts.Find(mail => mail.post_uid == uid);
 				if (post == null)
 					continue;
-				if (post.category == BoxCategory)
+				if (post.category == BoxCategory && req.get_post_item.get_uids.Count == 1)
 					return OpenRewardBox(user, post, ack);
-				if (PostType(post) != req.get_post_item.type || PostType(post) != Define.GetPostType.GET_POST_GOODS)
+				if (PostType(post) != req.get_post_item.type)
 					return Result.tag.POST_TYPE_ITEM_ERROR;
-				taken.Add(post);
+				if (req.get_post_item.get_uids.Count == 1 || CountedCategories.Contains(post.category))
+					taken.Add(post);
 			}
 			if (taken.Count == 0)
 				return Result.tag.FAILURE;
+			if (taken.Exists(post => post.category == HeroCategory) && user.Heroes.Count >= user.HeroMax)
+				return Result.tag.INVEN_MAX_HERO;
 			ack.get_post_item = new Packet.GetPostItem.Ack();
 			foreach (Packet.GetPostList.Ack.PostInfo post in taken)
 			{
 				user.Posts.Remove(post);
 				ack.get_post_item.get_uids.Add(post.post_uid);
-				ack.get_post_item.reward_list.Add(Grant(user, post.item_id, post.count));
+				ack.get_post_item.reward_list.Add(TakePost(user, post));
 			}
 			return Result.tag.SUCCESS;
 		}

@@ -1,39 +1,16 @@
 // Stands in for the game's servers: the game server's quests (progress counted per account, listed by kind, a finished quest's reward sent to the mailbox once).
 using System.Collections.Generic;
+using System.Text.Json;
 using noblesse;
 
 namespace Noblesse.Servers
 {
-	public sealed class QuestGoal
-	{
-		public int Type;
-		public int Action;
-		public int TermsNumber;
-		public int RewardItem;
-		public int RewardCount;
-
-		public QuestGoal(int type, int action, int termsNumber, int rewardItem, int rewardCount)
-		{
-			Type = type;
-			Action = action;
-			TermsNumber = termsNumber;
-			RewardItem = rewardItem;
-			RewardCount = rewardCount;
-		}
-	}
-
 	public sealed partial class GameServer
 	{
-		// the quest table's rows (TableChunk QuestDic, rewards from its RewardList): quest id -> kind (Quest_Type), action (Quest_ActionType), count needed, reward
+		// the quest table's kinds (QuestDic type) and actions (QuestDic terms) the stand-in counts
 		public const int QuestDaily = 1;
 		public const int QuestActionSendFriendPoint = 28;
 		public const int QuestActionDailyQuestClear = 48;
-
-		public readonly Dictionary<int, QuestGoal> Quests = new Dictionary<int, QuestGoal>
-		{
-			{ 10001, new QuestGoal(QuestDaily, QuestActionSendFriendPoint, 3, RubyItem, 20) },
-			{ 10002, new QuestGoal(QuestDaily, QuestActionDailyQuestClear, 1, GoldItem, 3000) },
-		};
 
 		private static Common.ActionInfo QuestAction(UserAccount user, int type, int action)
 		{
@@ -57,9 +34,9 @@ namespace Noblesse.Servers
 		{
 			lock (m_accounts.Lock)
 			{
-				foreach (QuestGoal goal in Quests.Values)
-					if (goal.Action == action)
-						QuestAction(user, goal.Type, action).action_count += count;
+				foreach (JsonElement quest in Tables.Rows("QuestDic"))
+					if (quest.GetProperty("terms").GetInt32() == action)
+						QuestAction(user, quest.GetProperty("type").GetInt32(), action).action_count += count;
 			}
 		}
 
@@ -69,9 +46,9 @@ namespace Noblesse.Servers
 				return Result.tag.FIELD_MISSING;
 			ack.get_quest_list = new Packet.GetQuestList.Ack();
 			ack.get_quest_list.quest_type = req.get_quest_list.quest_type;
-			foreach (QuestGoal goal in Quests.Values)
-				if (goal.Type == req.get_quest_list.quest_type)
-					ack.get_quest_list.action_list.Add(QuestAction(user, goal.Type, goal.Action));
+			foreach (JsonElement quest in Tables.Rows("QuestDic"))
+				if (quest.GetProperty("type").GetInt32() == req.get_quest_list.quest_type)
+					ack.get_quest_list.action_list.Add(QuestAction(user, req.get_quest_list.quest_type, quest.GetProperty("terms").GetInt32()));
 			return Result.tag.SUCCESS;
 		}
 
@@ -79,17 +56,19 @@ namespace Noblesse.Servers
 		{
 			if (req.quest_reward == null)
 				return Result.tag.FIELD_MISSING;
-			QuestGoal goal;
-			if (!Quests.TryGetValue(req.quest_reward.quest_id, out goal))
+			JsonElement? quest = Tables.Row("QuestDic", req.quest_reward.quest_id);
+			if (quest == null)
 				return Result.tag.FAILURE;
-			Common.ActionInfo info = QuestAction(user, goal.Type, goal.Action);
+			int type = quest.Value.GetProperty("type").GetInt32();
+			Common.ActionInfo info = QuestAction(user, type, quest.Value.GetProperty("terms").GetInt32());
 			if (info.last_reward != 0)
 				return Result.tag.DUPLICATION_REWARD;
-			if (info.action_count < goal.TermsNumber)
+			if (info.action_count < quest.Value.GetProperty("termsNumber").GetInt32())
 				return Result.tag.FAILURE;
 			info.last_reward = req.quest_reward.quest_id;
-			PlacePost(user, goal.RewardItem, goal.RewardCount, "Quest", "quest " + req.quest_reward.quest_id, 7 * 24 * 3600);
-			if (goal.Type == QuestDaily)
+			foreach (JsonElement reward in RewardGroup(quest.Value.GetProperty("reward").GetInt32()))
+				PlacePost(user, reward.GetProperty("itemIndex").GetInt32(), reward.GetProperty("maxAmount").GetInt32(), "Quest", "quest " + req.quest_reward.quest_id, 7 * 24 * 3600);
+			if (type == QuestDaily)
 				CountQuestAction(user, QuestActionDailyQuestClear, 1);
 			return Result.tag.SUCCESS;
 		}

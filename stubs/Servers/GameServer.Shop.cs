@@ -1,25 +1,10 @@
 // Stands in for the game's servers: the game server's shop (goods bought with gold or ruby) and real-money orders, which only the billing service's confirmation of payment would let a player take.
 using System.Collections.Generic;
+using System.Text.Json;
 using noblesse;
 
 namespace Noblesse.Servers
 {
-	public sealed class ShopGoods
-	{
-		public int PriceItem;
-		public int Price;
-		public int RewardItem;
-		public int RewardCount;
-
-		public ShopGoods(int priceItem, int price, int rewardItem, int rewardCount)
-		{
-			PriceItem = priceItem;
-			Price = price;
-			RewardItem = rewardItem;
-			RewardCount = rewardCount;
-		}
-	}
-
 	public sealed class PurchaseOrder
 	{
 		public int PayId;
@@ -33,11 +18,8 @@ namespace Noblesse.Servers
 		public const int RubyItem = 1;
 		public const int GoldItem = 2;
 
-		// the shop table's rows sold for gold or ruby: shop_id -> price and reward
-		public readonly Dictionary<int, ShopGoods> Shop = new Dictionary<int, ShopGoods>
-		{
-			{ 1001, new ShopGoods(RubyItem, 50, GoldItem, 5000) },
-		};
+		// the shop table's goodsType of gold bought for ruby (SHOP_TYPE.GOLD)
+		public const int GoldShopType = 2;
 
 		// the real-money goods PURCHASE_LIST offers
 		public readonly List<Packet.PurchaseList.Ack.InfoGoods> Goods = new List<Packet.PurchaseList.Ack.InfoGoods> { RealMoneyGoods(101, 96, "noblesse.package.101", "新手礼包", 6f, RubyItem, 300) };
@@ -114,16 +96,18 @@ namespace Noblesse.Servers
 		{
 			if (req.buy_shop == null)
 				return Result.tag.FIELD_MISSING;
-			ShopGoods goods;
-			if (!Shop.TryGetValue(req.buy_shop.shop_id, out goods))
+			JsonElement? goods = Tables.Row("ShopDic", req.buy_shop.shop_id);
+			if (goods == null || goods.Value.GetProperty("goodsType").GetInt32() != GoldShopType)
 				return BuyShopRow(user, req, ack);
-			Result.tag spent = Spend(user, goods.PriceItem, goods.Price);
+			int price = goods.Value.GetProperty("goodsBuyValue").GetInt32();
+			Result.tag spent = Spend(user, goods.Value.GetProperty("goodsBuyType").GetInt32(), price);
 			if (spent != Result.tag.SUCCESS)
 				return spent;
 			ack.buy_shop = new Packet.BuyShop.Ack();
 			ack.buy_shop.shop_id = req.buy_shop.shop_id;
-			ack.buy_shop.use_value = goods.Price;
-			ack.buy_shop.reward_list.Add(Grant(user, goods.RewardItem, goods.RewardCount));
+			ack.buy_shop.use_value = price;
+			foreach (JsonElement reward in RewardGroup(goods.Value.GetProperty("rewardIndex").GetInt32()))
+				ack.buy_shop.reward_list.Add(Grant(user, reward.GetProperty("itemIndex").GetInt32(), reward.GetProperty("maxAmount").GetInt32()));
 			return Result.tag.SUCCESS;
 		}
 

@@ -27,28 +27,29 @@ namespace Noblesse.Tests
 			Assert.False(NeOnlineHelperWrapper.PurchasesPaid);
 			OpenShopInLobby("token-shop");
 			UserAccount user = host.Accounts.Find("token-shop");
-			ShopGoods gold = host.Game.Shop[1001];
+			int price = host.Game.Tables.Row("ShopDic", 1001).Value.GetProperty("goodsBuyValue").GetInt32();
+			int reward = host.Game.RewardGroup(1001)[0].GetProperty("maxAmount").GetInt32();
 			int ruby = user.Ruby;
 			ulong goldBefore = user.Gold;
 
 			Assert.True(GamePlayer.Click(Shop + "Menu/Tap_Gold"));
-			Assert.True(GamePlayer.WaitUntil(() => Label(Shop + "List/Grid/child(Clone)/PriceBG/Price") == gold.Price.ToString(), 10));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Shop + "List/Grid/child(Clone)/PriceBG/Price") == price.ToString(), 10));
 			Assert.True(GamePlayer.Click(Shop + "List/Grid/child(Clone)"));
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Popup + "Widget/Widget_Type6") != null, 10));
 			Assert.True(GamePlayer.Click(Popup + "BG_Round_100/Btn_Right"));
-			Assert.True(GamePlayer.WaitUntil(() => Label(Cash) == (ruby - gold.Price).ToString("N0") && GamePlayer.Find("LobbyPopupBox") == null, 10));
-			Assert.Equal(ruby - gold.Price, user.Ruby);
-			Assert.Equal(goldBefore + (ulong)gold.RewardCount, user.Gold);
+			Assert.True(GamePlayer.WaitUntil(() => Label(Cash) == (ruby - price).ToString("N0") && GamePlayer.Find("LobbyPopupBox") == null, 10));
+			Assert.Equal(ruby - price, user.Ruby);
+			Assert.Equal(goldBefore + (ulong)reward, user.Gold);
 			Assert.Equal(user.Gold.ToString("N0"), Label(Goods));
 
 			lock (host.Accounts.Lock)
-				user.Ruby = gold.Price - 1;
+				user.Ruby = price - 1;
 			Assert.True(GamePlayer.Click(Shop + "List/Grid/child(Clone)"));
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Popup + "Widget/Widget_Type6") != null, 10));
 			Assert.True(GamePlayer.Click(Popup + "BG_Round_100/Btn_Right"));
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Popup + "Widget/Widget_Type9") != null, 10));
-			Assert.Equal(gold.Price - 1, user.Ruby);
-			Assert.Equal(goldBefore + (ulong)gold.RewardCount, user.Gold);
+			Assert.Equal(price - 1, user.Ruby);
+			Assert.Equal(goldBefore + (ulong)reward, user.Gold);
 			Assert.True(GamePlayer.Click(Popup + "BG_Round_100/Btn_Left"));
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("LobbyPopupBox") == null, 10));
 
@@ -74,7 +75,7 @@ namespace Noblesse.Tests
 			Assert.Single(host.Game.Orders);
 			Assert.Equal(host.Game.Goods[0].goods_idx, host.Game.Orders[0].GoodsIdx);
 			Assert.Empty(user.UnfinishedPurchases);
-			Assert.Equal(gold.Price - 1, user.Ruby);
+			Assert.Equal(price - 1, user.Ruby);
 			Assert.Equal(cashShown, Label(Cash));
 		}
 	}
