@@ -17,6 +17,8 @@ namespace Noblesse.Servers
 		public int Ruby = 100;
 		public int Stamina = 30;
 		public int StaminaMax = 30;
+		public DateTime StaminaCharged = DateTime.UtcNow;
+		public const int StaminaChargeSeconds = 8 * 60;
 		public int FriendPoint;
 		public int TutorialLevel;
 		public int HeroMax = 50;
@@ -48,6 +50,26 @@ namespace Noblesse.Servers
 			hero.level = 1;
 			Heroes.Add(hero);
 			return hero;
+		}
+
+		// a point comes back each period while the count is below its maximum; the seconds left to the next point
+		public static int Charge(ref int count, int max, ref DateTime charged, int seconds)
+		{
+			DateTime now = DateTime.UtcNow;
+			if (count < max)
+			{
+				int points = (int)((now - charged).TotalSeconds / seconds);
+				count = Math.Min(max, count + points);
+				charged = charged.AddSeconds((double)points * seconds);
+			}
+			if (count >= max)
+				charged = now;
+			return seconds - (int)(now - charged).TotalSeconds;
+		}
+
+		public int StaminaTime()
+		{
+			return Charge(ref Stamina, StaminaMax, ref StaminaCharged, StaminaChargeSeconds);
 		}
 
 		public static DateTime ServerDay(DateTime utc)

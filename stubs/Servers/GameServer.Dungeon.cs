@@ -40,7 +40,7 @@ namespace Noblesse.Servers
 			ack.start_story_stage = new Packet.StartStoryStage.Ack();
 			ack.start_story_stage.stage_id = start.stage_id;
 			ack.start_story_stage.total_energy = user.Stamina;
-			ack.start_story_stage.remain_time = user.Stamina < user.StaminaMax ? 8 * 60 : 0;
+			ack.start_story_stage.remain_time = user.StaminaTime();
 			ack.start_story_stage.use_energy_flag = true;
 			return Result.tag.SUCCESS;
 		}

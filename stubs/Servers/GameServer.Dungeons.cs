@@ -12,6 +12,8 @@ namespace Noblesse.Servers
 		public int TowerTickets = 5;
 		public int EventEntries = 3;
 		public int TowerLastFloor;
+		public DateTime TowerCharged = DateTime.UtcNow;
+		public DateTime DailyTicketDay;
 		public readonly Dictionary<int, int> DailyCleared = new Dictionary<int, int>();
 		public readonly Dictionary<int, List<int>> StarRewardsTaken = new Dictionary<int, List<int>>();
 		public readonly Dictionary<int, DateTime> FriendSummoned = new Dictionary<int, DateTime>();
@@ -25,6 +27,8 @@ namespace Noblesse.Servers
 		public const int EventMode = 20;
 		public const int TowerFirstFloor = 4000;
 		public const int MaxTowerTickets = 5;
+		public const int TowerChargeSeconds = 1800;
+		public const int MaxDailyTickets = 3;
 
 		// the days of the week each daily dungeon's group opens on (the client's schedule: Sunday all, then attack, defence, support in turn)
 		private static readonly int[][] s_dailyGroupsByDay = { new[] { 1, 2, 3 }, new[] { 1 }, new[] { 2 }, new[] { 3 }, new[] { 1 }, new[] { 2 }, new[] { 3 } };
@@ -65,10 +69,21 @@ namespace Noblesse.Servers
 			return ticket;
 		}
 
+		// the daily dungeon's entries come back each server day, the tower's tickets one each half hour
+		private int RechargeDungeons(UserAccount user)
+		{
+			if (user.DailyTicketDay != UserAccount.ServerDay(DateTime.UtcNow))
+			{
+				user.DailyTicketDay = UserAccount.ServerDay(DateTime.UtcNow);
+				user.DailyTickets = Math.Max(user.DailyTickets, MaxDailyTickets);
+			}
+			return UserAccount.Charge(ref user.TowerTickets, MaxTowerTickets, ref user.TowerCharged, TowerChargeSeconds);
+		}
+
 		public void DungeonUserInfo(UserAccount user, Packet.GetUserInfo.Ack info)
 		{
 			info.ticket_list.Add(Ticket(Define.TicketType.Ticket_Daily, user.DailyTickets, 0));
-			info.ticket_list.Add(Ticket(Define.TicketType.Ticket_Tower, user.TowerTickets, user.TowerTickets < MaxTowerTickets ? 1800 : 0));
+			info.ticket_list.Add(Ticket(Define.TicketType.Ticket_Tower, user.TowerTickets, user.TowerTickets < MaxTowerTickets ? RechargeDungeons(user) : 0));
 			info.profile_info.last_tower_id = user.TowerLastFloor;
 			WaveUserInfo(user, info);
 			SecretUserInfo(user, info);
@@ -206,7 +221,7 @@ namespace Noblesse.Servers
 			user.PlayingDungeon = req.event_stage_start.dungeon_id;
 			ack.event_stage_start = new Packet.EventStageStart.Ack();
 			ack.event_stage_start.total_energy = user.Stamina;
-			ack.event_stage_start.remain_time = user.Stamina < user.StaminaMax ? 8 * 60 : 0;
+			ack.event_stage_start.remain_time = user.StaminaTime();
 			return Result.tag.SUCCESS;
 		}
 

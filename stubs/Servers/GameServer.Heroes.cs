@@ -135,6 +135,9 @@ namespace Noblesse.Servers
 			return team;
 		}
 
+		// the decks the client fills by itself (DECK_RAID, DECK_POWERWARFARE): the server holds none of their heroes
+		private static readonly int[] ClientDecks = { 8, 12 };
+
 		[Answers(Protocol.name.TEAM_SETTING)]
 		private Result.tag TeamSetting(UserAccount user, Req req, Ack ack)
 		{
@@ -180,7 +183,7 @@ namespace Noblesse.Servers
 				ack.team_setting.hero_uid = team.hero_list[slot];
 				return Result.tag.SUCCESS;
 			case Define.TeamSettingType.TEAM_SETTING_TYPE_LEADER_SELECT:
-				if (team.hero_list[slot] == 0)
+				if (team.hero_list[slot] == 0 && Array.IndexOf(ClientDecks, team.team_idx) < 0)
 					return Result.tag.TEAM_SLOT_INVALID;
 				team.leader_uid = team.hero_list[slot];
 				ack.team_setting.hero_uid = team.leader_uid;

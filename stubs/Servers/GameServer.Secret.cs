@@ -18,6 +18,7 @@ namespace Noblesse.Servers
 		public int SecretKeys = 5;
 		public readonly List<SecretDungeon> SecretDungeons = new List<SecretDungeon>();
 		public int SecretFinder;
+		public string SecretListShown = string.Empty;
 	}
 
 	public sealed partial class GameServer
@@ -57,10 +58,10 @@ namespace Noblesse.Servers
 			info.ticket_list.Add(Ticket(Define.TicketType.Ticket_Secret, user.SecretKeys, 0));
 		}
 
-		[Answers(Protocol.name.SECRET_DUNGEON_LIST)]
-		private Result.tag SecretDungeonList(UserAccount user, Req req, Ack ack)
+		// the secret dungeons the account sees: its own and its friends' open ones
+		private List<Common.SecretDungeonInfo> SecretList(UserAccount user)
 		{
-			ack.secret_dungeon_list = new Packet.SecretDungeonList.Ack();
+			List<Common.SecretDungeonInfo> list = new List<Common.SecretDungeonInfo>();
 			foreach (UserAccount finder in m_accounts.All())
 			{
 				if (finder != user && !user.FriendTokens.Contains(finder.Token))
@@ -74,9 +75,29 @@ namespace Noblesse.Servers
 					info.remain_time = SecretLifetime - (int)(DateTime.UtcNow - dungeon.FoundAt).TotalSeconds;
 					info.join_flag = !dungeon.ClearedBy.Contains(user.Uid);
 					info.leader_info = TeamLeader(finder);
-					ack.secret_dungeon_list.dungeon_list.Add(info);
+					list.Add(info);
 				}
 			}
+			return list;
+		}
+
+		private static string SecretListKey(List<Common.SecretDungeonInfo> list)
+		{
+			return string.Join(",", list.ConvertAll(info => info.user_id + ":" + info.dungeon_id + ":" + info.join_flag));
+		}
+
+		// CHECK_UPDATE's sercret_update: the list differs from the one SECRET_DUNGEON_LIST last answered
+		public bool SecretListChanged(UserAccount user)
+		{
+			return SecretListKey(SecretList(user)) != user.SecretListShown;
+		}
+
+		[Answers(Protocol.name.SECRET_DUNGEON_LIST)]
+		private Result.tag SecretDungeonList(UserAccount user, Req req, Ack ack)
+		{
+			ack.secret_dungeon_list = new Packet.SecretDungeonList.Ack();
+			ack.secret_dungeon_list.dungeon_list.AddRange(SecretList(user));
+			user.SecretListShown = SecretListKey(ack.secret_dungeon_list.dungeon_list);
 			return Result.tag.SUCCESS;
 		}
 

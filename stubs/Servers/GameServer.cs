@@ -92,6 +92,8 @@ namespace Noblesse.Servers
 			UserAccount user = m_accounts.FindBySession(req.session_id);
 			if (user == null)
 				return Result.tag.SESSION_EXPIRED;
+			user.StaminaTime();
+			RechargeDungeons(user);
 
 			switch (req.protocol)
 			{
@@ -155,6 +157,7 @@ namespace Noblesse.Servers
 				ack.check_update = new Packet.CheckUpdate.Ack();
 				ack.check_update.attend_reward = user.AttendedToday(Define.AttendType.ATTEND_TYPE_DEFAULT);
 				ack.check_update.post_update = user.Posts.Count > 0;
+				ack.check_update.sercret_update = SecretListChanged(user);
 				return Result.tag.SUCCESS;
 			case Protocol.name.GET_POST_LIST:
 				ack.get_post_list = new Packet.GetPostList.Ack();
@@ -252,7 +255,7 @@ namespace Noblesse.Servers
 			info.soul_weapon_max = user.SoulWeaponMax;
 			info.energy_max = user.StaminaMax;
 			info.energy = user.Stamina;
-			info.energy_time = user.Stamina < user.StaminaMax ? 8 * 60 : 0;
+			info.energy_time = user.StaminaTime();
 			info.friend_point = user.FriendPoint;
 			info.honor_point = user.HonorPoint;
 			info.skill_scroll = user.SkillScrolls;
