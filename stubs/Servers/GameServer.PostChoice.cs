@@ -1,4 +1,4 @@
-// Stands in for the game's servers: the game server's pushed rewards (queued for an account, delivered to its mailbox when the client asks) and choice mails (the reward chosen from the choice table's row).
+// Stands in for the game's servers: the game server's pushed rewards (queued for an account, delivered to its mailbox when the client asks) and choice mails (the hero or soul weapon chosen from the choice table's row).
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json;
@@ -14,6 +14,7 @@ namespace Noblesse.Servers
 	public sealed partial class GameServer
 	{
 		public const int ChoiceHeroCategory = 202;
+		public const int ChoiceItemCategory = 203;
 		public const int PushRewardMail = 3;
 
 		public Packet.GetPostList.Ack.PostInfo QueuePushReward(UserAccount user, int category, int item, int count, string message)
@@ -48,7 +49,7 @@ namespace Noblesse.Servers
 			if (req.get_post_choice_item == null)
 				return Result.tag.FIELD_MISSING;
 			Packet.GetPostList.Ack.PostInfo post = user.Posts.Find(mail => mail.post_uid == req.get_post_choice_item.post_uid);
-			if (post == null || post.category != ChoiceHeroCategory)
+			if (post == null || (post.category != ChoiceHeroCategory && post.category != ChoiceItemCategory))
 				return Result.tag.POST_TYPE_ITEM_ERROR;
 			JsonElement? row = Tables.Row("ChoiceDic", post.item_id);
 			if (row == null)
@@ -56,6 +57,16 @@ namespace Noblesse.Servers
 			List<JsonElement> choices = row.Value.GetProperty("list").EnumerateArray().Where(choice => choice.GetProperty("charIndex").GetInt32() == req.get_post_choice_item.choice_id).ToList();
 			if (choices.Count == 0)
 				return Result.tag.FAILURE;
+			ack.get_post_choice_item = new Packet.GetPostChoiceItem.Ack();
+			if (post.category == ChoiceItemCategory)
+			{
+				if (HeldCount(user, SoulWeaponInventory) >= user.SoulWeaponMax)
+					return Result.tag.INVEN_MAX_SOULWEAPON;
+				user.Posts.Remove(post);
+				ack.get_post_choice_item.item_info = user.AddItem(req.get_post_choice_item.choice_id);
+				ack.get_post_choice_item.item_info.enchant_lv = choices[0].GetProperty("str").GetInt32();
+				return Result.tag.SUCCESS;
+			}
 			if (user.Heroes.Count >= user.HeroMax)
 				return Result.tag.INVEN_MAX_HERO;
 			user.Posts.Remove(post);
@@ -63,7 +74,6 @@ namespace Noblesse.Servers
 			hero.level = choices[0].GetProperty("level").GetInt32();
 			hero.enchant_lv = choices[0].GetProperty("str").GetInt32();
 			hero.trans_lv = choices[0].GetProperty("transLv").GetInt32();
-			ack.get_post_choice_item = new Packet.GetPostChoiceItem.Ack();
 			ack.get_post_choice_item.item_info = new Common.ItemInfo();
 			ack.get_post_choice_item.item_info.is_character = true;
 			ack.get_post_choice_item.item_info.item_uid = hero.uid;
