@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Noblesse.Tests
 {
-	// The Lobby's friend window between two accounts: the game sends a request from the recommended list, the other account accepts it at the server, the game's list then shows the friend, and a friend point sent reaches the server.
+	// The Lobby's friend window between two accounts: the game sends a request from the recommended list, the other account accepts it at the server, the game's list then shows the friend, and a friend point sent reaches the server and counts for the quest that asks for it.
 	public class FriendTests : ClientTest
 	{
 		const string Window = "window(FriendList)(Clone)/";
@@ -49,6 +49,10 @@ namespace Noblesse.Tests
 			Assert.True(GamePlayer.WaitUntil(() => !GamePlayer.Find(Row + "btn (1)").GetComponent<BoxCollider>().enabled, 10));
 			Assert.False(GamePlayer.Click(Row + "btn (1)"));
 			Assert.Equal(1, other.FriendPoint);
+
+			Assert.True(GamePlayer.Click("Menu/Back"));
+			Assert.True(GamePlayer.Click("Menu/Quest"));
+			Assert.True(GamePlayer.WaitUntil(() => Label("window(quest)(Clone)/ScrollView_Term/Grid/QuestChild(Clone)/slider/lb_IngCount") == "33% (1/3)", 10));
 		}
 	}
 }

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Noblesse.Tests
 {
-	// The Lobby's mailbox: mail the server holds for the account is listed in the present window; taking one and then taking all grant their currency at the server, remove the mail, and the top labels follow.
+	// The Lobby's mailbox: mail the server holds for the account is listed in the present window; taking one and then taking all grant their currency at the server, remove the mail, and the top labels follow; a stamina mail and a hero mail are taken from their own tabs.
 	public class MailboxTests : ClientTest
 	{
 		const string Present = "window(present)(Clone)/";
@@ -50,6 +50,33 @@ namespace Noblesse.Tests
 			Assert.Equal(2, GamePlayer.Labels().Count(l => l.Contains(Popup + "Widget/Widget_Type8/ScrollView/Grid/Goods")));
 			Assert.True(GamePlayer.Click(Popup + "BG_Round_100/Btn_Center"));
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("LobbyPopupBox") == null, 10));
+		}
+
+		[Fact]
+		public void AStaminaMailAndAHeroMailAreTakenFromTheirTabs()
+		{
+			ReachTheLobby("token-mail-kinds", "Kinds");
+			UserAccount user = host.Accounts.Find("token-mail-kinds");
+			host.Game.PlacePost(user, GameServer.GuildAttendEnergyItem, 5, "Guild", "guild attendance", 3600);
+			host.Game.PlacePost(user, 12006, 1, "GM", string.Empty, 3600).category = GameServer.HeroCategory;
+
+			Assert.True(GamePlayer.Click("Menu/Present"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Present + "Menu/Toggle_Ticket") != null, 10));
+			Assert.True(GamePlayer.Click(Present + "Menu/Toggle_Ticket"));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Present + "BG_Count/PresentCount") == "1/" + NobDefine.Constant.MAX_PRESENT_SHOW_COUNT, 10));
+			Assert.True(GamePlayer.Click(Present + "Button_AllReceive"));
+			Assert.True(GamePlayer.WaitUntil(() => Label("UI Root/Camera/TopArea/TOP_AP/Text") == "35 / 30", 10));
+			Assert.Equal(35, user.Stamina);
+			Assert.True(GamePlayer.Click(Popup + "BG_Round_100/Btn_Center"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("LobbyPopupBox") == null, 10));
+
+			Assert.True(GamePlayer.Click(Present + "Menu/Toggle_Items"));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Present + "BG_Count/PresentCount") == "1/" + NobDefine.Constant.MAX_PRESENT_SHOW_COUNT, 10));
+			Assert.True(GamePlayer.Click(Present + "ScrollView/Grid/PresentChild(Clone)/ButtonReceive"));
+			Assert.True(GamePlayer.WaitUntil(() => Label("Window(PopupGacha)(Clone)/List/charGet(Clone)/Result/highUI/Item/InfoChar/LabelName") == LanguageManager.GetText("CharName.12006"), 10));
+			Assert.Empty(user.Posts);
+			Assert.Equal(12006, user.Heroes[1].hero_index);
+			Assert.NotNull(Singleton<WorldData>.Instance.m_playerData.GetCharByDataIndex(user.Heroes[1].uid));
 		}
 	}
 }
