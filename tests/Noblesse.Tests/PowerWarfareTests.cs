@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Noblesse.Tests
 {
-	// Power warfare from the extra-mode window: POWER_WARFARE_INFO draws the zones each power holds, a zone picked on the map is read with POWER_WARFARE_ZONE_INFO, the deck window fills the power warfare deck and the play window starts the fight with POWER_WARFARE_COMBAT_START; a zone the power no longer reaches is refused with the game's message, a reachable one is fought through DungeonManager_PowerWarfare to POWER_WARFARE_COMBAT_END, whose points the zone and the player keep at the server, back to the Lobby and the rank POWER_WARFARE_RANK lists.
+	// Power warfare from the extra-mode window: POWER_WARFARE_INFO draws the zones each power holds, a zone picked on the map is read with POWER_WARFARE_ZONE_INFO, the deck window fills the power warfare deck and the play window starts the fight with POWER_WARFARE_COMBAT_START; a zone the power no longer reaches is refused with the game's message, a reachable one is fought through DungeonManager_PowerWarfare to POWER_WARFARE_COMBAT_END, whose points the zone and the player keep at the server, back to the Lobby and the rank POWER_WARFARE_RANK lists; the character window then shows the power warfare deck and takes its leader without a network error.
 	public class PowerWarfareTests : ClientTest
 	{
 		const string Info = "Window(PowerWarfareInfo)(Clone)/";
@@ -119,6 +119,18 @@ namespace Noblesse.Tests
 			Assert.True(GamePlayer.WaitUntil(() => Label(Rank + "PowerWarfareRank/RankChild/lb_Rank") == "第2名", 10));
 			Assert.Equal("10分", Label(Rank + "PowerWarfareRank/RankChild/lb_Score"));
 			Assert.Equal(new[] { "Ally", "Warrior" }, GamePlayer.Labels().Where(l => l.Contains(Rank + "PowerWarfareRank/ScrollView/Grid/") && l.Contains("/lb_Name: ")).Select(l => l.Substring(l.IndexOf(": ") + 2)));
+
+			// back in the Lobby the character window's party panel shows the deck the client still points at, the power warfare's, and takes a leader for it
+			while (GamePlayer.Find(Rank) != null || GamePlayer.Find(Info) != null)
+				Assert.True(GamePlayer.Click("Menu/Back"));
+			const string Party = "window(character)(Clone)/Menu/OnTeamSetting/";
+			Assert.True(GamePlayer.Click("Menu/Character"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("window(character)(Clone)/CharInvenScrollUI(Clone)/UnderPanel/Btn_Party") != null, 10));
+			Assert.True(GamePlayer.Click("window(character)(Clone)/CharInvenScrollUI(Clone)/UnderPanel/Btn_Party"));
+			Assert.True(GamePlayer.Click(Party + "Button_LeaderChange"));
+			Assert.True(GamePlayer.Click(Party + "DeckInfo/deckPanel/slot_deck0"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("LobbyDark(Clone)") == null, 10));
+			Assert.DoesNotContain(GamePlayer.Labels(), label => label.Contains(LanguageManager.GetText("DefaultLocal_10")));
 		}
 
 		[Fact]
