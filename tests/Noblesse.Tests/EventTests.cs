@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Noblesse.Tests
 {
-	// The event window from the Lobby and the event attendance popup at the Lobby's entry: a finished achievement goal and the last goal's reward, the play time's reward and the day's attendance at an event the server runs go to the mailbox once; a buff event the server holds shows in the Lobby.
+	// The event window from the Lobby and the event attendance popup at the Lobby's entry: a finished achievement goal and the last goal's reward, the play time's reward and the day's attendance at an event the server runs go to the mailbox once; a buff event the server holds shows in the Lobby, an account buff as its top button.
 	public class EventTests : ClientTest
 	{
 		const string Window = "window(EventUI)(Clone)/";
@@ -95,8 +95,10 @@ namespace Noblesse.Tests
 		public void ABuffEventTheServerHoldsShowsInTheLobby()
 		{
 			host.Game.Events.Add(new ServerEvent(9901, 20, DateTime.UtcNow.AddHours(1)));
+			host.Game.Events.Add(new ServerEvent((int)NobDefine.AccountBuffIndex.Shop_GoldBonus, 10, DateTime.UtcNow.AddHours(1)));
 			ReachTheLobby("token-buffed", "Buffed");
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("UnderArea/Lobby_Shop/RubyEvent") != null, 10));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("AccountBuffBtn(Clone)") != null, 10));
 		}
 	}
 }
