@@ -1,3 +1,4 @@
+using System.Linq;
 using Noblesse.Servers;
 using NoblessePlayer;
 using UnityEngine;
@@ -5,7 +6,7 @@ using Xunit;
 
 namespace Noblesse.Tests
 {
-	// A pushed reward reaches the mailbox when the present window is refreshed (PUSH_ITEM_REWARD); it is a choice mail, whose hero is chosen in the character window from the choice table's row and taken (GET_POST_CHOICE_ITEM); the server adds that hero and the gacha popup shows it.
+	// A pushed reward reaches the mailbox when the present window is refreshed (PUSH_ITEM_REWARD); it is a choice mail, whose hero is chosen in the character window from the choice table's row and taken (GET_POST_CHOICE_ITEM); the server adds that hero and the gacha popup shows it; a soul weapon choice mail is chosen in the soul weapon choice window and gives that soul weapon.
 	public class MailboxChoiceTests : ClientTest
 	{
 		const string Present = "window(present)(Clone)/";
@@ -40,6 +41,30 @@ namespace Noblesse.Tests
 			Assert.Equal(2, user.Heroes.Count);
 			Assert.Equal(chosen, LanguageManager.GetText("CharName." + user.Heroes[1].hero_index));
 			Assert.NotNull(Singleton<WorldData>.Instance.m_playerData.GetCharByDataIndex(user.Heroes[1].uid));
+		}
+
+		[Fact]
+		public void ASoulWeaponChoiceMailGivesTheChosenSoulWeapon()
+		{
+			ReachTheLobby("token-choice-weapon", "Chooser");
+			UserAccount user = host.Accounts.Find("token-choice-weapon");
+			host.Game.PlacePost(user, 30301, 1, "GM", "choice", 3600);
+
+			Assert.True(GamePlayer.Click("Menu/Present"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Present + "Menu/Toggle_Items") != null, 10));
+			Assert.True(GamePlayer.Click(Present + "Menu/Toggle_Items"));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Present + "ScrollView/Grid/PresentChild(Clone)/BG_Reward/Text") == "1", 10));
+			Assert.True(GamePlayer.Click(Present + "ScrollView/Grid/PresentChild(Clone)/ButtonReceive"));
+			const string Choice = "window(SoulweaponChoice)(Clone)/";
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Choice + "Background_StoneScroll/ScrollView/Grid") != null, 10));
+			SlotData[] slots = GamePlayer.Find(Choice + "Background_StoneScroll/ScrollView/Grid").GetComponentsInChildren<SlotData>();
+			Assert.Equal(2, slots.Length);
+			Assert.True(UIButton.Click(slots.Single(slot => slot.GetItemData().tableIndex == 312001).gameObject));
+			Assert.True(GamePlayer.Click(Choice + "Btn_Select"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("window(CommonBox)/MessagingPanel/BtnMessagingOk") != null, 10));
+			Assert.True(GamePlayer.Click("window(CommonBox)/MessagingPanel/BtnMessagingOk"));
+			Assert.True(GamePlayer.WaitUntil(() => user.Posts.Count == 0 && Singleton<WorldData>.Instance.m_playerData.GetItemByTableIndex(NobDefine.INVENTORY_TYPE.SubItem, 312001) != null, 10));
+			Assert.Equal(312001, user.Items.Single().item_id);
 		}
 	}
 }
