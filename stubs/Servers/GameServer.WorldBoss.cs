@@ -1,4 +1,4 @@
-// Stands in for the game's servers: the game server's world boss calls (one boss whose health every account's damage lowers, each account's damage, tickets and heroes used today, the rank by damage).
+// Stands in for the game's servers: the game server's world boss calls (three world dungeons whose progress every account's clears lower, then one boss whose health every account's damage lowers, each account's scores, damage, tickets and heroes used today, the rank by damage).
 using System;
 using System.Collections.Generic;
 using System.Text.Json;
@@ -14,7 +14,10 @@ namespace Noblesse.Servers
 		public int Tickets;
 		public DateTime Day;
 		public readonly List<int> UsedHeroGroups = new List<int>();
-		public bool Fighting;
+		public Define.WorldBossType Fighting;
+		public int DungeonEnterCount;
+		public readonly int[] DungeonScores = new int[3];
+		public readonly int[] DungeonClears = new int[3];
 	}
 
 	public sealed partial class GameServer
@@ -24,7 +27,10 @@ namespace Noblesse.Servers
 		public int WorldBossLevel = 1;
 		public int WorldBossSeason = 1;
 		public long WorldBossHp = -1;
-		public readonly int[] WorldDungeonProgress = new int[3];
+		// per mille: a dungeon's progress left, what a win lowers it by (a loss half), the honor points a win gives
+		public readonly int[] WorldDungeonProgress = { 1000, 1000, 1000 };
+		public int WorldDungeonAttack = 10;
+		public int WorldDungeonHonorPoint = 100;
 
 		public readonly Dictionary<string, WorldBossRecord> WorldBossRecords = new Dictionary<string, WorldBossRecord>();
 
@@ -73,11 +79,11 @@ namespace Noblesse.Servers
 			ack.worldboss_info = new Packet.WorldBossInfo.Ack();
 			ack.worldboss_info.dungeon_progress_list.AddRange(WorldDungeonProgress);
 			ack.worldboss_info.dungeon_progress_list.Add(WorldBossProgress());
-			for (int i = 0; i < WorldDungeonProgress.Length; i++)
-				ack.worldboss_info.dungeon_score_list.Add(0);
+			ack.worldboss_info.dungeon_score_list.AddRange(record.DungeonScores);
 			ack.worldboss_info.dungeon_score_list.Add(WorldBossMaxHp <= 0 ? 0 : (int)(record.Damage * 1000 / WorldBossMaxHp));
 			ack.worldboss_info.boss_hp = WorldBossHealth();
 			ack.worldboss_info.level = WorldBossLevel;
+			ack.worldboss_info.dungeon_enter_count = record.DungeonEnterCount;
 			ack.worldboss_info.boss_enter_count = record.BossEnterCount;
 			ack.worldboss_info.boss_accurue_damage = (ulong)record.Damage;
 			ack.worldboss_info.season = WorldBossSeason;
@@ -99,23 +105,28 @@ namespace Noblesse.Servers
 			Packet.WorldBossCombatStart.Req start = req.worldboss_combat_start;
 			if (start == null)
 				return Result.tag.FIELD_MISSING;
-			if (start.world_boss_type != Define.WorldBossType.WORLD_BOSS)
+			bool boss = start.world_boss_type == Define.WorldBossType.WORLD_BOSS;
+			int dungeon = (int)start.world_boss_type - 1;
+			if (!boss && (dungeon < 0 || dungeon >= WorldDungeonProgress.Length))
 				return Result.tag.FAILURE;
-			if (Array.Exists(WorldDungeonProgress, progress => progress > 0))
+			if (boss && Array.Exists(WorldDungeonProgress, progress => progress > 0))
 				return Result.tag.WORLDBOSS_NOT_ALREADY_DUNGEON_CLEARED;
+			if (!boss && WorldDungeonProgress[dungeon] <= 0)
+				return Result.tag.WORLDBOSS_ALREADY_CLEARED;
 			WorldBossRecord record = WorldBossRecordOf(user);
-			if (start.hero_group_uid_list.Exists(group => record.UsedHeroGroups.Contains(group)))
+			if (boss && start.hero_group_uid_list.Exists(group => record.UsedHeroGroups.Contains(group)))
 				return Result.tag.WORLDBOSS_RECORD_ITEM_INVALID;
-			if (WorldBossHealth() <= 0)
+			if (boss && WorldBossHealth() <= 0)
 				return Result.tag.WORLDBOSS_CLEAR;
 			if (record.Tickets <= 0)
 				return Result.tag.TICKET_LACK;
 			record.Tickets--;
-			record.UsedHeroGroups.AddRange(start.hero_group_uid_list);
-			record.Fighting = true;
+			if (boss)
+				record.UsedHeroGroups.AddRange(start.hero_group_uid_list);
+			record.Fighting = start.world_boss_type;
 			ack.worldboss_combat_start = new Packet.WorldBossCombatStart.Ack();
 			ack.worldboss_combat_start.world_boss_type = start.world_boss_type;
-			ack.worldboss_combat_start.hp = WorldBossHealth();
+			ack.worldboss_combat_start.hp = boss ? WorldBossHealth() : WorldDungeonProgress[dungeon];
 			ack.worldboss_combat_start.world_ticket = record.Tickets;
 			return Result.tag.SUCCESS;
 		}
@@ -138,21 +149,39 @@ namespace Noblesse.Servers
 			if (end == null)
 				return Result.tag.FIELD_MISSING;
 			WorldBossRecord record = WorldBossRecordOf(user);
-			if (!record.Fighting || end.world_boss_type != Define.WorldBossType.WORLD_BOSS)
+			if (record.Fighting != end.world_boss_type)
 				return Result.tag.LAST_PLAY_ID_NOT_MATCH;
-			record.Fighting = false;
+			record.Fighting = 0;
+			ack.worldboss_combat_end = new Packet.WorldBossCombatEnd.Ack();
+			ack.worldboss_combat_end.world_boss_type = end.world_boss_type;
+			ack.worldboss_combat_end.boss_acc_damage = record.Damage;
+			ack.worldboss_combat_end.worldboss_level = WorldBossLevel;
+			if (end.world_boss_type != Define.WorldBossType.WORLD_BOSS)
+			{
+				int dungeon = (int)end.world_boss_type - 1;
+				int attack = Math.Min(end.clear_status ? WorldDungeonAttack : WorldDungeonAttack / 2, WorldDungeonProgress[dungeon]);
+				WorldDungeonProgress[dungeon] -= attack;
+				record.DungeonScores[dungeon] += attack;
+				record.DungeonEnterCount++;
+				if (end.clear_status)
+					record.DungeonClears[dungeon]++;
+				int honor = WorldDungeonHonorPoint * attack / WorldDungeonAttack;
+				user.HonorPoint += honor;
+				ack.worldboss_combat_end.honor_point = honor;
+				ack.worldboss_combat_end.dungeon_progress = WorldDungeonProgress[dungeon];
+				ack.worldboss_combat_end.dungeon_score = record.DungeonScores[dungeon];
+				ack.worldboss_combat_end.dungeon_clear_count = record.DungeonClears[dungeon];
+				return Result.tag.SUCCESS;
+			}
 			long damage = (long)Math.Min(end.damage, (ulong)WorldBossHealth());
 			WorldBossHp -= damage;
 			record.Damage += damage;
 			record.BossEnterCount++;
 			int coin = WorldBossReward(damage);
 			record.WorldCoin += coin;
-			ack.worldboss_combat_end = new Packet.WorldBossCombatEnd.Ack();
-			ack.worldboss_combat_end.world_boss_type = end.world_boss_type;
 			ack.worldboss_combat_end.world_coin = coin;
 			ack.worldboss_combat_end.dungeon_progress = WorldBossProgress();
 			ack.worldboss_combat_end.boss_acc_damage = record.Damage;
-			ack.worldboss_combat_end.worldboss_level = WorldBossLevel;
 			return Result.tag.SUCCESS;
 		}
 

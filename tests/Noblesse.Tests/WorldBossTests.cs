@@ -6,12 +6,15 @@ using Xunit;
 
 namespace Noblesse.Tests
 {
-	// The world boss from the Lobby's extra modes: WORLDBOSS_INFO shows the boss's health that every account's damage lowers, the ready window's deck goes to WORLDBOSS_COMBAT_START, the fight runs through DungeonManager_WorldBoss to WORLDBOSS_COMBAT_END and its result window, back in the Lobby the rank window orders the accounts by damage and the reward info lists the BossRaidReward rows; a hero used today is marked in the deck and its start refused.
+	// The world boss from the Lobby's extra modes: WORLDBOSS_INFO shows the boss's health that every account's damage lowers, the ready window's deck goes to WORLDBOSS_COMBAT_START, the fight runs through DungeonManager_WorldBoss to WORLDBOSS_COMBAT_END and its result window, back in the Lobby the rank window orders the accounts by damage and the reward info lists the BossRaidReward rows; a hero used today is marked in the deck and its start refused. A world dungeon played from its map icon lowers the progress every account sees; once all three are at 0% the boss shows.
 	public class WorldBossTests : ClientTest
 	{
 		const string Boss = "Window(WorldBoss)(Clone)/";
 		const string Ready = "Window(WorldBossReady)(Clone)/";
 		const string BossIcon = "WorldBossMap(Clone)/WorldBossDungeon_3/WorldBossDungeonIcon_3";
+		const string BossProgress = BossIcon + "/ProgressLabel";
+		const string Dungeon = "WorldBossMap(Clone)/WorldBossDungeon_2/WorldBossDungeonIcon_2";
+		const string DungeonProgress = "WorldDungeonInfo/InfoItem_2/lb_Progress_2";
 
 		static void ClickAndSee(string button, string shown)
 		{
@@ -20,17 +23,17 @@ namespace Noblesse.Tests
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(shown) != null && GamePlayer.Find("LobbyDark(Clone)") == null, 10));
 		}
 
-		void OpenTheWorldBoss(string progress)
+		void OpenTheWorldBoss(string label, string progress)
 		{
 			ClickAndSee("Menu/SelectExtraMode", "window(SelectExtraMode)(Clone)/WorldBoss/icon");
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("window(SelectExtraMode)(Clone)/WorldBoss/LabelLimit") == null, 10));
-			ClickAndSee("window(SelectExtraMode)(Clone)/WorldBoss/icon", Boss + BossIcon);
-			Assert.True(GamePlayer.WaitUntil(() => Label(BossIcon + "/ProgressLabel") == progress, 10));
+			ClickAndSee("window(SelectExtraMode)(Clone)/WorldBoss/icon", Boss + label);
+			Assert.True(GamePlayer.WaitUntil(() => Label(Boss + label) == progress, 10));
 		}
 
-		void PlayWithTheHero()
+		void PlayWithTheHero(string icon)
 		{
-			ClickAndSee(Boss + BossIcon, Ready + "btnPartyChange");
+			ClickAndSee(Boss + icon, Ready + "btnPartyChange");
 			ClickAndSee(Ready + "btnPartyChange", "Window(WorldBossDeck)(Clone)/CharInvenScrollUI(Clone)/ScrollView/Grid/Slot(Clone)");
 			Assert.True(GamePlayer.Click("CharInvenScrollUI(Clone)/ScrollView/Grid/Slot(Clone)"));
 			Assert.True(GamePlayer.Click("Window(WorldBossDeck)(Clone)/Slots/1/1"));
@@ -46,6 +49,53 @@ namespace Noblesse.Tests
 		}
 
 		[Fact]
+		public void AWorldDungeonsClearLowersItsProgressForEveryAccountAndTheLastShowsTheBoss()
+		{
+			UserAccount user = host.Accounts.Add("token-boss", "Hero");
+			UserAccount rival = host.Accounts.Add("token-rival", "Rival");
+			lock (host.Accounts.Lock)
+			{
+				host.Game.WorldDungeonProgress[0] = host.Game.WorldDungeonProgress[1] = 0;
+				host.Game.WorldDungeonProgress[2] = 10;
+				foreach (UserAccount account in new[] { user, rival })
+				{
+					account.Level = NobDefine.CONTENT_LEVEL.DUNGEON_WORLDBOSS + 1;
+					host.Game.ClearedStoryStagesOf(account)[NobDefine.Constant.WORLD_BOSS_ABLE_STATE_IDX] = 3;
+				}
+			}
+			GamePlayer.ContentOpen = true;
+			ReachTheLobby("token-boss", null);
+			Assert.True(GamePlayer.Click("Menu/Back"));
+			OpenTheWorldBoss(DungeonProgress, "1%");
+			Assert.Null(GamePlayer.Find(Boss + BossIcon));
+
+			PlayWithTheHero(Dungeon);
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Scene == "Theme_WorldBoss" && GamePlayer.Find("DungeonManager") != null, 20));
+			Assert.NotNull(GamePlayer.Find("DungeonManager").GetComponent<DungeonManager_WorldDungeon>());
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("ResultWindow/Window/BtnMain") != null, 40));
+			Assert.Equal("0%", Label("WorldDungeonInfo/TotalRemainScore"));
+			Assert.Equal("0[00ff00ff](+1)[-]%", Label("WorldDungeonInfo/AreaPoint"));
+			Assert.Equal(string.Format(LanguageManager.GetText("WorldBoss_22"), 1), Label("WorldDungeonInfo/TotalPoint"));
+			Assert.Equal("100", Label("ResultWindow/Window/Reward/UnderBack/Reward/value"));
+			lock (host.Accounts.Lock)
+			{
+				Assert.Equal(new[] { 0, 0, 0 }, host.Game.WorldDungeonProgress);
+				Assert.Equal(new[] { 0, 0, 10 }, host.Game.WorldBossRecordOf(user).DungeonScores);
+				Assert.Equal(100, user.HonorPoint);
+			}
+			Assert.True(GamePlayer.Click("ResultWindow/Window/BtnMain"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Scene == "Lobby" && Label("UI Root/Camera/TopArea/TOP_Cash/Text") != null, 30));
+
+			NewRun();
+			GamePlayer.Setup(host.BaseUrl, host.ChatAddress);
+			ReachTheLobby("token-rival", null);
+			Assert.True(GamePlayer.Click("Menu/Back"));
+			OpenTheWorldBoss(BossProgress, "100%");
+			Assert.Equal("0%", Label(Boss + DungeonProgress));
+			Assert.False(GamePlayer.Click(Boss + Dungeon));
+		}
+
+		[Fact]
 		public void TheFightLowersTheSharedBossTheRankOrdersTheDamageAndAUsedHeroIsRefused()
 		{
 			UserAccount rival = host.Accounts.Add("token-rival", "Rival");
@@ -56,16 +106,17 @@ namespace Noblesse.Tests
 				maxHp = host.Game.WorldBossMaxHp;
 				host.Game.WorldBossRecordOf(rival).Damage = 5000;
 				host.Game.WorldBossHp = maxHp - 5000;
+				System.Array.Clear(host.Game.WorldDungeonProgress);
 				user.Level = NobDefine.CONTENT_LEVEL.DUNGEON_WORLDBOSS + 1;
 				host.Game.ClearedStoryStagesOf(user)[NobDefine.Constant.WORLD_BOSS_ABLE_STATE_IDX] = 3;
 			}
 			GamePlayer.ContentOpen = true;
 			ReachTheLobby("token-boss", null);
 			Assert.True(GamePlayer.Click("Menu/Back"));
-			OpenTheWorldBoss(Progress(maxHp - 5000, maxHp));
+			OpenTheWorldBoss(BossProgress, Progress(maxHp - 5000, maxHp));
 			Assert.Equal("3 / 3", Label("UI Root/Camera/TopArea/TOP_AP/Text"));
 
-			PlayWithTheHero();
+			PlayWithTheHero(BossIcon);
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Scene == "Theme_WorldBoss" && GamePlayer.Find("DungeonManager") != null, 20));
 			Assert.NotNull(GamePlayer.Find("DungeonManager").GetComponent<DungeonManager_WorldBoss>());
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("ResultWindow/Window/BtnMain") != null, 40));
@@ -91,7 +142,7 @@ namespace Noblesse.Tests
 			Assert.True(GamePlayer.Click("ResultWindow/Window/BtnMain"));
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Scene == "Lobby" && Label("UI Root/Camera/TopArea/TOP_Cash/Text") != null, 30));
 
-			OpenTheWorldBoss(Progress(hp, maxHp));
+			OpenTheWorldBoss(BossProgress, Progress(hp, maxHp));
 			Assert.Equal("2 / 3", Label("UI Root/Camera/TopArea/TOP_AP/Text"));
 			ClickAndSee(Boss + "btnRanklInfo", "Window(WorldBossRank)(Clone)/ScrollView/grid/RankItem(Clone)");
 			Assert.Equal(damage.ToString("N0"), Label("Window(WorldBossRank)(Clone)/RankItem/Score/Label"));

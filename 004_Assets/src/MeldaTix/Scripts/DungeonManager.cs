@@ -911,7 +911,7 @@ public class DungeonManager : MonoBehaviour
 
         if (null != m_boss)
         {
-            if (Mode.Equals(noblesse.Define.DungeonMode.WORLD_BOSS_MODE) || Mode.Equals(noblesse.Define.DungeonMode.WORLD_BOSS_MODE) && Singleton<WorldData>.Instance.m_playerData.m_WorldBossData.IsWorldBossMode())
+            if (Mode.Equals(noblesse.Define.DungeonMode.RAID_MODE) || Mode.Equals(noblesse.Define.DungeonMode.WORLD_BOSS_MODE) && Singleton<WorldData>.Instance.m_playerData.m_WorldBossData.IsWorldBossMode())
             {
                 m_boss.SetActive(false, true);
             }
