@@ -619,16 +619,34 @@ namespace NoblessePlayer
 
 		static IEnumerable<Transform> All()
 		{
-			Stack<Transform> open = new Stack<Transform>(Engine.rootObjects.Select(go => go.transform).Reverse());
+			return Paths().Select(p => p.Key);
+		}
+
+		// Each active object with the path a command names it by: the n-th active one of same-named siblings is NAME#n (the first is NAME).
+		static IEnumerable<KeyValuePair<Transform, string>> Paths()
+		{
+			Stack<KeyValuePair<Transform, string>> open = new Stack<KeyValuePair<Transform, string>>(Numbered(Engine.rootObjects.Select(go => go.transform), string.Empty).Reverse());
 			while (open.Count > 0)
 			{
-				Transform t = open.Pop();
-				if (!t.gameObject.activeInHierarchy)
-					continue;
+				KeyValuePair<Transform, string> t = open.Pop();
 				yield return t;
-				for (int i = t.childCount - 1; i >= 0; i--)
-					open.Push(t.GetChild(i));
+				if (t.Key.childCount > 0)
+					foreach (KeyValuePair<Transform, string> child in Numbered(Enumerable.Range(0, t.Key.childCount).Select(i => t.Key.GetChild(i)), t.Value + "/").Reverse())
+						open.Push(child);
 			}
+		}
+
+		static IEnumerable<KeyValuePair<Transform, string>> Numbered(IEnumerable<Transform> siblings, string parent)
+		{
+			Dictionary<string, int> seen = new Dictionary<string, int>();
+			List<KeyValuePair<Transform, string>> named = new List<KeyValuePair<Transform, string>>();
+			foreach (Transform t in siblings.Where(t => t.gameObject.activeInHierarchy))
+			{
+				int n;
+				seen[t.name] = n = seen.TryGetValue(t.name, out n) ? n + 1 : 1;
+				named.Add(new KeyValuePair<Transform, string>(t, parent + t.name + (n > 1 ? "#" + n : string.Empty)));
+			}
+			return named;
 		}
 
 		static string PathOf(Transform t)
@@ -636,9 +654,16 @@ namespace NoblessePlayer
 			return t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
 		}
 
+		// The path that show prints for an active object and that click and type take.
+		public static string CommandPath(GameObject target)
+		{
+			return Paths().FirstOrDefault(p => p.Key.gameObject == target).Value;
+		}
+
 		public static GameObject Find(string path)
 		{
-			Transform found = All().FirstOrDefault(t => PathOf(t) == path) ?? All().FirstOrDefault(t => PathOf(t).EndsWith("/" + path));
+			path = System.Text.RegularExpressions.Regex.Replace(path, "#1(?=/|$)", string.Empty);
+			Transform found = Paths().FirstOrDefault(p => p.Value == path).Key ?? Paths().FirstOrDefault(p => p.Value.EndsWith("/" + path)).Key;
 			return found == null ? null : found.gameObject;
 		}
 
@@ -688,48 +713,59 @@ namespace NoblessePlayer
 
 		public static List<string> Labels()
 		{
-			return All().SelectMany(t => t.GetComponents<UILabel>()).Where(l => !string.IsNullOrEmpty(l.text)).Select(l => PathOf(l.transform) + ": " + l.text).ToList();
+			return Paths().SelectMany(p => p.Key.GetComponents<UILabel>().Where(l => !string.IsNullOrEmpty(l.text)).Select(l => p.Value + ": " + l.text)).ToList();
 		}
 
+		// The scene, the Lobby's menu buttons, the open windows and popups (each window LobbyUIManager holds open, whatever its script's name), the active labels and what the tutorial points at.
 		public static string Show()
 		{
 			StringBuilder sb = new StringBuilder();
 			sb.AppendLine("scene: " + Scene);
-			foreach (Transform t in All())
+			List<KeyValuePair<Transform, string>> shown = Paths().ToList();
+			List<string> menu = shown.Where(p => p.Value.StartsWith("Menu/") && p.Key.parent != null && p.Key.parent.parent == null).Select(p => p.Value).ToList();
+			if (menu.Count > 0)
+				sb.AppendLine("menu: " + string.Join(" ", menu));
+			HashSet<MonoBehaviour> lobbyWindows = new HashSet<MonoBehaviour>(shown.SelectMany(p => p.Key.GetComponents<LobbyUIManager>()).SelectMany(manager => manager.openUIList).Select(window => (MonoBehaviour)window.m_windowBase).Where(window => window != null));
+			foreach (KeyValuePair<Transform, string> t in shown)
 			{
-				foreach (MonoBehaviour b in t.GetComponents<MonoBehaviour>())
+				foreach (MonoBehaviour b in t.Key.GetComponents<MonoBehaviour>())
 				{
 					string type = b.GetType().Name;
-					if (type.IndexOf("window", StringComparison.OrdinalIgnoreCase) >= 0 || type.IndexOf("popup", StringComparison.OrdinalIgnoreCase) >= 0 || type.IndexOf("MsgBox", StringComparison.Ordinal) >= 0)
-						sb.AppendLine("open: " + type + " (" + PathOf(t) + ")");
+					if (lobbyWindows.Contains(b) || type.IndexOf("window", StringComparison.OrdinalIgnoreCase) >= 0 || type.IndexOf("popup", StringComparison.OrdinalIgnoreCase) >= 0 || type.IndexOf("MsgBox", StringComparison.Ordinal) >= 0)
+						sb.AppendLine("open: " + type + " (" + t.Value + ")");
 				}
 			}
 			foreach (string label in Labels())
 				sb.AppendLine("label " + label);
 			if (TutorialTarget() != null)
-				sb.AppendLine("tutorial points at " + PathOf(TutorialTarget().transform));
+				sb.AppendLine("tutorial points at " + CommandPath(TutorialTarget()));
 			return sb.ToString();
 		}
 
+		// click PATH takes the rest of the line as PATH; in type PATH TEXT the PATH is the longest start of the rest that names an object to type into, the TEXT what follows it.
 		public static bool Command(string line, TextWriter output)
 		{
-			string[] words = line.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+			string[] words = line.Trim().Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
 			if (words.Length == 0)
 				return true;
+			string rest = words.Length > 1 ? words[1].Trim() : string.Empty;
 			switch (words[0])
 			{
 				case "click":
-					output.WriteLine(words.Length > 1 && Click(words[1]) ? "clicked " + words[1] : "nothing to click: " + line);
+					output.WriteLine(rest.Length > 0 && Click(rest) ? "clicked " + rest : "nothing to click: " + line);
 					break;
 				case "tap":
 					GameObject pointed = TutorialTarget();
-					output.WriteLine(pointed != null && Click(pointed) ? "tapped " + PathOf(pointed.transform) : "the tutorial points at nothing");
+					output.WriteLine(pointed != null && Click(pointed) ? "tapped " + CommandPath(pointed) : "the tutorial points at nothing");
 					break;
 				case "type":
-					output.WriteLine(words.Length > 1 && Type(words[1], words.Length > 2 ? words[2] : string.Empty) ? "typed into " + words[1] : "nothing to type into: " + line);
+					int end = rest.Length;
+					while (end > 0 && !(Find(rest.Substring(0, end)) is GameObject input && (input.GetComponent<UIInput>() != null || input.GetComponentInChildren<UIInput>() != null)))
+						end = rest.LastIndexOf(' ', end - 1);
+					output.WriteLine(end > 0 && Type(rest.Substring(0, end), end < rest.Length ? rest.Substring(end + 1) : string.Empty) ? "typed into " + rest.Substring(0, end) : "nothing to type into: " + line);
 					break;
 				case "wait":
-					Wait(words.Length > 1 ? float.Parse(words[1], System.Globalization.CultureInfo.InvariantCulture) : 1f);
+					Wait(rest.Length > 0 ? float.Parse(rest, System.Globalization.CultureInfo.InvariantCulture) : 1f);
 					break;
 				case "show":
 					output.Write(Show());

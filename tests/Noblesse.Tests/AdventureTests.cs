@@ -25,7 +25,7 @@ namespace Noblesse.Tests
 		{
 			Assert.True(GamePlayer.WaitUntil(() => Place(index) != null && Place(index).m_curData.adventure_flag == state, 10));
 			Assert.StartsWith(titleStart, Place(index).transform.Find(state == AdventureInfo.STATE.Enable ? "LabelTitle" : "playingGroup/LabelTitle").GetComponent<UILabel>().text);
-			Assert.True(UIButton.Click(Place(index).transform.Find("Back").gameObject));
+			Assert.True(Command("click " + GamePlayer.CommandPath(Place(index).transform.Find("Back").gameObject)));
 			Assert.True(GamePlayer.Click(MsgOk));
 		}
 

@@ -47,6 +47,14 @@ namespace Noblesse.Tests
 			return GamePlayer.Labels().Where(l => l.StartsWith(path + ": ") || l.Contains("/" + path + ": ")).Select(l => l.Substring(l.IndexOf(path + ": ") + path.Length + 2)).FirstOrDefault();
 		}
 
+		// A line as a user types it into the Player: true when its click or type reached an object.
+		protected static bool Command(string line)
+		{
+			StringWriter output = new StringWriter();
+			GamePlayer.Command(line, output);
+			return !output.ToString().StartsWith("nothing");
+		}
+
 		// The start as a player types it: Intro and Patch run, then the token and the first server.
 		protected void ChooseServerWithToken(string token)
 		{

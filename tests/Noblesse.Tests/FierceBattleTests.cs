@@ -48,7 +48,7 @@ namespace Noblesse.Tests
 		static bool Click(Component component)
 		{
 			GamePlayer.WaitUntil(() => !Engine.rootObjects.Any(go => go.name == "Indicator" && go.activeInHierarchy), 30);
-			return UIButton.Click(component.gameObject);
+			return Command("click " + GamePlayer.CommandPath(component.gameObject));
 		}
 
 		static SlotData Slot(string path, int index)

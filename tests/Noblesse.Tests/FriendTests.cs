@@ -24,9 +24,9 @@ namespace Noblesse.Tests
 			int frame = Time.frameCount;
 			Assert.True(GamePlayer.WaitUntil(() => Time.frameCount > frame + 1, 10));
 
-			Assert.True(GamePlayer.Click(Window + "btn (4)"));
+			Assert.True(Command("click " + Window + "btn (4)"));
 			Assert.True(GamePlayer.WaitUntil(() => Label(Row + "LabelName") == "Other", 10));
-			Assert.True(GamePlayer.Click(Row + "btn (1)"));
+			Assert.True(Command("click " + Row + "btn (1)"));
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("LobbyPopupBox/BG_Round_100/Btn_Right") != null, 10));
 			Assert.True(GamePlayer.Click("LobbyPopupBox/BG_Round_100/Btn_Right"));
 			Assert.True(GamePlayer.WaitUntil(() => { lock (host.Accounts.Lock) return other.FriendRequestTokens.Contains(user.Token); }, 10));
@@ -40,14 +40,14 @@ namespace Noblesse.Tests
 			accept.friend_command.target_uid = user.Uid;
 			Assert.Equal(Result.tag.SUCCESS, host.Game.Answer(accept).result);
 
-			Assert.True(GamePlayer.Click(Window + "btn (1)"));
+			Assert.True(Command("click " + Window + "btn (1)"));
 			Assert.True(GamePlayer.WaitUntil(() => Label(Row + "LabelName") == "Other" && Label(Window + "Title/LabelCnt") == "1[FFBB00]/50", 10));
 			Assert.Equal(0, other.FriendPoint);
-			Assert.True(GamePlayer.Click(Row + "btn (1)"));
+			Assert.True(Command("click " + Row + "btn (1)"));
 			Assert.True(GamePlayer.WaitUntil(() => { lock (host.Accounts.Lock) return other.FriendPoint == 1; }, 10));
 			Assert.Equal(1, user.FriendPoint);
 			Assert.True(GamePlayer.WaitUntil(() => !GamePlayer.Find(Row + "btn (1)").GetComponent<BoxCollider>().enabled, 10));
-			Assert.False(GamePlayer.Click(Row + "btn (1)"));
+			Assert.False(Command("click " + Row + "btn (1)"));
 			Assert.Equal(1, other.FriendPoint);
 		}
 	}

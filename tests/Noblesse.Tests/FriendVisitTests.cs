@@ -42,7 +42,7 @@ namespace Noblesse.Tests
 			}
 			OpenFriendList("token-visitor");
 
-			Assert.True(GamePlayer.Click(Row + "btn (3)"));
+			Assert.True(Command("click " + Row + "btn (3)"));
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("window(visit)(Clone)/btnProfile") != null, 10));
 			Assert.Equal("[00FFFF]Lv.10[-]  " + Singleton<WorldData>.Instance.m_tableLoader.GetCharData(10001).name, Label("LobbyCharacterInfo(Clone)/Label"));
 			Assert.True(GamePlayer.Click("window(visit)(Clone)/btnProfile"));
@@ -59,7 +59,7 @@ namespace Noblesse.Tests
 			UserAccount user = host.Accounts.Find("token-fighter");
 			OpenFriendList("token-fighter");
 
-			Assert.True(GamePlayer.Click(Row + "btn (2)"));
+			Assert.True(Command("click " + Row + "btn (2)"));
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Scene == "Theme_Pvp" && GamePlayer.Find("DungeonManager") != null, 40));
 			DungeonManager_Pvp dungeon = GamePlayer.Find("DungeonManager").GetComponent<DungeonManager_Pvp>();
 			Assert.True(GamePlayer.WaitUntil(() => dungeon.GetEnemyCharList() != null && dungeon.GetEnemyCharList().Count == 1, 20));

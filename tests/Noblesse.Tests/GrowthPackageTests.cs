@@ -10,11 +10,6 @@ namespace Noblesse.Tests
 	{
 		const string Grid = "window(SpecialPackage)/using/LevelUpPackage_1/Scroll View/Grid";
 
-		static GameObject RewardButton(int index)
-		{
-			return GamePlayer.Find(Grid).transform.GetChild(index).Find("btnGet").gameObject;
-		}
-
 		[Fact]
 		public void AReachedLevelsRewardGoesToTheMailboxOnce()
 		{
@@ -28,14 +23,14 @@ namespace Noblesse.Tests
 
 			Assert.True(GamePlayer.Click("RightMenu/Btn_LevelUpPackage"));
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Grid) != null && GamePlayer.Find(Grid).transform.childCount == 3, 10));
-			Assert.False(UIButton.Click(RewardButton(2)));
-			Assert.True(UIButton.Click(RewardButton(0)));
+			Assert.False(Command("click " + Grid + "/item (1)(Clone)#3/btnGet"));
+			Assert.True(Command("click " + Grid + "/item (1)(Clone)/btnGet"));
 			Assert.True(GamePlayer.WaitUntil(() => Label("window(CommonBox)/ToastMessagePanel/Message") == LanguageManager.GetText("UiText_786"), 10));
 			Assert.Equal(new[] { first.delivery_value }, package.reward_list);
 			noblesse.Packet.GetPostList.Ack.PostInfo post = Assert.Single(user.Posts);
 			Assert.Equal(first.item_idx, post.item_id);
 			Assert.Equal(first.item_count, post.count);
-			Assert.False(UIButton.Click(RewardButton(0)));
+			Assert.False(Command("click " + Grid + "/item (1)(Clone)/btnGet"));
 		}
 	}
 }

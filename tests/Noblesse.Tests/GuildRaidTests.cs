@@ -101,7 +101,7 @@ namespace Noblesse.Tests
 			Transform grid = GamePlayer.Find(Raid + "RaidRewardInfo/RankInfo/MemberRank/Grid").transform;
 			Assert.Equal(byDamage, Enumerable.Range(0, grid.childCount).Select(i => grid.GetChild(i)).Where(row => row.gameObject.activeSelf).Select(row => row.Find("lbNickName").GetComponent<UILabel>().text));
 			GamePlayer.Wait(0.5f);
-			Assert.True(GamePlayer.Click(Raid + "RaidRewardInfo/RankInfo/btnTab (3)"));
+			Assert.True(Command("click " + Raid + "RaidRewardInfo/RankInfo/btnTab (3)"));
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Raid + "RaidRewardInfo/RankInfo/PersonRank/ScrollView/Grid/PersonRankChild(Clone)/lbNickName") != null, 10));
 			grid = GamePlayer.Find(Raid + "RaidRewardInfo/RankInfo/PersonRank/ScrollView/Grid").transform;
 			Assert.Equal(byDamage, Enumerable.Range(0, grid.childCount).Select(i => grid.GetChild(i)).Where(row => row.gameObject.activeSelf).Select(row => row.Find("lbNickName").GetComponent<UILabel>().text));

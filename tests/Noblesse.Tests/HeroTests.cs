@@ -42,7 +42,7 @@ namespace Noblesse.Tests
 			Transform grid = GamePlayer.Find(Inventory).transform;
 			GameObject slot = Enumerable.Range(0, grid.childCount).Select(i => grid.GetChild(i).gameObject)
 				.First(go => go.activeInHierarchy && go.GetComponent<SlotData>().GetCharData() != null && go.GetComponent<SlotData>().GetCharData().dbIndex == uid);
-			Assert.True(UIButton.Click(slot));
+			Assert.True(Command("click " + GamePlayer.CommandPath(slot)));
 		}
 
 		Ack Send(Req req)
@@ -331,8 +331,8 @@ namespace Noblesse.Tests
 			ClickHero(hero.uid);
 			Assert.True(GamePlayer.Click(Card + "ButtonGroup/Btn_Function_3"));
 			Transform forms = GamePlayer.Find(Window + "Menu/OnCharacterAwaken/SelectAwakenCharacter").transform;
-			Assert.True(UIButton.Click(Enumerable.Range(0, forms.childCount).Select(i => forms.GetChild(i).gameObject)
-				.First(go => go.GetComponent<SlotData>() != null && go.GetComponent<SlotData>().GetCharData() != null && go.GetComponent<SlotData>().GetCharData().tableIndex == 11007)));
+			Assert.True(Command("click " + GamePlayer.CommandPath(Enumerable.Range(0, forms.childCount).Select(i => forms.GetChild(i).gameObject)
+				.First(go => go.GetComponent<SlotData>() != null && go.GetComponent<SlotData>().GetCharData() != null && go.GetComponent<SlotData>().GetCharData().tableIndex == 11007))));
 			Assert.True(GamePlayer.Click(Window + "Menu/OnCharacterAwaken/Button_Awaken"));
 			Assert.True(GamePlayer.Click("LobbyPopupBox/BG_Round_100/Btn_Right"));
 			Assert.True(GamePlayer.WaitUntil(() => Singleton<WorldData>.Instance.m_playerData.GetCharByDataIndex(hero.uid).tableIndex == 11007, 10));
@@ -364,7 +364,7 @@ namespace Noblesse.Tests
 
 		static void ClickImproveSlot(int index)
 		{
-			Assert.True(UIButton.Click(GamePlayer.Find(Improve + "BG_Left/ScrollView/grid").transform.GetChild(index).gameObject));
+			Assert.True(Command("click " + Improve + "BG_Left/ScrollView/grid/ImproveSlot(Clone)#" + (index + 1)));
 		}
 
 		// the improve window from the hero card: a hero of the group teaches the first level of an improve, which then changes to another group's
@@ -493,7 +493,7 @@ namespace Noblesse.Tests
 			Assert.Equal(groups.OrderBy(group => group), items.Select(item => item.m_TreeData.data.groupIndex).OrderBy(group => group));
 			Assert.Equal(LanguageManager.GetText("CharName.10001"), Label(Codex + "BetterDropDownMenu/Label"));
 
-			Assert.True(UIButton.Click(items.Single(item => item.m_TreeData.data.groupIndex == 31).gameObject));
+			Assert.True(Command("click " + GamePlayer.CommandPath(items.Single(item => item.m_TreeData.data.groupIndex == 31).gameObject)));
 			Assert.True(GamePlayer.WaitUntil(() => Label(Codex + "BetterDropDownMenu/Label") == LanguageManager.GetText("CharName.11003"), 10));
 		}
 

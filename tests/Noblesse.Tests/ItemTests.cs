@@ -54,14 +54,14 @@ namespace Noblesse.Tests
 		void OpenSoulWeaponWindow(string token)
 		{
 			OpenCharacterWindow(token);
-			Assert.True(GamePlayer.Click(Info + "SoulWeapon/t (1)/Slot(Clone)(Clone)"));
+			Assert.True(Command("click " + Info + "SoulWeapon/t (1)/Slot(Clone)(Clone)"));
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Sub + "Tab/Btn (1)") != null, 10));
 		}
 
 		static void Click(string path)
 		{
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(path) != null, 10), path);
-			Assert.True(GamePlayer.Click(path), path);
+			Assert.True(Command("click " + path), path);
 		}
 
 		// the path of the inventory slot that shows the item

@@ -27,9 +27,8 @@ namespace Noblesse.Tests
 			Assert.True(GamePlayer.WaitUntil(() => Label(Present + "ScrollView/Grid/PresentChild(Clone)/BG_Reward/Text") == "1", 10));
 			Assert.True(GamePlayer.Click(Present + "ScrollView/Grid/PresentChild(Clone)/ButtonReceive"));
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Select + "name") != null, 10));
-			GameObject slots = GamePlayer.Find("window(character)(Clone)/CharInvenScrollUI(Clone)/ScrollView/Grid");
-			Assert.Equal(2, slots.transform.childCount);
-			Assert.True(UIButton.Click(slots.transform.GetChild(1).gameObject));
+			Assert.Equal(2, GamePlayer.Find("window(character)(Clone)/CharInvenScrollUI(Clone)/ScrollView/Grid").transform.childCount);
+			Assert.True(Command("click window(character)(Clone)/CharInvenScrollUI(Clone)/ScrollView/Grid/Slot(Clone)#2"));
 			string chosen = Label(Select + "name");
 			Assert.True(GamePlayer.Click(Select + "Btn_Select"));
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("window(CommonBox)/MessagingPanel/BtnMessagingOk") != null, 10));

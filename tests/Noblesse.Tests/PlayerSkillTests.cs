@@ -21,7 +21,7 @@ namespace Noblesse.Tests
 		static void ClickSkill(string list, int skill)
 		{
 			Assert.True(GamePlayer.WaitUntil(() => Skill(list, skill) != null, 10));
-			Assert.True(UIButton.Click(Skill(list, skill).gameObject));
+			Assert.True(Command("click " + GamePlayer.CommandPath(Skill(list, skill).gameObject)));
 		}
 
 		[Fact]

@@ -51,7 +51,7 @@ namespace Noblesse.Tests
 		static void EnterZone(int zone)
 		{
 			PowerAreaInfoData tile = GamePlayer.Find(Info + "Window(PowerWarfareMap)(Clone)").GetComponentsInChildren<PowerAreaInfoData>().Single(t => t.m_areaNumber == zone);
-			Assert.True(UIButton.Click(tile.gameObject));
+			Assert.True(Command("click " + GamePlayer.CommandPath(tile.gameObject)));
 			Assert.True(GamePlayer.WaitUntil(() => Singleton<WorldData>.Instance.m_playerData.m_powerWarfareData.m_selectZoneData != tile.PowerWarfareZoneData, 10));
 			Assert.Equal("BTN_002", GamePlayer.Find(Info + "btnPowerWarfareEnter").GetComponent<UISprite>().spriteName);
 			Assert.True(GamePlayer.Click(Info + "btnPowerWarfareEnter"));

@@ -101,7 +101,7 @@ namespace Noblesse.Tests
 			Assert.True(GamePlayer.Click("Window(WorldBossRank)(Clone)/Background/BtnClose"));
 
 			ClickAndSee(Boss + "btnRewardInfo", "Window(WorldBossRewardInfo)(Clone)/btnTab (2)");
-			Assert.True(GamePlayer.Click("Window(WorldBossRewardInfo)(Clone)/btnTab (2)"));
+			Assert.True(Command("click Window(WorldBossRewardInfo)(Clone)/btnTab (2)"));
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("WorldBossRewardInfo/Scroll View/Grid/Item0") != null, 10));
 			Assert.Equal(Singleton<WorldData>.Instance.m_tableLoader.GetWorldBossRewardData().Select(row => string.Format(LanguageManager.GetText("WorldBoss_36"), row.Boss_RewardAmount)),
 				Enumerable.Range(0, 3).Select(i => Label("WorldBossRewardInfo/Scroll View/Grid/Item" + i + "/LabelReward")));
