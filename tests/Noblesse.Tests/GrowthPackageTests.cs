@@ -23,14 +23,14 @@ namespace Noblesse.Tests
 
 			Assert.True(GamePlayer.Click("RightMenu/Btn_LevelUpPackage"));
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Grid) != null && GamePlayer.Find(Grid).transform.childCount == 3, 10));
-			Assert.False(Command("click " + Grid + "/item (1)(Clone)#3/btnGet"));
-			Assert.True(Command("click " + Grid + "/item (1)(Clone)/btnGet"));
+			Assert.False(Command("click " + Grid + "/item (1)(Clone)#2/btnGet"));
+			Assert.True(Command("click " + Grid + "/item (1)/btnGet"));
 			Assert.True(GamePlayer.WaitUntil(() => Label("window(CommonBox)/ToastMessagePanel/Message") == LanguageManager.GetText("UiText_786"), 10));
 			Assert.Equal(new[] { first.delivery_value }, package.reward_list);
 			noblesse.Packet.GetPostList.Ack.PostInfo post = Assert.Single(user.Posts);
 			Assert.Equal(first.item_idx, post.item_id);
 			Assert.Equal(first.item_count, post.count);
-			Assert.False(Command("click " + Grid + "/item (1)(Clone)/btnGet"));
+			Assert.False(Command("click " + Grid + "/item (1)/btnGet"));
 		}
 	}
 }
