@@ -44,6 +44,7 @@ namespace Noblesse.Tests
 
 			Assert.True(Command("click " + Row + "btn (3)"));
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("window(visit)(Clone)/btnProfile") != null, 10));
+			Assert.Contains("open: FriendVisit (UI Root/Camera_InGame/window(visit)(Clone))", GamePlayer.Show());
 			Assert.Equal("[00FFFF]Lv.10[-]  " + Singleton<WorldData>.Instance.m_tableLoader.GetCharData(10001).name, Label("LobbyCharacterInfo(Clone)/Label"));
 			Assert.True(GamePlayer.Click("window(visit)(Clone)/btnProfile"));
 			const string Profile = "window(profile)(Clone)/";
