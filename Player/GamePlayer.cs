@@ -756,7 +756,8 @@ namespace NoblessePlayer
 					break;
 				case "tap":
 					GameObject pointed = TutorialTarget();
-					output.WriteLine(pointed != null && Click(pointed) ? "tapped " + CommandPath(pointed) : "the tutorial points at nothing");
+					string at = pointed == null ? null : CommandPath(pointed);
+					output.WriteLine(pointed != null && Click(pointed) ? "tapped " + at : "the tutorial points at nothing");
 					break;
 				case "type":
 					int end = rest.Length;
