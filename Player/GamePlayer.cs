@@ -360,6 +360,8 @@ namespace NoblessePlayer
 		// The story act carousel and stage list, the act's star reward boxes, and the extra dungeons' toggles and lists, as their prefabs hold them.
 		static void DungeonPrefab(string path, GameObject prefab)
 		{
+			if (path.StartsWith("CameraAnimation/"))
+				Blank("C_Pivot", prefab.transform).AddComponent<Animation>().AddClip(new AnimationClip { name = "Take 001" }, "Take 001");
 			if (path == "UI/Dungeon/ActSelectCamera")
 			{
 				prefab.AddComponent<Camera>();

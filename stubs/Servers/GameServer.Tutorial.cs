@@ -15,9 +15,24 @@ namespace Noblesse.Servers
 		{
 			if (req.set_tutorial_lv == null)
 				return Result.tag.FIELD_MISSING;
-			user.TutorialLevel = req.set_tutorial_lv.tutorial_lv;
+			int level = req.set_tutorial_lv.tutorial_lv;
 			ack.set_tutorial_lv = new Packet.SetTutorialLv.Ack();
+			foreach (JsonElement reward in Tables.Rows("RewardList"))
+			{
+				if (level > user.TutorialLevel && reward.GetProperty("mapIndex").GetInt32() == level)
+					ack.set_tutorial_lv.reward_list.Add(GrantTutorialReward(user, reward));
+			}
+			user.TutorialLevel = level;
 			return Result.tag.SUCCESS;
+		}
+
+		// a step's reward rows (RewardList mapIndex: the tutorial level), once; a blood stone is kept in the account's items
+		private Common.ItemInfo GrantTutorialReward(UserAccount user, JsonElement reward)
+		{
+			int item = reward.GetProperty("itemIndex").GetInt32();
+			if (ItemField(item, "inventoryType") != BloodStoneInventory)
+				return GrantReward(user, reward);
+			return user.AddItem(item);
 		}
 
 		[Answers(Protocol.name.TUTORIAL_STAGE_START)]
