@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Noblesse.Tests
 {
-	// A new account's start: the register window's own nickname rules, the server's refusal of a name another account holds, and the tutorial from register to the Lobby (its prologue skipped with its own button, its three stages started and ended at the server, the windows' steps followed by clicking what it points at).
+	// A new account's start: the register window's own nickname rules, the server's refusal of a name another account holds, and the tutorial from register to the Lobby (its prologue played until its boss's Extreme skill ends it, its three stages started and ended at the server, the windows' steps followed by clicking what it points at, through strengthen, the blood stone and the shop to its end).
 	public class NewAccountTests : ClientTest
 	{
 		const string Name = "RegisterUser/InputField";
@@ -48,8 +48,8 @@ namespace Noblesse.Tests
 				else if (!GamePlayer.Click("window(Dialogue)(Clone)/Collider"))
 					GamePlayer.Click("TutorialUI(Clone)/TutorialCamera/Panel_Tutorial");
 				GamePlayer.Wait(0.2f);
-				return Singleton<WorldData>.Instance.m_playerData.TutorialStep == step;
-			}, 90));
+				return Singleton<WorldData>.Instance.m_playerData.TutorialStep >= step;
+			}, 90), Singleton<WorldData>.Instance.m_playerData.TutorialStep + "\n" + GamePlayer.Show());
 		}
 
 		static GameObject HeroSlot(int group)
@@ -70,11 +70,9 @@ namespace Noblesse.Tests
 
 			Assert.True(GamePlayer.WaitUntil(() =>
 			{
-				if (GamePlayer.Click("Panel_Base/CommonUI/TutorialSkip"))
-					return true;
 				GamePlayer.Click("TutorialDialogue(Clone)");
-				return false;
-			}, 60));
+				return Singleton<WorldData>.Instance.m_playerData.TutorialStep > TUTORIAL_STEP.TutorialDungeon;
+			}, 120));
 			Tap("LevelupWindow(Clone)/BtnClose", Result + "BtnMain");
 			Tap("UnderArea/Lobby_StoryMode", "window(SelectAct)(Clone)/BackGround", "window(StoryStageInfo)(Clone)/btnEnter", "window(DeckAndFrendSelect)(Clone)/Deck/btnParty");
 			Tap(() => HeroSlot(680));
@@ -95,17 +93,23 @@ namespace Noblesse.Tests
 				Assert.Equal(new[] { 10681, 10671, 10301, 10005 }, user.Teams[Accounts.MainTeam].hero_list.Select(uid => user.Heroes.Single(hero => hero.uid == uid).hero_index));
 				Assert.Equal(3, user.Level);
 			}
-			Follow(TUTORIAL_STEP.ClickBloodStoneIcon);
+			Follow(TUTORIAL_STEP.TutorialEnd);
 			lock (host.Accounts.Lock)
 			{
 				Assert.Equal(10005, user.Heroes.Single(hero => hero.uid == user.Teams[Accounts.MainTeam].leader_uid).hero_index);
 				Assert.Equal(1, user.Heroes.Single(hero => hero.hero_index == 10671).skill_list.Single(skill => skill.skill_id == 1000001).skill_lv);
+				Assert.DoesNotContain(user.Heroes, hero => hero.hero_index == 101101);
+				Assert.True(user.Heroes.Single(hero => hero.hero_index == 10301).enchant_lv > 0);
+				Assert.Contains(user.Items.Single(item => item.item_id == 13011002).item_uid, user.Heroes.Single(hero => hero.hero_index == 10301).slot_list);
 			}
+			Assert.True(GamePlayer.WaitUntil(() => user.TutorialLevel == (int)TUTORIAL_STEP.TutorialEnd, 10));
 
 			NewRun();
 			ReachTheLobby("token-tutor", null);
-			Assert.Equal(TUTORIAL_STEP.EntryComplete, Singleton<WorldData>.Instance.m_playerData.TutorialStep);
-			Assert.Null(GamePlayer.Find("TutorialUI(Clone)"));
+			Assert.Equal(TUTORIAL_STEP.TutorialEnd, Singleton<WorldData>.Instance.m_playerData.TutorialStep);
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("Popup(AttendReward)") != null, 10));
+			Assert.True(GamePlayer.Click("Menu/Back"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("Popup(AttendReward)") == null, 10));
 		}
 
 		[Fact]
