@@ -1,4 +1,4 @@
-// Stands in for the game's servers: the game server's tutorial calls (the tutorial level kept per account; a tutorial stage started and ended with the stage's exp, gold and reward rows).
+// Stands in for the game's servers: the game server's tutorial calls (the tutorial level kept per account, a step's reward rows (RewardList mapIndex: the level) granted once as it is reached; a tutorial stage started and ended with the stage's exp, gold and reward rows).
 using System;
 using System.Collections.Generic;
 using System.Text.Json;
@@ -20,19 +20,10 @@ namespace Noblesse.Servers
 			foreach (JsonElement reward in Tables.Rows("RewardList"))
 			{
 				if (level > user.TutorialLevel && reward.GetProperty("mapIndex").GetInt32() == level)
-					ack.set_tutorial_lv.reward_list.Add(GrantTutorialReward(user, reward));
+					ack.set_tutorial_lv.reward_list.Add(GrantReward(user, reward));
 			}
 			user.TutorialLevel = level;
 			return Result.tag.SUCCESS;
-		}
-
-		// a step's reward rows (RewardList mapIndex: the tutorial level), once; a blood stone is kept in the account's items
-		private Common.ItemInfo GrantTutorialReward(UserAccount user, JsonElement reward)
-		{
-			int item = reward.GetProperty("itemIndex").GetInt32();
-			if (ItemField(item, "inventoryType") != BloodStoneInventory)
-				return GrantReward(user, reward);
-			return user.AddItem(item);
 		}
 
 		[Answers(Protocol.name.TUTORIAL_STAGE_START)]

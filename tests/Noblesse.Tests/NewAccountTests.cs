@@ -49,7 +49,7 @@ namespace Noblesse.Tests
 					GamePlayer.Click("TutorialUI(Clone)/TutorialCamera/Panel_Tutorial");
 				GamePlayer.Wait(0.2f);
 				return Singleton<WorldData>.Instance.m_playerData.TutorialStep >= step;
-			}, 90), Singleton<WorldData>.Instance.m_playerData.TutorialStep + "\n" + GamePlayer.Show());
+			}, 90));
 		}
 
 		static GameObject HeroSlot(int group)
@@ -101,6 +101,7 @@ namespace Noblesse.Tests
 				Assert.DoesNotContain(user.Heroes, hero => hero.hero_index == 101101);
 				Assert.True(user.Heroes.Single(hero => hero.hero_index == 10301).enchant_lv > 0);
 				Assert.Contains(user.Items.Single(item => item.item_id == 13011002).item_uid, user.Heroes.Single(hero => hero.hero_index == 10301).slot_list);
+				Assert.Equal(1, user.FreeDraws[GameServer.FreeNormalHeroType].Count);
 			}
 			Assert.True(GamePlayer.WaitUntil(() => user.TutorialLevel == (int)TUTORIAL_STEP.TutorialEnd, 10));
 
