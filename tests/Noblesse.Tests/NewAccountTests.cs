@@ -60,7 +60,7 @@ namespace Noblesse.Tests
 		}
 
 		[Fact]
-		public void TheTutorialRunsFromRegisterToTheLobbyAndTheNextLoginSkipsIt()
+		public void TheTutorialRunsFromRegisterToItsEndAndTheNextLoginOpensTheLobby()
 		{
 			host.Accounts.NewUserTutorialLevel = 0;
 			ChooseServerWithToken("token-tutor");
