@@ -1,4 +1,4 @@
-// Stands in for the game's servers: the game server's tutorial calls (the tutorial level kept per account; a tutorial stage started and ended with the stage's exp, gold and reward rows).
+// Stands in for the game's servers: the game server's tutorial calls (the tutorial level kept per account, a step's reward rows (RewardList mapIndex: the level) granted once as it is reached; a tutorial stage started and ended with the stage's exp, gold and reward rows).
 using System;
 using System.Collections.Generic;
 using System.Text.Json;
@@ -15,8 +15,14 @@ namespace Noblesse.Servers
 		{
 			if (req.set_tutorial_lv == null)
 				return Result.tag.FIELD_MISSING;
-			user.TutorialLevel = req.set_tutorial_lv.tutorial_lv;
+			int level = req.set_tutorial_lv.tutorial_lv;
 			ack.set_tutorial_lv = new Packet.SetTutorialLv.Ack();
+			foreach (JsonElement reward in Tables.Rows("RewardList"))
+			{
+				if (level > user.TutorialLevel && reward.GetProperty("mapIndex").GetInt32() == level)
+					ack.set_tutorial_lv.reward_list.Add(GrantReward(user, reward));
+			}
+			user.TutorialLevel = level;
 			return Result.tag.SUCCESS;
 		}
 
