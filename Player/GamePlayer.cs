@@ -26,11 +26,12 @@ namespace NoblessePlayer
 			SceneManager.LoadScene("Intro");
 		}
 
-		// The player's side of the engine: the address setting, blank scene objects and prefabs, and the scenes' start objects.
+		// The player's side of the engine: the address setting, the Android device the game is built for, blank scene objects and prefabs, and the scenes' start objects.
 		public static void Setup(string server, string chatServer)
 		{
 			BuildDefine.LocalServer = server;
 			BuildDefine.LocalChatServer = chatServer;
+			Application.platform = RuntimePlatform.Android;
 			Engine.missingChild = (parent, name) => IsBlank(parent.gameObject) ? Blank(name, parent).transform : null;
 			Engine.missingComponent = (go, type) => IsBlank(go) && !type.IsAbstract && type != typeof(SetDeckPosition) && typeof(Component).IsAssignableFrom(type) && !(type == typeof(Collider2D) && go.GetComponents<Collider>().Length > 0) ? go.AddComponent(type) : null;
 			Engine.componentCreated = component =>
@@ -59,6 +60,8 @@ namespace NoblessePlayer
 					return null;
 				Type script;
 				prefab.AddComponent<BlankPlaceholder>();
+				if (path.StartsWith("UI/"))
+					prefab.layer = LayerMask.NameToLayer("UI");
 				if (s_prefabScripts.TryGetValue(path, out script))
 					prefab.AddComponent(script);
 				if (path.StartsWith("Character/"))
@@ -72,6 +75,7 @@ namespace NoblessePlayer
 				{
 					prefab.GetComponent<EventLobbyGarmun>().m_garmunBattleUI = prefab.transform.Find("RegisterUI/GarmunBattle").GetComponent<OnGarmunBattle>();
 					prefab.GetComponent<EventLobbyGarmun>().m_garmunBattleUI.gameObject.SetActive(false);
+					prefab.transform.Find("View_GarmunInfo").gameObject.SetActive(false);
 					prefab.transform.Find("NonRegisterUI/CreateGarmunTab/RegisterModeToggle/Toggle_Free").gameObject.AddComponent<NoblessToggle>().group = 1;
 					prefab.transform.Find("NonRegisterUI/CreateGarmunTab/RegisterModeToggle/Toggle_NonFree").gameObject.AddComponent<NoblessToggle>().group = 1;
 					GarmunWindowPrefab(prefab);
@@ -102,6 +106,8 @@ namespace NoblessePlayer
 				FierceBattlePrefab(prefab, path);
 				if (path == "UI/Codex/Panel(CharCodex)")
 					CodexPrefab(prefab);
+				if (path == "UI/Common/CharInvenScrollUI")
+					prefab.transform.Find("UnderPanel/Btn_Filter").gameObject.AddComponent<UIPopupList>().onChange.Add(new EventDelegate(prefab.GetComponent<SetCharScrollView>(), "CharacterInvenFilter"));
 				if (path == "UI/Combination/CombinationSlot")
 					prefab.transform.Find("ButtonCombination").gameObject.AddComponent<NoblessButton>().setMethod(prefab, "OnClickCombination");
 				LobbyExtrasPrefab(path, prefab);
@@ -267,6 +273,10 @@ namespace NoblessePlayer
 		{
 			prefab.GetComponent<EventLobbyGarmun>().m_registerTab = null;
 			prefab.GetComponent<EventLobbyGarmun>().m_createGarmunTab = null;
+			prefab.GetComponent<EventLobbyGarmun>().m_infoUI = null;
+			prefab.GetComponent<EventLobbyGarmun>().m_ManagerUI = null;
+			prefab.GetComponent<EventLobbyGarmun>().m_raidUI = null;
+			prefab.GetComponent<EventLobbyGarmun>().m_garmunBattleUI.m_battleInfo.m_trRewardUI = null;
 			for (int i = 0; i < Singleton<WorldData>.Instance.m_tableLoader.GuildRaidRewardDic.Count; i++)
 				Blank("item_" + i, prefab.transform.Find("RegisterUI/GarmunRaid/RaidRewardInfo/RewardInfo/ScoreReward/Grid")).AddComponent<RaidRewardRender>();
 			for (int i = 0; i < Singleton<WorldData>.Instance.m_tableLoader.GetRewardRankingList(NobDefine.DungeonStartIdx.GUILDRAID_MODE).Count; i++)
@@ -462,8 +472,6 @@ namespace NoblessePlayer
 				for (int i = 0; i < 6; i++)
 					Blank(i.ToString(), prefab.transform.Find("EventAchieve/ChildList/Grid/Group")).AddComponent<AchieveRewardData>();
 			}
-			if (path == "UI/Profile/window(profile)")
-				prefab.layer = LayerMask.NameToLayer("UI");
 			if (path != "UI/Option/window(setting)")
 				return;
 			for (OptionManager.Group option = OptionManager.Group.GraphicQuality; option < OptionManager.Group.max; option++)
@@ -485,6 +493,12 @@ namespace NoblessePlayer
 			if (path == "UI/Dungeon/window(StageInfo)")
 			{
 				Blank("child", prefab.transform.Find("Widget/WaveRankWidget/Scroll View/Grid")).AddComponent<WaveRankItemRenderer>();
+				foreach (string tab in new[] { "btnRankTop", "btnRankFriend" })
+				{
+					UIToggle rank = prefab.transform.Find("Widget/WaveRankWidget/" + tab).gameObject.AddComponent<UIToggle>();
+					rank.group = (int)NobDefine.UI_TOGGLE_GROUP.Wave_Rank_Tab;
+					rank.startsActive = tab == "btnRankTop";
+				}
 				GameObject secret = Blank("child", prefab.transform.Find("Widget/SecretListWidget/Scroll View/Grid"));
 				secret.AddComponent<UIToggle>();
 				secret.AddComponent<UIToggleAddOn>();

@@ -1,4 +1,4 @@
-// Stands in for NGUI (UIPopupList): a drop-down list of strings with the chosen one as its value.
+// Stands in for NGUI (UIPopupList): a drop-down list of strings with the chosen one as its value; calls its onChange delegates when a value is set.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -6,6 +6,7 @@ public class UIPopupList : MonoBehaviour
 {
 	public List<string> items = new List<string>();
 	public string highlightSprite;
+	public List<EventDelegate> onChange = new List<EventDelegate>();
 
 	string mValue;
 
@@ -17,6 +18,10 @@ public class UIPopupList : MonoBehaviour
 				return items[0];
 			return mValue;
 		}
-		set { mValue = value; }
+		set
+		{
+			mValue = value;
+			EventDelegate.Execute(onChange);
+		}
 	}
 }

@@ -1,10 +1,11 @@
-// Stands in for NGUI (UIToggle): an on/off switch, one of a group; calls its onChange delegates when its state changes.
+// Stands in for NGUI (UIToggle): an on/off switch, one of a group; calls its onChange delegates when its state changes, unless another toggle's change is running.
 using System.Collections.Generic;
 using UnityEngine;
 
 public class UIToggle : MonoBehaviour
 {
 	static List<UIToggle> list = new List<UIToggle>();
+	static UIToggle current;
 
 	public int group;
 	public bool startsActive;
@@ -57,17 +58,26 @@ public class UIToggle : MonoBehaviour
 		if (mIsActive == state)
 			return;
 		mIsActive = state;
-		if (state && group != 0)
+		UIToggle outer = current;
+		current = outer ?? this;
+		try
 		{
-			UIToggle[] others = list.ToArray();
-			for (int i = 0; i < others.Length; i++)
+			if (state && group != 0)
 			{
-				UIToggle other = others[i];
-				if (other != this && other != null && other.group == group && other.mIsActive)
-					other.Set(false);
+				UIToggle[] others = list.ToArray();
+				for (int i = 0; i < others.Length; i++)
+				{
+					UIToggle other = others[i];
+					if (other != this && other != null && other.group == group && other.mIsActive)
+						other.Set(false);
+				}
 			}
+			if (mStarted && outer == null)
+				EventDelegate.Execute(onChange);
 		}
-		if (mStarted)
-			EventDelegate.Execute(onChange);
+		finally
+		{
+			current = outer;
+		}
 	}
 }

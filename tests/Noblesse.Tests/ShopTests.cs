@@ -1,7 +1,6 @@
 using System.Linq;
 using Noblesse.Servers;
 using NoblessePlayer;
-using UnityEngine;
 using Xunit;
 
 namespace Noblesse.Tests
@@ -54,23 +53,14 @@ namespace Noblesse.Tests
 
 			string cashShown = Label(Cash);
 			string package = host.Game.Goods[0].nusdk_unit_name;
-			RuntimePlatform platform = Application.platform;
-			Application.platform = RuntimePlatform.Android;
-			try
-			{
-				Assert.True(GamePlayer.Click(Shop + "Menu/Tap_Package"));
-				Assert.True(GamePlayer.WaitUntil(() => Label(Shop + "List/Grid/child(Clone)/ItemName") == package, 10));
-				Assert.True(GamePlayer.Click(Shop + "List/Grid/child(Clone)"));
-				Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Popup + "Widget/Widget_Type5") != null, 10));
-				Assert.True(GamePlayer.Click(Popup + "BG_Round_100/Btn_Left"));
-				Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Shop + "RealMoneyPackagePopup/btn_purchase") != null, 10));
-				Assert.True(GamePlayer.Click(Shop + "RealMoneyPackagePopup/btn_purchase"));
-				Assert.True(GamePlayer.WaitUntil(() => Label("window(CommonBox)/MessagingPanel/MessagingArea/Text") == LanguageManager.GetText("UiText_884"), 10));
-			}
-			finally
-			{
-				Application.platform = platform;
-			}
+			Assert.True(GamePlayer.Click(Shop + "Menu/Tap_Package"));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Shop + "List/Grid/child(Clone)/ItemName") == package, 10));
+			Assert.True(GamePlayer.Click(Shop + "List/Grid/child(Clone)"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Popup + "Widget/Widget_Type5") != null, 10));
+			Assert.True(GamePlayer.Click(Popup + "BG_Round_100/Btn_Left"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Shop + "RealMoneyPackagePopup/btn_purchase") != null, 10));
+			Assert.True(GamePlayer.Click(Shop + "RealMoneyPackagePopup/btn_purchase"));
+			Assert.True(GamePlayer.WaitUntil(() => Label("window(CommonBox)/MessagingPanel/MessagingArea/Text") == LanguageManager.GetText("UiText_884"), 10));
 			Assert.Single(host.Game.Orders);
 			Assert.Equal(host.Game.Goods[0].goods_idx, host.Game.Orders[0].GoodsIdx);
 			Assert.Empty(user.UnfinishedPurchases);
