@@ -1,4 +1,4 @@
-// Stands in for NGUI (UIToggle): an on/off switch, one of a group; calls its onChange delegates when its state changes, unless another toggle's change is running.
+// Stands in for NGUI (UIToggle): an on/off switch, one of a group; calls its onChange delegates when its state changes, unless it changes while another toggle's delegates run.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -58,26 +58,26 @@ public class UIToggle : MonoBehaviour
 		if (mIsActive == state)
 			return;
 		mIsActive = state;
-		UIToggle outer = current;
-		current = outer ?? this;
+		if (state && group != 0)
+		{
+			UIToggle[] others = list.ToArray();
+			for (int i = 0; i < others.Length; i++)
+			{
+				UIToggle other = others[i];
+				if (other != this && other != null && other.group == group && other.mIsActive)
+					other.Set(false);
+			}
+		}
+		if (mStarted == false || current != null)
+			return;
+		current = this;
 		try
 		{
-			if (state && group != 0)
-			{
-				UIToggle[] others = list.ToArray();
-				for (int i = 0; i < others.Length; i++)
-				{
-					UIToggle other = others[i];
-					if (other != this && other != null && other.group == group && other.mIsActive)
-						other.Set(false);
-				}
-			}
-			if (mStarted && outer == null)
-				EventDelegate.Execute(onChange);
+			EventDelegate.Execute(onChange);
 		}
 		finally
 		{
-			current = outer;
+			current = null;
 		}
 	}
 }

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using noblesse;
 using Noblesse.Servers;
@@ -79,6 +80,27 @@ namespace Noblesse.Tests
 			Assert.Equal(0, Singleton<WorldData>.Instance.m_playerData.GetDeckCharacter(NobDefine.DECK_NUM.DECK_MAIN, NobDefine.DECK_POS.LEFT));
 			lock (host.Accounts.Lock)
 				Assert.False(user.InTeam(hero.uid));
+		}
+
+		[Fact]
+		public void TheSecondTeamTabShowsItsEmptyTeamAndBackClosesTheWindowToTheLobby()
+		{
+			user = host.Accounts.Add("token-tabs", "Tabber");
+			OpenCharacterWindow("token-tabs");
+			StringWriter output = new StringWriter();
+			GamePlayer.Command("click " + Window + "CharInvenScrollUI(Clone)/UnderPanel/Btn_Party", output);
+			Assert.Equal("1,000", Label(Window + "Menu/OnTeamSetting/DeckInfo/TeamStatus/Vital/value"));
+			GamePlayer.Wait(0.1f);
+			GamePlayer.Command("click " + Window + "Menu/OnTeamSetting/Button_Deck2", output);
+			Assert.Equal((NobDefine.DECK_NUM)2, Singleton<WorldData>.Instance.m_playerData.CurDeckNum());
+			Assert.Equal("0", Label(Window + "Menu/OnTeamSetting/DeckInfo/TeamStatus/Vital/value"));
+
+			GamePlayer.Command("click Menu/Back", output);
+			GamePlayer.Command("click Menu/Back", output);
+			Assert.DoesNotContain("nothing to click", output.ToString());
+			Assert.Null(GamePlayer.Find(Window + "Menu"));
+			Assert.Null(Label("UI Root/Camera/TopArea/TOP_Title/Label"));
+			Assert.True(WindowApplicationQuit.Instance.m_ApplicationQuit == null || !WindowApplicationQuit.Instance.m_ApplicationQuit.activeSelf);
 		}
 
 		[Fact]
