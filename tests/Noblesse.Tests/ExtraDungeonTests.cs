@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using Noblesse.Servers;
 using NoblessePlayer;
@@ -39,6 +40,9 @@ namespace Noblesse.Tests
 			OpenWave();
 			Assert.True(GamePlayer.WaitUntil(() => Label(Widget + "Scroll View/Grid/child/LabelName") == "Rival", 10));
 			Assert.Equal("1,000,000分", Label(Widget + "Scroll View/Grid/child/LabelTime"));
+			GamePlayer.Command("click " + Widget + "btnRankFriend", TextWriter.Null);
+			Assert.True(GamePlayer.WaitUntil(() => Label(Widget + "Scroll View/Grid/child/LabelName") == "Hero", 10));
+			GamePlayer.Command("click " + Widget + "btnRankTop", TextWriter.Null);
 			Assert.Equal("4/5", Label(Widget + "WaveMyInfo/playreward/Slider/value"));
 
 			// last week's first place: its ruby goes to the mailbox, once
