@@ -1,10 +1,11 @@
-// Stands in for NGUI (UIToggle): an on/off switch, one of a group; calls its onChange delegates when its state changes.
+// Stands in for NGUI (UIToggle): an on/off switch, one of a group; calls its onChange delegates when its state changes, unless it changes while another toggle's delegates run.
 using System.Collections.Generic;
 using UnityEngine;
 
 public class UIToggle : MonoBehaviour
 {
 	static List<UIToggle> list = new List<UIToggle>();
+	static UIToggle current;
 
 	public int group;
 	public bool startsActive;
@@ -67,7 +68,16 @@ public class UIToggle : MonoBehaviour
 					other.Set(false);
 			}
 		}
-		if (mStarted)
+		if (mStarted == false || current != null)
+			return;
+		current = this;
+		try
+		{
 			EventDelegate.Execute(onChange);
+		}
+		finally
+		{
+			current = null;
+		}
 	}
 }
