@@ -109,6 +109,7 @@ namespace Noblesse.Tests
 				System.Array.Clear(host.Game.WorldDungeonProgress);
 				user.Level = NobDefine.CONTENT_LEVEL.DUNGEON_WORLDBOSS + 1;
 				host.Game.ClearedStoryStagesOf(user)[NobDefine.Constant.WORLD_BOSS_ABLE_STATE_IDX] = 3;
+				user.Heroes[0].level = 30;
 			}
 			GamePlayer.ContentOpen = true;
 			ReachTheLobby("token-boss", null);
