@@ -372,7 +372,8 @@ namespace NoblessePlayer
 			}
 			else if (path == "UI/Dungeon/window(StoryStageInfo)")
 			{
-				Blank("child", prefab.transform.Find("Scroll View/Grid")).AddComponent<StoryStageItemRenderer>();
+				for (int i = 1; i <= 20; i++)
+					Blank("Stage" + i, prefab.transform.Find("Scroll View/Grid")).AddComponent<StoryStageItemRenderer>();
 				for (int i = 1; i <= 4; i++)
 					Blank("Box" + i, prefab.transform.Find("StarRewardWidget/SliderGroup")).AddComponent<NoblessButton>();
 			}

@@ -55,17 +55,12 @@ namespace Noblesse.Servers
 				if (reward.GetProperty("mapIndex").GetInt32() == end.stage_id)
 					ack.tutorial_stage_end.reward_list.Add(GrantReward(user, reward));
 			}
-			user.Exp += map.GetProperty("rewardAccountExp").GetInt32();
-			foreach (JsonElement level in Tables.Rows("AccountDic"))
-			{
-				if (level.GetProperty("minExp").GetInt32() <= user.Exp)
-					user.Level = Math.Max(user.Level, level.GetProperty("tableIndex").GetInt32());
-			}
+			ack.tutorial_stage_end.total_act_exp = GrantAccountExp(user, map.GetProperty("rewardAccountExp").GetInt32());
+			ack.tutorial_stage_end.total_hero_exp = GrantHeroExp(user, end.team_index, map.GetProperty("rewardCharacterExp").GetInt32(), ack.tutorial_stage_end.hero_exp_list);
 			ack.tutorial_stage_end.reward_list.Add(Grant(user, GoldItem, map.GetProperty("rewardGold").GetInt32()));
 			ack.tutorial_stage_end.stage_id = end.stage_id;
 			ack.tutorial_stage_end.act_level = user.Level;
 			ack.tutorial_stage_end.act_exp = user.Exp;
-			ack.tutorial_stage_end.total_act_exp = user.Exp;
 			ack.tutorial_stage_end.total_energy = user.Stamina;
 			return Result.tag.SUCCESS;
 		}
