@@ -1,4 +1,5 @@
 using System.Linq;
+using Noblesse.Servers;
 using NoblessePlayer;
 using noblesse;
 using Xunit;
@@ -8,27 +9,37 @@ namespace Noblesse.Tests
 	// A story stage entered from the Lobby as a user enters it: the act carousel, the act's stage list, then the deck window, whose enter button sends START_STORY_STAGE, the server spends the stage's stamina, and the game loads the stage's Theme_* scene with its DungeonManager_Story; the battle plays out to END_STORY_STAGE, the result window and the Lobby.
 	public class StoryDungeonTests : ClientTest
 	{
-		[Fact]
-		public void TheHeroBeatsTheStageBossAndTheLobbyShowsTheReward()
+		static void Play(int stage)
 		{
-			ReachTheLobby("token-battle", "Hero");
-			var user = host.Accounts.Find("token-battle");
-			NobTableData.MapInfoData stage = Singleton<WorldData>.Instance.m_tableLoader.GetMapInfoData(1);
 			Assert.True(GamePlayer.Click("Menu/SelectAct"));
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("window(SelectAct)(Clone)/BackGround") != null, 10));
 			Assert.True(GamePlayer.Click("window(SelectAct)(Clone)/BackGround"));
 			Assert.True(GamePlayer.WaitUntil(() => Label("window(StoryStageInfo)(Clone)/LabelStage") != null, 10));
+			Assert.True(GamePlayer.Click("Grid/Stage" + stage + "/Cover"));
 			Assert.True(GamePlayer.Click("window(StoryStageInfo)(Clone)/btnEnter"));
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("window(DeckAndFrendSelect)(Clone)/Deck/btnEnterStage") != null, 10));
-			ulong gold;
-			int exp, stamina;
+			Assert.True(GamePlayer.Click("window(DeckAndFrendSelect)(Clone)/Deck/btnEnterStage"));
+		}
+
+		// stages 4 and 5 in a row: the account a clear short of AccountDic's level 3 and its hero of CharExpDic's level 2; each result shows the stage's exp, the first one the levels
+		[Fact]
+		public void StagesClearedInARowLevelTheAccountAndItsHeroes()
+		{
+			UserAccount user = host.Accounts.Add("token-battle", "Hero");
+			Common.HeroInfo hero = user.Heroes[0];
 			lock (host.Accounts.Lock)
 			{
-				gold = user.Gold;
-				exp = user.Exp;
-				stamina = user.Stamina;
+				user.Level = 2;
+				user.Exp = 25;
+				hero.exp = 45;
+				foreach (int cleared in new[] { 1, 2, 3 })
+					host.Game.ClearedStoryStagesOf(user)[cleared] = 3;
 			}
-			Assert.True(GamePlayer.Click("window(DeckAndFrendSelect)(Clone)/Deck/btnEnterStage"));
+			ReachTheLobby("token-battle", null);
+			NobTableData.MapInfoData stage = Singleton<WorldData>.Instance.m_tableLoader.GetMapInfoData(4);
+			ulong gold = user.Gold;
+			int stamina = user.Stamina;
+			Play(4);
 
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Scene == stage.sceneName && GamePlayer.Find("DungeonManager") != null, 20));
 			Assert.NotNull(GamePlayer.Find("DungeonManager").GetComponent<DungeonManager_Story>());
@@ -38,17 +49,29 @@ namespace Noblesse.Tests
 			// the stage's one wave holds its boss: the hero fights it on its own, the game sends END_STORY_STAGE and opens its result window
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("ResultWindow/Window/BtnMain") != null, 90));
 			Assert.Contains("UI Root/Camera/Panel_Result/ResultWindow/Window/Reward/UnderBack/Reward/value: " + stage.rewardGold, GamePlayer.Labels());
-			Assert.Contains("UI Root/Camera/Panel_Result/ResultWindow/Window/Exp/Exp/Exp: +" + stage.rewardAccountExp, GamePlayer.Labels());
+			Assert.Equal("+" + stage.rewardAccountExp, Label("ResultWindow/Window/Exp/Exp/Exp"));
+			Assert.Equal("Lv.3", Label("ResultWindow/Window/Exp/UserExp/Level"));
 			lock (host.Accounts.Lock)
 			{
-				Assert.True(host.Game.ClearedStoryStagesOf(user).ContainsKey(stage.tableIndex));
+				Assert.Equal(25 + stage.rewardAccountExp, user.Exp);
+				Assert.Equal(3, user.Level);
+				Assert.Equal(Singleton<WorldData>.Instance.m_tableLoader.GetAccountTableData(3).maxEnergy, user.StaminaMax);
+				Assert.Equal(45 + stage.rewardCharacterExp, hero.exp);
+				Assert.Equal(2, hero.level);
 				Assert.Equal(gold + (ulong)stage.rewardGold, user.Gold);
-				Assert.Equal(exp + stage.rewardAccountExp, user.Exp);
 			}
-
+			Assert.True(GamePlayer.Click("LevelupWindow(Clone)/BtnClose"));
 			Assert.True(GamePlayer.Click("ResultWindow/Window/BtnMain"));
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Scene == "Lobby" && Label("UI Root/Camera/TopArea/TOP_Goods/Text") != null, 30));
 			Assert.Equal((gold + (ulong)stage.rewardGold).ToString("N0"), Label("UI Root/Camera/TopArea/TOP_Goods/Text"));
+			Assert.Equal("Lv.3", Label("TopArea/TOP_Profile/level"));
+			Assert.StartsWith("[00FFFF]Lv.2[-]", Label("LobbyCharacterInfo(Clone)/Label"));
+
+			Play(5);
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("ResultWindow/Window/BtnMain") != null, 90));
+			Assert.Equal("+" + stage.rewardAccountExp, Label("ResultWindow/Window/Exp/Exp/Exp"));
+			lock (host.Accounts.Lock)
+				Assert.Equal(new[] { 1, 2, 3, 4, 5 }, host.Game.ClearedStoryStagesOf(user).Keys.OrderBy(id => id));
 		}
 	}
 }
