@@ -1,5 +1,4 @@
 // Stands in for the game's servers: the game server's story dungeon calls (start spends the stage's stamina, end records the clear and adds its rewards, the account's and the deck heroes' exp).
-using System;
 using System.Collections.Generic;
 using System.Text.Json;
 using noblesse;
