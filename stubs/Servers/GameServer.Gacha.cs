@@ -89,21 +89,24 @@ namespace Noblesse.Servers
 			return group[group.Count - 1];
 		}
 
+		private static Common.ItemInfo HeroReward(UserAccount user, int index)
+		{
+			Common.HeroInfo hero = user.AddHero(index);
+			Common.ItemInfo info = new Common.ItemInfo();
+			info.is_character = true;
+			info.item_uid = hero.uid;
+			info.item_id = hero.hero_index;
+			info.item_cnt = 1;
+			info.level = hero.level;
+			return info;
+		}
+
 		private Common.ItemInfo GrantReward(UserAccount user, JsonElement reward)
 		{
 			int category = reward.GetProperty("category").GetInt32();
 			int item = reward.GetProperty("itemIndex").GetInt32();
 			if (category == HeroCategory)
-			{
-				Common.HeroInfo hero = user.AddHero(item);
-				Common.ItemInfo info = new Common.ItemInfo();
-				info.is_character = true;
-				info.item_uid = hero.uid;
-				info.item_id = hero.hero_index;
-				info.item_cnt = 1;
-				info.level = hero.level;
-				return info;
-			}
+				return HeroReward(user, item);
 			if (category == CostumeCategory)
 				return CostumeReward(user, AddCostume(user, item));
 			if (category == EquipCategory || category == SubItemCategory)

@@ -82,16 +82,7 @@ namespace Noblesse.Servers
 		private Common.ItemInfo TakePost(UserAccount user, Packet.GetPostList.Ack.PostInfo post)
 		{
 			if (post.category == HeroCategory)
-			{
-				Common.HeroInfo hero = user.AddHero(post.item_id);
-				Common.ItemInfo info = new Common.ItemInfo();
-				info.is_character = true;
-				info.item_uid = hero.uid;
-				info.item_id = hero.hero_index;
-				info.item_cnt = 1;
-				info.level = hero.level;
-				return info;
-			}
+				return HeroReward(user, post.item_id);
 			if (ItemField(post.item_id, "inventoryType") == BloodStoneInventory || ItemField(post.item_id, "inventoryType") == SoulWeaponInventory)
 				return user.AddItem(post.item_id);
 			if (post.category == BuffItemCategory)
