@@ -58,6 +58,8 @@ namespace Noblesse.Tests
 			long maxHp;
 			lock (host.Accounts.Lock)
 			{
+				foreach (Common.HeroInfo hero in mate.Heroes)
+					hero.level = 30;
 				maxHp = host.Game.GuildRaidMaxHp;
 				host.Game.GuildRaidRecordOf(guild.Master).Damage = 5000;
 				host.Game.GuildRaidRecordOf(guild.Master).Count = 1;
