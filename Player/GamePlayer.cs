@@ -33,7 +33,7 @@ namespace NoblessePlayer
 			BuildDefine.LocalChatServer = chatServer;
 			Application.platform = RuntimePlatform.Android;
 			Engine.missingChild = (parent, name) => IsBlank(parent.gameObject) ? Blank(name, parent).transform : null;
-			Engine.missingComponent = (go, type) => IsBlank(go) && !type.IsAbstract && type != typeof(SetDeckPosition) && typeof(Component).IsAssignableFrom(type) && !(type == typeof(Collider2D) && go.GetComponents<Collider>().Length > 0) ? go.AddComponent(type) : null;
+			Engine.missingComponent = (go, type) => IsBlank(go) && !type.IsAbstract && type != typeof(SetDeckPosition) && type != typeof(SpecialPackageLobbyButtonDaily) && typeof(Component).IsAssignableFrom(type) && !(type == typeof(Collider2D) && go.GetComponents<Collider>().Length > 0) ? go.AddComponent(type) : null;
 			Engine.componentCreated = component =>
 			{
 				if (component is WorldData)

@@ -957,6 +957,7 @@ public class LobbyUIManager : MonoBehaviour
         req.login_user.user_token = BetterPlayerPrefs.GetString(PlayerPrefsDefine.prefNameTokenID);
         req.login_user.build_info = BuildDefine.BundleVersion;
         req.login_user.required_check = false;
+        req.login_user.os_type = SDKManager.isAndroid ? noblesse.Define.OSType.OS_AOS : noblesse.Define.OSType.OS_IOS;
 
         NetworkManager.Instance.Send(req,
         new Action<Ack>(OnReciveStartLogin));
