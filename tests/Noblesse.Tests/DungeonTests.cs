@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Noblesse.Tests
 {
-	// The other dungeons from the Lobby: each entered from its window (the extra-mode window, the act's stage list, the event map), started and ended at the servers' stand-in, which spends the entries and tickets and grants the rewards the table rows name, and played to its result window and back to the Lobby.
+	// The other dungeons from the Lobby: each entered from its window (the extra-mode window, the act's stage list, the event map), started and ended at the servers' stand-in, which spends the entries and tickets and grants the rewards the table rows name, and played to its result window and back to the Lobby; the daily dungeon's entries come back when the day turns in the Lobby.
 	public class DungeonTests : ClientTest
 	{
 		UserAccount Account(string token, int level)
@@ -104,6 +104,12 @@ namespace Noblesse.Tests
 			}
 			Assert.Equal(2, Singleton<WorldData>.Instance.m_playerData.m_ActionPointData.GetActionPointData(NobDefine.ITEM_TYPE.Stamina_Daily).curCount);
 			BackToTheLobby(gold + 1000);
+
+			lock (host.Accounts.Lock)
+				user.DailyTicketDay = user.DailyTicketDay.AddDays(-1);
+			Singleton<WorldData>.Instance.m_playerData.LoginTime = System.DateTime.Now.AddDays(-1);
+			Assert.True(GamePlayer.WaitUntil(() => Singleton<WorldData>.Instance.m_playerData.m_ActionPointData.GetActionPointData(NobDefine.ITEM_TYPE.Stamina_Daily).curCount == 3, 10));
+			Assert.True(GamePlayer.WaitUntil(() => { lock (host.Accounts.Lock) return user.DailyTickets == 3; }, 10));
 		}
 
 		[Fact]
