@@ -235,11 +235,11 @@ namespace Noblesse.Tests
 		public void ConvertTurnsAHeroIntoAnotherOfItsGradeForStonesAndGold()
 		{
 			user = host.Accounts.Add("token-convert", "Converter");
-			Common.HeroInfo hero = Give(11003);
+			Common.HeroInfo hero = Give(12003);
 			lock (host.Accounts.Lock)
 			{
-				user.AttackStone = 20;
-				user.DefenseStone = user.SupportStone = 10;
+				user.DefenseStone = 20;
+				user.AttackStone = user.SupportStone = 10;
 				user.Gold = 20000;
 			}
 			OpenCharacterWindow("token-convert");
@@ -247,6 +247,7 @@ namespace Noblesse.Tests
 			ClickHero(hero.uid);
 			Assert.True(GamePlayer.Click(Card + "ButtonGroup/Btn_Convert"));
 			Assert.Equal("10,000", Label(Window + "Menu/OnCharacterConvert/BG_NeedGold/value"));
+			Assert.Equal("icon_1203", GamePlayer.Find(Window + "Menu/OnCharacterConvert/BG_2").GetComponentsInChildren<UISprite>().Single(sprite => sprite.name == "Icon").spriteName);
 			Assert.True(GamePlayer.Click(Window + "Menu/OnCharacterConvert/Btn_Convert"));
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("Window(PopupGacha)(Clone)") != null, 10));
 			Common.HeroInfo made;
@@ -258,12 +259,12 @@ namespace Noblesse.Tests
 				System.Text.Json.JsonElement row = host.Game.Tables.Row("CharDataDic", made.hero_index).Value;
 				name = row.GetProperty("name").GetString();
 				Assert.Equal(3, row.GetProperty("value").GetInt32());
-				Assert.NotEqual(31, row.GetProperty("groupIndex").GetInt32());
+				Assert.NotEqual(32, row.GetProperty("groupIndex").GetInt32());
 				Assert.Equal(made.hero_index, Singleton<WorldData>.Instance.m_playerData.GetCharByDataIndex(made.uid).tableIndex);
 				Assert.Equal(10000UL, user.Gold);
-				Assert.Equal(10, user.AttackStone);
+				Assert.Equal(10, user.DefenseStone);
 			}
-			Assert.Equal("10", Label(Window + "Menu/OnCharacterConvert/BG_StoneInven/Stone_Attack/value"));
+			Assert.Equal("10", Label(Window + "Menu/OnCharacterConvert/BG_StoneInven/Stone_Defence/value"));
 
 			// the result popup closes, then the convert: the card shows the new hero, which converts again
 			Assert.True(GamePlayer.Click("Menu/Back"));
