@@ -747,6 +747,8 @@ namespace NoblessePlayer
 			{
 				foreach (MonoBehaviour b in t.Key.GetComponents<MonoBehaviour>())
 				{
+					if (b is UIPopupList || b is WindowApplicationQuit quit && (quit.m_ApplicationQuit == null || !quit.m_ApplicationQuit.activeInHierarchy))
+						continue;
 					string type = b.GetType().Name;
 					if (lobbyWindows.Contains(b) || type.IndexOf("window", StringComparison.OrdinalIgnoreCase) >= 0 || type.IndexOf("popup", StringComparison.OrdinalIgnoreCase) >= 0 || type.IndexOf("MsgBox", StringComparison.Ordinal) >= 0)
 						sb.AppendLine("open: " + type + " (" + t.Value + ")");

@@ -94,13 +94,18 @@ namespace Noblesse.Tests
 			GamePlayer.Command("click " + Window + "Menu/OnTeamSetting/Button_Deck2", output);
 			Assert.Equal((NobDefine.DECK_NUM)2, Singleton<WorldData>.Instance.m_playerData.CurDeckNum());
 			Assert.Equal("0", Label(Window + "Menu/OnTeamSetting/DeckInfo/TeamStatus/Vital/value"));
+			Assert.DoesNotContain("open: UIPopupList", GamePlayer.Show());
 
 			GamePlayer.Command("click Menu/Back", output);
 			GamePlayer.Command("click Menu/Back", output);
 			Assert.DoesNotContain("nothing to click", output.ToString());
 			Assert.Null(GamePlayer.Find(Window + "Menu"));
 			Assert.Null(Label("UI Root/Camera/TopArea/TOP_Title/Label"));
-			Assert.True(WindowApplicationQuit.Instance.m_ApplicationQuit == null || !WindowApplicationQuit.Instance.m_ApplicationQuit.activeSelf);
+			Assert.DoesNotContain("open: WindowApplicationQuit", GamePlayer.Show());
+			GamePlayer.Command("click Menu/Back", output);
+			Assert.Contains("open: WindowApplicationQuit", GamePlayer.Show());
+			GamePlayer.Command("click Menu/Back", output);
+			Assert.DoesNotContain("open: WindowApplicationQuit", GamePlayer.Show());
 		}
 
 		[Fact]
