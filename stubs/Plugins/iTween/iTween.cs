@@ -120,6 +120,14 @@ public class iTween : MonoBehaviour
 
 	private static void Launch(GameObject target, Hashtable args, Kind kind, bool isRelative)
 	{
+		foreach (iTween older in target.GetComponents<iTween>())
+		{
+			if (kind != Kind.Value && older.m_kind == kind && older.m_isRelative == isRelative)
+			{
+				older.enabled = false;
+				Destroy(older);
+			}
+		}
 		iTween tween = target.AddComponent<iTween>();
 		tween.m_kind = kind;
 		tween.m_args = args;
