@@ -21,7 +21,7 @@ namespace Noblesse.Tests
 			Assert.True(GamePlayer.Click("window(DeckAndFrendSelect)(Clone)/Deck/btnEnterStage"));
 		}
 
-		// stages 4 and 5 in a row: the account a clear short of AccountDic's level 3 and its hero of CharExpDic's level 2; each result shows the stage's exp, the first one the levels
+		// stages 15 and 16 in a row: the account a clear short of AccountDic's level 3 and its hero of CharExpDic's level 2; each result shows the stage's exp, the first one the levels; between them the wave, opened by stage 15, is visited from the extra-mode window
 		[Fact]
 		public void StagesClearedInARowLevelTheAccountAndItsHeroes()
 		{
@@ -32,14 +32,14 @@ namespace Noblesse.Tests
 				user.Level = 2;
 				user.Exp = 25;
 				hero.exp = 45;
-				foreach (int cleared in new[] { 1, 2, 3 })
+				for (int cleared = 1; cleared <= 14; cleared++)
 					host.Game.ClearedStoryStagesOf(user)[cleared] = 3;
 			}
 			ReachTheLobby("token-battle", null);
-			NobTableData.MapInfoData stage = Singleton<WorldData>.Instance.m_tableLoader.GetMapInfoData(4);
+			NobTableData.MapInfoData stage = Singleton<WorldData>.Instance.m_tableLoader.GetMapInfoData(15);
 			ulong gold = user.Gold;
 			int stamina = user.Stamina;
-			Play(4);
+			Play(15);
 
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Scene == stage.sceneName && GamePlayer.Find("DungeonManager") != null, 20));
 			Assert.NotNull(GamePlayer.Find("DungeonManager").GetComponent<DungeonManager_Story>());
@@ -48,6 +48,7 @@ namespace Noblesse.Tests
 
 			// the stage's one wave holds its boss: the hero fights it on its own, the game sends END_STORY_STAGE and opens its result window
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("ResultWindow/Window/BtnMain") != null, 90));
+			Assert.Equal(stage.stageIndex.ToString(), Label("CommonUI/Timer/StageSub"));
 			Assert.Contains("UI Root/Camera/Panel_Result/ResultWindow/Window/Reward/UnderBack/Reward/value: " + stage.rewardGold, GamePlayer.Labels());
 			Assert.Equal("+" + stage.rewardAccountExp, Label("ResultWindow/Window/Exp/Exp/Exp"));
 			Assert.Equal("Lv.3", Label("ResultWindow/Window/Exp/UserExp/Level"));
@@ -67,11 +68,19 @@ namespace Noblesse.Tests
 			Assert.Equal("Lv.3", Label("TopArea/TOP_Profile/level"));
 			Assert.StartsWith("[00FFFF]Lv.2[-]", Label("LobbyCharacterInfo(Clone)/Label"));
 
-			Play(5);
+			Assert.True(Command("click Menu/SelectExtraMode"));
+			GamePlayer.Wait(12);
+			Assert.True(Command("click window(SelectExtraMode)(Clone)/WaveDungon/icon"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("window(StageInfo)(Clone)/Widget/WaveRankWidget") != null && GamePlayer.Find("window(Dialogue)(Clone)/Collider") != null, 10));
+			while (Command("click window(Dialogue)(Clone)/Collider"))
+				GamePlayer.Wait(1);
+			Assert.True(Command("click Menu/Back"));
+			Assert.True(Command("click Menu/Back"));
+			Play(16);
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("ResultWindow/Window/BtnMain") != null, 90));
 			Assert.Equal("+" + stage.rewardAccountExp, Label("ResultWindow/Window/Exp/Exp/Exp"));
 			lock (host.Accounts.Lock)
-				Assert.Equal(new[] { 1, 2, 3, 4, 5 }, host.Game.ClearedStoryStagesOf(user).Keys.OrderBy(id => id));
+				Assert.Equal(Enumerable.Range(1, 16), host.Game.ClearedStoryStagesOf(user).Keys.OrderBy(id => id));
 		}
 	}
 }
