@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Noblesse.Tests
 {
-	// A new account's start: the register window's own nickname rules, the server's refusal of a name another account holds, and the tutorial from register to the Lobby (its prologue played until its boss's Extreme skill ends it, its three stages started and ended at the server, the windows' steps followed by clicking what it points at, through strengthen, the blood stone and the shop to its end).
+	// A new account's start: the register window's own nickname rules, the server's refusal of a name another account holds, and the tutorial from register to the Lobby (its prologue played until its boss's Extreme skill ends it, its three stages started and ended at the server, the windows' steps followed by clicking what it points at, through strengthen, the blood stone and the shop to its end, resumed by a login after the stages).
 	public class NewAccountTests : ClientTest
 	{
 		const string Name = "RegisterUser/InputField";
@@ -88,11 +88,15 @@ namespace Noblesse.Tests
 			UserAccount user = host.Accounts.Find("token-tutor");
 			lock (host.Accounts.Lock)
 			{
-				Assert.Equal((int)TUTORIAL_STEP.EntryComplete, user.TutorialLevel);
+				Assert.Equal((int)TUTORIAL_STEP.EndDungeon3, user.TutorialLevel);
 				Assert.Equal(new[] { 1, 2, 3 }, host.Game.ClearedStoryStagesOf(user).Keys.OrderBy(stage => stage));
 				Assert.Equal(new[] { 10681, 10671, 10301, 10005 }, user.Teams[Accounts.MainTeam].hero_list.Select(uid => user.Heroes.Single(hero => hero.uid == uid).hero_index));
 				Assert.Equal(3, user.Level);
 			}
+
+			NewRun();
+			ReachTheLobby("token-tutor", null);
+			Assert.True(GamePlayer.WaitUntil(() => Singleton<WorldData>.Instance.m_playerData.TutorialStep == TUTORIAL_STEP.FrankenTalk1, 10));
 			Follow(TUTORIAL_STEP.TutorialEnd);
 			lock (host.Accounts.Lock)
 			{
