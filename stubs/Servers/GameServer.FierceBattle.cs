@@ -293,17 +293,8 @@ namespace Noblesse.Servers
 
 		private Common.PVPListInfo FierceRankInfo(UserAccount account, int rank, FierceSeason season)
 		{
-			Common.PVPListInfo info = new Common.PVPListInfo();
-			info.rank = rank;
-			info.user_id = account.Uid;
-			info.nick_name = account.Nickname;
-			info.level = account.Level;
-			info.pvp_point = season.Score;
-			info.win_cnt = season.WinCount;
-			info.lose_cnt = season.LoseCount;
+			Common.PVPListInfo info = RankListInfo(account, rank, season.Score, season.WinCount, season.LoseCount);
 			info.ferocious_battlefield_grade = FierceTitle(FiercePreviousRank(account));
-			Common.MyTeamInfo main;
-			info.leader_info = account.Teams.TryGetValue(Accounts.MainTeam, out main) ? HeroItem(account, main.leader_uid) : new Common.ItemInfo();
 			return info;
 		}
 

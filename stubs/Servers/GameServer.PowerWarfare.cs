@@ -300,9 +300,7 @@ namespace Noblesse.Servers
 				rank.nick_name = ranking[i].Nickname;
 				rank.user_level = ranking[i].Level;
 				rank.power_warfare_score = (int)ranking[i].PowerWarfareScore;
-				int leaderUid;
-				List<Common.ItemInfo> heroes = MainTeamHeroes(ranking[i], out leaderUid);
-				rank.leader_info = heroes.Find(hero => hero.item_uid > 0 && hero.item_uid == leaderUid) ?? new Common.ItemInfo();
+				rank.leader_info = TeamLeader(ranking[i]);
 				ack.power_warfare_rank.power_warfare_rank.Add(rank);
 			}
 			return Result.tag.SUCCESS;

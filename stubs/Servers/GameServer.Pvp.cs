@@ -82,19 +82,7 @@ namespace Noblesse.Servers
 				return heroes;
 			leaderUid = team.leader_uid == 0 ? 0 : PvpUidBase * account.Uid + team.leader_uid;
 			foreach (int uid in team.hero_list)
-			{
-				Common.ItemInfo info = new Common.ItemInfo();
-				Common.HeroInfo hero = account.Heroes.Find(h => h.uid == uid);
-				if (hero != null)
-				{
-					info.item_uid = PvpUidBase * account.Uid + hero.uid;
-					info.item_id = hero.hero_index;
-					info.item_cnt = 1;
-					info.level = hero.level;
-					info.is_character = true;
-				}
-				heroes.Add(info);
-			}
+				heroes.Add(HeroItem(account, uid));
 			return heroes;
 		}
 
@@ -128,17 +116,20 @@ namespace Noblesse.Servers
 		private Common.PVPListInfo PvpListInfo(UserAccount account, int rank)
 		{
 			PvpRecord record = PvpRecordOf(account);
+			return RankListInfo(account, rank, record.Score, record.WinCount, record.LoseCount);
+		}
+
+		private Common.PVPListInfo RankListInfo(UserAccount account, int rank, int score, int winCount, int loseCount)
+		{
 			Common.PVPListInfo info = new Common.PVPListInfo();
 			info.rank = rank;
 			info.user_id = account.Uid;
 			info.nick_name = account.Nickname;
 			info.level = account.Level;
-			info.pvp_point = record.Score;
-			info.win_cnt = record.WinCount;
-			info.lose_cnt = record.LoseCount;
-			int leaderUid;
-			List<Common.ItemInfo> heroes = MainTeamHeroes(account, out leaderUid);
-			info.leader_info = heroes.Find(hero => hero.item_uid > 0 && hero.item_uid == leaderUid) ?? new Common.ItemInfo();
+			info.pvp_point = score;
+			info.win_cnt = winCount;
+			info.lose_cnt = loseCount;
+			info.leader_info = TeamLeader(account);
 			return info;
 		}
 

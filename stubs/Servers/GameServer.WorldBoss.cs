@@ -211,9 +211,7 @@ namespace Noblesse.Servers
 				rank.user_level = ranking[i].Level;
 				rank.world_boss_score = record.Damage;
 				rank.enter_count = record.BossEnterCount;
-				int leaderUid;
-				List<Common.ItemInfo> heroes = MainTeamHeroes(ranking[i], out leaderUid);
-				rank.leader_info = heroes.Find(hero => hero.item_uid > 0 && hero.item_uid == leaderUid) ?? new Common.ItemInfo();
+				rank.leader_info = TeamLeader(ranking[i]);
 				ack.worldboss_rank.rank_data.Add(rank);
 			}
 			return Result.tag.SUCCESS;
