@@ -341,6 +341,8 @@ namespace NoblessePlayer
 			if (prefab.GetComponents<GachaViewer>().Length == 0)
 				prefab.AddComponent(viewer);
 			prefab.transform.Find("Standby").gameObject.AddComponent<UIButtonMessage>();
+			for (int i = 1; mode == "char10" && i <= 10; i++)
+				Blank("Item (" + i + ")", prefab.transform.Find("Result/highUI")).AddComponent<GachaItemRenderer>();
 		}
 
 		// The adventure windows' lists: the map's first place (its reward slots, the conditions it asks for and the heroes it holds) and the deck's lengths, rewards and conditions.

@@ -12,6 +12,7 @@ namespace Noblesse.Tests
 	{
 		const string Shop = "window(shop)(Clone)/";
 		const string Viewer = "Window(PopupGacha)(Clone)/List/char1(Clone)/Result/highUI/";
+		const string Viewer10 = "Window(PopupGacha)(Clone)/List/char10(Clone)/Result/highUI/";
 		const string Toast = "window(CommonBox)/ToastMessagePanel/Message";
 
 		// the contract tab's n-th row as a user names it: 1 a hero (free once a day), 2 the normal hero (free five times a day), 3 ten heroes, 4 a blood stone, 5 ten blood stones, 6 a soul weapon, 7 ten soul weapons
@@ -71,7 +72,7 @@ namespace Noblesse.Tests
 			Assert.Equal((ruby - price).ToString("N0"), Label("UI Root/Camera/TopArea/TOP_Cash/Text"));
 		}
 
-		// Ten heroes for the ten-draw row's ruby, from the same reward group: the client adds them all and shows the ten-hero viewer.
+		// Ten heroes for the ten-draw row's ruby, from the same reward group: the client adds them all and the ten-hero viewer's cards, opened, show their names.
 		[Fact]
 		public void ATenSummonDrawsTenHeroes()
 		{
@@ -79,7 +80,12 @@ namespace Noblesse.Tests
 			user.Ruby = 300;
 			OpenContractTab("token-gacha10", null);
 			Buy(3);
-			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("Window(PopupGacha)(Clone)/List/char10(Clone)") != null, 10));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Viewer10 + "BtnOpenAll") != null, 10));
+			Assert.True(Click(Viewer10 + "BtnOpenAll"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Viewer10 + "BtnOk") != null, 10));
+			StringWriter shown = new StringWriter();
+			GamePlayer.Command("show", shown);
+			Assert.Equal(user.Heroes.Skip(1).Select(hero => LanguageManager.GetText("CharName." + hero.hero_index)), shown.ToString().Split(System.Environment.NewLine).Where(line => line.Contains("/InfoChar/LabelName: ")).Select(line => line.Substring(line.IndexOf(": ") + 2)));
 
 			Assert.Equal(30, user.Ruby);
 			Assert.Equal(11, user.Heroes.Count);
