@@ -735,7 +735,7 @@ namespace NoblessePlayer
 			return Paths().SelectMany(p => p.Key.GetComponents<UILabel>().Where(l => !string.IsNullOrEmpty(l.text)).Select(l => p.Value + ": " + l.text)).ToList();
 		}
 
-		// The scene, the Lobby's menu buttons, the open windows and popups (each window LobbyUIManager holds open, whatever its script's name), the active labels and what the tutorial points at.
+		// The scene, the Lobby's menu buttons, the open windows and popups (each window LobbyUIManager holds open, whatever its script's name), the active labels, the active toggles' states and what the tutorial points at.
 		public static string Show()
 		{
 			StringBuilder sb = new StringBuilder();
@@ -758,6 +758,8 @@ namespace NoblessePlayer
 			}
 			foreach (string label in Labels())
 				sb.AppendLine("label " + label);
+			foreach (string toggle in shown.SelectMany(p => p.Key.GetComponents<UIToggle>().Select(t => p.Value + ": " + (t.value ? "on" : "off"))))
+				sb.AppendLine("toggle " + toggle);
 			if (TutorialTarget() != null)
 				sb.AppendLine("tutorial points at " + CommandPath(TutorialTarget()));
 			return sb.ToString();

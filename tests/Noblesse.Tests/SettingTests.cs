@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Text.RegularExpressions;
 using noblesse;
 using Noblesse.Servers;
 using NoblessePlayer;
@@ -18,9 +19,9 @@ namespace Noblesse.Tests
 			GamePlayer.Setup(host.BaseUrl, host.ChatAddress);
 		}
 
-		UIToggle Option(OptionManager.Group option, int value)
+		static string Option(OptionManager.Group option, int value)
 		{
-			return GamePlayer.Find(Window + "SystemPanel/" + option + "/" + value).GetComponent<UIToggle>();
+			return Regex.Match(GamePlayer.Show(), "^toggle .*" + Regex.Escape(Window + "SystemPanel/" + option + "/" + value) + ": (on|off)\r?$", RegexOptions.Multiline).Groups[1].Value;
 		}
 
 		[Fact]
@@ -31,7 +32,7 @@ namespace Noblesse.Tests
 			Assert.True(GamePlayer.Click("Menu/Setting"));
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Window + "SystemPanel/Sound_BGM/1") != null, 10));
 			GamePlayer.Wait(0.5f);
-			Assert.True(Option(OptionManager.Group.Sound_BGM, 1).value);
+			Assert.Equal("on", Option(OptionManager.Group.Sound_BGM, 1));
 			Assert.True(GamePlayer.Click(Window + "SystemPanel/Sound_BGM/0"));
 			Assert.Equal(0, Singleton<OptionManager>.Instance.GetValue<int>(OptionManager.Group.Sound_BGM));
 			Assert.True(GamePlayer.Click(Window + "btnClose"));
@@ -41,9 +42,9 @@ namespace Noblesse.Tests
 			Assert.True(GamePlayer.Click("Menu/Back"));
 			Assert.True(GamePlayer.Click("Menu/Setting"));
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Window + "SystemPanel/Sound_BGM/0") != null, 10));
-			Assert.True(Option(OptionManager.Group.Sound_BGM, 0).value);
-			Assert.False(Option(OptionManager.Group.Sound_BGM, 1).value);
-			Assert.True(Option(OptionManager.Group.Sound_Se, 1).value);
+			Assert.Equal("on", Option(OptionManager.Group.Sound_BGM, 0));
+			Assert.Equal("off", Option(OptionManager.Group.Sound_BGM, 1));
+			Assert.Equal("on", Option(OptionManager.Group.Sound_Se, 1));
 		}
 
 		[Fact]
