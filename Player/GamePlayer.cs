@@ -40,6 +40,8 @@ namespace NoblessePlayer
 					((WorldData)component).IsContentOpen = ContentOpen;
 				if (!(component is BlankPlaceholder) && IsBlank(component.gameObject) && s_filling < 3)
 					FillFields(component);
+				if (component is CommonMsgBox && IsBlank(component.gameObject))
+					((CommonMsgBox)component).m_CharInfoPopup.gameObject.SetActive(false);
 				if (component is UIPopupList && IsBlank(component.gameObject))
 					((UIPopupList)component).items.AddRange(Enum.GetNames(typeof(NobDefine.ItemFilterType)));
 				if (component is Renderer && IsBlank(component.gameObject))
@@ -75,6 +77,10 @@ namespace NoblessePlayer
 				{
 					prefab.GetComponent<EventLobbyGarmun>().m_garmunBattleUI = prefab.transform.Find("RegisterUI/GarmunBattle").GetComponent<OnGarmunBattle>();
 					prefab.GetComponent<EventLobbyGarmun>().m_garmunBattleUI.gameObject.SetActive(false);
+					GarmunBattleInfo battle = prefab.transform.Find("RegisterUI/GarmunBattle/GarmunBattleInfo").GetComponent<GarmunBattleInfo>();
+					battle.m_seasonResult.SetActive(false);
+					battle.m_battleResult.SetActive(false);
+					battle.m_trRewardUI.gameObject.SetActive(false);
 					prefab.transform.Find("View_GarmunInfo").gameObject.SetActive(false);
 					prefab.transform.Find("NonRegisterUI/CreateGarmunTab/RegisterModeToggle/Toggle_Free").gameObject.AddComponent<NoblessToggle>().group = 1;
 					prefab.transform.Find("NonRegisterUI/CreateGarmunTab/RegisterModeToggle/Toggle_NonFree").gameObject.AddComponent<NoblessToggle>().group = 1;
@@ -748,6 +754,8 @@ namespace NoblessePlayer
 				foreach (MonoBehaviour b in t.Key.GetComponents<MonoBehaviour>())
 				{
 					if (b is UIPopupList || b is WindowApplicationQuit quit && (quit.m_ApplicationQuit == null || !quit.m_ApplicationQuit.activeInHierarchy))
+						continue;
+					if (b is CommonMsgBox box && !box.GetIsShow() || b is SimpleItemInfoPopup && !b.transform.Find("SubItem").gameObject.activeSelf)
 						continue;
 					string type = b.GetType().Name;
 					if (lobbyWindows.Contains(b) || type.IndexOf("window", StringComparison.OrdinalIgnoreCase) >= 0 || type.IndexOf("popup", StringComparison.OrdinalIgnoreCase) >= 0 || type.IndexOf("MsgBox", StringComparison.Ordinal) >= 0)

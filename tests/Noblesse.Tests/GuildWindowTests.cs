@@ -68,6 +68,7 @@ namespace Noblesse.Tests
 		void OpenGuildWindow(string nick)
 		{
 			ReachTheLobby("token-" + nick, null);
+			Assert.True(Command("click Menu/Back"));
 			Assert.True(GamePlayer.Click("Menu/Garmun"));
 			Assert.True(GamePlayer.WaitUntil(() => Label(Info + "BG_GarmunMember/value") != null && Singleton<WorldData>.Instance.m_playerData.m_guildData.GarmunMemberData != null, 10));
 			GamePlayer.Wait(0.5f);
@@ -97,6 +98,9 @@ namespace Noblesse.Tests
 			Assert.True(GamePlayer.Click(Info + "GarmunAttend/Btn_Attending"));
 			Assert.True(GamePlayer.WaitUntil(() => Label(Toast) == LanguageManager.GetText("UiText_439"), 10));
 			Assert.Equal(1, guild.Attendance[UserAccount.ServerDay(DateTime.UtcNow)]);
+			Assert.True(Command("click " + Info + "AttendRewardList/btn_ok"));
+			Assert.True(Command("click Menu/Back"));
+			Assert.DoesNotContain("open:", GamePlayer.Show());
 		}
 
 		[Fact]

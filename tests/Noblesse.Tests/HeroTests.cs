@@ -83,11 +83,17 @@ namespace Noblesse.Tests
 		}
 
 		[Fact]
-		public void TheSecondTeamTabShowsItsEmptyTeamAndBackClosesTheWindowToTheLobby()
+		public void ASkillTipClosesWithOneBackTheSecondTeamTabShowsItsEmptyTeamAndBackClosesTheWindowToTheLobby()
 		{
 			user = host.Accounts.Add("token-tabs", "Tabber");
+			Common.HeroInfo hero = Give(11006);
 			OpenCharacterWindow("token-tabs");
 			StringWriter output = new StringWriter();
+			ClickHero(hero.uid);
+			GamePlayer.Command("click " + Card + "SkillObject/Slot(Clone)(Clone)", output);
+			Assert.Contains("open: CommonMsgBox", GamePlayer.Show());
+			GamePlayer.Command("click Menu/Back", output);
+			Assert.DoesNotContain("open: CommonMsgBox", GamePlayer.Show());
 			GamePlayer.Command("click " + Window + "CharInvenScrollUI(Clone)/UnderPanel/Btn_Party", output);
 			Assert.Equal("1,000", Label(Window + "Menu/OnTeamSetting/DeckInfo/TeamStatus/Vital/value"));
 			GamePlayer.Wait(0.1f);
@@ -101,7 +107,7 @@ namespace Noblesse.Tests
 			Assert.DoesNotContain("nothing to click", output.ToString());
 			Assert.Null(GamePlayer.Find(Window + "Menu"));
 			Assert.Null(Label("UI Root/Camera/TopArea/TOP_Title/Label"));
-			Assert.DoesNotContain("open: WindowApplicationQuit", GamePlayer.Show());
+			Assert.DoesNotContain("open:", GamePlayer.Show());
 			GamePlayer.Command("click Menu/Back", output);
 			Assert.Contains("open: WindowApplicationQuit", GamePlayer.Show());
 			GamePlayer.Command("click Menu/Back", output);
