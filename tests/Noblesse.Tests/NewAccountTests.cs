@@ -85,6 +85,9 @@ namespace Noblesse.Tests
 			Tap("UnderArea/Lobby_StoryMode", "window(SelectAct)(Clone)/BackGround", "window(StoryStageInfo)(Clone)/btnEnter", "window(DeckAndFrendSelect)(Clone)/Deck/btnEnterStage");
 			Tap("LevelupWindow(Clone)/BtnClose", Result + "BtnMain");
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Scene == "Lobby" && Singleton<WorldData>.Instance.m_playerData.TutorialStep == TUTORIAL_STEP.FrankenTalk1, 30));
+			Follow(TUTORIAL_STEP.ClickSetParty);
+			Assert.True(GamePlayer.WaitUntil(() => Label("TOP_Title/Label") == LanguageManager.GetText("UiText_821"), 10));
+			Assert.Equal(GamePlayer.Find("window(character)(Clone)/CharInvenScrollUI(Clone)/ScrollView/Grid/Slot(Clone)"), HeroSlot(10110));
 			UserAccount user = host.Accounts.Find("token-tutor");
 			lock (host.Accounts.Lock)
 			{
@@ -108,6 +111,7 @@ namespace Noblesse.Tests
 				Assert.Equal(1, user.FreeDraws[GameServer.FreeNormalHeroType].Count);
 			}
 			Assert.True(GamePlayer.WaitUntil(() => user.TutorialLevel == (int)TUTORIAL_STEP.TutorialEnd, 10));
+			Assert.DoesNotContain("open: WindowApplicationQuit", GamePlayer.Show());
 
 			NewRun();
 			ReachTheLobby("token-tutor", null);
