@@ -143,12 +143,14 @@ namespace NoblessePlayer
 			});
 		}
 
-		// The Lobby scene's menu: a button per window that LobbyUIManager registers, named by its UI_Type, whose click hands the button to LobbyUIManager.Open(GameObject), and the back button that calls CloseWindow.
+		// The windows that the Lobby scene's own buttons open (VillageUnderMenu's icons, VillageTopMenu's buttons, the option button); every other window is reached from the window that opens it.
+		static readonly NobDefine.UI_Type[] s_lobbyMenu = { NobDefine.UI_Type.Present, NobDefine.UI_Type.Setting, NobDefine.UI_Type.Shop, NobDefine.UI_Type.Profile, NobDefine.UI_Type.Character, NobDefine.UI_Type.SelectAct, NobDefine.UI_Type.SelectExtraMode, NobDefine.UI_Type.Friend, NobDefine.UI_Type.Codex, NobDefine.UI_Type.Chatting, NobDefine.UI_Type.Quest, NobDefine.UI_Type.Collection, NobDefine.UI_Type.EventUI, NobDefine.UI_Type.Garmun, NobDefine.UI_Type.PlayerSkill, NobDefine.UI_Type.AdventureMap };
+
+		// The Lobby scene's menu: a button per window of s_lobbyMenu, named by its UI_Type, whose click hands the button to LobbyUIManager.Open(GameObject), and the back button that calls CloseWindow.
 		static void LobbyMenu(LobbyUIManager manager)
 		{
 			GameObject menu = new GameObject("Menu");
-			IDictionary<NobDefine.UI_Type, newUIStruct> windows = (IDictionary<NobDefine.UI_Type, newUIStruct>)typeof(LobbyUIManager).GetField("m_uiDic", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(manager);
-			foreach (NobDefine.UI_Type type in windows.Keys)
+			foreach (NobDefine.UI_Type type in s_lobbyMenu)
 			{
 				GameObject button = new GameObject(type.ToString());
 				button.transform.SetParent(menu.transform, false);

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Noblesse.Tests
 {
-	// The costume window from the Lobby: a costume of an awakened hero's group, not yet owned, leads to the shop's costume tab where it is bought (BUY_SHOP, then COSTUME_INFO lists it); back in the costume window it is worn (COSTUME_WEAR); the server keeps what the account owns and which hero wears it.
+	// The costume window from the character window's costume button, which the game shows for an awakened hero once its content switch is on: a costume of that hero's group, not yet owned, leads to the shop's costume tab where it is bought (BUY_SHOP, then COSTUME_INFO lists it); back in the costume window it is worn (COSTUME_WEAR); the server keeps what the account owns and which hero wears it.
 	public class CostumeTests : ClientTest
 	{
 		const string Window = "window(costume)(Clone)/";
@@ -19,10 +19,14 @@ namespace Noblesse.Tests
 			lock (host.Accounts.Lock)
 				hero = user.AddHero(11001);
 			int ruby = user.Ruby;
+			GamePlayer.ContentOpen = true;
 			ReachTheLobby("token-costume", null);
 			Assert.True(GamePlayer.Click("Menu/Back"));
 
-			Assert.True(GamePlayer.Click("Menu/Costume"));
+			Assert.True(GamePlayer.Click("Menu/Character"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("window(character)(Clone)/CharInvenScrollUI(Clone)/ScrollView/Grid/Slot(Clone)") != null, 10));
+			Assert.True(GamePlayer.Click("window(character)(Clone)/CharInvenScrollUI(Clone)/ScrollView/Grid/Slot(Clone)"));
+			Assert.True(GamePlayer.Click("window(character)(Clone)/Menu/OnCharacterInfo/HighUI/costume"));
 			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Hero) != null, 10));
 			Assert.True(GamePlayer.Click(Hero));
 			Assert.True(GamePlayer.WaitUntil(() => Label(Costume + "/Name") == LanguageManager.GetText("CostumeName.1011"), 10));

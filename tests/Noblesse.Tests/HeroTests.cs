@@ -490,7 +490,7 @@ namespace Noblesse.Tests
 			}
 		}
 
-		// the combination window lists the table's combinations; one picks the account's heroes for its ingredients in the character window, the hero made goes to the mailbox and the combination cools down
+		// the combination window (the character window's button, shown once the game's content switch is on) lists the table's combinations; one picks the account's heroes for its ingredients in the character window, the hero made goes to the mailbox and the combination cools down
 		[Fact]
 		public void CombinationSpendsIngredientHeroesAndGoodsAndMailsTheHero()
 		{
@@ -498,11 +498,11 @@ namespace Noblesse.Tests
 			Common.HeroInfo fixedHero = Give(11003), anyHero = Give(12003);
 			lock (host.Accounts.Lock)
 				user.SoulFragment = 10;
-			ReachTheLobby("token-combination", null);
+			GamePlayer.ContentOpen = true;
+			OpenCharacterWindow("token-combination");
 			const string Slot = "window(combination)(Clone)/ScrollView/Grid/CombinationSlot(Clone)/";
 
-			Assert.True(GamePlayer.Click("Menu/Back"));
-			Assert.True(GamePlayer.Click("Menu/Combination"));
+			Assert.True(GamePlayer.Click(Card + "ButtonGroup/Btn_Combination"));
 			Assert.True(GamePlayer.WaitUntil(() => Label(Slot + "Reward/Name") == LanguageManager.GetText("CharName.12006"), 10));
 			string coolTime = Label(Slot + "CoolTime");
 			Assert.True(GamePlayer.Click(Slot + "ButtonCombination"));
