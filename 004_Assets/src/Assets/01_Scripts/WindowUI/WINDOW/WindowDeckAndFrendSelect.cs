@@ -205,7 +205,7 @@ public class WindowDeckAndFrendSelect : WindowBase {
 
         m_dark.SetActive(!m_CurMode.Equals(DungeonMode.STORY_MODE));
 
-        if (m_CurMode.Equals(DungeonMode.STORY_MODE) || m_CurMode.Equals(DungeonMode.TOWER_MODE)) {
+        if ((m_CurMode.Equals(DungeonMode.STORY_MODE) || m_CurMode.Equals(DungeonMode.TOWER_MODE)) && m_mapInfo != null) {
             if (m_mapInfo.tableIndex > Singleton<WorldData>.Instance.m_playerData.m_StageData.GetCurModeInfo().LastIdx) {
                 TweenColor.Begin(m_btnContiStart.gameObject, 0.01f, Color.gray);
                 m_btnContiStart.Set(false);
