@@ -507,7 +507,7 @@ public class Buff : MonoBehaviour
             float prob = Mathf.Max(0f, findBuff.Probability - increaseProb);
             if (UnityEngine.Random.Range(0f, 1f) <= prob)
 			{
-				DecreaseImmunAmount();
+				findBuff.DecreaseImmunAmount();
 				string msg = string.Format(LanguageManager.GetText("UiText_111"), Util.CombineString(new string[] { LanguageManager.GetText("StatusName." + ((int)conditionType).ToString()) }));
 				m_charBase.CharUI.ShowBuffLabel(msg, BUFFLABEL_COLOR_TYPE.BLUE, 50, 1f, 1f);
 				return true;
@@ -563,7 +563,7 @@ public class Buff : MonoBehaviour
 		if (m_durationType.Equals(NobDefine.SKILL_DURATION_TYPE.ONCE) || m_durationType.Equals(NobDefine.SKILL_DURATION_TYPE.BUFF_INFINITE))
 			return false;
 
-		sendChar.Buff.AddBuff(sendChar.Position, ConditionType, DurationType, m_curDurationTime, m_charBase.gameObject, m_statRate, m_damageInfo, Probability, true);
+		sendChar.Buff.AddBuff(sendChar.Position, ConditionType, DurationType, GetLeftTime(), m_charBase.gameObject, m_statRate, m_damageInfo, Probability, true);
 		EndBuff();
 
 		return true;
