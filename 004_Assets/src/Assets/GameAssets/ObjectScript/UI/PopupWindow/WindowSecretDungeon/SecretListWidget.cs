@@ -121,7 +121,7 @@ public class SecretListWidget : MonoBehaviour
             items[i].gameObject.SetActive(false);
         }
 
-        if (items[0].mapinfo != null)
+        if (infoList.Count > 0 && items[0].mapinfo != null)
         {
             items[0].GetComponent<UIToggle>().Set(true);
             items[0].OnClickSercet();
