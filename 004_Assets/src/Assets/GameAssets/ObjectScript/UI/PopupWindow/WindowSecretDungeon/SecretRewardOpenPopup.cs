@@ -36,7 +36,7 @@ public class SecretRewardOpenPopup : WindowBase
 
         m_lbMsg = transform.Find("lbMsg").GetComponent<UILabel>();
         m_spIcon = transform.Find("icon").GetComponent<UISprite>();
-        m_objLock = transform.Find("lock").GetComponent<GameObject>();
+        m_objLock = transform.Find("lock").gameObject;
 
         m_btnCancel = transform.Find("Btn_Cancel").GetComponent<NoblessButton>();
         m_btnCancel.setMethod(this.gameObject, "onClickCancel");
