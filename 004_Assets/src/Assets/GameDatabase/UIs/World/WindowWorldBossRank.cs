@@ -100,7 +100,7 @@ public class WindowWorldBossRank : WindowBase
 
 			for (int i = 0; i < rankInfo.listUserRankInfo.Count; i++)
 			{
-				if (isInit || list_Item.Count - 1 < i)
+				if (isInit || list_Item.Count - 1 <= i)
 				{
 					Transform tr = GameObject.Instantiate(playerItem);
 					WorldBossRank_Item prank = tr.GetComponent<WorldBossRank_Item>();
