@@ -377,6 +377,8 @@ public class WindowWorldBossDeck : WindowBase
 				if (dbIndex == 0)
 				{
 					m_lbLeaderEffect.text = LanguageManager.GetText("UiText_489");
+					m_charScrollView.SetSlotClick(charData.dbIndex, false, false);
+					slotData.Reset();
 				}
 				else
 				{
