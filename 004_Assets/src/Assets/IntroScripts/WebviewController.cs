@@ -30,6 +30,16 @@ public class WebviewController : Singleton<WebviewController>
 		{
 			var obj = new GameObject("UniWebView");
 			webView = obj.AddComponent<UniWebView>();
+			webView.OnShouldClose += (view) => {
+				webView = null;
+				return true;
+			};
+			webView.OnMessageReceived += (view, message) => {
+				if (message.Path.Equals ("close")) {
+					GameObject.Destroy (webView);
+					webView = null;
+				}
+			};
 		}
 		Debug.Log ("Sc_width = " + Screen.width + " Sc_Height = " + Screen.height);
 
