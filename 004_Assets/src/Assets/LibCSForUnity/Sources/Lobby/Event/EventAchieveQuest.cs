@@ -23,7 +23,7 @@ public class EventAchieveQuest : MonoBehaviour
         int countMaxis = Singleton<WorldData>.Instance.m_tableLoader.GetEventQuestCount(1) >= Singleton<WorldData>.Instance.m_tableLoader.GetEventQuestCount(2) ?
             Singleton<WorldData>.Instance.m_tableLoader.GetEventQuestCount(1) : Singleton<WorldData>.Instance.m_tableLoader.GetEventQuestCount(2);
 
-        int childMaxis = countMaxis / 6;
+        int childMaxis = (countMaxis + 5) / 6;
 
         Transform tf = transform.Find("ChildList/Grid/Group").transform;
 
