@@ -152,7 +152,8 @@ public class OnCharacterAwakenChange : MonoBehaviour
         {
             if(postCharData.skillDic.ContainsKey(skillSlot.Key))
             {
-                postCharData.skillDic[skillSlot.Key].enchant = TargetCharData.skillDic[skillSlot.Key].enchant;
+                if (TargetCharData.skillDic.ContainsKey(skillSlot.Key))
+                    postCharData.skillDic[skillSlot.Key].enchant = TargetCharData.skillDic[skillSlot.Key].enchant;
                 skillSlot.Value.SetSkillData(postCharData.skillDic[skillSlot.Key]);
             }
         }
