@@ -649,7 +649,7 @@ public class GarmunBattleInfo : MonoBehaviour
             }
             else if (uidnum != 0)
             {
-                Singleton<WorldData>.Instance.m_playerData.m_guildData.GarmunBattlePositionList.Remove(uidnum);
+                Singleton<WorldData>.Instance.m_playerData.m_guildData.GarmunBattlePositionList[num] = 0;
             }
         }
 
