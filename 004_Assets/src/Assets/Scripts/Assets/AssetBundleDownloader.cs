@@ -861,6 +861,8 @@ public class AssetBundleDownloaderModel : MonoBehaviour
     public void ResumeDownload()
     {
         m_downloadedInfos.Clear();
+        m_curDownloadRequests.Clear();
+        m_curDownloadHashs.Clear();
         RetryEvent();
     }
 
