@@ -69,6 +69,10 @@ public class CharacterEffect : MonoBehaviour
             {
                 this.m_effPosObjectList.Add("ProjectilePosition4", componentsInChildren[i].gameObject);
             }
+            else if (name.Equals("ProjectilePosition5"))
+            {
+                this.m_effPosObjectList.Add("ProjectilePosition5", componentsInChildren[i].gameObject);
+            }
             else if (name.Equals("Weapon_L_01"))
             {
                 this.m_effPosObjectList.Add("Weapon_L_01", componentsInChildren[i].gameObject);
