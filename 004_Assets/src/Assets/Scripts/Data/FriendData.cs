@@ -51,6 +51,8 @@ public class FriendData
 
 	public void SetHeartSendTime(int uid, System.DateTime time)
 	{
+		if (m_FriendInfoList == null)
+			return;
 		foreach (var i in m_FriendInfoList)
 		{
 			if (i.friend_uid.Equals(uid))
@@ -77,6 +79,8 @@ public class FriendData
 	public List<FriendInfo> GetMyFriendList()
 	{
 		List<FriendInfo> Result = new List<FriendInfo>();
+		if (m_FriendInfoList == null)
+			return Result;
 
 		for (int i = 0; i < m_FriendInfoList.Count; i++)
 		{
@@ -91,6 +95,8 @@ public class FriendData
 
 	public bool IsAlreadyFriend(int uid)
 	{
+		if (m_FriendInfoList == null)
+			return false;
 		for (int i = 0; i < m_FriendInfoList.Count; i++)
 		{
 			if( uid == m_FriendInfoList[i].friend_uid && m_FriendInfoList[i].state ==  FriendInfo.RELATION.Confirm)
@@ -119,7 +125,7 @@ public class FriendData
 	// 특정 친구 데이터에 사용했다는 기록을 남김
 	public void SuccessUseFriend(int uid)
 	{
-		if (uid <= 0)
+		if (uid <= 0 || m_FriendInfoList == null)
 			return;
 
 		for (int i = 0; i < m_FriendInfoList.Count; i++)
