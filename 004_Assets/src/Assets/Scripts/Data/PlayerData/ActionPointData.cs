@@ -62,6 +62,9 @@ public class ActionPointData {
 
 		if(m_actionPointDic.ContainsKey(type) == true) {
 
+			if(m_actionPointDic[type].nextChargeTime == 0) {
+				m_actionPointDic[type].nextChargeTime = (int)Time.realtimeSinceStartup + m_actionPointDic[type].chargeDelayTime;
+			}
 			m_actionPointDic[type].curCount += val;
 
 			CalculateLeftTime(type);
