@@ -184,7 +184,7 @@ public class DeckData
         {
             SendDeckPos = posNum;
             leader = true;
-            SetCurDeckLeader(SendDeckPos);
+            SetDeckLeader(deckNum, SendDeckPos);
         }
 
         DeckInfo deckInfo = GetDeck(deckNum); 
@@ -251,9 +251,11 @@ public class DeckData
         int oldCharIndex = GetDeckCharacter(deckNum, (DECK_POS)oldPos);        
         int newCharIndex = GetDeckCharacter(deckNum, (DECK_POS)newPos);
 
-        int tmp = newCharIndex;
-        newCharIndex = oldCharIndex;
-        oldCharIndex = tmp;
+        if(m_deckList.ContainsKey(deckNum))
+        {
+            m_deckList[deckNum].CharacterList[(DECK_POS)newPos] = oldCharIndex;
+            m_deckList[deckNum].CharacterList[(DECK_POS)oldPos] = newCharIndex;
+        }
     }
 
     public bool IsInDeck(int dataIndex)
