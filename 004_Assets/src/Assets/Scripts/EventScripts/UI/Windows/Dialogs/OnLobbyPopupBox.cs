@@ -303,7 +303,7 @@ public class OnLobbyPopupBox : MonoBehaviour
                         translate = "UiText_659";
                     }
                     upMsgText = LanguageManager.GetText(translate);
-                    upMsgText = LanguageManager.GetText("UiText_660");
+                    upMsgText = Util.CombineString(upMsgText, " ", LanguageManager.GetText("UiText_660"));
                     downMsgText = LanguageManager.GetText("UiText_661");
                     ItemData itemData = EventLobbyCharacter.Instance.m_trStoneEnchant.EnchantItemData;
                     m_functionType_1.Set(itemData, EventLobbyCharacter.Instance.m_trStoneEnchant.m_result_enchant);
@@ -321,8 +321,10 @@ public class OnLobbyPopupBox : MonoBehaviour
                     temp.statType = curEvolItem.tableData.statType;
                     temp.statValue = curEvolItem.tableData.statValue;
 
+                    ItemOptionTableData originalOption = curEvolItem.optionList[0];
                     curEvolItem.optionList[0] = temp;
                     m_functionType_1.Set(curEvolItem);
+                    curEvolItem.optionList[0] = originalOption;
                     break;
                 }
             case NobDefine.LOBBY_POPUP_TYPE.Skill_Enchant:
