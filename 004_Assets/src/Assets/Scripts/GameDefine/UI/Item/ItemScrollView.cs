@@ -65,6 +65,7 @@ public class ItemScrollView : EventDispatcher
     void RemoveSlotEmphasis(GameObject go)
     {
         go.SetActive(false);
+        go.transform.parent = null;
         m_UsedSlotEmphasis.Remove(go);
         m_UnusedSlotEmphasis.Enqueue(go);
     }
@@ -77,6 +78,7 @@ public class ItemScrollView : EventDispatcher
             m_UnusedSlotEmphasis.Enqueue(target);
 
             target.SetActive(false);
+            target.transform.parent = null;
 
         }
         m_UsedSlotEmphasis.Clear();
@@ -170,8 +172,8 @@ public class ItemScrollView : EventDispatcher
 
     void CreateItemSlot(int slotCount)
     {
-        int usedSlotCount = Mathf.Max(m_useSlotDic.Count - 1, 0);
-        int unusedSlotCount = Mathf.Max(m_UnusedSlotQueue.Count - 1, 0);
+        int usedSlotCount = m_useSlotDic.Keys.Count(k => m_ItemDatas.Any(d => d.dataIndex == k));
+        int unusedSlotCount = m_UnusedSlotQueue.Count;
 
         for (int i = unusedSlotCount + usedSlotCount; i < slotCount; ++i)
         {
@@ -463,7 +465,7 @@ public class ItemScrollView : EventDispatcher
                     //유니크 대상 캐릭 있음, 대상 캐릭 그룹번호 일치 or 유니크 (캐릭번호 일치 or 속성대상 일치)
                     if (table.UniqueTargetCharGroupIdx == 0 || table.UniqueTargetCharGroupIdx == groupIndex)
                     {
-                        if( (table.UniqueTargetCharGroupIdx == 0 && (table.UniqueTargetCharTableIndex.Equals(System.Convert.ToInt32(charData.wakenType))) || table.UniqueTargetCharTableIndex == TargetCharIndex ) )
+                        if( (table.UniqueTargetCharGroupIdx == 0 && charData != null && (table.UniqueTargetCharTableIndex.Equals(System.Convert.ToInt32(charData.wakenType))) || table.UniqueTargetCharTableIndex == TargetCharIndex ) )
                         {
                             Transform tr = slot.transform.Find("SlotEmphasis");
                             if (tr == null)
