@@ -48,7 +48,7 @@ public class ItemInvenData
 
     public void Clear()
     {
-        GetRealInvenList().Clear();
+        itemDic.Clear();
     }
 
     /// <summary>
