@@ -42,7 +42,7 @@ public class LobbyCharacter : MonoBehaviour {
     }
 
     public void SetTargetModel(CharData charData, Vector3 size) {
-        if (m_charData != null && m_targetModel.name.Equals(charData.tableData.modelPath) && m_targetCostume.Equals(charData.costumeIndex)) {            
+        if (m_charData != null && null != m_targetModel && m_targetModel.name.Equals(charData.tableData.modelPath) && m_targetCostume.Equals(charData.costumeIndex)) {            
             m_charData = charData;
         }
         else {
