@@ -475,6 +475,10 @@ public class CombinationDataSlot : MonoBehaviour
                         {
                             m_matPossible = false;
                         }
+                        else
+                        {
+                            activeSlotList.Add(data.tableIndex);
+                        }
 
                         icon.atlas = Singleton<WorldData>.Instance.m_atlasManager.GetAtlas("HeroIcon");
                         icon.spriteName = data.basePath;
