@@ -3282,7 +3282,7 @@ public sealed class TableLoader {
     {
         NobTableData.ItemSetData data = this.GetItemSetData(setIndex);
         
-        if (count >= data.count)
+        if (data != null && count >= data.count)
             return data;
         else
             return null;
@@ -3583,7 +3583,7 @@ public sealed class TableLoader {
                 temp = it.Current.Value.sku_android;
             else
                 temp = it.Current.Value.sku_ios;
-            if (temp.Equals(sku))
+            if (string.Equals(temp, sku))
 			{
 				return it.Current.Value;
 			}
@@ -3756,7 +3756,7 @@ public sealed class TableLoader {
         int test = 1;
         while(exp>0.0f)
         {
-            if(exp >= GuildDic[test].maxExp)
+            if(GuildDic.ContainsKey(test + 1) && exp >= GuildDic[test].maxExp)
             {
                 test++;
                 continue;
