@@ -589,6 +589,9 @@ public class UIDungeonResult : AnimationEventHandler
         }
         else if(endData != null)
         {
+            if (endData.reward_list.Count == 0)
+                return;
+
             if (endData.reward_list.Count > 1)
             {
                 Debuger.LogError("tower mode first reward over 1");
