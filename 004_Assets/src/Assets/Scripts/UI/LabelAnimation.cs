@@ -49,7 +49,7 @@ public class LabelAnimation : MonoBehaviour
 
             if (currentLength == Text.Length)
             {
-                if (EventTarget != null && EventDelayTime != 0)
+                if (EventTarget != null)
                 {
                     yield return new WaitForSeconds(EventDelayTime);
                     EventTarget.SendMessage(FunctionName);
