@@ -74,6 +74,7 @@ public class RewardWidget : MonoBehaviour
         if (mapData.mode == DungeonMode.STORY_MODE)
         {
             AddSlot(4);
+            Clear();
             for (int i = 0; i < 4; i++)
             {
                 SlotData pData = m_items[i];
@@ -150,6 +151,7 @@ public class RewardWidget : MonoBehaviour
         else if (mapData.mode == DungeonMode.HELL_MODE)
         {
             AddSlot(5);
+            Clear();
 
             RewardDrwState nextState = RewardDrwState.NONE;
             for (int i = 0; i < 5; i++)
