@@ -139,6 +139,7 @@ public class PopupSubItemUpgrade : PopupSubItemBase
 		}
 
 		m_ItemScrollList.RemoveSelectedSlotAll();
+		m_selectedSlots.Clear();
 		m_ItemScrollList.SetItemDataList(tmpList, false);
 		m_ItemScrollList.UpdateItemSlot();
 
