@@ -334,7 +334,7 @@ public class WindowStoryStageInfo : WindowBase
             return;
         }
 
-        NobTableData.MapInfoData mapInfo = m_selectedItem.MapInfo;
+        NobTableData.MapInfoData mapInfo = m_selectedItem != null ? m_selectedItem.MapInfo : null;
 
         if (mapInfo != null)
         {
