@@ -254,6 +254,7 @@ public class windowGarmunBattleMap : WindowBase
 
         for (int i = 0; i < Singleton<WorldData>.Instance.m_playerData.m_guildData.GarmunBattlePositionList.Count; i++)
         {
+            m_battleMemberList[i].gameObject.SetActive(true);
             m_battleMemberList[i].SetData(Singleton<WorldData>.Instance.m_playerData.m_guildData.GetGarmunBattlePositionData(Singleton<WorldData>.Instance.m_playerData.m_guildData.GarmunBattlePositionList[i]), i + 1);
             m_battleMemberList[i].transform.localRotation = Quaternion.Euler(0, 0, 0);
         }
@@ -301,6 +302,7 @@ public class windowGarmunBattleMap : WindowBase
 
         for (int i = 0; i < m_battleMemberList.Count; ++i)
         {
+            m_battleMemberList[i].gameObject.SetActive(i < Singleton<WorldData>.Instance.m_playerData.m_guildData.GarmunBattleMember.Count);
             if (i < Singleton<WorldData>.Instance.m_playerData.m_guildData.GarmunBattleMember.Count)
                 m_battleMemberList[i].SetData(Singleton<WorldData>.Instance.m_playerData.m_guildData.GarmunBattleMember[i], false);
             m_battleMemberList[i].transform.localRotation = Quaternion.Euler(0, 0, 0);
@@ -320,6 +322,7 @@ public class windowGarmunBattleMap : WindowBase
 
         for (int i = 0; i < m_battleMemberList.Count; ++i)
         {
+            m_battleMemberList[i].gameObject.SetActive(i < Singleton<WorldData>.Instance.m_enemyData.m_guildData.GarmunBattleMember.Count);
             if (i < Singleton<WorldData>.Instance.m_enemyData.m_guildData.GarmunBattleMember.Count)
                 m_battleMemberList[i].SetData(Singleton<WorldData>.Instance.m_enemyData.m_guildData.GarmunBattleMember[i], true);
             m_battleMemberList[i].transform.localRotation = Quaternion.Euler(0, 180, 0);
