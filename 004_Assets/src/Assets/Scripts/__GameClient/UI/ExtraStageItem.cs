@@ -192,6 +192,8 @@ public class ExtraStageItem : MonoBehaviour {
     void SetOpened(bool b)
     {
         m_bIsOpened =  b;
+        m_SpIcon.onRender -= OnRender;
+        m_SpIcon.onRender += OnRender;
         m_StageBtn.isEnabled = m_bIsOpened;
         m_lbLimitCover.gameObject.SetActive( !m_bIsOpened );
         NGUITools.SetActive( m_openEffect.gameObject, !b );
