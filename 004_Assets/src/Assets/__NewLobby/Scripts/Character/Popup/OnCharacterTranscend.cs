@@ -177,6 +177,7 @@ public class OnCharacterTranscend : MonoBehaviour
 			EventLobbyCharacter.Instance.CharSlotActionType = CharSlot_ActionType.LimitTranscend;
 			EventLobbyCharacter.Instance.LimitTranscendSlotList();
 
+			int savedLevel = charData.level;
 			charData.transLv++;
 			charData.level = charData.tableData.maxLv + charData.transLv * 2;
 			m_materialSlot.SetCharData (charData, false, false, false, false);
@@ -185,7 +186,7 @@ public class OnCharacterTranscend : MonoBehaviour
 			m_lbMaterialName.text = charData.tableData.name;
 
 			charData.transLv--;
-			charData.level = charData.tableData.maxLv + charData.transLv * 2;
+			charData.level = savedLevel;
 			m_lbNeedSoulFragment.text = Util.NumToCommaStr(GetLimitTranscendSoulFragment(charData));
 			m_lbNeedGold.text = Util.NumToCommaStr (GetLimitTranscendGold(charData.transLv));
 		}
