@@ -171,6 +171,11 @@ public class GarmunBattlePosition :MonoBehaviour
 			}
 
 			// 수비 덱 정보
+			for (int i = 0; i < m_slotDatas.Count; i++)
+			{
+				m_slotDatas[i].Reset();
+			}
+
 			for (int i = 0; i < data.battle_hero_list.Count; i++)
 			{
 				for (int j = 0; j < data.battle_hero_list[i].hero_info.Count; j++)
