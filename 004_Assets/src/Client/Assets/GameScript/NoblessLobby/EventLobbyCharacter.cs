@@ -1506,7 +1506,8 @@ public class EventLobbyCharacter : WindowBase {
                 // 전용 효과표시.
                 {
                     NobTableData.SubItemTableData subItemTableData = null;
-                    m_EquipedSubWeaponEffectList[i].gameObject.SetActive(false);
+                    if (m_EquipedSubWeaponEffectList[i] != null)
+                        m_EquipedSubWeaponEffectList[i].gameObject.SetActive(false);
 
                     if (Singleton<WorldData>.Instance.m_tableLoader.SubItemTableDataDic.TryGetValue(m_EquipedSubWeaponList[i].GetItemData().tableIndex, out subItemTableData) == true)
                     {
@@ -3105,7 +3106,7 @@ public class EventLobbyCharacter : WindowBase {
         float temp = GetCurrentItemEnchantExp(m_trStoneEnchant.EnchantItemData);
         temp += materialData.tableData.enchantPoint;
         int level = 1;
-        while (temp >= GetNeedExp((int)m_trStoneEnchant.EnchantItemData.tableData.grade, level) && level < NobDefine.Constant.MAX_ITEM_ENCHANT)
+        while (level <= NobDefine.Constant.MAX_ITEM_ENCHANT && temp >= GetNeedExp((int)m_trStoneEnchant.EnchantItemData.tableData.grade, level))
         {
             temp -= GetNeedExp((int)m_trStoneEnchant.EnchantItemData.tableData.grade, level);
             level++;
