@@ -43,7 +43,7 @@ public partial class ProfanityFilter
 
         foreach (string s in filterHash)
         {
-            str = Regex.Replace(str, s, "***");
+            str = Regex.Replace(str, s, "***", RegexOptions.IgnoreCase);
         }
 
         return str;
