@@ -24,6 +24,9 @@ public class SettingTabAlarm : SettingTabBase
 
 	void OnClickSettingBtn(GameObject obj)
 	{
+		UIToggle tToggle = obj.GetComponent<UIToggle>();
+		if (tToggle != null && !tToggle.value)
+			return;
 		SettingToggleValue tVal = obj.GetComponent<SettingToggleValue>();
 		if (tVal != null)
 		{
