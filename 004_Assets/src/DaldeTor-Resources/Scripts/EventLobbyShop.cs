@@ -692,6 +692,10 @@ public class EventLobbyShop : WindowBase
                 if (curDataList == null || curDataList.Count == 0)
                 {
                     Debuger.Log(m_curType.ToString() + "is null");
+                    for (int i = 0; i < m_grid.transform.childCount; i++)
+                    {
+                        NGUITools.SetActive(m_grid.transform.GetChild(i).gameObject, false);
+                    }
                     return;
                 }
             }
