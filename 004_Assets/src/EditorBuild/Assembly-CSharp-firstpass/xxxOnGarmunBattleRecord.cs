@@ -63,10 +63,15 @@ public class OnGarmunBattleRecord : MonoBehaviour
             list_log.Reverse();
             int count = list_log.Count;
             AddSlot(count);
-            for(int i=0; i<count; ++i)
+            for(int i=0; i<list_battleRecord.Count; ++i)
             {
-                list_battleRecord[i].SetData(list_log[i]);
+                list_battleRecord[i].gameObject.SetActive(i < count);
+                if (i < count)
+                {
+                    list_battleRecord[i].SetData(list_log[i]);
+                }
             }
+            m_grid.Reposition();
         }
         else
         {
