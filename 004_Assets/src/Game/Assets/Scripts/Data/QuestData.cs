@@ -186,6 +186,10 @@ public class QuestData
                 if (d.Value.tableData.type == NobDefine.Quest_Type.Quest_Event && b)
                     continue;
 
+                if (d.Value.tableData.type != NobDefine.Quest_Type.Quest_Event &&
+                    (actionType == NobDefine.Quest_ActionType.QUEST_TYPE_STORY_STAGE_CLEAR_NUMBER || actionType == NobDefine.Quest_ActionType.QUEST_TYPE_ACCOUNT_LV_UP))
+                    continue;
+
                 if (d.Value.tableData.terms == actionType && !d.Value.isClear)
                 {
                     d.Value.ingCount += count;
