@@ -207,7 +207,7 @@ public class GarmunTCPNetwork : Singleton<GarmunTCPNetwork>
         try
         {
 			string serverAddr = "203.0.113.10:29911";
-			if (BuildDefine.TargetServer != NobDefine.TargetServer.Test)
+			if (BuildDefine.TargetServer != NobDefine.TargetServer.Test && BuildDefine.TargetServer != NobDefine.TargetServer.QA && BuildDefine.TargetServer != NobDefine.TargetServer.iOSQA)
 			{
 				int registerGuildNum = Singleton<WorldData>.Instance.m_playerData.m_guildData.RegisterGuild;
 				if (registerGuildNum <= 5000)
@@ -332,7 +332,7 @@ public class GarmunTCPNetwork : Singleton<GarmunTCPNetwork>
         try
         {
             if (m_socket != null)
-                m_socket.BeginReceive(m_recv_buf.m_buffer, m_recv_buf.m_offset, m_recv_buf.m_buffer.Length - m_recv_buf.m_offset, SocketFlags.None, new System.AsyncCallback(ReceiveCallback), null);
+                m_socket.BeginReceive(m_recv_buf.m_buffer, m_recv_buf.m_offset, m_recv_buf.m_buffer.Length - m_recv_buf.m_offset, SocketFlags.None, new System.AsyncCallback(ReceiveCallback), m_socket);
         }
         catch (SocketException e)
         {
@@ -344,9 +344,10 @@ public class GarmunTCPNetwork : Singleton<GarmunTCPNetwork>
 	{
         Log("#Chat  TCPNetwork ReceiveCallback");
         int recvBytes = 0;
+        System.Net.Sockets.Socket sock = (System.Net.Sockets.Socket)ar.AsyncState;
         try
         {
-            recvBytes = m_socket.EndReceive(ar);
+            recvBytes = sock.EndReceive(ar);
         }
         catch (Exception e)
         {
@@ -354,7 +355,11 @@ public class GarmunTCPNetwork : Singleton<GarmunTCPNetwork>
         }
         if (recvBytes <= 0)
         {
-            Disconnect();
+            lock (this)
+            {
+                if (sock == m_socket)
+                    Disconnect();
+            }
             return;
         }
         if (recvBytes > 0)
@@ -424,8 +429,11 @@ public class GarmunTCPNetwork : Singleton<GarmunTCPNetwork>
 		}
 		else
 		{
-			Disconnect();
-			start_network();
+			lock (this)
+			{
+				Disconnect();
+				start_network();
+			}
 		}
 	}
 	
