@@ -387,6 +387,8 @@ public class WindowPowerWarfareDeck : WindowBase
             if (leaderCharDataIndex == 0) //리더가 없어, 리더 0
             {
                 m_lbLeaderEffect.text = LanguageManager.GetText("UiText_489");
+                m_charScrollView.SetSlotClick(slotChar.dbIndex, false);
+                charSlot.Reset();
 
             }
             else
