@@ -15,7 +15,7 @@ public class ParticaleAnimator : MonoBehaviour
 		lastTime = Time.realtimeSinceStartup;
 	}
 	
-	void FixedUpdate () 
+	void Update () 
 	{
 		float dTime= Time.realtimeSinceStartup - (float)lastTime;
 		particle.Simulate(dTime, true, false);
