@@ -79,6 +79,7 @@ public class MemberGradeChange : MonoBehaviour
 			
 			m_lbTargetGrade.text = LanguageManager.GetText("GuildGrade." + (int)m_memberData.grade);
 			m_selectBtn.SetActive(false);
+			responseGrade = (int)m_memberData.grade;
 			SetToogleLabel(style);
 			
 			isChange = ((int)m_memberData.grade > (int)style) ? true : false;
