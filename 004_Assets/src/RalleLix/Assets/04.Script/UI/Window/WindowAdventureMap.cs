@@ -93,7 +93,8 @@ public class WindowAdventureMap : WindowBase
 		Dictionary<int, AdventureInfo> adventureList = Singleton<WorldData>.Instance.m_rankData.GetAdventureList();
 		if (adventureList.Count == 0)
 		{
-			GetAdventeureData();
+			for (int i = 0; i < m_items.Count; ++i)
+				m_items[i].gameObject.SetActive(false);
 			return;
 		}
 
