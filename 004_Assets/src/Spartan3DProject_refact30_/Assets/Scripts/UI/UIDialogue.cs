@@ -624,6 +624,8 @@ public class DialogueManager : Singleton<DialogueManager>
         {
             ResetTalkObjects();
             ResetToonObjects();
+
+            m_isLock = false;
         }
         else
         {
