@@ -83,7 +83,7 @@ public class PacketBody
     private	bool Copy(byte[] src, int size)
     {
         bool	result = true;
-        if ((src.Length + m_offset) > m_buffer.Length)
+        while ((Math.Max(src.Length, size) + m_offset) > m_buffer.Length)
         {
             ExpandBuffer();
             result = false;
