@@ -17,6 +17,12 @@ public class SpecialAttend : SpecialPackageViewBase
     public override void Init(System.Action acNext)
     {
         base.Init(acNext);
+
+        markList = new List<GameObject>();
+        foreach (UISprite mark in transform.Find("Group").GetComponentsInChildren<UISprite>(true))
+        {
+            markList.Add(mark.gameObject);
+        }
     }
 
     protected override void Draw()
