@@ -600,6 +600,16 @@ public class FierceBattleMatchingDeck : MonoBehaviour {
 						}
 					}
 
+					if( IsSetEnemyReserveChar(curCharData) ) { //루프 종료 후에도 밴 캐릭터가 남아있으면 비운다
+						dbIdx = 0;
+						curCharData = null;
+						enemyData.SetDeckData(deckNum, deckPos, dbIdx, false, false);
+						if(isLeader) {
+							int newLeaderIdx = SetWhenNotReserveLeader(deckNum, i);
+							leaderChar = enemyData.GetCharByDataIndex(newLeaderIdx);
+						}
+					}
+
 					if( dbIdx <= 0 || curCharData == null) { 
 						//공격덱이 비거나 밴된 공격 캐릭터 삭제
 						m_Solt_N_MarkInfo[i].slot.SetCharData(null, false, false, false, false);
