@@ -394,6 +394,10 @@ public class WindowCostume : WindowBase
                 CommonMsgBox.ShowMsgBox(ButtonType.TWOBUTTON, LanguageManager.GetText("Costume.07")
                     , (int)MessageBoxType.NORMAL, gameObject, "SendSetHeroCostume", null, "CloseWindow", UIWidget.Pivot.Center);
             }
+            else
+            {
+                CommonMsgBox.ShowMsgBox(ButtonType.TWOBUTTON, "是否穿戴时装？", (int)MessageBoxType.NORMAL, gameObject, "SendSetHeroCostume", null, "CloseWindow", UIWidget.Pivot.Center);
+            }
         }
         else
         {
