@@ -83,6 +83,7 @@ public class FierceRankSlot : MonoBehaviour
             m_lbWinRate.text = "-";
             idx = Singleton<WorldData>.Instance.m_playerData.GetCharByDataIndex(Singleton<WorldData>.Instance.m_playerData.GetMainLeader()).tableIndex;
             m_spIcon.spriteName = Singleton<WorldData>.Instance.m_tableLoader.GetCharData(idx).basePath;
+            SetActive(true);
             return;
         }
 
