@@ -23,6 +23,8 @@ namespace NetWork
 
 		private static int serialCount;
 
+		private bool m_retryPending = false;
+
 		public override void Init()
 		{
 			if(Singleton< LoginNetworkManager >.ms_bInit == false)
@@ -112,7 +114,21 @@ namespace NetWork
 				yield break;
 			}
 
-			CallResponse(www);
+			try
+			{
+				CallResponse(www);
+			}
+			catch
+			{
+				m_curPacket		= null;
+				throw;
+			}
+			
+			if(m_retryPending)
+			{
+				m_retryPending	= false;
+				yield break;
+			}
 			
 			m_curPacket		= null;
 		}
@@ -205,6 +221,7 @@ namespace NetWork
 			else
 			{
 				str_log				= str_log + LanguageManager.GetText("DefaultLocal_5");
+				m_retryPending		= true;
 				NativeManager.sharedInstance().ShowPopup (LanguageManager.GetText("DefaultLocal_0")+"(3)"
 				               , str_log
 				               , LanguageManager.GetText("DefaultLocal_2")
