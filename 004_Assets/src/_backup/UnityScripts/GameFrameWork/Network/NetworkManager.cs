@@ -128,9 +128,14 @@ namespace NetWork
 				yield break;
 			}
 			
-			CallResponse(www);
-			
-			m_curPacket = null;
+			try
+			{
+				CallResponse(www);
+			}
+			finally
+			{
+				m_curPacket = null;
+			}
 		}
 		
 		void Update()
