@@ -205,6 +205,7 @@ public class TrapBase : MonoBehaviour
 			if( m_curStatTime >= m_data.atkTime[m_data.atkTime.Length - 1] + 2.0f )
 			{
 				EndTrap();
+				return;
 			}
 			
 			if( m_curShoot >= m_data.atkTime.Length ) { return; }
@@ -286,7 +287,7 @@ public class TrapBase : MonoBehaviour
 					m_data.conditionTime > 0.0f ) )
 			{
 				DamageInfo dmgInfo = aList[n].CalculateTrapDamage(this, 1.0f, m_data.dotAtk);
-				dmgInfo.resultDamage /= (int)(m_data.conditionTime/NobDefine.Constant.DOT_SKILL_DELAY);
+				dmgInfo.resultDamage /= Mathf.Max(1, (int)(m_data.conditionTime/NobDefine.Constant.DOT_SKILL_DELAY));
 				
 				aList[n].Buffed(m_transform.position, m_data.conditionType, m_data.durationType, 
 								m_data.conditionTime, gameObject, m_data.statRate, dmgInfo, 1.0f);
