@@ -46,13 +46,13 @@ public class CharacterRenderer : MonoBehaviour
         // 머티리얼 목록 초기화
         for (int i = 0; i < renderers.Length; i++)
         {
-            if (null != renderers[i].sharedMaterials)
+            if (null != renderers[i].materials)
             {
-                for (int j = 0; j < renderers[i].sharedMaterials.Length; j++)
+                for (int j = 0; j < renderers[i].materials.Length; j++)
                 {
-                    if (false == m_materialList.Contains(renderers[i].sharedMaterials[j]))
+                    if (false == m_materialList.Contains(renderers[i].materials[j]))
                     {
-                        m_materialList.Add(renderers[i].sharedMaterials[j]);
+                        m_materialList.Add(renderers[i].materials[j]);
                     }
                 }
             }
@@ -156,6 +156,7 @@ public class CharacterRenderer : MonoBehaviour
 		ChangeShader("Noblesse/Character");
 		for (int i = 0; i < m_materialList.Count; ++i)
 		{
+			Object.Destroy(m_materialList[i]);
 			m_materialList[i] = null;
 		}
 		m_materialList.Clear();
