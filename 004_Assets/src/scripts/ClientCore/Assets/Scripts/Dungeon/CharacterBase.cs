@@ -1495,7 +1495,7 @@ public class CharacterBase : MonoBehaviour
         Buff berserk2Buff = sendChar.Buff.FindBuff(CHAR_CONDITION_TYPE.Berserk2);
         if (null != berserk2Buff)
         {
-            float percent = (float)(Stat.Hp / Stat.MaxHp);
+            float percent = (float)(sendChar.Stat.Hp / sendChar.Stat.MaxHp);
             if (percent <= 0.5f)
             {
                 atk += atk * berserk2Buff.StatRate;
