@@ -152,6 +152,7 @@ public class EventLobbyProfile : WindowBase {
 		m_lbNick_Garmun.text = Util.CombineString(Singleton<WorldData>.Instance.m_playerData.m_guildData.GetGarmunData()  == null ? LanguageManager.GetText("UiText_871") : Singleton<WorldData>.Instance.m_playerData.m_guildData.GetGarmunData().garmunName, " / ", Singleton<WorldData>.Instance.m_playerData.NickName);
 		
 		NGUITools.SetActive(m_btnPlayerSkill.gameObject, true);
+		NGUITools.SetActive(m_btnLeaderChange.gameObject, true);
 		NGUITools.SetActive(m_btnNickChange.gameObject, true);
 
 		StageData stageData = Singleton<WorldData>.Instance.m_playerData.m_StageData;
