@@ -44,7 +44,6 @@ public class GarmunRankingRender : MonoBehaviour {
 		if (curGarmunInfo == info)
 		{
 			Debuger.Log("unchanged");
-			return;
 		}
 
 		curGarmunInfo = info;
