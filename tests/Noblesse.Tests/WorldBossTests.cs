@@ -151,6 +151,13 @@ namespace Noblesse.Tests
 			Assert.Equal(new[] { "Rival", "Hero" }, Enumerable.Range(0, grid.childCount).Select(i => grid.GetChild(i).Find("LabelName").GetComponent<UILabel>().text));
 			Assert.Equal(new[] { "5,000", damage.ToString("N0") }, Enumerable.Range(0, grid.childCount).Select(i => grid.GetChild(i).Find("Score/Label").GetComponent<UILabel>().text));
 			Assert.True(GamePlayer.Click("Window(WorldBossRank)(Clone)/Background/BtnClose"));
+			lock (host.Accounts.Lock)
+				host.Game.WorldBossRecordOf(host.Accounts.Add("token-third", "Third")).Damage = 1;
+			ClickAndSee(Boss + "btnRanklInfo", "Window(WorldBossRank)(Clone)/ScrollView/grid/RankItem(Clone)");
+			grid = GamePlayer.Find("Window(WorldBossRank)(Clone)/ScrollView/grid").transform;
+			Assert.True(GamePlayer.WaitUntil(() => grid.childCount == 3, 10));
+			Assert.Equal(new[] { "Rival", "Hero", "Third" }, Enumerable.Range(0, grid.childCount).Select(i => grid.GetChild(i).Find("LabelName").GetComponent<UILabel>().text));
+			Assert.True(GamePlayer.Click("Window(WorldBossRank)(Clone)/Background/BtnClose"));
 
 			ClickAndSee(Boss + "btnRewardInfo", "Window(WorldBossRewardInfo)(Clone)/btnTab (2)");
 			Assert.True(Command("click Window(WorldBossRewardInfo)(Clone)/btnTab (2)"));
