@@ -40,5 +40,16 @@ namespace Noblesse.Tests
 			Assert.Contains(GamePlayer.Labels(), label => label.StartsWith("NativeManager/NativePopup/Title") && label.EndsWith("(1)"));
 			Assert.Contains(GamePlayer.Labels(), label => label.StartsWith("NativeManager/NativePopup/Message") && label.EndsWith((int)Protocol.name.LOGIN_USER + "-" + (int)Result.tag.USER_NOT_FOUND));
 		}
+
+		[Fact]
+		public void AResponseWhoseHandlerThrowsDoesNotStopTheQueue()
+		{
+			NetworkManager net = Singleton<NetworkManager>.Instance;
+			Ack completed = null;
+			Req check = new Req { protocol = Protocol.name.CHECK_VERSION, check_version = new Packet.CheckVersion.Req { current_version = (int)Server.info.PROTOCOL_VERSION } };
+			net.Send(check, ack => { throw new System.InvalidOperationException("handler"); });
+			net.Send(check, ack => completed = ack, null, false);
+			Assert.True(GamePlayer.WaitUntil(() => completed != null, 10));
+		}
 	}
 }
