@@ -9,6 +9,9 @@ public class SettingTabSystem : SettingTabBase
 
 	public void OnClickSettingBtn(GameObject obj)
 	{
+		UIToggle toggle = obj.GetComponent<UIToggle>();
+		if (toggle != null && !toggle.value)
+			return;
 		SettingToggleValue info = obj.GetComponent<SettingToggleValue>();
 		if (info != null)
 		{
