@@ -47,6 +47,7 @@ namespace Noblesse.Tests
 				Assert.Equal(1, adventure.adventure_difficulty);
 				Assert.Equal(30 - 5, user.Stamina);
 			}
+			Assert.Equal(30 - 5, Singleton<WorldData>.Instance.m_playerData.m_ActionPointData.GetActionPointData(NobDefine.ITEM_TYPE.Stamina_Story).curCount);
 			Assert.True(Singleton<WorldData>.Instance.m_playerData.GetCharByDataIndex(user.Heroes[0].uid).goingAventure);
 			return user;
 		}
