@@ -132,12 +132,13 @@ namespace Noblesse.Tests
 		[Fact]
 		public void TheMasterKicksAMemberRaisesAnotherAndHandsOverTheGuild()
 		{
-			GuildRecord guild = Guild("Blades", "Lead", "Mate", "Kid");
-			UserAccount lead = guild.Master, mate = host.Accounts.Find("token-Mate"), kid = host.Accounts.Find("token-Kid");
+			GuildRecord guild = Guild("Blades", "Lead", "Mate", "Kid", "Pal");
+			UserAccount lead = guild.Master, mate = host.Accounts.Find("token-Mate"), kid = host.Accounts.Find("token-Kid"), pal = host.Accounts.Find("token-Pal");
 			lock (host.Accounts.Lock)
 			{
 				mate.LastLogin = DateTime.UtcNow.AddHours(-2);
 				kid.LastLogin = DateTime.UtcNow.AddHours(-1);
+				pal.LastLogin = DateTime.UtcNow.AddMinutes(-30);
 			}
 			OpenGuildWindow("Lead");
 			Assert.True(GamePlayer.Click(Window + "RegisterUI/Toggle_Register/toggle_manager"));
@@ -149,13 +150,20 @@ namespace Noblesse.Tests
 			Assert.True(GamePlayer.Click(PopupOk));
 			Assert.True(GamePlayer.WaitUntil(() => Label(Row + "lb_nickname") == "Kid", 10));
 			Assert.Equal(0, mate.GuildUid);
-			Assert.Equal(new[] { lead, kid }, guild.Members);
+			Assert.Equal(new[] { lead, kid, pal }, guild.Members);
 
 			Assert.True(GamePlayer.Click(Row + "btn_gradeChange"));
 			Assert.True(GamePlayer.Click(Manager + "ChangeGrade/ChangeTarget/btn_1"));
 			Assert.True(GamePlayer.Click(Manager + "ChangeGrade/BG_Round_100/btn_ok"));
 			Assert.True(GamePlayer.WaitUntil(() => Label(Row + "sp_garmunGradeMark/lb_garmunGrade") == "副族长", 10));
 			Assert.Equal(GameServer.SubMasterGrade, guild.Grades[kid]);
+
+			// the next member's window, OK with no grade picked: the grade is the member's own, not the one picked for Kid
+			Assert.True(GamePlayer.Click(Manager + "ScrollView/Grid/GarmunMember(Manager)(Clone)#2/btn_gradeChange"));
+			Assert.True(GamePlayer.Click(Manager + "ChangeGrade/BG_Round_100/btn_ok"));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Toast) == LanguageManager.GetText("UiText_514"), 10));
+			Assert.False(guild.Grades.ContainsKey(pal));
+			Assert.True(GamePlayer.Click(Manager + "ChangeGrade/BG_Round_100/btn_cancel"));
 
 			Assert.True(GamePlayer.Click(Row + "btn_gradeChange"));
 			Assert.True(GamePlayer.Click(Manager + "ChangeGrade/ChangeTarget/btn_0"));
