@@ -47,9 +47,9 @@ namespace Noblesse.Servers
 		{
 			switch (ItemField(item, "type"))
 			{
-			case 4: user.FriendPoint += count; break;
+			case FriendPointType: user.FriendPoint += count; break;
 			case 5: user.GuildCoin += count; break;
-			case 6: user.HonorPoint += count; break;
+			case HonorItem: user.HonorPoint += count; break;
 			case 7: user.PowerWarfareBlason += (ulong)count; break;
 			case 10: WorldBossRecordOf(user).WorldCoin += count; break;
 			case 11: user.Stamina += count; break;
@@ -63,13 +63,13 @@ namespace Noblesse.Servers
 			case 19: GuildWarRecordOf(user).Tickets += count; break;
 			case 20: user.PowerWarfareTickets = PowerWarfareTicketsOf(user) + count; break;
 			case 21: WorldBossRecordOf(user).Tickets += count; break;
-			case 31: user.SoulFragment += count; break;
-			case 32: user.HighSoulFragment += count; break;
-			case 1101: user.SkillScrolls += count; break;
-			case 1202: user.AttackStone += count; break;
-			case 1203: user.DefenseStone += count; break;
-			case 1204: user.SupportStone += count; break;
-			case 1301: user.WakeStone += count; break;
+			case SoulFragmentItem: user.SoulFragment += count; break;
+			case HighSoulFragmentItem: user.HighSoulFragment += count; break;
+			case SkillScrollItem: user.SkillScrolls += count; break;
+			case AttackStoneItem: user.AttackStone += count; break;
+			case DefenseStoneItem: user.DefenseStone += count; break;
+			case SupportStoneItem: user.SupportStone += count; break;
+			case WakeStoneItem: user.WakeStone += count; break;
 			default: return Grant(user, item, count);
 			}
 			Common.ItemInfo info = new Common.ItemInfo();
