@@ -142,11 +142,11 @@ namespace NoblessePlayer
 				LobbyShopButtons(manager.transform.parent);
 				LobbyMenu(manager.AddComponent<LobbyUIManager>());
 			};
-			SceneManager.missingBuilder = name => !name.StartsWith("Theme_") ? null : (Action)(() =>
+			SceneManager.missingBuilder = name => !name.StartsWith("Theme_") ? null : () =>
 			{
 				foreach (NobTableData.MapInfoData map in Singleton<WorldData>.Instance.m_tableLoader.MapInfoDataDic.Values.Where(map => map.sceneName == name && GameObject.Find(map.mapPath) == null))
 					Blank(map.mapPath, null);
-			});
+			};
 		}
 
 		// The windows that the Lobby scene's own buttons open (VillageUnderMenu's icons, VillageTopMenu's buttons, the option button); every other window is reached from the window that opens it.

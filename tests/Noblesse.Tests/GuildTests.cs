@@ -40,7 +40,7 @@ namespace Noblesse.Tests
 			Assert.True(GamePlayer.WaitUntil(() => Label(Window + "RegisterUI/GarmunInfo/BG_GarmunName/GarmunName") == "Blades", 10));
 			Assert.Equal("Founder", Label(Window + "RegisterUI/GarmunInfo/BG_GarmunMaster/value"));
 			Assert.Equal("50,000", Label(Goods));
-			Assert.Equal(150000UL - (ulong)NobDefine.Constant.CREATE_GARMUN_PRICE, user.Gold);
+			Assert.Equal(150000UL - NobDefine.Constant.CREATE_GARMUN_PRICE, user.Gold);
 			GuildRecord guild = host.Game.Guilds[user.GuildUid];
 			Assert.Equal("Blades", guild.Name);
 			Assert.Same(user, guild.Master);
