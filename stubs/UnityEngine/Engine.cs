@@ -326,8 +326,7 @@ namespace UnityEngine
 
 		internal static bool Call(MonoBehaviour target, string name, object value, bool hasValue)
 		{
-			object result;
-			return TryCall(target, name, value, hasValue, out result, true);
+			return TryCall(target, name, value, hasValue, out _, true);
 		}
 
 		internal static bool TryCall(MonoBehaviour target, string name, object value, bool hasValue, out object result, bool startCoroutine)
