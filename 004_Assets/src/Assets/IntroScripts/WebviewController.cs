@@ -28,18 +28,7 @@ public class WebviewController : Singleton<WebviewController>
 	{
 		if( null == webView )
 		{
-			var obj = new GameObject("UniWebView");
-			webView = obj.AddComponent<UniWebView>();
-			webView.OnShouldClose += (view) => {
-				webView = null;
-				return true;
-			};
-			webView.OnMessageReceived += (view, message) => {
-				if (message.Path.Equals ("close")) {
-					GameObject.Destroy (webView);
-					webView = null;
-				}
-			};
+			Start();
 		}
 		Debug.Log ("Sc_width = " + Screen.width + " Sc_Height = " + Screen.height);
 
