@@ -177,17 +177,11 @@ namespace Noblesse.Servers
 
 		private Result.tag GuildJoin(UserAccount user, Req req, Ack ack)
 		{
+			if (req.guild_join == null)
+				return Result.tag.FIELD_MISSING;
 			if (GuildOf(user) != null)
 				return Result.tag.GUILD_JOIN_MEMBER;
 			GuildRecord waited = WaitedGuild(user);
-			// no body: the client's cancel of the request that waits
-			if (req.guild_join == null)
-			{
-				if (waited == null)
-					return Result.tag.ALREADY_GUILD_QUIT;
-				waited.Waiting.Remove(user);
-				return Result.tag.SUCCESS;
-			}
 			GuildRecord guild;
 			if (!Guilds.TryGetValue(req.guild_join.guild_uid, out guild))
 				return Result.tag.INVALID_GUILD_INFO;
@@ -204,6 +198,16 @@ namespace Noblesse.Servers
 			}
 			else
 				guild.Waiting.Add(user);
+			return Result.tag.SUCCESS;
+		}
+
+		// the client's cancel of the request that waits
+		private Result.tag GuildWaitCancel(UserAccount user)
+		{
+			GuildRecord waited = WaitedGuild(user);
+			if (waited == null)
+				return Result.tag.ALREADY_GUILD_QUIT;
+			waited.Waiting.Remove(user);
 			return Result.tag.SUCCESS;
 		}
 

@@ -130,6 +130,8 @@ namespace Noblesse.Servers
 				return GuildMembers(user, ack);
 			case Protocol.name.GUILD_JOIN:
 				return GuildJoin(user, req, ack);
+			case Protocol.name.GUILD_WAIT_CANCEL:
+				return GuildWaitCancel(user);
 			case Protocol.name.GUILD_ACCEPT:
 				return GuildAccept(user, req, ack);
 			case Protocol.name.GET_FRIEND_LIST:

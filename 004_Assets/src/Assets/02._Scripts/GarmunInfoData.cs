@@ -142,7 +142,7 @@ public class GarmunInfoData : MonoBehaviour {
     #region Send&ResponseLobbyGarmunRegisterCancel
     private void SendGarmunRegisterCancel() {
         var req = new noblesse.Req();
-        req.protocol = Protocol.name.GUILD_JOIN;
+        req.protocol = Protocol.name.GUILD_WAIT_CANCEL;
 
         Singleton<NetworkManager>.Instance.Send(req, OnGarmunRegisterCancel, OnGarmunRegisterCancel, true);
     }
