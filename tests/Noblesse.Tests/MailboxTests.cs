@@ -78,5 +78,28 @@ namespace Noblesse.Tests
 			Assert.Equal(12006, user.Heroes[1].hero_index);
 			Assert.NotNull(Singleton<WorldData>.Instance.m_playerData.GetCharByDataIndex(user.Heroes[1].uid));
 		}
+
+		[Fact]
+		public void ReopenedOnlyStaminaMailIsShownAndTakenOnItsTab()
+		{
+			ReachTheLobby("token-mail-reopen", "Reopener");
+			UserAccount user = host.Accounts.Find("token-mail-reopen");
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("Popup(AttendReward)") != null, 10));
+			Assert.True(GamePlayer.Click("Menu/Back"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("Popup(AttendReward)") == null, 10));
+			Assert.True(GamePlayer.Click("Menu/Present"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Present + "Btn_Refresh") != null, 10));
+			host.Game.PlacePost(user, GameServer.GuildAttendEnergyItem, 5, "Guild", "guild attendance", 3600);
+			Assert.True(GamePlayer.Click(Present + "Btn_Refresh"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Present + "Menu/Toggle_Ticket/NewIcon") != null, 10));
+			Assert.True(GamePlayer.Click(Present + "btnClose"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Present + "Btn_Refresh") == null, 10));
+
+			Assert.True(GamePlayer.Click("Menu/Present"));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Present + "BG_Count/PresentCount") == "1/" + NobDefine.Constant.MAX_PRESENT_SHOW_COUNT, 10));
+			Assert.True(GamePlayer.Click(Present + "Button_AllReceive"));
+			Assert.True(GamePlayer.WaitUntil(() => user.Posts.Count == 0 && Label("UI Root/Camera/TopArea/TOP_AP/Text") == "35 / 30", 10));
+			Assert.Equal(35, user.Stamina);
+		}
 	}
 }

@@ -132,8 +132,8 @@ public class EventLobbyPresent : WindowBase
             else
             {
                 m_toggleSocialPoint.NobOnClick();
+                m_curType = NobDefine.PRESENT_TYPE.FriendPoint;
             }
-            m_curType = NobDefine.PRESENT_TYPE.FriendPoint;
         }
     }
 
