@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Noblesse.Tests
 {
-	// The Lobby's friend window between two accounts: the game sends a request from the recommended list, the other account accepts it at the server, the game's list then shows the friend, and a friend point sent reaches the server and counts for the quest that asks for it.
+	// The Lobby's friend window between two accounts: the game sends a request from the recommended list, the other account accepts it at the server, the game's list then shows the friend, and a friend point sent reaches the server and counts for the quest that asks for it; a request sent shows on the sent tab, whose button cancels it at the server.
 	public class FriendTests : ClientTest
 	{
 		const string Window = "window(FriendList)(Clone)/";
@@ -53,6 +53,30 @@ namespace Noblesse.Tests
 			Assert.True(GamePlayer.Click("Menu/Back"));
 			Assert.True(GamePlayer.Click("Menu/Quest"));
 			Assert.True(GamePlayer.WaitUntil(() => Label("window(quest)(Clone)/ScrollView_Term/Grid/QuestChild(Clone)/slider/lb_IngCount") == "33% (1/3)", 10));
+		}
+
+		[Fact]
+		public void ARequestSentShowsOnTheSentTabAndItsButtonCancelsIt()
+		{
+			UserAccount other = host.Accounts.Add("token-other", "Other");
+			ReachTheLobby("token-friends", "Sender");
+			UserAccount user = host.Accounts.Find("token-friends");
+			Assert.True(GamePlayer.Click("Menu/Friend"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Window + "btn (4)") != null, 10));
+			int frame = Time.frameCount;
+			Assert.True(GamePlayer.WaitUntil(() => Time.frameCount > frame + 1, 10));
+			Assert.True(Command("click " + Window + "btn (4)"));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Row + "LabelName") == "Other", 10));
+			Assert.True(Command("click " + Row + "btn (1)"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("LobbyPopupBox/BG_Round_100/Btn_Right") != null, 10));
+			Assert.True(GamePlayer.Click("LobbyPopupBox/BG_Round_100/Btn_Right"));
+			Assert.True(GamePlayer.WaitUntil(() => { lock (host.Accounts.Lock) return other.FriendRequestTokens.Contains(user.Token); }, 10));
+
+			Assert.True(Command("click " + Window + "btn (3)"));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Row + "LabelName") == "Other", 10));
+			Assert.True(Command("click " + Row + "btn (1)"));
+			Assert.True(GamePlayer.WaitUntil(() => { lock (host.Accounts.Lock) return !other.FriendRequestTokens.Contains(user.Token); }, 10));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Row + "LabelName") == null, 10));
 		}
 	}
 }

@@ -212,6 +212,11 @@ public class WindowFriendList : WindowBase
 			title ="00159";
 			LobbyUIManager.Instance.IsRefreshFriend = false;
 			break;
+		case TAB_MODE.sended:
+			GetData(GetFriendType.GET_FRIEND_TYPE_SEND);
+			title = "00160";
+			LobbyUIManager.Instance.IsRefreshFriend = false;
+			break;
 		case TAB_MODE.find:
 			if(!LobbyUIManager.Instance.IsRefreshFriend) {
                 if (recommendList.Count <= 0)
