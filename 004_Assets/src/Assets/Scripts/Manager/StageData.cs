@@ -182,7 +182,7 @@ public class StageData
         }
         else if (mapInfo.mode.Equals (noblesse.Define.DungeonMode.DAILY_MODE))
         {
-            return m_clearDailyList.ContainsValue (mapInfo.tableIndex );
+            return m_clearDailyList.TryGetValue ((NobDefine.DAY_DUNGEON_FLAG)mapInfo.groupIndex, out int clearIdx) && mapInfo.tableIndex <= clearIdx;
         }
         else if (mapInfo.mode.Equals (noblesse.Define.DungeonMode.TOWER_MODE))
         {
