@@ -16,20 +16,8 @@ namespace Noblesse.Tests
 		[Fact]
 		public void ARequestAcceptedAtTheServerShowsTheFriendAndAFriendPointReachesIt()
 		{
-			UserAccount other = host.Accounts.Add("token-other", "Other");
-			ReachTheLobby("token-friends", "Sender");
-			UserAccount user = host.Accounts.Find("token-friends");
-			Assert.True(GamePlayer.Click("Menu/Friend"));
-			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Window + "btn (4)") != null, 10));
-			int frame = Time.frameCount;
-			Assert.True(GamePlayer.WaitUntil(() => Time.frameCount > frame + 1, 10));
-
-			Assert.True(Command("click " + Window + "btn (4)"));
-			Assert.True(GamePlayer.WaitUntil(() => Label(Row + "LabelName") == "Other", 10));
-			Assert.True(Command("click " + Row + "btn (1)"));
-			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("LobbyPopupBox/BG_Round_100/Btn_Right") != null, 10));
-			Assert.True(GamePlayer.Click("LobbyPopupBox/BG_Round_100/Btn_Right"));
-			Assert.True(GamePlayer.WaitUntil(() => { lock (host.Accounts.Lock) return other.FriendRequestTokens.Contains(user.Token); }, 10));
+			UserAccount other, user;
+			SendARequestFromTheRecommendedList(out other, out user);
 			Assert.Empty(user.FriendTokens);
 
 			Req accept = new Req();
@@ -58,25 +46,35 @@ namespace Noblesse.Tests
 		[Fact]
 		public void ARequestSentShowsOnTheSentTabAndItsButtonCancelsIt()
 		{
-			UserAccount other = host.Accounts.Add("token-other", "Other");
-			ReachTheLobby("token-friends", "Sender");
-			UserAccount user = host.Accounts.Find("token-friends");
-			Assert.True(GamePlayer.Click("Menu/Friend"));
-			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Window + "btn (4)") != null, 10));
-			int frame = Time.frameCount;
-			Assert.True(GamePlayer.WaitUntil(() => Time.frameCount > frame + 1, 10));
-			Assert.True(Command("click " + Window + "btn (4)"));
-			Assert.True(GamePlayer.WaitUntil(() => Label(Row + "LabelName") == "Other", 10));
-			Assert.True(Command("click " + Row + "btn (1)"));
-			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("LobbyPopupBox/BG_Round_100/Btn_Right") != null, 10));
-			Assert.True(GamePlayer.Click("LobbyPopupBox/BG_Round_100/Btn_Right"));
-			Assert.True(GamePlayer.WaitUntil(() => { lock (host.Accounts.Lock) return other.FriendRequestTokens.Contains(user.Token); }, 10));
+			UserAccount other, user;
+			SendARequestFromTheRecommendedList(out other, out user);
 
 			Assert.True(Command("click " + Window + "btn (3)"));
 			Assert.True(GamePlayer.WaitUntil(() => Label(Row + "LabelName") == "Other", 10));
 			Assert.True(Command("click " + Row + "btn (1)"));
 			Assert.True(GamePlayer.WaitUntil(() => { lock (host.Accounts.Lock) return !other.FriendRequestTokens.Contains(user.Token); }, 10));
 			Assert.True(GamePlayer.WaitUntil(() => Label(Row + "LabelName") == null, 10));
+		}
+
+		// From the Lobby, the friend window's find tab sends a request to the recommended "Other", and the server holds it.
+		void SendARequestFromTheRecommendedList(out UserAccount other, out UserAccount user)
+		{
+			UserAccount to = host.Accounts.Add("token-other", "Other");
+			ReachTheLobby("token-friends", "Sender");
+			UserAccount from = host.Accounts.Find("token-friends");
+			Assert.True(GamePlayer.Click("Menu/Friend"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find(Window + "btn (4)") != null, 10));
+			int frame = Time.frameCount;
+			Assert.True(GamePlayer.WaitUntil(() => Time.frameCount > frame + 1, 10));
+
+			Assert.True(Command("click " + Window + "btn (4)"));
+			Assert.True(GamePlayer.WaitUntil(() => Label(Row + "LabelName") == "Other", 10));
+			Assert.True(Command("click " + Row + "btn (1)"));
+			Assert.True(GamePlayer.WaitUntil(() => GamePlayer.Find("LobbyPopupBox/BG_Round_100/Btn_Right") != null, 10));
+			Assert.True(GamePlayer.Click("LobbyPopupBox/BG_Round_100/Btn_Right"));
+			Assert.True(GamePlayer.WaitUntil(() => { lock (host.Accounts.Lock) return to.FriendRequestTokens.Contains(from.Token); }, 10));
+			other = to;
+			user = from;
 		}
 	}
 }
